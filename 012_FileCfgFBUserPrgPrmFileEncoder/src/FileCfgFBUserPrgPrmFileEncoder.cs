@@ -1,0 +1,15 @@
+using DrarovoFilesEncoders;
+using FileCfgFBUserPrgPrmFileEncoder;
+
+
+namespace FileCfgFBUserPrgPrmFileEncoder
+{
+    /// <summary>
+    /// Adds no members; all encoding behaviour comes from DrarovoFileEncoder.
+    /// </summary>
+    public class FileCfgFBUserPrgPrmFileEncoder : DrarovoFileEncoder
+    {
+        public FileCfgFBUserPrgPrmFileEncoder() {
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+using System.Data;
+using GUILibraryInterfaces.DataObjects;
+using GUILibraryInterfaces.DataObjects.FastGrid;
+using GUILibraryInterfaces.DataObjects.FlatGridModel;
+using GUIManager;
+using KernelInterfaces.Techno;
+using NeraSketchViewCommon;
+using NeraSketchViewCommon.DataTableModel;
+using NeraSketchViewCommon.EcmModel;
+using NeraSketchViewCommon.InputMapping;
+using NeraSketchViewCommon.OutputMapping;
+using UIMessagesLibrary.UISpecificMessages;
+using ParametersManager.Valorizations.Attributes;
+using System.Linq;
+using GUIDeviceLibrary.SketchView;
+
+namespace ZalreRel.ParameterList
+{
+    /// <summary>
+    /// Output mapping grid; it follows the same rules as the input grid.
+    /// </summary>
+    class FastOutPutGridPanelBusinessPresenter : IOScanFlatGridBusinessPresenterBase
+    {
+        private DataTable _gridDataTable;
+
+        public override bool InitializePresenter(string paramPanelId)
+        {
+            var response = true;
+            panelId = paramPanelId;
+            // The non-short-circuit & always runs the base initialization; the result is that of
+            // the base.
+            return response & base.InitializePresenter(panelId);
+        }
+
+        public override UiResponseMessage TreatCurrentRequest(UiRequestMessage request)
+        {
+            UiResponseMessage response = null;
+            if (request != null && request is GetFlatGridSettingsRequest)
+            {
+                response = GetListGridSettings();
+            }
+            return response;
+        }
+
+        public override DataTable LoadGridData()
+        {
+            _gridDataTable = CreateGridDataStructure(gridSettings.ColumnsSettings as List<ColumnSetting>);
+            return _gridDataTable;
+        }
+
+        /// <summary>
+        /// Keys are sorted as strings, not numerically. Empty slots before the last used one show
+        /// "Not used", and those after it stay blank. LoadGridData must have created the table
+        /// first.
+        /// </summary>
+        public override void UpdateGridOnProfileChange(Dictionary<string, RowData> tableRowData)
+        {
+            _gridDataTable.Rows.Clear();
+            int rowIndex = 0;
+            int lastNotNullValues = 0;
+
+            tableRowData = tableRowData.OrderBy(d => d.Key).ToDictionary(d => d.Key, d => d.Value);
+
+            // Finds the position of the last non-null entry, or 0 when all entries are null.
+            // Example: values at positions 0 and 3 give 3.
+            for (int i = 0; i < tableRowData.Count; i++)
+            {
+                if (tableRowData.ElementAt(i).Value != null)
+                {
+                    lastNotNullValues = i;
+                }
+            }
+
+            foreach (var key in tableRowData)
+            {
+
+                if (key.Value != null)
+                {
+                    _gridDataTable.Rows.Add(++rowIndex, key.Value.Code, key.Value.LongLabel,
+                        key.Value.Address, key.Key, key.Value.Length);
+                }
+
+                else if (rowIndex < lastNotNullValues)
+                {
+                    _gridDataTable.Rows.Add(++rowIndex, "-", "Not used", "0000", key.Key, "0");
+                }
+                
+                else
+                {
+                    _gridDataTable.Rows.Add(++rowIndex, "", "", "", key.Key, "0");
+                }
+            }
+            NotifyHMIEventOccured(new HMIEventMessage(panelId, "Reload", _gridDataTable), false);
+        }
+
+        /// <summary>
+        /// Returns null when there are no column settings, and the later Rows.Clear then throws.
+        /// </summary>
+        private DataTable CreateGridDataStructure(List<ColumnSetting> columnsSettings)
+        {
+            DataTable table = null;
+            if (columnsSettings != null)
+            {
+                table = new DataTable("List");
+
+                columnsSettings.ForEach(cs =>
+                {
+                    if (cs.ColumnDisplayType == ColumnDisplayType.Column)
+                    {
+                        table.Columns.Add(new DataColumn(cs.Label, typeof(string)));
+                    }
+                });
+            }
+            return table;
+        }
+    }
+}

@@ -1,0 +1,217 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.VisualBasic.PowerPacks;
+
+namespace MimeRa.MotorControl
+{
+	partial class MotorControlHMIPanel
+	{
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose (bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose ();
+			}
+			base.Dispose (disposing);
+		}
+
+		#region Code généré par le Concepteur de composants
+
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent ()
+		{
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MimeRa.MotorControl.MotorControlHMIPanel));
+            this.pnlPageNavigation = new System.Windows.Forms.Panel();
+            this.rdo3 = new System.Windows.Forms.RadioButton();
+            this.rdo2 = new System.Windows.Forms.RadioButton();
+            this.rdo1 = new System.Windows.Forms.RadioButton();
+            this.lblNext = new System.Windows.Forms.Label();
+            this.lblPrevious = new System.Windows.Forms.Label();
+            this.lblPages = new System.Windows.Forms.Label();
+            this.lblMotorControl = new System.Windows.Forms.Label();
+            this.shapeContainer1 = new Microsoft.VisualBasic.PowerPacks.ShapeContainer();
+            this.rectangleShape1 = new Microsoft.VisualBasic.PowerPacks.RectangleShape();
+            this.lineShape3 = new Microsoft.VisualBasic.PowerPacks.LineShape();
+            this.lineShape1 = new Microsoft.VisualBasic.PowerPacks.LineShape();
+            this.pnlMotorParams = new System.Windows.Forms.Panel();
+            this.pnlPageNavigation.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // pnlPageNavigation
+            // 
+            this.pnlPageNavigation.Controls.Add(this.rdo3);
+            this.pnlPageNavigation.Controls.Add(this.rdo2);
+            this.pnlPageNavigation.Controls.Add(this.rdo1);
+            this.pnlPageNavigation.Controls.Add(this.lblNext);
+            this.pnlPageNavigation.Controls.Add(this.lblPrevious);
+            this.pnlPageNavigation.Controls.Add(this.lblPages);
+            this.pnlPageNavigation.Controls.Add(this.lblMotorControl);
+            this.pnlPageNavigation.Controls.Add(this.shapeContainer1);
+            resources.ApplyResources(this.pnlPageNavigation, "pnlPageNavigation");
+            this.pnlPageNavigation.Name = "pnlPageNavigation";
+            // 
+            // rdo3
+            // 
+            resources.ApplyResources(this.rdo3, "rdo3");
+            this.rdo3.FlatAppearance.BorderSize = 0;
+            this.rdo3.FlatAppearance.CheckedBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(79)))), ((int)(((byte)(166)))), ((int)(((byte)(0)))));
+            this.rdo3.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(135)))), ((int)(((byte)(210)))), ((int)(((byte)(0)))));
+            this.rdo3.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(79)))), ((int)(((byte)(166)))), ((int)(((byte)(0)))));
+            this.rdo3.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(98)))), ((int)(((byte)(100)))), ((int)(((byte)(105)))));
+            this.rdo3.Name = "rdo3";
+            this.rdo3.UseCompatibleTextRendering = true;
+            this.rdo3.UseVisualStyleBackColor = true;
+            this.rdo3.CheckedChanged += new System.EventHandler(this.rdo_CheckedChanged);
+            // 
+            // rdo2
+            // 
+            resources.ApplyResources(this.rdo2, "rdo2");
+            this.rdo2.FlatAppearance.BorderSize = 0;
+            this.rdo2.FlatAppearance.CheckedBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(79)))), ((int)(((byte)(166)))), ((int)(((byte)(0)))));
+            this.rdo2.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(135)))), ((int)(((byte)(210)))), ((int)(((byte)(0)))));
+            this.rdo2.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(79)))), ((int)(((byte)(166)))), ((int)(((byte)(0)))));
+            this.rdo2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(98)))), ((int)(((byte)(100)))), ((int)(((byte)(105)))));
+            this.rdo2.Name = "rdo2";
+            this.rdo2.UseCompatibleTextRendering = true;
+            this.rdo2.UseVisualStyleBackColor = true;
+            this.rdo2.CheckedChanged += new System.EventHandler(this.rdo_CheckedChanged);
+            // 
+            // rdo1
+            // 
+            resources.ApplyResources(this.rdo1, "rdo1");
+            this.rdo1.Checked = true;
+            this.rdo1.FlatAppearance.BorderSize = 0;
+            this.rdo1.FlatAppearance.CheckedBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(79)))), ((int)(((byte)(166)))), ((int)(((byte)(0)))));
+            this.rdo1.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(135)))), ((int)(((byte)(210)))), ((int)(((byte)(0)))));
+            this.rdo1.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(79)))), ((int)(((byte)(166)))), ((int)(((byte)(0)))));
+            this.rdo1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(98)))), ((int)(((byte)(100)))), ((int)(((byte)(105)))));
+            this.rdo1.Name = "rdo1";
+            this.rdo1.TabStop = true;
+            this.rdo1.UseCompatibleTextRendering = true;
+            this.rdo1.UseVisualStyleBackColor = true;
+            this.rdo1.CheckedChanged += new System.EventHandler(this.rdo_CheckedChanged);
+            // 
+            // lblNext
+            // 
+            this.lblNext.BackColor = System.Drawing.Color.Transparent;
+            this.lblNext.Cursor = System.Windows.Forms.Cursors.Hand;
+            resources.ApplyResources(this.lblNext, "lblNext");
+            this.lblNext.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(98)))), ((int)(((byte)(100)))), ((int)(((byte)(105)))));
+            this.lblNext.Name = "lblNext";
+            this.lblNext.Click += new System.EventHandler(this.OnNavigationClick);
+            // 
+            // lblPrevious
+            // 
+            this.lblPrevious.BackColor = System.Drawing.Color.Transparent;
+            this.lblPrevious.Cursor = System.Windows.Forms.Cursors.Hand;
+            resources.ApplyResources(this.lblPrevious, "lblPrevious");
+            this.lblPrevious.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(98)))), ((int)(((byte)(100)))), ((int)(((byte)(105)))));
+            this.lblPrevious.Name = "lblPrevious";
+            this.lblPrevious.Click += new System.EventHandler(this.OnNavigationClick);
+            // 
+            // lblPages
+            // 
+            resources.ApplyResources(this.lblPages, "lblPages");
+            this.lblPages.BackColor = System.Drawing.Color.Transparent;
+            this.lblPages.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(79)))), ((int)(((byte)(166)))), ((int)(((byte)(0)))));
+            this.lblPages.Name = "lblPages";
+            // 
+            // lblMotorControl
+            // 
+            resources.ApplyResources(this.lblMotorControl, "lblMotorControl");
+            this.lblMotorControl.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(149)))), ((int)(((byte)(48)))));
+            this.lblMotorControl.Name = "lblMotorControl";
+            // 
+            // shapeContainer1
+            // 
+            resources.ApplyResources(this.shapeContainer1, "shapeContainer1");
+            this.shapeContainer1.Name = "shapeContainer1";
+            this.shapeContainer1.Shapes.AddRange(new Microsoft.VisualBasic.PowerPacks.Shape[] {
+            this.rectangleShape1,
+            this.lineShape3,
+            this.lineShape1});
+            this.shapeContainer1.TabStop = false;
+            // 
+            // rectangleShape1
+            // 
+            this.rectangleShape1.BackColor = System.Drawing.Color.White;
+            resources.ApplyResources(this.rectangleShape1, "rectangleShape1");
+            this.rectangleShape1.Cursor = System.Windows.Forms.Cursors.Default;
+            this.rectangleShape1.Name = "rectangleShape1";
+            // 
+            // lineShape3
+            // 
+            resources.ApplyResources(this.lineShape3, "lineShape3");
+            this.lineShape3.Name = "lineShape3";
+            // 
+            // lineShape1
+            // 
+            resources.ApplyResources(this.lineShape1, "lineShape1");
+            this.lineShape1.Name = "lineShape1";
+            // 
+            // pnlMotorParams
+            // 
+            resources.ApplyResources(this.pnlMotorParams, "pnlMotorParams");
+            this.pnlMotorParams.Name = "pnlMotorParams";
+            // 
+            // MotorControlHMIPanel
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+            resources.ApplyResources(this, "$this");
+            this.Controls.Add(this.pnlMotorParams);
+            this.Controls.Add(this.pnlPageNavigation);
+            this.Name = "MotorControlHMIPanel";
+            // 
+            // PSBackColor
+            // 
+            this.PSBackColor.AttributeName = "";
+            this.PSBackColor.AttributeType = "";
+            this.PSBackColor.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.SET;
+            // 
+            // PSVisible
+            // 
+            this.PSVisible.AttributeName = "";
+            this.PSVisible.AttributeType = "";
+            this.PSVisible.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.SET;
+            // 
+            // PSWidgetIdentifer
+            // 
+            this.PSWidgetIdentifer.AttributeName = "";
+            this.PSWidgetIdentifer.AttributeType = "";
+            this.PSWidgetIdentifer.Operation = GUILibraryInterfaces.Common.PropertyModel.OperationValue.SET;
+            this.pnlPageNavigation.ResumeLayout(false);
+            this.pnlPageNavigation.PerformLayout();
+            this.ResumeLayout(false);
+
+		}
+
+		#endregion
+        #region Private Members
+        private Panel pnlPageNavigation;
+        private RadioButton rdo2;
+        private RadioButton rdo1;
+        private Label lblNext;
+        private Label lblPrevious;
+        private Label lblPages;
+        private Label lblMotorControl;
+        private ShapeContainer shapeContainer1;
+        private RectangleShape rectangleShape1;
+        private LineShape lineShape3;
+        private LineShape lineShape1;
+        private Panel pnlMotorParams;
+        private RadioButton rdo3;
+        #endregion
+    }
+}
