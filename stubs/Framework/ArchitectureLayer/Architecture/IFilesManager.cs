@@ -1,0 +1,14 @@
+// Stand-in for the maker's DTM framework: the kernel's access to the DTM's data folder.
+namespace ArchitectureLayer.Architecture
+{
+    public interface IFilesManager
+    {
+        string DataFolderAbsolutePath { get; }
+
+        bool DataFolderZipped { get; }
+
+        string ExtractFileToIsoLatedStorage(string relativePath);
+
+        void DeleteIsolatedStorageFile(string path);
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the maker's DTM framework: a service run to its end in the caller's thread.
+namespace ArchitectureLayer.Services
+{
+    public abstract class SynchronousService : Service
+    {
+        protected SynchronousService(string serviceId, IServiceOwner serviceOwner)
+            : base(serviceId, serviceOwner)
+        {
+        }
+
+        public virtual bool BeforeExecute(params object[] arguments)
+        {
+            return true;
+        }
+
+        public object[] Execute(params object[] arguments)
+        {
+            return DoExecute(arguments);
+        }
+
+        protected abstract object[] DoExecute(params object[] arguments);
+
+        public virtual void EndExecute()
+        {
+        }
+    }
+}
