@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using KernelInterfaces.ControlInterfacePlus;
-using KernelInterfaces.Parameters;
 using KernelInterfaces.Techno;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations;
@@ -220,6 +218,7 @@ namespace AdvancedEtherNetFileEncoder
 
         public override void WriteInFile(IFileContent fileToEncode, byte[] fileData, string confName, string currentUsecase)
         {
+            Initialize();
             IList<FileContentElement> elements = fileToEncode.GetContent();
             if (elements != null && elements.Count > 0)
             {
@@ -260,6 +259,7 @@ namespace AdvancedEtherNetFileEncoder
 
         public override TypeOfDatasetChange ValidateFileContent(IFileContent fileToEncode, byte[] fileData, string configName)
         {
+            Initialize();
 	        TypeOfDatasetChange state = TypeOfDatasetChange.None;
             IList<FileContentElement> elements = fileToEncode.GetContent();
             if (elements != null && elements.Count > 0)

@@ -1,4 +1,4 @@
-using DrarovoFilesEncoders;
+using NeraFilesEncoders;
 using FileCfgFBUserPrgPrmFileEncoder;
 
 
@@ -7,7 +7,7 @@ namespace FileCfgFBUserPrgPrmFileEncoder
     /// <summary>
     /// Adds no members; all encoding behaviour comes from DrarovoFileEncoder.
     /// </summary>
-    public class FileCfgFBUserPrgPrmFileEncoder : DrarovoFileEncoder
+    public class FileCfgFBUserPrgPrmFileEncoder : NeraFileEncoder
     {
         public FileCfgFBUserPrgPrmFileEncoder() {
         }

@@ -2,7 +2,7 @@ using PrmFileEncoder;
 
 namespace BasicEtherNetFileEncoderV2
 {
-    public class BasicEtherNetFileEncoderV2 : BasicEtherNet
+    public class BasicEtherNetFileEncoderV2 : PrmFileEncoder.BasicEtherNet
     {
         
         /// <summary>
@@ -14,6 +14,11 @@ namespace BasicEtherNetFileEncoderV2
             {
                 return 2330;
             }
+        }
+
+        protected override EtherNetConfConstants ConfConstants
+        {
+            get { return new EthetNet.EtherNetConfConstantsV2(); }
         }
     }
 }

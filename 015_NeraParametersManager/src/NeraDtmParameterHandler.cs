@@ -90,7 +90,7 @@ namespace NeraParametersManager
                 // assembly says otherwise.
                 bool bFullProductCheck = true;
                 string capiPath = Assembly.GetExecutingAssembly().Location;
-                int capiIndex = capiPath.LastIndexOf('\\');
+                int capiIndex = capiPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
                 string configFileName = System.IO.Path.Combine(capiPath.Substring(0, capiIndex), "FullProductCheck.txt");
                 if (File.Exists(configFileName))
                 {

@@ -64,7 +64,7 @@ namespace NeraParametersManager
         {
             try
             {
-                this._neraPmBrickObject.ResetToFactorySettings();
+                this._neraPmBrickObject.ResetToFactorySetting();
             }
             catch (Exception)
             {

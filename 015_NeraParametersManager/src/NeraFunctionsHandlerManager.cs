@@ -1,10 +1,6 @@
 using CommonDtmComponent;
 using CommonDtmComponent.DeviceFunctionHandlers;
 using CommonDtmInterfaces;
-using CommonDtmInterfaces.Data_Models;
-using CommonDtmInterfaces.Error_Declarations;
-using CommonDtmInterfaces.Events.CallBack;
-using FunctionsManager.Command;
 using System.Diagnostics.CodeAnalysis;
 
 namespace NeraParametersManager

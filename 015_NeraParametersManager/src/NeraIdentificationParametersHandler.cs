@@ -4,11 +4,8 @@ namespace NeraParametersManager
     using CommonDtmComponent;
     using CommonDtmComponent.DtmOperations;
     using CommonDtmInterfaces;
-    using ParametersManager.Events.ChangedParameters;
     using DD.SysDev.Architecture;
     using ParametersManager.Valorizations.Attributes;
-    using CommonDtmComponent.FileReplicationCheck;
-    using DD.SysDev.NERAProtocolDriver.DDMRUMT;
 
     /// <summary>
     /// Manages the 'IdentificationParameter' data displayed in OperatePage.

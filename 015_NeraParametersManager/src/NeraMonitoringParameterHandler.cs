@@ -1,9 +1,6 @@
 using CommonDtmComponent;
 using CommonDtmComponent.CommonDtmParameterManager;
 using CommonDtmInterfaces;
-using CommonDtmInterfaces.Events.CallBack;
-using CommonParametersManager.Model;
-using CommonParametersManager.Valorizations.Values;
 using System.Collections.Generic;
 
 namespace NeraParametersManager

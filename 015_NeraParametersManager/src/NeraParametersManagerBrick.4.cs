@@ -15,7 +15,6 @@ using ParametersManager.Valorizations.Configurations;
 using CommonDtmInterfaces.CommonInterfaces;
 using CommonDtmInterfaces;
 using CommonDtmComponent.CommonDtmParameterManager;
-using CommonDtmComponent.CommonDtmFunctionsManager;
 using CommonDtmComponent;
 using CommonParameterTemplates;
 using ArchitectureLayer.Services;

@@ -12,25 +12,13 @@ namespace NeraParametersManager
 	using ArchitectureLayer;
 	using ArchitectureLayer.Services;
 	using CommonDtmComponent.CommonDtmParameterManager;
-	using CommonDtmComponent.EthernetBasedParameterManager;
-	using CommonDtmComponent.EthernetBasedParameterManager.Services;
-	using CommonDtmComponent.Helper;
-	using CommonDtmComponent.ProtocolsManager;
 	using CommonDtmInterfaces;
 	using CommonParameterTemplates;
-	using CommonParametersManager.Services;
-	using FunctionsManager;
-	using FunctionsManager.Services;
-	using GUIManager.Services;
 	using KernelInterfaces;
 	using KernelInterfaces.Architecture;
-	using KernelInterfaces.Service;
 	using NeraInterpreter;
-	using NeraParameterTemplates;
 	using ParametersManager;
 	using ParametersManager.Architecture;
-	using ParametersManager.Files;
-	using ParametersManager.Models;
 	using ParametersManager.Services;
 	using ParametersManager.Valorizations.Attributes;
 	using ParametersManager.Valorizations.Attributes.Enum;
@@ -38,8 +26,8 @@ namespace NeraParametersManager
 	using ParametersManager.Valorizations.Configurations;
 	using ParametersManager.Valorizations.Groups;
 	using ParametersManager.Valorizations.Parameters;
+	using Attribute = ParametersManager.Valorizations.Attributes.Attribute;
 
-	using Services;
 
 	/// <summary>
 	/// Nera parameters manager
@@ -164,9 +152,9 @@ namespace NeraParametersManager
                 // Values come only from the interpreter of the RAM configuration. If that
                 // configuration has no entry, the dictionary stays empty. A duplicate id keeps its
                 // first value.
-                if (this.dicoGpByConfId.ContainsKey(this._ramConfigurationId))
+                if (this.dicoGpByConfId.ContainsKey(_ramConfigurationId))
                 {
-                    INeraInterpreter interpreter = this.dicoGpByConfId[this._ramConfigurationId].ps3Interpreter;
+                    INeraInterpreter interpreter = this.dicoGpByConfId[_ramConfigurationId].ps3Interpreter;
                     if (interpreter != null)
                     {
                         long parameterActualValue = interpreter.GetParameterCurrentValue(parameter.Id);
@@ -335,7 +323,7 @@ namespace NeraParametersManager
                                         // attribute is used instead of the raw link. The numeral
                                         // conversion therefore starts from the formatted value.
                                         switchingValue = switchingValueAttribute.AsDisplayedValue();
-                                        outputServices = this.Kernel.ServicesManager.ExecuteInternalService(this.ParametersManagerServicesId,
+                                        outputServices = this.Kernel.ServicesManager.ExecuteInternalService(ParametersManagerServicesId,
                                             new object[] { PMServicesType.GetNumeralValueWithoutPrecisionRounding,
                                             editingModeValueAttribute,
                                             switchingValue.ToString() });
@@ -345,7 +333,7 @@ namespace NeraParametersManager
 
                             if (!switchingHandled)
                             {
-                                outputServices = this.Kernel.ServicesManager.ExecuteInternalService(this.ParametersManagerServicesId, new object[] { PMServicesType.GetNumeralValueWithoutPrecisionRounding, editingModeValueAttribute, switchingValue.ToString() });
+                                outputServices = this.Kernel.ServicesManager.ExecuteInternalService(ParametersManagerServicesId, new object[] { PMServicesType.GetNumeralValueWithoutPrecisionRounding, editingModeValueAttribute, switchingValue.ToString() });
                             }
 
                             // The service result can be null or empty. In that case the edit-mode
@@ -383,10 +371,10 @@ namespace NeraParametersManager
                     }
 
                     // Set edit attribute with correct rounded value.
-                    var outputServices = this.Kernel.ServicesManager.ExecuteInternalService(this.ParametersManagerServicesId, new object[] { PMServicesType.SetVisualString, editingValueAttribute, editValue });
+                    var outputServices = this.Kernel.ServicesManager.ExecuteInternalService(ParametersManagerServicesId, new object[] { PMServicesType.SetVisualString, editingValueAttribute, editValue });
                     // The second service call reads the attribute back after SetVisualString. Its
                     // result is not used here.
-                    outputServices = this.Kernel.ServicesManager.ExecuteInternalService(this.ParametersManagerServicesId, new object[] { PMServicesType.GetUpdatedValue, editingValueAttribute });
+                    outputServices = this.Kernel.ServicesManager.ExecuteInternalService(ParametersManagerServicesId, new object[] { PMServicesType.GetUpdatedValue, editingValueAttribute });
                 }
             }
         }
@@ -556,7 +544,7 @@ namespace NeraParametersManager
 
             if (attribute != null && !string.IsNullOrEmpty(displayedValue))
             {
-                var outputServices = this.Kernel.ServicesManager.ExecuteInternalService(this.ParametersManagerServicesId, new object[] { PMServicesType.GetNumeralValue, attribute, displayedValue });
+                var outputServices = this.Kernel.ServicesManager.ExecuteInternalService(ParametersManagerServicesId, new object[] { PMServicesType.GetNumeralValue, attribute, displayedValue });
                 if (outputServices != null && outputServices.Length > 0 && outputServices[0] != null)
                 {
                     rawValue = outputServices[0].ToString();

@@ -4,18 +4,13 @@ using System.Runtime.CompilerServices;
 using ArchitectureLayer;
 using ArchitectureLayer.Services;
 using CommonDtmComponent.CommonDtmParameterManager;
-using CommonDtmComponent.DtmAttributeClass;
-using CommonDtmComponent.FactorySetting;
-using CommonDtmComponent.Helpers;
 using CommonDtmInterfaces;
 using KernelInterfaces;
 using NeraInterpreter;
-using NeraParametersManager.FactorySetting;
 using ParametersManager.Services;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Parameters;
-using ProtocolsManager;
 
 namespace NeraParametersManager
 {

@@ -5,36 +5,23 @@ using System.Xml;
 using DD.SysDev.Architecture;
 using ParametersManager;
 using ParametersManager.Valorizations;
-using ParametersManager.Perimeter;
-using ProtocolsManager;
-using ProtocolsManager.Port;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Parameters;
 using ParametersManager.Valorizations.Configurations;
-using ParametersManager.Valorizations.Lists;
 using ParametersManager.Valorizations.Model;
 using ParametersManager.Valorizations.Attributes.Enum;
 using Kernel;
 using CommonDtmComponent.CommonDtmParameterManager;
-using NeraCommon.NeraTopologyManager;
-using DD.IOSCN.Architecture;
 using ArchitectureLayer;
 using ArchitectureLayer.Services;
-using GUIManager;
 using GUIManager.Common;
 using DD.FM.Architecture;
 using CommonDtmShared.Protection;
-using ParametersManager.Services.Common.PerimeterServices;
 using CommonDtmComponent;
-using NeraParameterTemplates.TopologyManager;
-using StructuralComponentsServices;
 using CommonDtmInterfaces.CommonInterfaces;
-using CommonParametersManager.Operations;
-using DD.MS.Architecture;
 using CommonDtmShared;
-using ParametersManager.Valorizations.Limits;
 namespace NeraParametersManager
 {
     public partial class NeraParametersManagerBrick : DtmParameterManagerBrick, IAsynchronousServiceLauncher

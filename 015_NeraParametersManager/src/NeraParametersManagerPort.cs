@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using ArchitectureLayer.Architecture;
 using CommonParametersManager;
-using CommonParametersManager.UsrCom;
 using NeraInterpreter;
-using NeraParametersManager.FactorySetting;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Configurations;

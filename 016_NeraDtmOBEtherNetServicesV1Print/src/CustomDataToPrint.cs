@@ -14,7 +14,6 @@ using ParametersManager.Valorizations.Parameters;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Configurations;
-using ArchitectureLayer.Kernel;
 using ArchitectureLayer.Services;
 
 namespace NeraDtm.OB.EtherNet.ServicesV1.Print

@@ -14,6 +14,7 @@ using DD.FM.Architecture;
 using BasicFileHeader = EthetNet.EtherNet.BasicFileHeader;
 using BasicSwitchControl = EthetNet.BasicEtherNet.BasicSwitchControl;
 using BasicFDRV2 = EthetNet.BasicEtherNet.BasicFDRV2;
+using StormProtection = BasicEtherNet.StormProtection;
 
 namespace BasicEtherNetFileEncoderV4
 {
@@ -178,6 +179,7 @@ namespace BasicEtherNetFileEncoderV4
 		/// <param name="currentUsecase">The usecases that call this function</param>
         public override void WriteInFile(IFileContent fileToEncode, byte[] fileData, string confName, string currentUsecase)
 		{
+			Initialize();
             IList<FileContentElement> content = fileToEncode.GetContent();
 			if(content != null && content.Count > 0)
 			{

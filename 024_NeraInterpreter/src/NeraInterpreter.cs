@@ -3,7 +3,6 @@ using ArchitectureLayer.Services;
 using CommonDtmInterfaces;
 using CommonDtmShared.Common;
 using CommonParameterTemplates;
-using FilesManagerInternalLog;
 using NeraInterpreter.src;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GUILibraryInterfaces.SketchView;
 using DD.SysDev.Architecture;
 using UIMessagesLibrary.UISpecificMessages;
 using ArchitectureLayer.Architecture;

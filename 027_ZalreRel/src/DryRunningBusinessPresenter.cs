@@ -5,7 +5,7 @@ namespace ZalreRel
     using CommonDtmPresenter.Common;
     using DD.SysDev.Architecture;
     using KernelInterfaces.Techno;
-    using NeraSketchViewCommon.MessageIds.Actions;
+    using static NeraSketchViewCommon.MessageIds.Actions;
     using ParametersManager.Valorizations;
     using ParametersManager.Valorizations.Attributes;
     using ParametersManager.Valorizations.Parameters;
@@ -162,7 +162,7 @@ namespace ZalreRel
             bool status = false;
             if (modifiedParameters.Count > 0)
             {
-                IDeviceBrick driveDevice = this.kernel?.ElementsProvider?.GetElement<DeviceBrick>(this.kernel?.DomainId + "DEV#Drive#DeviceModule.DD.Device");
+                IDeviceBrick driveDevice = this.kernel?.ElementsProvider?.GetElement<DeviceBrick>(this.kernel?.DomainId + "#DEV#Drive#DeviceModule.DD.Device");
 
                 // write the parameter in the device's ram
                 object[] result = this.kernel?.ServicesManager?.ExecuteInternalService("WriteSynchronizedParameters", (IServiceOwner)driveDevice, new object[] { modifiedParameters });

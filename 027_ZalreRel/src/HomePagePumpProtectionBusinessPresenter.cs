@@ -11,8 +11,7 @@ using GUILibraryInterfaces.UIPresenter;
 using ParametersManager.Valorizations.Attributes.Enum;
 using DD.SysDev.Architecture;
 using NeraSketchViewCommon;
-using NeraSketchViewCommon.MessageIds.Actions;
-using NeraSketchViewCommon.MessageIds.EventInfo;
+using static NeraSketchViewCommon.MessageIds.Actions;
 using ParametersManager.Architecture;
 
 

@@ -2,7 +2,6 @@ using System;
 using CommonDtmPresenter.Common;
 using CommonDtmShared.Common;
 using GUILibraryInterfaces.UIPresenter;
-using GUILibraryInterfaces.ViewModel;
 using KernelInterfaces;
 using KernelInterfaces.Techno;
 using ParametersManager.Architecture;

@@ -1,6 +1,5 @@
 using GUIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
-using NeraSketchViewCommon.MessageIds.Information;
 using UIMessagesLibrary.UISpecificMessages;
 
 namespace ZalreRel

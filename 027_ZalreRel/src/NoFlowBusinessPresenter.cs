@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using ArchitectureLayer.Services;
 using CommonDtmPresenter.Common;
 using KernelInterfaces.Techno;
-using NeraSketchViewCommon.MessageIds.Actions;
+using static NeraSketchViewCommon.MessageIds.Actions;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Parameters;
 using UIMessagesLibrary.UISpecificMessages;
@@ -22,7 +22,22 @@ namespace ZalreRel
         /// </summary>
         private readonly Dictionary<string, IAttribute> _writableParameters = new Dictionary<string, IAttribute>();
 
+        /// <summary>The drive device that Apply writes to.</summary>
+        private DD.SysDev.Architecture.IDeviceBrick _deviceBrick;
+
+        /// <summary>The system's IsEditing state, cleared by a successful Apply.</summary>
+        private IAttribute isEditingAttr;
+
         #endregion
+
+        /// <summary>Finds the drive device and the system's IsEditing state used by Apply.</summary>
+        public override bool InitializePresenter(string pnlId)
+        {
+            _deviceBrick = kernel.ElementsProvider.GetElement<DD.SysDev.Architecture.DeviceBrick>(kernel.DomainId + "#DEV#Drive#DeviceModule.DD.Device");
+            isEditingAttr = kernel.ElementsProvider.GetElement<DD.SysDev.Architecture.DeviceBrick>(kernel.DomainId + "#SystemDeviceModule#SystemDeviceModule.DD.SystemDevice")
+                ?.extraDataParametersManager?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#IsEditing");
+            return base.InitializePresenter(pnlId);
+        }
 
         #region Public methods
 

@@ -2,7 +2,6 @@
 
 using System.Collections.Generic;
 using CommonDtmPresenter.Common;
-using KernelInterfaces.Constants;
 using ParametersManager.Valorizations.Attributes;
 using UIMessagesLibrary.UISpecificMessages;
 
@@ -177,6 +176,8 @@ namespace ZalreRel
             {
                 this.toctAttribute = toctParameter.GetAttribute("Value");
                 this.pifAttribute = pifParameter.GetAttribute("Value");
+                this.toctAttribute.ValueChanged += this.OnAttributeValueChanged;
+                this.pifAttribute.ValueChanged += this.OnAttributeValueChanged;
             }
 
             return true;

@@ -10,9 +10,7 @@ using GUIManager.Common;
 using KernelInterfaces.Architecture;
 using KernelInterfaces.Techno;
 using NeraSketchViewCommon;
-using NeraSketchViewCommon.MessageIds.Actions;
-using NeraSketchViewCommon.MessageIds.Information;
-using NeraSketchViewCommon.Topology;
+using static NeraSketchViewCommon.MessageIds.Actions;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations;
 using ParametersManager.Valorizations.Attributes;
@@ -195,7 +193,7 @@ namespace ZalreRel
                 return null;
             }
 
-            var rsp = new PerformActionRsp(panelId)
+            var rsp = new PerformActionRspExt(panelId)
             {
                 ActionId = actionId
             };

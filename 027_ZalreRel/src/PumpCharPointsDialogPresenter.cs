@@ -7,13 +7,11 @@ namespace ZalreRel
     using ArchitectureLayer.Services;
     using CommonDtmShared.Common;
     using DD.SysDev.Architecture;
-    using GUIDeviceLibrary.GUIFacilities;
     using GUILibraryInterfaces.UIPresenter;
     using KernelInterfaces.Linker;
     using KernelInterfaces.Techno;
-    using KernelInterfaces.UseCase;
-    using KernelInterfaces.ViewManager;
     using NeraSketchViewCommon;
+    using Utilities = NeraSketchViewCommon.Utilities;
     using ParametersManager.Architecture;
     using ParametersManager.Descriptors.DataTypes;
     using ParametersManager.Services;

@@ -1,6 +1,5 @@
 namespace ZalreRel
 {
-    using ArchitectureLayer.Parameters;
     using DD.FM.Architecture;
     using DD.ProtMgr.Architecture;
     using DD.SysDev.Architecture;
@@ -11,7 +10,7 @@ namespace ZalreRel
     using NeraParametersManager;
     using NeraSketchViewCommon;
     using NeraSketchViewCommon.Json;
-    using NeraSketchViewCommon.MessageIds.Actions;
+    using static NeraSketchViewCommon.MessageIds.Actions;
     using ParametersManager.Architecture;
     using ParametersManager.Services;
     using ParametersManager.Valorizations.Attributes;

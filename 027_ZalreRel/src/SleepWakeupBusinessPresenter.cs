@@ -2,11 +2,9 @@
 
 using System.Collections.Generic;
 using CommonDtmPresenter.Common;
-using KernelInterfaces.Constants;
 using ParametersManager.Valorizations.Attributes;
 using UIMessagesLibrary.UISpecificMessages;
 using ParametersManager.Valorizations.Groups;
-using SystemDevice.DeviceModel;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.Globalization;
 using ArchitectureLayer.Architecture;
 using ArchitectureLayer.Architecture.ElementsProvider;
 using ArchitectureLayer.Services;
-using DD.Common;
 using DD.ProtMgr.Architecture;
 using DD.SysDev.Architecture;
 using ParametersManager.Architecture;

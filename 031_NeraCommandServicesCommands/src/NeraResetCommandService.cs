@@ -1,6 +1,5 @@
 using ArchitectureLayer.Architecture;
 using ArchitectureLayer.Services;
-using DD.Common;
 using DD.SysDev.Architecture;
 
 

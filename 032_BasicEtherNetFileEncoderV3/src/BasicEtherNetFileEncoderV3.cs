@@ -8,7 +8,7 @@ using EtherNet;
 
 namespace BasicEtherNetFileEncoderV3
 {
-    public class BasicEtherNetFileEncoderV3 : BasicEtherNet
+    public class BasicEtherNetFileEncoderV3 : PrmFileEncoder.BasicEtherNet
     {
         /// <summary>
         /// Ethernet configuration constants
@@ -207,6 +207,7 @@ namespace BasicEtherNetFileEncoderV3
         /// <param name="currentUsecase"></param>
         public override void WriteInFile(IFileContent fileToEncode, byte[] fileData, string confName, string currentUsecase)
         {
+            this.Initialize();
             // Unlike EncodeContent, this method does not call Initialize, so it relies on an
             // earlier call having built the section list and constants.
             IList<FileContentElement> fileContent = fileToEncode.GetContent();

@@ -15,7 +15,7 @@ namespace GaldeTra
     /// byte count through TByteSizeEnum; both enums need a member with that exact name or the
     /// parameter is skipped.
     /// </summary>
-    public abstract class ParamBasedVarFilesEncoder<TBytePosionEnum, TByteSizeEnum> : DrarovoFilesEncoders.DrarovoFileEncoder
+    public abstract class ParamBasedVarFilesEncoder<TBytePosionEnum, TByteSizeEnum> : NeraFilesEncoders.NeraFileEncoder
     {
         private ushort fileSize;
         private int startingIndexOfData = 3;

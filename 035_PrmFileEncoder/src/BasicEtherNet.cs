@@ -31,6 +31,9 @@ namespace PrmFileEncoder
 
 		protected List<EtherNet.EtherNetSection> listOfEtherNetSection;
 
+		// Offsets of the sections; a later layout (V2) overrides it.
+		protected virtual EtherNetConfConstants ConfConstants { get { return new EtherNetConfConstants(); } }
+
 		protected bool initialized = false;
 		protected virtual void Initialize()
 		{
@@ -44,7 +47,7 @@ namespace PrmFileEncoder
 					IModel devicePMModel = devicePM.GetModel("DeviceParameters");
 					// The section list is built only when the DeviceParameters model exists.
 					if (devicePMModel != null) {
-						EtherNetConfConstants confConstants = new EtherNetConfConstants();
+						EtherNetConfConstants confConstants = ConfConstants;
 						listOfEtherNetSection = new List<EtherNet.EtherNetSection>();
 						listOfEtherNetSection.Add(new EthetNet.BasicEtherNet.BasicSwitchControl(devicePMModel, confConstants));
 						listOfEtherNetSection.Add(new global::BasicEtherNet.BasicMasterIP(devicePMModel, confConstants));
@@ -182,6 +185,7 @@ namespace PrmFileEncoder
 
 		public override void WriteInFile(IFileContent fileToEncode, byte[] fileData, string confName, string currentUsecase)
 		{
+			Initialize();
 			IList<FileContentElement> listOfElements = fileToEncode.GetContent();
 			if (listOfElements!=null && listOfElements.Count > 0)
 			{
@@ -213,6 +217,7 @@ namespace PrmFileEncoder
 		public override KernelInterfaces.Techno.TypeOfDatasetChange ValidateFileContent(IFileContent fileToEncode, byte[] fileData, String configName)
 		
 		{
+			Initialize();
 			// Starts from HARDWARE_CHANGE and ORs in each section's result, so that flag is always
 			// present in the returned value.
 			KernelInterfaces.Techno.TypeOfDatasetChange _typeOfChanges = KernelInterfaces.Techno.TypeOfDatasetChange.HARDWARE_CHANGE;

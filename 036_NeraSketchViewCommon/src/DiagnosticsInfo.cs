@@ -40,7 +40,30 @@ namespace NeraSketchViewCommon
             [Description("State_Failed")]
             Failed = 3,
             [Description("State_CannotLaunched")]
-            CannotLaunched = 4
+            CannotLaunched = 4,
+            // Other spellings the presenters use; the same meaning has the same value.
+            [Description("State_Passed")]
+            Success = Passed,
+            [Description("State_Passed")]
+            SUCCEED = Passed,
+            [Description("State_Passed")]
+            Done = Passed,
+            [Description("State_Passed")]
+            Completed = Passed,
+            [Description("State_Passed")]
+            COMPLETED = Passed,
+            [Description("State_Passed")]
+            Written = Passed,
+            [Description("State_Passed")]
+            OK_1C0B = Passed,
+            [Description("State_Failed")]
+            FAILED = Failed,
+            [Description("State_Failed")]
+            Error = Failed,
+            [Description("State_Failed")]
+            KO_1C0C = Failed,
+            [Description("State_Failed")]
+            WriteFailure = Failed
         }
 
         public enum TestStatus
@@ -59,6 +82,25 @@ namespace NeraSketchViewCommon
             CHECK = 3,
             [Description("State_OPEN")]
             OPEN = 4,
+            // Other spellings the presenters use; the same meaning has the same value.
+            [Description("State_NotLaunched")]
+            Ok = OK,
+            [Description("State_NotLaunched")]
+            Pass = OK,
+            [Description("State_NotLaunched")]
+            Passed = OK,
+            [Description("State_NOK")]
+            Fail = NOK,
+            [Description("State_NOK")]
+            Failed = NOK,
+            [Description("State_NOK")]
+            FAILED = NOK,
+            [Description("State_NOK")]
+            Fault = NOK,
+            [Description("State_NOK")]
+            OutOfRange = NOK,
+            [Description("State_OPEN")]
+            ThyristorOpen = OPEN,
         }
     }
 

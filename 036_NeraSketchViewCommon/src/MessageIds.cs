@@ -108,7 +108,10 @@ namespace NeraSketchViewCommon
             public const string ApplyActionService = "ApplyActionService";
             public const string HelpActionService = "HelpActionService";
 
-            public enum GlobalActions { None, OK, Cancel, Apply, Help }
+            public enum GlobalActions { None, OK, Cancel, Apply, Help,
+                // Other spellings the panels and presenters use; the same meaning has the same value.
+                Home, Ignore, ApplyAction = Apply, APPLY_DEVICE = Apply, ManagCommit = Apply,
+                RESTORE_DEVICE = Cancel, ManagDiscard = Cancel, ValidEditionAction = OK, ManagSave = OK }
         }
 
         public static class Event

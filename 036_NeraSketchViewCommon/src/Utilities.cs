@@ -1,4 +1,3 @@
-using CommonDtmShared.LogTool;
 using System;
 using System.Collections.ObjectModel;
 using System.Globalization;

@@ -52,6 +52,22 @@ namespace Frame
             {
                 Kernel.ServicesManager.RegisterInternalService((Service)Create(service, null));
             }
+            var connection = dtm.Element("ConnectionState");
+            ConnectionStatePath = (string)connection?.Attribute("status");
+            SynchronizedPath = (string)connection?.Attribute("synchronized");
+            foreach (var online in dtm.Elements("OnlineService"))
+            {
+                OnlineServices.Add(new MenuEntry { Device = FindDevice((string)online.Attribute("device")), ServiceId = (string)online.Attribute("service") });
+            }
+            foreach (var cycle in dtm.Elements("Cycle"))
+            {
+                Cycles.Add(new MenuEntry { Device = FindDevice((string)cycle.Attribute("device")), ServiceId = (string)cycle.Attribute("service") });
+                CyclePeriod = (int?)cycle.Attribute("period") ?? CyclePeriod;
+            }
+            if (Cycles.Count > 0)
+            {
+                cycleTimer = new System.Threading.Timer(_ => RunCycles(false), null, CyclePeriod, CyclePeriod);
+            }
             foreach (var menu in dtm.Elements("Menu"))
             {
                 var entry = new MenuEntry { Text = (string)menu.Attribute("text") };
@@ -60,10 +76,19 @@ namespace Frame
                     Text = (string)item.Attribute("text"),
                     Device = FindDevice((string)item.Attribute("device")),
                     ServiceId = (string)item.Attribute("service"),
+                    Mode = (string)item.Attribute("mode"),
                     Arguments = item.Elements("Arg").Select(a => (object)a.Value).ToArray(),
                 }));
                 Menu.Add(entry);
             }
+            // The panels of the tree are made known to the GUI manager, which creates each with its presenters.
+            GuiManager = Kernel.ElementsProvider.GetElements<GUIManager.Architecture.GUIManagerBrick>().FirstOrDefault();
+            foreach (var panel in Panels)
+            {
+                GuiManager?.RegisterPanel(panel.Id, panel.Text, panel.HmiClass, panel.PresenterClass, panel.Device);
+            }
+            // The new project's topology is applied: the devices' bricks that follow it set up.
+            SystemDevice?.NotifyTopologyApplied();
             return this;
         }
 
@@ -80,7 +105,14 @@ namespace Frame
             foreach (var brick in xml.Elements("Brick"))
             {
                 var brickId = DomainId + "#" + (string)brick.Attribute("id");
-                Kernel.ElementsProvider.RegisterElement(brickId, Create(brick, device, brickId));
+                var created = Create(brick, device, brickId);
+                // A parameters manager brick made without its context (parameterless constructor)
+                // is given it now: it loads its configuration and models and sets its device's port.
+                if (created is ParametersManager.Architecture.ParametersManagerBrick parametersManager && parametersManager.Kernel == null)
+                {
+                    parametersManager.Initialize(Kernel, brickId, device);
+                }
+                Kernel.ElementsProvider.RegisterElement(brickId, created);
             }
             foreach (var service in xml.Elements("Service"))
             {
@@ -138,8 +170,149 @@ namespace Frame
             throw new MissingMethodException(className + " has no constructor the frame can call");
         }
 
-        /// <summary>Runs a menu entry's service on its device and returns its result.</summary>
+        /// <summary>
+        /// Runs a menu entry's service. An entry of mode "Online" (connect) puts the DTM online
+        /// first and marks it synchronized when the service succeeds (offline again when not); an
+        /// entry of mode "Offline" (disconnect) takes it offline after the service.
+        /// </summary>
+        /// <summary>The GUI manager (the first GUIManagerBrick data/Dtm.xml creates).</summary>
+        public GUIManager.Architecture.GUIManagerBrick GuiManager { get; private set; }
+
+        /// <summary>A tree entry's panel, with its HMI and business presenters wired and its layout built.</summary>
+        public GUILibraryInterfaces.BaseClassContainer.PanelContainer OpenPanel(PanelEntry entry)
+        {
+            return GuiManager?.OpenPanel(entry.Id);
+        }
+
         public object[] Run(MenuEntry entry, IAsynchronousServiceLauncher launcher = null)
+        {
+            if (entry.Mode == "Online")
+            {
+                Kernel.DtmMode = KernelInterfaces.Architecture.DtmMode.Online;
+                object[] result = null;
+                try
+                {
+                    result = RunService(entry, launcher);
+                }
+                finally
+                {
+                    var connected = result != null && result.Length > 0 && result[0] is bool && (bool)result[0];
+                    SetSynchronized(connected);
+                    if (!connected)
+                    {
+                        Kernel.DtmMode = KernelInterfaces.Architecture.DtmMode.Offline;
+                    }
+                    else
+                    {
+                        foreach (var online in OnlineServices)
+                        {
+                            try
+                            {
+                                (online.Device ?? SystemDevice).ExecuteAsynchronousDeviceService(online.ServiceId, launcher);
+                            }
+                            catch (Exception exception)
+                            {
+                                Kernel.ServicesManager.NotifyError(ErrorLevel.Error, online.ServiceId + ": " + exception.Message);
+                            }
+                        }
+                    }
+                }
+                return result;
+            }
+            if (entry.Mode == "Offline")
+            {
+                foreach (var online in OnlineServices)
+                {
+                    (online.Device ?? SystemDevice).StopAsynchronousDeviceService(online.ServiceId);
+                }
+                try
+                {
+                    return RunService(entry, launcher);
+                }
+                finally
+                {
+                    SetSynchronized(false);
+                    Kernel.DtmMode = KernelInterfaces.Architecture.DtmMode.Offline;
+                }
+            }
+            return RunService(entry, launcher);
+        }
+
+        /// <summary>The model attribute (system device's extra data) holding the connection status.</summary>
+        public string ConnectionStatePath { get; private set; }
+
+        /// <summary>The model attribute (system device's extra data) saying the DTM is synchronized with its drive.</summary>
+        public string SynchronizedPath { get; private set; }
+
+        /// <summary>Asynchronous services the frame starts once connected and stops before disconnecting (live state).</summary>
+        public List<MenuEntry> OnlineServices { get; } = new List<MenuEntry>();
+
+        /// <summary>Services run every cycle while the DTM is online (the command panel's orders).</summary>
+        public List<MenuEntry> Cycles { get; } = new List<MenuEntry>();
+
+        public int CyclePeriod { get; private set; } = 200;
+
+        private System.Threading.Timer cycleTimer;
+        private readonly object cycleLock = new object();
+
+        /// <summary>True when the DTM is connected to its drive (as the connect services set its state).</summary>
+        public bool IsConnected
+        {
+            get
+            {
+                var status = ConnectionStatePath == null ? null
+                    : SystemDevice?.ExtraDataParametersManager?.GetAttribute(ConnectionStatePath);
+                if (status != null)
+                {
+                    return string.Equals(status.AsString(), "CONNECTED", StringComparison.OrdinalIgnoreCase);
+                }
+                return Kernel.DtmMode != KernelInterfaces.Architecture.DtmMode.Offline;
+            }
+        }
+
+        private void SetSynchronized(bool synchronized)
+        {
+            var attribute = SynchronizedPath == null ? null : SystemDevice?.ExtraDataParametersManager?.GetAttribute(SynchronizedPath);
+            attribute?.ChangeFromString(this, synchronized ? "YES" : "NO");
+        }
+
+        /// <summary>Runs each cycle service once, while the DTM is online (the timer skips a cycle still running, a caller waits for it).</summary>
+        public void RunCycles(bool wait = true)
+        {
+            if (Kernel.DtmMode == KernelInterfaces.Architecture.DtmMode.Offline)
+            {
+                return;
+            }
+            if (wait)
+            {
+                System.Threading.Monitor.Enter(cycleLock);
+            }
+            else if (!System.Threading.Monitor.TryEnter(cycleLock))
+            {
+                return;
+            }
+            try
+            {
+                foreach (var cycle in Cycles)
+                {
+                    var device = cycle.Device ?? SystemDevice;
+                    if (device.SynchronousServiceExists(cycle.ServiceId))
+                    {
+                        device.ExecuteSynchronousDeviceService(cycle.ServiceId);
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                Kernel.ServicesManager.NotifyError(ErrorLevel.Error, exception.Message);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(cycleLock);
+            }
+        }
+
+        private object[] RunService(MenuEntry entry, IAsynchronousServiceLauncher launcher)
         {
             var device = entry.Device ?? SystemDevice;
             if (device.SynchronousServiceExists(entry.ServiceId))
@@ -179,6 +352,7 @@ namespace Frame
         public string Text { get; set; }
         public DeviceBrick Device { get; set; }
         public string ServiceId { get; set; }
+        public string Mode { get; set; }
         public object[] Arguments { get; set; } = new object[0];
         public List<MenuEntry> Items { get; } = new List<MenuEntry>();
     }

@@ -30,6 +30,7 @@ namespace Frame
                 }
             }
             Tree.ExpandAll();
+            Tree.AfterSelect += (s, e) => ShowPanel(e.Node?.Tag as PanelEntry);
 
             MainMenu = new MenuStrip();
             var file = new ToolStripMenuItem("File");
@@ -46,6 +47,8 @@ namespace Frame
                 }
                 MainMenu.Items.Add(item);
             }
+
+            AddParametersMenu();
 
             Workspace = new Panel { Dock = DockStyle.Fill };
             Status = new StatusStrip();
@@ -76,9 +79,44 @@ namespace Frame
 
         public ToolStripStatusLabel MessageLabel { get; }
 
+        /// <summary>The panel shown in the workspace.</summary>
+        public GUILibraryInterfaces.BaseClassContainer.PanelContainer CurrentPanel { get; private set; }
+
+        /// <summary>Opens a tree entry's panel in the workspace, in place of the one shown (which is released).</summary>
+        public void ShowPanel(PanelEntry entry)
+        {
+            if (entry == null)
+            {
+                return;
+            }
+            GUILibraryInterfaces.BaseClassContainer.PanelContainer panel;
+            try
+            {
+                if (CurrentPanel != null)
+                {
+                    Workspace.Controls.Remove(CurrentPanel);
+                    application.GuiManager?.ReleasePanel(CurrentPanel.PanelId);
+                    CurrentPanel = null;
+                }
+                ClearParameterList();
+                panel = application.OpenPanel(entry);
+            }
+            catch (Exception exception)
+            {
+                ShowMessage(entry.Text + ": " + (exception.InnerException ?? exception).Message);
+                return;
+            }
+            if (panel != null)
+            {
+                panel.Dock = DockStyle.Fill;
+                Workspace.Controls.Add(panel);
+                CurrentPanel = panel;
+            }
+        }
+
         public void RefreshConnectionState()
         {
-            ConnectionLabel.Text = application.Kernel.DtmMode == DtmMode.Offline ? "Offline" : "Connected";
+            ConnectionLabel.Text = application.IsConnected ? "Connected" : "Offline";
         }
 
         private void ShowMessage(string message)
@@ -106,6 +144,78 @@ namespace Frame
             }
             ShowMessage(entry.Text + ": " + (result == null ? "no result" : string.Join(", ", result.Select(r => r?.ToString() ?? "null"))));
             return result;
+        }
+
+        /// <summary>The parameter list of each device with a parameter model: a menu and a tree entry.</summary>
+        private void AddParametersMenu()
+        {
+            var item = new ToolStripMenuItem("Parameters");
+            foreach (var device in application.Devices.Where(d => d.ParametersManager != null))
+            {
+                var owner = device;
+                item.DropDownItems.Add(device.Name + ": parameter list", null, (s, e) => ShowParameterList(owner));
+                item.DropDownItems.Add(device.Name + ": factory settings", null, (s, e) => RestoreFactorySettings(owner));
+                var node = Tree.Nodes.Find(device.Id, true).FirstOrDefault();
+                if (node != null)
+                {
+                    node.Nodes.Add(ParametersNode, "Parameters").Tag = device;
+                }
+            }
+            if (item.DropDownItems.Count > 0)
+            {
+                MainMenu.Items.Add(item);
+                Tree.AfterSelect += (s, e) =>
+                {
+                    if (e.Node.Name == ParametersNode && e.Node.Tag is DD.SysDev.Architecture.DeviceBrick device)
+                    {
+                        ShowParameterList(device);
+                    }
+                };
+            }
+        }
+
+        private const string ParametersNode = "Parameters";
+
+        public ParameterListView ParameterList { get; private set; }
+
+        /// <summary>Opens the device's parameter list in the workspace.</summary>
+        public ParameterListView ShowParameterList(DD.SysDev.Architecture.DeviceBrick device)
+        {
+            if (CurrentPanel != null)
+            {
+                Workspace.Controls.Remove(CurrentPanel);
+                application.GuiManager?.ReleasePanel(CurrentPanel.PanelId);
+                CurrentPanel = null;
+            }
+            ClearParameterList();
+            ParameterList = new ParameterListView(device.ParametersManager);
+            ParameterList.ValueEdited += (id, accepted) => ShowMessage(id + (accepted ? ": value changed" : ": value refused"));
+            Workspace.Controls.Add(ParameterList);
+            return ParameterList;
+        }
+
+        private void ClearParameterList()
+        {
+            if (ParameterList != null)
+            {
+                Workspace.Controls.Remove(ParameterList);
+                ParameterList.Dispose();
+                ParameterList = null;
+            }
+        }
+
+        /// <summary>Restores the device's factory settings through its parameters manager port.</summary>
+        public void RestoreFactorySettings(DD.SysDev.Architecture.DeviceBrick device)
+        {
+            var port = device.ParametersManager as CommonParametersManager.IDtmParametersManagerPort;
+            if (port == null)
+            {
+                ShowMessage(device.Name + ": no factory settings");
+                return;
+            }
+            port.ResetToFactorySettings();
+            ParameterList?.Refresh();
+            ShowMessage(device.Name + ": factory settings restored");
         }
 
         public void NotifyAsynchronousServiceExecutionFinished(string serviceId, IServiceOwner ownerService, object[] result)

@@ -1,6 +1,5 @@
 using DD.FM;
 using DD.FM.Architecture;
-using DD.FM.RequestController;
 using DD.SysDev.Architecture;
 using GUIDeviceLibrary.MyDevice;
 using GUILibraryInterfaces.DialogBox;

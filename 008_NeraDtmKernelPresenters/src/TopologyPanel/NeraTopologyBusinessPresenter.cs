@@ -13,7 +13,6 @@ using DD.FM.Architecture;
 using CommonDtmShared;
 using System.IO;
 using DD.SysDev.Architecture;
-using SystemDevice;
 
 namespace NeraDtmKernelPresenters.TopologyPanel
 {

@@ -1,5 +1,3 @@
-using ParametersManager.Enums;
-using ParametersManager.Supervisors;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Model;

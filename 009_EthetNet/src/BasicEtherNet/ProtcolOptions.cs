@@ -1,5 +1,3 @@
-using ParametersManager.Enums;
-using ParametersManager.Supervisors;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Model;
 using ParametersManager.Valorizations.Parameters;

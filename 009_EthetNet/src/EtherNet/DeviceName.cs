@@ -1,6 +1,5 @@
 using KernelInterfaces.Techno;
 using System;
-using ParametersManager.Valorizations.Attributes.Scalars.Numeric.UnsignedInteger;
 using ParametersManager.Valorizations.Configurations;
 using ParametersManager.Valorizations.Model;
 namespace EtherNet

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DD.SysDev.Architecture;
 using ParametersManager.Architecture;
-using FunctionsManager.Architecture;
-using FunctionsManager.Attributes;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Configurations;
 using ParametersManager.Valorizations.Model;
@@ -17,20 +15,12 @@ using DD.FM.Architecture;
 using JalteMex.Common.CompatibilityDialogBoxes;
 using JalteMex.Properties;
 using System.Collections;
-using CompatibilityVitalServerInterfaces;
 using ArchitectureLayer.Services;
 using System.Collections.Concurrent;
 using System.Windows.Forms;
-using CommunicationServices;
 using System.Threading;
-using CommunicationServices.CommunicationServicesTypes;
-using CommonParameters;
 
 using ArchitectureLayer.Architecture;
-using ParametersManager.Objects;
-using KernelInterfaces.ArchitectureElements;
-using AttributesManager;
-using CommunicationServices.Messages;
 
 namespace JalteMex.Common
 {

@@ -8,7 +8,6 @@
 #region Using Directives
 using System;
 using System.Windows.Forms;
-using DrarovoParametersManager;
 using CommonParametersManager;
 #endregion //Using Directives
 // ReSharper disable once CheckNamespace

@@ -3,16 +3,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using ArchitectureLayer.Architecture.Attributes;
-using ArchitectureLayer.Kernel;
 using DD.SysDev.Architecture;
 using DriveTransportServices.DriveTransportTypes;
 using JalteMex.Common;
+using NeraParameterEnums = JalteMex.Common.DrarovoParameterEnums;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Configurations;
 using ParametersManager.Valorizations.Model;
 using ParametersManager.Valorizations.Parameters;
-using ProtocolsManager.DataTypes;
 using JalteMex.Properties;
 
 namespace JalteMex.Connect

@@ -16,8 +16,8 @@ using ParametersManager.Valorizations.Attributes.Enum;
 using ParametersManager.Valorizations.Attributes.Mixed;
 using ParametersManager.Valorizations.Configurations;
 using CommonDtmShared;
+using DeviceConfigurationCountersImpl = CommonDtmShared.DeviceConfigurationCountersImpl;
 using KernelInterfaces.Architecture;
-using DD.SysDev.Common.Types;
 
 namespace JalteMex.Write
 {

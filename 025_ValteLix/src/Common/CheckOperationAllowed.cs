@@ -1,17 +1,15 @@
 using ArchitectureLayer.Architecture.Attributes;
 using ArchitectureLayer.Services;
-using CommonDtmShared.CommonEnums;
+using DialogBoxResult = GUILibraryInterfaces.DialogBox.DialogBoxResult;
 using CommonDtmShared.Protection;
 using CommonParameterTemplates;
 using DD.ProtMgr.Architecture;
 using DD.SysDev.Architecture;
-using FunctionsManager;
 using DriveTransportServices.DriveTransportTypes;
 using GUIManager;
 using ValteLix.Common.DialogBox;
 using ValteLix.Properties;
 using ParametersManager.Valorizations.Attributes;
-using ProtocolsManager;
 using System;
 using System.Collections;
 using System.Collections.Generic;

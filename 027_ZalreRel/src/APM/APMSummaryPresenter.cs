@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ArchitectureLayer.Architecture;
-using DD.MM.Architecture;
 
 using CommonDtmComponent;
 using GUIDeviceLibrary.SketchView;
@@ -10,12 +9,9 @@ using ParametersManager.Architecture;
 using ParametersManager.Valorizations;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Configurations;
-using ParametersManager.Valorizations.Exceptions;
 using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Model;
 using ParametersManager.Valorizations.Parameters;
-using ParametersManager.Valorizations.Values;
-using Techno;
 
 
 namespace ZalreRel.APM

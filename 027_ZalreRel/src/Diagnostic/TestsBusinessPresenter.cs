@@ -1,6 +1,5 @@
 using GUIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
-using Techno;
 
 namespace ZalreRel.Diagnostic
 {

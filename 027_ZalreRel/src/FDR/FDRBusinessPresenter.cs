@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
-using CommonDtmShared.ActiveProtocol;
 using CommonDtmShared.Ethernet;
 using CommonDtmShared.PleaseWaitDialogBox;
 using DD.SysDev.Architecture;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using CommonDtmShared.Ethernet;
 using KernelInterfaces.Techno;
-using NeraSketchViewCommon.QOSInfo;
+using static NeraSketchViewCommon.QOSInfo;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Attributes.Enum;
 using ParametersManager.Valorizations.Configurations;

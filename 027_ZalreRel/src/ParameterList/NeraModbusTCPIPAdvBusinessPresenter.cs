@@ -16,7 +16,6 @@ using NERADeviceServicesV1.FromDS.Management.Commands.Write;
 using NeraParametersManager;
 using NeraSketchViewCommon;
 using ZalreRel.Properties;
-using NeraSketchViewCommon.DialogBox;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations;
 using ParametersManager.Valorizations.Attributes;
@@ -386,6 +385,36 @@ namespace ZalreRel.ParameterList
                 this.supportedIOScanOutput = this.deviceModel.GetGroup(IOScanOutputParameterGroup);
                 this.currentIOScan = this.deviceModel.GetGroup(CurrentIOScanParametersGroup);
                 this.currentIOScanOutput = this.deviceModel.GetGroup(CurrentIOScanOutputParametersGroup);
+            }
+        }
+
+        /// <summary>
+        /// Reads the protocol and profile attributes and subscribes the handlers that
+        /// ReleasePresenter unsubscribes; the current protocol is taken from the drive protocol.
+        /// </summary>
+        private void RegisterForProfileChangeAttribute()
+        {
+            if (this._neraParametersManagerBrick != null)
+            {
+                this._modbusTcpioProfileAttribute = this._neraParametersManagerBrick.parameterManagerPort.GetAttribute(ModbusTCPIOProfilePath);
+                this._driveProtocolAttribute = this._neraParametersManagerBrick.parameterManagerPort.GetAttribute(DriveProtocolPath);
+                this._ethernetProfileAttribute = this._neraParametersManagerBrick.parameterManagerPort.GetAttribute(EthernetProfilePath);
+            }
+
+            if (this._modbusTcpioProfileAttribute != null)
+            {
+                this._modbusTcpioProfileAttribute.ValueChanged += this.modbusTCPIOProfileAttribute_ValueChanged;
+            }
+
+            if (this._driveProtocolAttribute != null)
+            {
+                this._selectedProtocol = this._driveProtocolAttribute.AsString();
+                this._driveProtocolAttribute.ValueChanged += this.DriveProtocolAttribute_ValueChanged;
+            }
+
+            if (this._ethernetProfileAttribute != null)
+            {
+                this._ethernetProfileAttribute.ValueChanged += this.EthernetProfileAttribute_ValueChanged;
             }
         }
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CommonDtmPresenter.Common;
-using CommonDtmPresenter.DiagnosticServices;
-using KernelInterfaces.Constants;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations.Attributes;
 using UIMessagesLibrary;

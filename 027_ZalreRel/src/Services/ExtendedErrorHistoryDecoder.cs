@@ -3,7 +3,6 @@ using DiagnosticCommon.FaultInfo;
 using DiagnosticCommon.Presentation.Models;
 using NERADeviceServicesV1.Common;
 using NeraSketchViewCommon;
-using NeraSketchViewCommon.ParametersHandler;
 using ParametersManager.Architecture;
 using ParametersManager.Services;
 using ParametersManager.Valorizations;
@@ -305,9 +304,9 @@ namespace ZalreRel.Services
 			return null;
 		}
 
-		private NERADeviceServicesV1.Common.NeraParameterEnums.LFT_PARAMETER_VALUES GetErrorCode(byte errorCode)
+		private JalteMex.Common.DrarovoParameterEnums.LFT_PARAMETER_VALUES GetErrorCode(byte errorCode)
 		{
-			return (NERADeviceServicesV1.Common.NeraParameterEnums.LFT_PARAMETER_VALUES)errorCode;
+			return (JalteMex.Common.DrarovoParameterEnums.LFT_PARAMETER_VALUES)errorCode;
 		}
 
 		private string GetErrorLongLabel(string errorCode)
@@ -324,9 +323,9 @@ namespace ZalreRel.Services
 			return errorLongLabel;
 		}
 
-		private NERADeviceServicesV1.Common.NeraParameterEnums.HMIS_PARAMETER_VALUES GetHmiStatus(byte hmisStatus)
+		private JalteMex.Common.DrarovoParameterEnums.HMIS_PARAMETER_VALUES GetHmiStatus(byte hmisStatus)
 		{
-			return (NERADeviceServicesV1.Common.NeraParameterEnums.HMIS_PARAMETER_VALUES)hmisStatus;
+			return (JalteMex.Common.DrarovoParameterEnums.HMIS_PARAMETER_VALUES)hmisStatus;
 		}
 
 		/// <summary>

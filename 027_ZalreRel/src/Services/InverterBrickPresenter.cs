@@ -17,7 +17,7 @@ using DriveTransportServices.DriveTransportTypes;
 using KernelInterfaces.Techno;
 using GUIDeviceLibrary.SketchView;
 using NeraSketchViewCommon;
-using NeraSketchViewCommon.DiagnosticTestInfo;
+using static NeraSketchViewCommon.DiagnosticTestInfo;
 using UIMessagesLibrary.UISpecificMessages;
 using DD.SysDev.Architecture;
 using CommonDtmShared.Services;

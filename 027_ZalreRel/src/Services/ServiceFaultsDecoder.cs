@@ -1,4 +1,3 @@
-using ZalreRel.DecoderStrategy;
 using NeraSketchViewCommon;
 using System;
 using System.Collections.Generic;
@@ -10,8 +9,6 @@ using ParametersManager.Architecture;
 using ParametersManager.Services;
 using ArchitectureLayer.Architecture;
 using ParametersManager.Valorizations.Attributes.Enum;
-using ParametersManager.Valorizations.Carry;
-using ServicesManager.Services;
 
 namespace ZalreRel.Services
 {
@@ -227,9 +224,9 @@ namespace ZalreRel.Services
         /// </summary>
         /// <param name="errorCode">Byte data of error code</param>
         /// <returns>ErrorCode equivalent to the input byte data</returns>
-        private NERADeviceServicesV1.Common.NeraParameterEnums.LFT_PARAMETER_VALUES GetErrorCode(byte errorCode)
+        private JalteMex.Common.DrarovoParameterEnums.LFT_PARAMETER_VALUES GetErrorCode(byte errorCode)
         {
-            return (NERADeviceServicesV1.Common.NeraParameterEnums.LFT_PARAMETER_VALUES)errorCode;
+            return (JalteMex.Common.DrarovoParameterEnums.LFT_PARAMETER_VALUES)errorCode;
         }
 
         /// <summary>

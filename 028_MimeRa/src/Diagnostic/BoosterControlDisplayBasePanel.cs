@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using CommonDtmPanels.Ethernet.Diag;
-using FunctionsManager;
 using GUILibraryInterfaces.BaseClassContainer;
 using HMIDeviceLibrary.SketchView;
-using DeviceView.TabsPanel.LayoutManager;
 
 namespace MimeRa.Diagnostic
 {

@@ -1,12 +1,7 @@
 using CommonDtmPanels.Common;
-using CommonDtmPanels.Common.PropertyMap;
 using GUILibraryInterfaces;
-using GUILibraryInterfaces.Common.DtmArea;
-using HMIDeviceLibrary.GUI;
-using HMIDeviceLibrary.PropertyChain;
 using HMIDeviceLibrary.SketchView;
 using CommonDtmPanels;
-using HMIDeviceLibrary.PanelEngine;
 
 namespace MimeRa.Diagnostic
 {

@@ -8,7 +8,7 @@ using CommonDtmShared.Ethernet;
 using CommonDtmControls;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Chart;
-using DrarovoSketchViewCommon;
+using NeraSketchViewCommon;
 using System.Text.RegularExpressions;
 
 namespace MimeRa.Diagnostic

@@ -7,8 +7,6 @@ using CommonDtmControls;
 using CommonDtmPanels.Ethernet.Diag;
 using CommonDtmShared.Ethernet;
 using GUILibraryInterfaces.Common.PropertyModel;
-using GUILibraryInterfaces.Converters.Enumerations;
-using GUILibraryInterfaces.DataModel.Events;
 using MimeRa.Diagnostic.LevelControlUC;
 using MimeRa.Properties;
 using MSDeviceType = MimeRa.Diagnostic.LevelControlUC.DrivePump.MSDeviceType;

@@ -8,16 +8,13 @@ using System.Windows.Forms;
 using Common = CommonDtmShared.Common;
 using CommonDtmPanels.Common;
 using CommonDtmShared.Common;
-using GUILibraryInterfaces.CustomEventArgs;
 using GUILibraryInterfaces.UIPresenter;
 using MimeRa.Diagnostic.LevelControlUC;
 using UIMessagesLibrary;
 using MimeRa.Properties;
 using Panels = CommonDtmPanels.Common;
 using System.Text.RegularExpressions;
-using DeviceView.TabsPanel.DiagnosticPanel;
 using DeviceView.TabsPanel;
-using DrarovoSketchViewCommon.Diagnostic;
 
 namespace MimeRa.Diagnostic
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
-using CommonDtmControls.DtmSingleConfigurationContent;
 using CommonDtmPanels.Ethernet.Diag;
-using DrarovoSketchViewCommon;
+using NeraSketchViewCommon;
 using GUILibraryInterfaces.BaseClassContainer;
 using HMIDeviceLibrary.SketchView;
 using System.Xml.Serialization;

@@ -8,7 +8,7 @@ using CommonDtmPanels.Ethernet.Diag;
 using CommonDtmShared.Ethernet;
 using GUILibraryInterfaces.Common;
 using MimeRa.Diagnostic.LevelControlUC;
-using MimeRa.Diagnostic.LevelControlUC.DrivePump;
+using static MimeRa.Diagnostic.LevelControlUC.DrivePump;
 using MimeRa.Properties;
 using System.Text.RegularExpressions;
 using System.Globalization;

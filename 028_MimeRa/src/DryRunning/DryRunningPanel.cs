@@ -1,3 +1,4 @@
+using GUILibraryInterfaces.Common.PropertyModel;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -7,7 +8,6 @@ using CommonDtmShared.Common;
 using UIMessagesLibrary;
 using System.Collections.ObjectModel;
 using MimeRa.PumpProtection;
-using GUILibraryInterfaces.Common.StateMachineModel;
 
 
 namespace MimeRa.DryRunning

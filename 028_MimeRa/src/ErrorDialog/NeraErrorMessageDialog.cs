@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using CommonDtmPanels.Dialogs;
-using NeraSketchViewCommon.Constants;
 
 namespace MimeRa.ErrorDialog
 {

@@ -1,8 +1,5 @@
 using CommonDtmPanels.Common;
 using CommonDtmShared.Common;
-using DiagnosticCommon.Common;
-using GuiDeviceLibrary.Common.Values;
-using HMIDeviceLibrary.Common;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;

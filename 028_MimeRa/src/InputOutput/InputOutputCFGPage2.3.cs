@@ -3,12 +3,10 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-using CommonDtmControls.Common;
 
 using CommonDtmShared.Common;
 
 
-using NeraSketchViewHMI.Global;
 
 using System.Collections.ObjectModel;
 

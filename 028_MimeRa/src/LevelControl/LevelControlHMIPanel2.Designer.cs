@@ -1,18 +1,12 @@
+using GUILibraryInterfaces.Common.PropertyModel;
 using System;
 using CommonDtmPanels.Common;
 using CommonDtmShared.Common;
-using GUILibraryInterfaces.Common;
-using GUILibraryInterfaces.Common.BaseWidgetModel;
-using GUILibraryInterfaces.Common.EventSystem;
-using GUILibraryInterfaces.Common.PanelModel;
-using GUILibraryInterfaces.Common.PropertyModel;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using HMIDeviceLibrary;
 using GUIDeviceLibrary;
-using GUIDeviceLibrary.SPI;
-using KernelInterfaces.Kernel;
 
 namespace MimeRa.LevelControl
 {

@@ -1,6 +1,5 @@
 using CommonDtmPanels.Common;
 using CommonDtmShared.Common;
-using GUILibraryInterfaces.Common;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -4,7 +4,6 @@ using GUILibraryInterfaces.UIPresenter;
 using HMIDeviceLibrary.SketchView;
 using CommonDtmPanels.Common;
 using Microsoft.VisualBasic.PowerPacks;
-using MimeRa.PageNavigation;
 using System.Drawing;
 
 namespace MimeRa.MotorControl

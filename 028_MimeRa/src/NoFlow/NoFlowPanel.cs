@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 using CommonDtmShared.Common;
-using CommonDtmShared.LayoutBuilder;
-using DiagnosticCommon.DiagnosticPacket;
-using NeraSketchViewCommon.Common;
 using DeviceView.TabsPanel;
 using CommonDtmPanels.Common;
 using MimeRa.PumpProtection;
-using FunctionsManager;
 
 namespace MimeRa.NoFlow
 {

@@ -7,13 +7,11 @@ using System.Windows.Forms;
 using GUILibraryInterfaces.BaseClassContainer;
 using GUILibraryInterfaces.UIPresenter;
 using GUILibrary.Controls.WindowsForms;
-using GUILibraryInterfaces.PanelContainer;
 using GUILibraryInterfaces.Common.PropertyModel;
 using KernelInterfaces.Techno;
 using UIMessagesLibrary.UISpecificMessages;
 using CommonFmkHmiLib.FlatGridPanel;
 using DD.FM.Architecture;
-using DD.FM.Architecture.Common.Graph;
 using NeraSketchViewCommon;
 
 using System.Diagnostics;

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using KernelInterfaces.Techno;
-using GUILibraryInterfaces.Common.ConnexionExceptionModel;
 
 
-using GUILibraryInterfaces.Common.HMIBridgeModel;
 
 using UIMessagesLibrary.UISpecificMessages;
 using HMIDeviceLibrary.SketchView;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using CommonDtmPanels.Common;
-using GUILibraryInterfaces.Common;
 using System.ComponentModel;
 using CommonDtmShared.Common;
 using System.Linq;

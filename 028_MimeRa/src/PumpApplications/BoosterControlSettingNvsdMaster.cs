@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CommonDtmPanels.Common;
 using CommonDtmShared.Common;
-using GUILibraryInterfaces.Common.PropertyModel;
 using GUILibraryInterfaces.UIPresenter;
 using MimeRa.Diagnostic.LevelControlUC;
-using MimeRa.Enums;
 using MimeRa.Properties;
 
 namespace MimeRa.PumpApplications

@@ -2,20 +2,8 @@ using System.Windows.Forms;
 using CommonDtmPanels.Common;
 using CommonDtmShared.Common;
 using GUILibraryInterfaces;
-using GUILibraryInterfaces.Common;
-using GUILibraryInterfaces.Common.PropertyModel;
-using GUILibraryInterfaces.Enums.CommonLib;
-using GUILibraryInterfaces.PropertyModel;
-using GUILibraryInterfaces.UIMessaging;
 using GUILibraryInterfaces.UIPresenter;
-using GUILibraryInterfaces.UIPresenter.Core;
-using HMIDeviceLibrary.Interface;
-using HMIDeviceLibrary.Interface.UIMessaging;
 using KernelInterfaces;
-using KernelInterfaces.Constants;
-using KernelInterfaces.Contexts;
-using KernelInterfaces.Data;
-using MimeRa.Contexts;
 
 namespace MimeRa.PumpApplications
 {

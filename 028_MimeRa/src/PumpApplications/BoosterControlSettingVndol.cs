@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using MimeRa.Diagnostic.Local_ALL_Modes;
 using CommonDtmPanels.Common;
 using CommonDtmShared.Common;
 using GUILibraryInterfaces.Common.PropertyModel;
 using GUILibraryInterfaces.UIPresenter;
-using CommonFmkHmiLib.Common;
 using System.Drawing.Drawing2D;
 using MimeRa.Diagnostic.LevelControlUC;
 using CommonDtmPanels;
-using MimeRa.Alarm;
-using MimeRa.Common;
 
 namespace MimeRa.PumpApplications
 {

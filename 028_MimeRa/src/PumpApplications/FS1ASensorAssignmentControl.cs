@@ -1,3 +1,4 @@
+using GUILibraryInterfaces.Common.PropertyModel;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -5,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CommonDtmPanels.Common;
 using CommonDtmShared.Common;
-using GUILibraryInterfaces.Common.PropertyModel;
 using GUILibraryInterfaces.DialogBox;
 using GUILibraryInterfaces.UIPresenter;
 using MimeRa.src.PumpApplications;

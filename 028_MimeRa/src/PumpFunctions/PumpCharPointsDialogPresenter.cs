@@ -1,9 +1,5 @@
-using GUILibraryInterfaces.UIMessages.GeneratedFrom_uimessages;
 using GUILibraryInterfaces.UIPresenter;
 using KernelInterfaces.Techno;
-using KernelInterfaces.Techno.GUIInterfaces;
-using KernelInterfaces.Techno.Manager.TreeUiInfo;
-using UIMessagesLibrary.UISpecificMessages.uimessages;
 
 namespace MimeRa.PumpFunctions
 {
@@ -39,13 +35,13 @@ namespace MimeRa.PumpFunctions
                             case "SetControlValue":
                                 // Values of any other type are dropped without error, and so are
                                 // unknown InfoIds.
-                                if (uiEvent.Value as DrarovoSketchViewCommon.SettingParamControlInfo != null)
+                                if (uiEvent.Value as NeraSketchViewCommon.SettingParamControlInfo != null)
                                 {
-                                    panelControl.SetControlValue(uiEvent.Value as DrarovoSketchViewCommon.SettingParamControlInfo);
+                                    panelControl.SetControlValue(uiEvent.Value as NeraSketchViewCommon.SettingParamControlInfo);
                                 }
                                 break;
                             case "UpdateOnReadOnlyModifiedFSChanged":
-                                DrarovoSketchViewCommon.SettingParamControlInfo settingControlInfo = uiEvent.Value as DrarovoSketchViewCommon.SettingParamControlInfo;
+                                NeraSketchViewCommon.SettingParamControlInfo settingControlInfo = uiEvent.Value as NeraSketchViewCommon.SettingParamControlInfo;
                                 if (settingControlInfo != null)
                                 {
                                     panelControl.SetControlReadOnlyModifiedFs(settingControlInfo);

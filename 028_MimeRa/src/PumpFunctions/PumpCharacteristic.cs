@@ -3,17 +3,16 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using HMIDeviceLibrary.SketchView;
 using GUILibraryInterfaces.UIPresenter;
-using DrarovoSketchViewCommon;
-using GUILibraryInterfaces.Common.PropertyModel.Attribute;
+using NeraSketchViewCommon;
 using Syncfusion.Windows.Forms.Chart;
 using System.Drawing;
 using MimeRa.Properties;
 using System.Drawing.Drawing2D;
 using ChartSymbolShape = Syncfusion.Windows.Forms.Chart.ChartSymbolShape;
 using System.ComponentModel;
-using DrarovoSketchViewCommon.MessageIds.Actions;
+using static NeraSketchViewCommon.MessageIds.Actions;
 using Timer = System.Timers.Timer;
-using DrarovoSketchViewCommon.Json;
+using NeraSketchViewCommon.Json;
 
 namespace MimeRa.PumpFunctions
 {

@@ -11,7 +11,7 @@ using MimeRa.Properties;
 using CommonDtmShared.Common;
 using CommonDtmPanels.Common;
 
-using NeraSketchViewHMIControls;
+using MimeRaControls;
 
 namespace MimeRa.PumpFunctions
 {

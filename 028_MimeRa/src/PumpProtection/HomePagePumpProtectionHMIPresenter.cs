@@ -2,7 +2,7 @@ using GUILibraryInterfaces.BaseClassContainer;
 using HMIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
 using NeraSketchViewCommon;
-using NeraSketchViewCommon.MessageIds.Actions;
+using static NeraSketchViewCommon.MessageIds.Actions;
 using UIMessagesLibrary.UISpecificMessages;
 
 namespace MimeRa.PumpProtection

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using GUILibrary.Controls.WindowsForms.CollapsablePanel;
-using MimeRaCOntrols.ControlsEx;
 using System.Drawing;
 using System.Collections;
-using HMIDeviceLibrary.ActionResponse;
-using GUILibraryInterfaces.Common.CanfiguratorPanel;
-using GUILibraryInterfaces.DataObjects.Status;
+using MimeRaControls.Services.SketchView;
 
 
 namespace MimeRa.Services

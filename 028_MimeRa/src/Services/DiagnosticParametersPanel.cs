@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GUILibrary.UIElements.MVPObserverPattern;
 using HMIDeviceLibrary.SketchView;
-using GUILibraryInterfaces.Common.PropertyModel;
 using GUILibraryInterfaces.UIPresenter;
-using GUILibraryInterfaces.UIDTMInterfaces;
-using GUILibraryInterfaces.UIDeviceLibrary;
 using System.Globalization;
 
 namespace MimeRa.Services

@@ -2,21 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DD.SysDev.System;
-using DD.SysDev.Protocol;
 using DD.SysDev.Architecture;
 using NERADeviceServicesV1.Properties;
-using ProtocolsManager.ProtocolMessages;
-using ParametersManager.Serializing;
-using ParametersManager.Deserializing;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Parameters;
 using ParametersManager.Valorizations;
 using ParametersManager.Architecture;
 using System.Xml;
-using DD.SysDev.Display.Architecture;
 using System.Xml.XPath;
 using ParametersManager.Valorizations.Configurations;
-using ParametersManager.Valorizations.Attributes.Values;
 
 namespace NERADeviceServicesV1.Common
 {

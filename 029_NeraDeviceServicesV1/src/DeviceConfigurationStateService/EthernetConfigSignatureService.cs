@@ -33,7 +33,7 @@ namespace NERADeviceServicesV1.DeviceConfigurationStateService
         /// Poll every 12500 ms.
         /// </summary>
         private const int TIME = 12500;
-        private const string ETHSIG_DIFF_PATH = "MDL#Environment|CFG#ApplicativeStates|ATB#IsEthSignatureDifferent";
+        private const string ETHSIG_DIFF_PATH = "MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#IsEthSignatureDifferent";
         #endregion
 
         #region[Variables]

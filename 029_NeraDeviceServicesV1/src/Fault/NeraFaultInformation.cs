@@ -7,7 +7,7 @@ namespace NERADeviceServicesV1.Fault
     using ParametersManager.Valorizations.Attributes;
     using DriveTransportServices.DriveTransportTypes;
     using System.Collections;
-    using NERADeviceServicesV1.Common;
+    using JalteMex.Common;
     using System.Threading;
 
     /// <summary>
@@ -441,7 +441,7 @@ namespace NERADeviceServicesV1.Fault
             }
 
             //Current Fault and its Conversion
-            NeraParameterEnums.LFT_PARAMETER_VALUES currFault = GetCurrentFaultValue(faultBytes[FaultCodeBytePositon]);
+            DrarovoParameterEnums.LFT_PARAMETER_VALUES currFault = GetCurrentFaultValue(faultBytes[FaultCodeBytePositon]);
             IAttribute currentFault = devicePm.GetElement("MDL#DeviceParameters|CFG#RAM|PRM#DP" + index + "|ATB#Value") as IAttribute;
             if (currentFault != null)
             {
@@ -449,7 +449,7 @@ namespace NERADeviceServicesV1.Fault
             }
 
             //HMIS Status Byte and Conversion
-            NeraParameterEnums.HMIS_PARAMETER_VALUES hmisValue = GetHMISCode(faultBytes[HMISStatusBytePosition]);
+            DrarovoParameterEnums.HMIS_PARAMETER_VALUES hmisValue = GetHMISCode(faultBytes[HMISStatusBytePosition]);
             IAttribute currentHMIS = devicePm.GetElement("MDL#DeviceParameters|CFG#RAM|PRM#HS" + index + "|ATB#Value") as IAttribute;
             if (currentHMIS != null)
             {
@@ -736,11 +736,11 @@ namespace NERADeviceServicesV1.Fault
         /// </summary>
         /// <param name="currentFault">Current Faull Bytes.</param>
         /// <returns>Returns current fault.</returns>
-        private NeraParameterEnums.LFT_PARAMETER_VALUES GetCurrentFaultValue(byte currentFault)
+        private DrarovoParameterEnums.LFT_PARAMETER_VALUES GetCurrentFaultValue(byte currentFault)
         {
             // Unchecked cast: a code with no matching enum member still passes through as its
             // numeric value.
-            return (NeraParameterEnums.LFT_PARAMETER_VALUES)currentFault;
+            return (DrarovoParameterEnums.LFT_PARAMETER_VALUES)currentFault;
         }
 
         /// <summary>
@@ -748,10 +748,10 @@ namespace NERADeviceServicesV1.Fault
         /// </summary>
         /// <param name="hmisStatus">hmis Status Bytes.</param>
         /// <returns>Returns hmis status.</returns>
-        private NeraParameterEnums.HMIS_PARAMETER_VALUES GetHMISCode(byte hmisStatus)
+        private DrarovoParameterEnums.HMIS_PARAMETER_VALUES GetHMISCode(byte hmisStatus)
         {
             // Unchecked cast, as for the fault code; unknown status bytes are kept as raw numbers.
-            return (NeraParameterEnums.HMIS_PARAMETER_VALUES)hmisStatus;
+            return (DrarovoParameterEnums.HMIS_PARAMETER_VALUES)hmisStatus;
         }
         #endregion Methods
     }

@@ -7,11 +7,8 @@ namespace NERADeviceServicesV1.Fault
     using ArchitectureLayer.Architecture;
     using DD.ProtMgr.Architecture;
     using DD.SysDev.Architecture;
-    using EP.EM;
     using ParametersManager.Architecture;
     using ParametersManager.Valorizations.Attributes;
-    using Tools.Components.FilesManager;
-    using Tools.Logging;
     using FMP;
     using FMP.FileTransfert;
 

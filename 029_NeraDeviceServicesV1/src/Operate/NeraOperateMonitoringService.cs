@@ -7,7 +7,7 @@ using DriveTransportServices.DriveTransportTypes;
 using DD.ProtMgr.Architecture;
 using DD.SysDev.Architecture;
 using NeraDeviceServicesV1.Common;
-using NERADeviceServicesV1.Common;
+using JalteMex.Common;
 using Operate.MonitoringServices;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations;
@@ -1098,24 +1098,24 @@ namespace NERADeviceServicesV1.Operate
         /// These casts do not validate; a code with no enum member prints as its number through
         /// ToString.
         /// </summary>
-        private NeraParameterEnums.CSL_PARAMETER_VALUES GetCSLCode(int cslCode)
+        private DrarovoParameterEnums.CSL_PARAMETER_VALUES GetCSLCode(int cslCode)
         {
-            return (NeraParameterEnums.CSL_PARAMETER_VALUES)cslCode;
+            return (DrarovoParameterEnums.CSL_PARAMETER_VALUES)cslCode;
         }
 
-        private NeraParameterEnums.PSL_PARAMETER_VALUES GetPSLCode(int pslCode)
+        private DrarovoParameterEnums.PSL_PARAMETER_VALUES GetPSLCode(int pslCode)
         {
-            return (NeraParameterEnums.PSL_PARAMETER_VALUES)pslCode;
+            return (DrarovoParameterEnums.PSL_PARAMETER_VALUES)pslCode;
         }
 
-        private NeraParameterEnums.CSA_PARAMETER_VALUES GetCSACode(int csaCode)
+        private DrarovoParameterEnums.CSA_PARAMETER_VALUES GetCSACode(int csaCode)
         {
-            return (NeraParameterEnums.CSA_PARAMETER_VALUES)csaCode;
+            return (DrarovoParameterEnums.CSA_PARAMETER_VALUES)csaCode;
         }
 
-        private NeraParameterEnums.PSA_PARAMETER_VALUES GetPSACode(int psaCode)
+        private DrarovoParameterEnums.PSA_PARAMETER_VALUES GetPSACode(int psaCode)
         {
-            return (NeraParameterEnums.PSA_PARAMETER_VALUES)psaCode;
+            return (DrarovoParameterEnums.PSA_PARAMETER_VALUES)psaCode;
         }
 
         /// <summary>

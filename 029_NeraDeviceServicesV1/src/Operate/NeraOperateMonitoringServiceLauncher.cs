@@ -1,8 +1,6 @@
 using Operate.MonitoringServices.Services;
 using ArchitectureLayer.Services;
 using DD.SysDev.Architecture;
-using DD.SysGer.Operate;
-using Operate.MonitoringServices.FBs;
 
 namespace NERADeviceServicesV1.Operate
 {

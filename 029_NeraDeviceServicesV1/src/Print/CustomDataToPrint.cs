@@ -11,11 +11,9 @@ namespace NERADeviceServicesV1.Print
     using ParametersManager.Valorizations;
     using ParametersManager.Valorizations.Attributes;
     using ParametersManager.Valorizations.Configurations;
-    using ParametersManager.Valorizations.EventArgs;
     using ParametersManager.Valorizations.Groups;
     using ParametersManager.Valorizations.Model;
     using DD.SysDev.Architecture;
-    using ParametersManager.Valorizations.TemplatesRoot;
 
     /// <summary>
     /// Service that builds the Modbus TCP print report as an XML ParameterTable string, read from

@@ -7,6 +7,8 @@ namespace CalbeNor.Diagnostic
     {
         Stopped = 0,
         Started = 1,
-        Paused = 2
+        Paused = 2,
+        // Not running yet: the same meaning as Stopped, so the default state starts the service.
+        NotStarted = Stopped
     }
 }

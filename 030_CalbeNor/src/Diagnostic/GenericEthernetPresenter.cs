@@ -3,21 +3,14 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using ArchitectureLayer;
-using CommonFmkBusinessLib;
-using CommonParameterTemplates.SysDev;
 using DD.SysDev.Architecture;
 using GUIDeviceLibrary.SketchView;
-using KernelInterfaces.Exceptions;
 using KernelInterfaces.Techno;
-using OperateLibrary;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Configurations;
 using ParametersManager.Valorizations.Parameters;
 using UIMessagesLibrary.UISpecificMessages;
-using BrickElementId = CommonParameterTemplates.SysDev.BrickElementId;
-using ConfigurationId = CommonParameterTemplates.SysDev.ConfigurationId;
-using DeviceLogger = ArchitectureLayer.DeviceLogger;
 
 namespace CalbeNor.Diagnostic {
 	/// <summary>

@@ -4,18 +4,11 @@ using System.Drawing.Imaging;
 using System.Globalization;
 using System.Windows.Forms;
 using ArchitectureLayer;
-using CommonFmkBusinessLib;
 using DD.SysDev.Architecture;
 using GUIDeviceLibrary.SketchView;
-using KernelInterfaces.Exceptions;
 using KernelInterfaces.Techno;
-using OperateLibrary;
-using OperateLibrary.CommandManager;
 using ParametersManager.Architecture;
-using ProtocolsManager.CommonProtocol.Client.Interfaces;
-using ProtocolsManager.ProtocolPlugins.ModbusTCP.Architecture;
 using UIMessagesLibrary.UISpecificMessages;
-using DeviceLogger = ArchitectureLayer.DeviceLogger;
 
 namespace CalbeNor.Diagnostic {
 	/// <summary>

@@ -13,8 +13,7 @@ using GUILibraryInterfaces.UiGrid;
 using GUILibraryInterfaces.UIPresenter;
 using KernelInterfaces;
 using KernelInterfaces.Techno;
-using DrarovoParametersManager;
-using DrarovoParametersManager.Valorizations.Model.Programming;
+using NeraParametersManager;
 using Operate.Model.OperateServices.Vs1000;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations.Attributes;
@@ -42,7 +41,7 @@ namespace CalbeNor.HierarchicalGrid
         private IAttribute UploadInProgressAttribute;
         private IAttribute compareStatus;
         private IAttribute projectName;
-        private DrarovoParametersManagerBrick devicePm;
+        private NeraParametersManagerBrick devicePm;
 
         private bool lockUI;
         public bool UploadInProgress;
@@ -143,7 +142,7 @@ namespace CalbeNor.HierarchicalGrid
             // The cast yields null when the brick is not a DrarovoParametersManagerBrick. In that
             // case lock monitoring is not set up, and editing is never switched into bulk update
             // mode.
-            devicePm = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + "#DEV#Drive#DeviceModule.CD.ParameterModel") as DrarovoParametersManagerBrick;
+            devicePm = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + "#DEV#Drive#DeviceModule.CD.ParameterModel") as NeraParametersManagerBrick;
             if (devicePm != null)
             {
                 lockUiAttribute = devicePm.GetModel("DeviceParameters")

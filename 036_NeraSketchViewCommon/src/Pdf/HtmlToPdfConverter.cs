@@ -3,11 +3,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
-using Syncfusion.Pdf.Tables;
 using Syncfusion.Pdf.HtmlToPdf;
 using Syncfusion.HtmlConverter;
 using Stream = System.IO.Stream;
-using Syncfusion.Pdf.Grid;
 
 namespace NeraSketchViewCommon.Pdf
 {

@@ -1,21 +1,10 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
-using FunctionsManager.TopologyManager;
-using GUIDeviceLibrary.Controls.Ellipses;
-using GUIDeviceLibrary.Controls.Rectangles;
-using GUIDeviceLibrary.Controls.Textbox;
-using GUIDeviceLibrary.Controls.Tools;
-using GUIDeviceLibraryInterfaces.Enumerations.GlobalEnums;
-using GUILibrary.Enumerations.GlobalEnums;
-using HMIDeviceLibrary.TopologyPanel;
-using KernelInterfaces.Enumerations;
-using UIMessagesLibrary.Enumerations;
 
 using System.Globalization;
 namespace ElviLia.TopologyPanel
 {
-    public partial class DrarovoTopology : TopologyHMIPanel
+    public partial class NeraTopology
     {
         public class StringCompare : IComparer<string>
         {

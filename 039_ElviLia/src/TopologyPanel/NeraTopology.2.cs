@@ -1,6 +1,4 @@
 using GUILibrary.Controls.WindowsForms.CollapsablePanel;
-using GUILibrary.Controls.WindowsForms.CustomImage;
-using GUILibrary.Controls.WindowsForms.CustomMessage;
 using HMIDeviceLibrary.HMIConstants;
 using HMIDeviceLibrary.TopologyPanel;
 using NeraDtmKernelPresenters.Helpers.TopologyPanel;

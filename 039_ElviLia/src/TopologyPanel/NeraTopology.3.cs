@@ -4,11 +4,9 @@ namespace ElviLia.TopologyPanel
     using System.Collections.Generic;
     using System.Windows.Forms;
 
-    using GUILibrary.Controls.Events;
     using GUILibrary.Controls.WindowsForms.CollapsablePanel;
     using HMIDeviceLibrary;
     using HMIDeviceLibrary.TopologyPanel;
-    using Microsoft.VisualBasic.PowerPacks;
     using Properties;
 
     public partial class NeraTopology : TopologyHMIPanel

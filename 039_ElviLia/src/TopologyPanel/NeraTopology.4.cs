@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using HMIDeviceLibrary.TopologyPanel;
 using System.Globalization;
-using FunctionsManager.System;
 using Timer = System.Windows.Forms.Timer;
 using System.Threading;
 using NeraDtmKernelPresenters.Helpers.TopologyPanel;

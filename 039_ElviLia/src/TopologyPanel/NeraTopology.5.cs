@@ -3,7 +3,6 @@ namespace ElviLia.TopologyPanel
     using HMIDeviceLibrary.TopologyPanel;
     using NeraDtmKernelPresenters;
     using NeraDtmKernelPresenters.Helpers.TopologyPanel;
-    using NeraDtmKernelPresenters.VirtualChannel;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -16,69 +15,8 @@ namespace ElviLia.TopologyPanel
 
     public partial class NeraTopology : TopologyHMIPanel
     {
-        #region Private Declarations
-
-        private const string CREATE_TOPOLOGY_BTN_MANAGEMENT = "createTopologyButtonManagement";
-
-        /// <summary>
-        /// variable to check whether device Library was activated by NewHMIPanel.
-        /// </summary>
-        private bool IsCreateModeActivated;
-
-        private const string None = "None";
-
-        /// <summary>
-        ///  Indicates whether the Option board section has been minimized or not
-        /// </summary>
-        private bool isOptionBoardMinimized;
-
-        private NeraTopologyHMIPresenter neraTopologyHmiPresenter;
-
-        private ReferenceFilterUtility referenceFilterUtility;
-
-        #region Controls
-        private TextBox txtBoxSearch;
-
-        private ListBox lstBox;
-
-        private System.ComponentModel.IContainer components;
-
-        private ComboBox cmbBoxVersion;
-
-        private PictureBox pictureBoxOBMinimize;
-
-        private ComboBox comboBoxOptionBoard1;
-
-        private TextBox txtBoxDeviceName;
-
-        private ToolTip toolTip1;
-
-        private CustomPanel panelOBMain;
-
-        private CustomPanel panelOBHeader;
-
-        private Panel pnlSEPInformatioin;
-
-        #endregion Controls
-        #region Variables
-
-        private ReferenceInfo chosenReference;
-
-        private System.Collections.Generic.List<string> profinetV2SupportedVersions;
-
-        private string selectedFamily;
-
-        private SelectedReferenceData _lastSelectedData = new SelectedReferenceData();
-        #endregion
-        #endregion
-
-        #region Properties
-
-        /// <summary>
-        /// Gets or sets OptionBoardSectionOriginalSize
-        /// </summary>
-        private Size OptionBoardSectionOriginalSize { get; set; }
-        #endregion
+        // This part's fields and properties repeated those declared in NeraTopology.cs (same
+        // names and types, CS0102); the declarations there are the ones kept.
 
         #region Events
 

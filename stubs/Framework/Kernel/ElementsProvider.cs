@@ -32,6 +32,11 @@ namespace Kernel
             }
         }
 
+        public object GetElement(string id)
+        {
+            return GetElement<object>(id);
+        }
+
         public IList<T> GetElements<T>() where T : class
         {
             lock (elements)

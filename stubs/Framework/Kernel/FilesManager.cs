@@ -16,9 +16,10 @@ namespace Kernel
 
         public bool DataFolderZipped { get { return false; } }
 
-        public string ExtractFileToIsoLatedStorage(string relativePath)
+        public string[] ExtractFileToIsoLatedStorage(string relativePath)
         {
-            return Path.Combine(DataFolderAbsolutePath, (relativePath ?? string.Empty).Replace('\\', Path.DirectorySeparatorChar));
+            var path = Path.Combine(DataFolderAbsolutePath, (relativePath ?? string.Empty).Replace('\\', Path.DirectorySeparatorChar));
+            return new[] { path, Path.GetDirectoryName(path) };
         }
 
         public void DeleteIsolatedStorageFile(string path)

@@ -1,9 +1,7 @@
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Configurations;
-using ParametersManager.Valorizations.DataTypes;
 using ParametersManager.Valorizations.Model;
 using ParametersManager.Valorizations.Parameters;
-using ParametersManager.Valorizations.Mapping;
 using EtherNet;
 
 namespace EthetNet.AdvancedEtherNet

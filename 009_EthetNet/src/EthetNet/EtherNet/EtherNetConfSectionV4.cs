@@ -1,6 +1,5 @@
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Configurations;
-using ParametersManager.Valorizations.DataTypes;
 using ParametersManager.Valorizations.Model;
 using System.Collections;
 using ParametersManager.Valorizations.Parameters;

@@ -10,7 +10,7 @@ namespace JalteMex.Common.CompatibilityDialogBoxes
     /// Confirmation dialog for firmware incompatibility showing a message, a question and a
     /// configurable button bar.
     /// </summary>
-    public class CompatConfirmDialogBox : PSDialogBoxGeneric
+    public partial class CompatConfirmDialogBox : PSDialogBoxGeneric
     {
         /// <summary>
         /// Required designer variable.
@@ -173,7 +173,7 @@ namespace JalteMex.Common.CompatibilityDialogBoxes
             // commandBar
             // 
             this.commandBar.BackColor = System.Drawing.SystemColors.Control;
-            this.commandBar.DialogBoxStyle = GUILibraryInterfaces.DialogBox.DialogBoxUtility.DialogBoxStyle.OK;
+            this.commandBar.DialogBoxStyle = DialogBoxUtility.DialogBoxStyle.OK;
             resources.ApplyResources(this.commandBar, "commandBar");
             this.commandBar.Name = "commandBar";
             // 

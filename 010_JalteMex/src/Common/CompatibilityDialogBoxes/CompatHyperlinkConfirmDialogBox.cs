@@ -8,12 +8,11 @@ namespace JalteMex.Common.CompatibilityDialogBoxes
     using System.Windows.Forms;
 
     using GUILibraryInterfaces.DialogBox;
-    using GUILibraryInterfaces.DialogBox.Interfaces;
 
     /// <summary>
     /// Dialog box that reports a firmware compatibility message and links to the limitations section of the release notes.
     /// </summary>
-    public class CompatHyperlinkConfirmDialogBox : PSDialogBoxGeneric
+    public partial class CompatHyperlinkConfirmDialogBox : PSDialogBoxGeneric
     {
         /// <summary>
         /// Required designer variable.
@@ -256,7 +255,7 @@ namespace JalteMex.Common.CompatibilityDialogBoxes
             // commandBar
             // 
             this.commandBar.BackColor = System.Drawing.SystemColors.Control;
-            this.commandBar.DialogBoxStyle = GUILibraryInterfaces.DialogBox.DialogBoxUtility.DialogBoxStyle.OK;
+            this.commandBar.DialogBoxStyle = DialogBoxUtility.DialogBoxStyle.OK;
             resources.ApplyResources(this.commandBar, "commandBar");
             this.commandBar.Name = "commandBar";
             // 

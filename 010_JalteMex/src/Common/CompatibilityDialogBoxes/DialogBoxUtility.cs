@@ -29,6 +29,19 @@ namespace JalteMex.Common.CompatibilityDialogBoxes
             ContinueIgnoreCancelHelp = 5
         }
 
+        /// <summary>
+        /// The code a button of the compatibility command bar sends when it is clicked; the
+        /// dialog boxes map it to their DialogBoxResult.
+        /// </summary>
+        public enum DialogResult
+        {
+            Cancel = 0,
+            Continue = 1,
+            Ignore = 2,
+            OK = 3,
+            Help = 4
+        }
+
         public enum DialogBoxResult
         {
             /// <summary>

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using ArchitectureLayer.Architecture;
 using ArchitectureLayer.Architecture.Attributes;
 using ValteLix;
+using ServiceHelper = ValteLix.ServiceHelper;
 using ArchitectureLayer.Services;
 using DD.SysDev.Architecture;
-using DD.SysDev.Common.Types;
 using DD.SysDev.System;
 using ParametersManager.Valorizations;
-using RequestMessage = DD.SysDev.Common.Types.RequestMessage;
 
 namespace FortisProtocolServices.Connect
 {

@@ -390,6 +390,62 @@ namespace ZalreRel.ParameterList.Ethernet
 
 
         /// <summary>
+        /// Reads the profile, protocol and I/O scanning attributes of the device model, subscribes
+        /// their handlers and the modified-flag properties of the value attributes.
+        /// </summary>
+        private void ReadAndRegisterProfileAttribute()
+        {
+            if (neraParametersManagerBrick == null)
+            {
+                return;
+            }
+
+            var port = neraParametersManagerBrick.parameterManagerPort;
+            driveProtocolAttribute = port.GetAttribute(DriveProtocolPath) as IExtendedAttribute;
+            modbusTcpioProfileAttribute = port.GetAttribute(ModbusTCPIOProfilePath) as IExtendedAttribute;
+            ethernetProfileAttribute = port.GetAttribute(EthernetProfilePath) as IExtendedAttribute;
+            inputPriorityValueAttribute = port.GetAttribute(InputPriorityPath) as IExtendedAttribute;
+            outputPriorityValueAttribute = port.GetAttribute(OutputPriorityPath) as IExtendedAttribute;
+            holdupTimeValueAttribute = port.GetAttribute(HoldupTimePath) as IExtendedAttribute;
+            connectionTypeValueAttribute = port.GetAttribute(ConnectionTypePath) as IExtendedAttribute;
+            rpiValueAttribute = port.GetAttribute(RPITOValueAttributePath) as IExtendedAttribute;
+            rpi2ValueAttribute = port.GetAttribute(RPITOValueAttributePath2) as IExtendedAttribute;
+            inputSizeValueAttribute = port.GetAttribute(InputSizeValueAttributePath);
+            outputSizeValueAttribute = port.GetAttribute(OutputSizeValueAttributePath);
+            fallbackModeValueAttribute = port.GetAttribute(FallbackModeParameterValuePath) as IExtendedAttribute;
+            inputModeValueAttribute = port.GetAttribute(InputModeValueAttributePath) as IExtendedAttribute;
+            outputModeValueAttribute = port.GetAttribute(OutputModeValueAttributePath) as IExtendedAttribute;
+            ioScannerParameter = inputSizeValueAttribute?.Parent as IParameter;
+            currentCommProtocolAttribute = envPm?.parameterManagerPort.GetAttribute(CURRENT_COMM_PROTOCOL);
+
+            if (driveProtocolAttribute != null) driveProtocolAttribute.ValueChanged += DriveProtocolAttribute_ValueChanged;
+            if (modbusTcpioProfileAttribute != null) modbusTcpioProfileAttribute.ValueChanged += ModbusTCPIOProfileAttribute_ValueChanged;
+            if (ethernetProfileAttribute != null) ethernetProfileAttribute.ValueChanged += EthernetProfileAttribute_ValueChanged;
+            if (inputPriorityValueAttribute != null) inputPriorityValueAttribute.ValueChanged += inputPriorityValueAttribute_ValueChanged;
+            if (outputPriorityValueAttribute != null) outputPriorityValueAttribute.ValueChanged += outputPriorityValueAttribute_ValueChanged;
+            if (holdupTimeValueAttribute != null) holdupTimeValueAttribute.ValueChanged += holdupTimeValueAttribute_ValueChanged;
+            if (connectionTypeValueAttribute != null) connectionTypeValueAttribute.ValueChanged += connectionTypeValueAttribute_ValueChanged;
+            if (rpiValueAttribute != null) rpiValueAttribute.ValueChanged += RPIValueAttribute_ValueChanged;
+            if (rpi2ValueAttribute != null) rpi2ValueAttribute.ValueChanged += RPI2ValueAttribute_ValueChanged;
+            if (inputSizeValueAttribute != null) inputSizeValueAttribute.ValueChanged += InputSizeValueAttribute_ValueChanged;
+            if (outputSizeValueAttribute != null) outputSizeValueAttribute.ValueChanged += OutputSizeValueAttribute_ValueChanged;
+            if (fallbackModeValueAttribute != null) fallbackModeValueAttribute.ValueChanged += fallbackModeValueAttribute_ValueChanged;
+            if (inputModeValueAttribute != null) inputModeValueAttribute.ValueChanged += InputModeValueAttribute_ValueChanged;
+            if (outputModeValueAttribute != null) outputModeValueAttribute.ValueChanged += OutputModeValueAttribute_ValueChanged;
+            if (currentCommProtocolAttribute != null) currentCommProtocolAttribute.ValueChanged += CurrentComProtocol_ValueChanged;
+
+            foreach (IExtendedAttribute valueAttribute in new[] { modbusTcpioProfileAttribute, ethernetProfileAttribute, inputPriorityValueAttribute,
+                outputPriorityValueAttribute, holdupTimeValueAttribute, connectionTypeValueAttribute, rpiValueAttribute, rpi2ValueAttribute,
+                fallbackModeValueAttribute, inputModeValueAttribute, outputModeValueAttribute })
+            {
+                if (valueAttribute != null)
+                {
+                    RegisterModifyProperty(valueAttribute);
+                }
+            }
+        }
+
+        /// <summary>
         /// Caches the Value attribute of each preset parameter. GetParameter is dereferenced
         /// without a check, so a RAM configuration lacking one of these parameters throws here.
         /// </summary>

@@ -4,18 +4,14 @@ using System.Globalization;
 using System.Linq;
 using ArchitectureLayer.Services;
 using KernelInterfaces.Architecture;
-using KernelInterfaces.Descriptors.Enums;
 using KernelInterfaces.Techno;
 using ParametersManager.Architecture;
-using ParametersManager.Collections.Plists;
 using ParametersManager.Descriptors.DataTypes.Enums;
-using ParametersManager.Exceptions;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Model;
 using ParametersManager.Valorizations.Parameters;
 using UIMessagesLibrary.UISpecificMessages;
-using ParametersManagerEventArgs = ParametersManager.Presentation.EventArgs;
 using CommonDtmShared.Ethernet;
 using CommonDtmShared;
 using GUIDeviceLibrary.SketchView;
@@ -376,6 +372,29 @@ namespace ZalreRel.ParameterList.Ethernet
                 return information.DisplaySingleEntryPointInformation();
             }
             return false;
+        }
+
+        /// <summary>
+        /// Reads the Modbus TCP I/O profile, fallback mode and hold-up time attributes of the
+        /// device model, subscribes their handlers and the modified-flag properties.
+        /// </summary>
+        private void ReadAndRegisterProfileAttribute()
+        {
+            if (this._neraParametersManagerBrick == null)
+                return;
+            var port = this._neraParametersManagerBrick.parameterManagerPort;
+            this.ModbusTCPIOProfileAttribute = port.GetAttribute(ModbusTCPIOProfilePath) as IExtendedAttribute;
+            this.fallbackModeValueAttribute = port.GetAttribute(FallbackModeParameterValuePath) as IExtendedAttribute;
+            this.holdupTimeValueAttribute = port.GetAttribute(HoldupTimePath) as IExtendedAttribute;
+            if (this.ModbusTCPIOProfileAttribute != null)
+                this.ModbusTCPIOProfileAttribute.ValueChanged += new IAttributeValueChangedHandler(this.ModbusTCPIOProfileAttribute_ValueChanged);
+            if (this.fallbackModeValueAttribute != null)
+                this.fallbackModeValueAttribute.ValueChanged += new IAttributeValueChangedHandler(this.fallbackModeValueAttribute_ValueChanged);
+            if (this.holdupTimeValueAttribute != null)
+                this.holdupTimeValueAttribute.ValueChanged += new IAttributeValueChangedHandler(this.holdupTimeValueAttribute_ValueChanged);
+            foreach (IExtendedAttribute valueAttribute in new[] { this.ModbusTCPIOProfileAttribute, this.fallbackModeValueAttribute, this.holdupTimeValueAttribute })
+                if (valueAttribute != null)
+                    this.RegisterModifyProperty(valueAttribute);
         }
 
         /// <summary>

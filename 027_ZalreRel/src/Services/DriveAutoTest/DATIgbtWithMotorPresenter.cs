@@ -4,7 +4,7 @@ namespace ZalreRel.Services.DriveAutoTest
     using System.Collections.Generic;
     using System.Threading;
 
-    using CommonDtmShared.Services.CommParameterEnums;
+    using static CommonDtmShared.Services.CommParameterEnums;
     using DD.FM.Architecture;
     using DD.SysDev.Architecture;
     using DriveTransportServices.DriveTransportTypes;

@@ -7,22 +7,16 @@ namespace ZalreRel.Services.DriveAutoTest
     using ParametersManager.Valorizations.Groups;
     using ParametersManager.Valorizations.Parameters;
     using ParametersManager.Valorizations.Configurations;
-    using ParametersManager.Valorizations.Enum;
     using ParametersManager.Valorizations.Attributes.Enum;
     using ParametersManager.Valorizations.Attributes;
     using NeraSketchViewCommon;
     using UIMessagesLibrary.UISpecificMessages;
     using KernelInterfaces.Techno;
     using GUIDeviceLibrary.SketchView;
-    using ZalreRel.Services.Utilities;
     using DD.FM.Architecture;
-    using ParametersManager.Services.ModelServices;
-    using ZalreRel.Services.GenericServices;
     using DriveTransportServices.DriveTransportTypes;
     using DD.SysDev.Architecture;
-    using ParametersManager.Services.ConfigurationServices;
-    using ParametersManager.Types.IndexKey;
-    using CommonDtmShared.Services.CommParameterEnums;
+    using static CommonDtmShared.Services.CommParameterEnums;
     using System.Threading;
 
     /// <summary>

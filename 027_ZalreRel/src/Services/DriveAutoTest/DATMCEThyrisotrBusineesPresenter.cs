@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GUILibraryInterfaces.SmartScreenView;
 using KernelInterfaces.Techno;
 using NeraSketchViewCommon;
 using ParametersManager.Valorizations.Attributes;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ArchitectureLayer.Services.MessageBroker;
-using ArchitectureLayer.UserInterface.Services;
 using KernelInterfaces.Techno;
 using ParametersManager.Valorizations.Configurations;
 using ParametersManager.Valorizations.Attributes;
@@ -12,7 +10,6 @@ using DD.SysDev.Architecture;
 using GUIDeviceLibrary.SketchView;
 using ParametersManager.Valorizations.Parameters;
 using ParametersManager.Valorizations.Attributes.Enum;
-using CommonDtmShared.ParametersTemplates.MCE;
 using ParametersManager.Valorizations.Groups;
 
 namespace ZalreRel.Services.DriveAutoTest

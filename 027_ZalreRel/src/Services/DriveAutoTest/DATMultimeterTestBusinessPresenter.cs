@@ -1,6 +1,4 @@
 using System;
-using CommonDtmPresenter.Enumerations;
-using CommonFmkBusinessLib.DiagnosticDevice;
 using DD.SysDev.Architecture;
 using GUIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
@@ -14,7 +12,6 @@ using ParametersManager.Valorizations.Parameters;
 using UIMessagesLibrary.UISpecificMessages;
 using System.Collections.Generic;
 using CommonDtmShared.Services;
-using Linker;
 using NeraSketchViewCommon;
 using GetInfoRqst = UIMessagesLibrary.UISpecificMessages.GetInfoRqst;
 using GetInfoRsp = UIMessagesLibrary.UISpecificMessages.GetInfoRsp;

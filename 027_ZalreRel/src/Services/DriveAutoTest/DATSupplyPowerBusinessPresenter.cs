@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using CommonDtmPresenter.Enumerations;
 using CommonDtmShared.Services;
-using CommonFmkBusinessLib.DiagnosticDevice;
 using DD.SysDev.Architecture;
 using DriveTransportServices.DriveTransportTypes;
 using GUIDeviceLibrary.SketchView;

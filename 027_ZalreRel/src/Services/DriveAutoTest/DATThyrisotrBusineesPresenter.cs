@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using CommonDtmShared.Services.CommParameterEnums;
+using static CommonDtmShared.Services.CommParameterEnums;
 using DD.SysDev.Architecture;
 using DriveTransportServices.DriveTransportTypes;
 using GUIDeviceLibrary.SketchView;

@@ -3,23 +3,10 @@ using CommonDtmShared.Common;
 
 using System;
 using System.Collections.Generic;
-using ArchitectureLayer.Modules;
-using ArchitectureLayer.Modules.CommissioningMenu;
-using CommonDtmServices.Proxy;
 using DD.SysDev.Architecture;
-using FunctionsManager.Architecture;
-using FunctionsManager.Models;
-using FunctionsManager.Services;
 using GUIDeviceLibrary;
 using GUIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
-using ZalreRel.Services.Archiving;
-using ZalreRel.Services.DeviceCloning;
-using NeraSketchViewCommon.MaintenanceReport;
-using NeraSketchViewCommon.Services.DeviceCloning;
-using NERADeviceServicesV1.Services;
-using NERADeviceServicesV1.Services.Management;
-using NERADeviceServicesV1.Services.Soap;
 using ParametersManager.Architecture;
 using ParametersManager.Services;
 using ParametersManager.Valorizations;
@@ -28,7 +15,7 @@ using ParametersManager.Valorizations.Configurations;
 using ParametersManager.Valorizations.Model;
 using ParametersManager.Valorizations.Parameters;
 using UIMessagesLibrary.UISpecificMessages;
-using CommonDtmShared.Messages.RequestTypes;
+using ZalreRel.Services.DriveReports;
 using System.Globalization;
 using System.Xml.Serialization;
 using System.Collections.ObjectModel;
@@ -36,13 +23,7 @@ using System.Collections;
 using KernelInterfaces;
 using CommonParameterTemplates;
 using CommonDtmComponent;
-using FilesManager.Services;
-using ParametersManager.Services.TemplateManagement;
 using NeraSketchViewCommon;
-using NeraSketchViewCommon.Common;
-using NeraSketchViewCommon.MaintenanceReport;
-using NeraSketchViewCommon.Services.DeviceCloning;
-using NeraSketchViewCommon.Services.DeviceCloning.DeviceCloningCommunication;
 using System.Security.Principal;
 using Microsoft.Win32;
 using System.Security.AccessControl;
@@ -266,6 +247,27 @@ namespace ZalreRel.Services.MaintenanceReport
                     break;
             }
             attribute?.ChangeFrom(this, isSelected, true);
+        }
+        /// <summary>
+        /// The report's checkboxes as the page shows them: for each test name of
+        /// UpdateCBValueInModel, Checked is its checkbox parameter's value; a checkbox whose
+        /// parameter the configuration lacks is disabled.
+        /// </summary>
+        private ReportTypes.CBStatusData GetCBServiceStatus()
+        {
+            var names = new Dictionary<string, string>
+            {
+                { "DriveCounter", "CBDriveCounter" }, { "SupplyTest", "CBSupplyTest" }, { "ThyristorTest", "CBTHYTest" },
+                { "FANTest", "CBFANTest" }, { "MultimeterTest", "CBMultiTest" }, { "WithoutMotor", "CBWOMTest" },
+                { "WithMotor", "CBWMTest" }, { "ManualTest", "CBMANTest" }
+            };
+            var data = new ReportTypes.CBStatusData { cbStatusData = new Dictionary<string, ReportTypes.CBStatus>() };
+            foreach (var name in names)
+            {
+                IAttribute attribute = _mntReportConfiguration?.GetParameter(name.Value)?.GetAttribute(Value);
+                data.cbStatusData[name.Key] = new ReportTypes.CBStatus { Enabled = attribute != null, Checked = attribute != null && attribute.AsBoolean() };
+            }
+            return data;
         }
         /// <summary>
         /// The response always carries Success = false; only "WriteEditModeValue" with a 3-item

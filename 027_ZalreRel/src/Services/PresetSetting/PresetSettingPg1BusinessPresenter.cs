@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using CommonDtmShared.PleaseWaitDialogBox;
-using CommonDtmShared.Services.CommParameterEnums;
+using static CommonDtmShared.Services.CommParameterEnums;
 using CommonParametersManager;
 using DD.FM;
 using DD.FM.Architecture;

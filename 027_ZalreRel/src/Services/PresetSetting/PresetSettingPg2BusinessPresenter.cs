@@ -18,7 +18,6 @@ using ParametersManager.Valorizations.Files;
 using ParametersManager.Valorizations.Model;
 using ParametersManager.Valorizations.Parameters;
 using CommonDtmComponent;      
-using FunctionsManager.Messaging; 
 using DD.FM;                   
 using DD.FM.Architecture; 
 using System.Runtime.InteropServices;

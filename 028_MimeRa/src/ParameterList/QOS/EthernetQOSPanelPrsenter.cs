@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using GUILibraryInterfaces.BaseClassContainer;
 using HMIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
-using NeraSketchViewCommon.QOSInfo;
+using static NeraSketchViewCommon.QOSInfo;
 using UIMessagesLibrary.UISpecificMessages;
 using CommonDtmShared.Ethernet;
 

@@ -5,12 +5,12 @@ namespace MimeRa.Services.AutotestControls
     using System.ComponentModel;
     using System.Windows.Forms;
 
-    using GUILibraryInterfaces.Kernel;
     using GUILibraryInterfaces.UIPresenter;
 
     using HMIDeviceLibrary.SketchView;
 
     using NeraSketchViewCommon;
+    using MimeRaControls.Services.SketchView;
 
     /// <summary>
     /// Fan test panel. Runs the presenter's test or read action on a BackgroundWorker and colours

@@ -1,4 +1,4 @@
-using NeraSketchViewHMIControls.Services.SketchView;
+using MimeRaControls.Services.SketchView;
 
 namespace MimeRa.Services.AutotestControls
 {

@@ -7,7 +7,7 @@ using GUILibraryInterfaces.UIPresenter;
 using HMIDeviceLibrary.SketchView;
 using NeraSketchViewCommon;
 using MimeRa.Properties;
-using NeraSketchViewHMIControls.Services.SketchView;
+using MimeRaControls.Services.SketchView;
 
 namespace MimeRa.Services.AutotestControls
 {

@@ -1,7 +1,7 @@
 using GUILibraryInterfaces.BaseClassContainer;
 using GUILibraryInterfaces.UIPresenter;
 using HMIDeviceLibrary.SketchView;
-using DrarovoSketchViewCommon;
+using NeraSketchViewCommon;
 using MimeRa.Properties;
 using System;
 using System.Collections.Generic;

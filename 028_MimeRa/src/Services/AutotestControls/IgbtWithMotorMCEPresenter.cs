@@ -4,7 +4,6 @@ namespace MimeRa.Services.AutotestControls
     using GUILibrary;
     using GUILibraryInterfaces;
     using HMIDeviceLibrary.SketchView;
-    using KernelInterfaces.Log;
     using KernelInterfaces.Techno;
     using NeraSketchViewCommon;
     using UIMessagesLibrary.UISpecificMessages;

@@ -1,7 +1,7 @@
 using GUILibraryInterfaces.BaseClassContainer;
 using HMIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
-using DrarovoSketchViewCommon;
+using NeraSketchViewCommon;
 using UIMessagesLibrary.UISpecificMessages;
 
 namespace MimeRa.Services.AutotestControls

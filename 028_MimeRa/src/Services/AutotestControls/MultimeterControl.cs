@@ -1,7 +1,7 @@
 using HMIDeviceLibrary.SketchView;
 using System;
 using System.Windows.Forms;
-using DrarovoSketchViewCommon;
+using NeraSketchViewCommon;
 using MimeRa.Properties;
 
 namespace MimeRa.Services.AutotestControls

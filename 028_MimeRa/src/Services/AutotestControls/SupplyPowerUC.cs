@@ -10,10 +10,9 @@ using System.Windows.Forms;
 
 using UIMessagesLibrary.UISpecificMessages;
 using KernelInterfaces.Techno;
-using KernelInterfaces.Logger;
 using HMIDeviceLibrary.SketchView;
 using GUILibraryInterfaces.UIPresenter;
-using DrarovoSketchViewCommon;
+using NeraSketchViewCommon;
 using ArchitectureLayer;
 
 #endregion

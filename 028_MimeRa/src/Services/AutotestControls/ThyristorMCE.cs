@@ -8,7 +8,7 @@ using GUILibraryInterfaces.UIPresenter;
 using HMIDeviceLibrary.SketchView;
 using NeraSketchViewCommon;
 using MimeRa.Properties;
-using NeraSketchViewHMI.Tools;
+using MimeRaControls.Services.SketchView;
 
 namespace MimeRa.Services.AutotestControls
 {

@@ -1,7 +1,7 @@
 namespace MimeRa.Services.AutotestControls
 {
     using System.Windows.Forms;
-    using NeraSketchViewHMI.Tools;
+    using MimeRaControls.Services.SketchView;
 
     /// <summary>
     /// Designer class of ThyristorMCE
@@ -84,18 +84,18 @@ namespace MimeRa.Services.AutotestControls
             this.checkBox2 = new System.Windows.Forms.CheckBox();
             this.checkBox1 = new System.Windows.Forms.CheckBox();
             this.panel17 = new System.Windows.Forms.Panel();
-            this.commonBrickControl10 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl11 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl12 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl7 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl8 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl9 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl4 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl5 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl6 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl3 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl2 = new NeraSketchViewHMI.Tools.CommonBrickControl();
-            this.commonBrickControl1 = new NeraSketchViewHMI.Tools.CommonBrickControl();
+            this.commonBrickControl10 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl11 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl12 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl7 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl8 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl9 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl4 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl5 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl6 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl3 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl2 = new MimeRaControls.Services.SketchView.CommonBrickControl();
+            this.commonBrickControl1 = new MimeRaControls.Services.SketchView.CommonBrickControl();
             this.panel7 = new System.Windows.Forms.Panel();
             this.panel15 = new System.Windows.Forms.Panel();
             this.panel14 = new System.Windows.Forms.Panel();

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 
 using DeviceView.TabsPanel;
-using DiagnosticCommon;
 using UIMessagesLibrary;
 
 using NeraSketchViewCommon;
@@ -13,7 +12,7 @@ using HMIDeviceLibrary;
 using KernelInterfaces;
 using CommonDtmShared.Common;
 using ParametersManager;
-using NeraSketchViewCommon.ReportTypes;
+using static NeraSketchViewCommon.ReportTypes;
 
 
 namespace MimeRa.Services.DriveReportsControls

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DrarovoSketchViewCommon.ReportTypes;
+using static NeraSketchViewCommon.ReportTypes;
 using MimeRaControls;
 
 namespace MimeRa.Services.DriveReportsControls

@@ -1,5 +1,5 @@
-using NeraSketchViewHMIControls;
-using NeraSketchViewCommon.ReportTypes;
+using MimeRaControls;
+using static NeraSketchViewCommon.ReportTypes;
 using System.Collections.Generic;
 
 namespace MimeRa.Services.DriveReportsControls

@@ -4,17 +4,12 @@ using System.Windows.Forms;
 using HMIDeviceLibrary.SketchView;
 namespace MimeRa.Services.DriveReportsControls
 {
-    using DrarovoSketchViewCommon.ReportTypes;
-    using DrarovoSketchViewCommon;
+    using static NeraSketchViewCommon.ReportTypes;
+    using NeraSketchViewCommon;
     using MimeRaControls;
     using GUILibraryInterfaces.Common.PropertyModel;
     using KernelInterfaces.Techno;
-    using UIMessagesLibrary.HMIDevice;
     using UIMessagesLibrary.UISpecificMessages;
-    using FunctionsManager.Functions.ConfigurationGUI;
-    using FunctionsManager.Functions.ConfigurationGUI.Files;
-    using FunctionsManager.Functions.ConfigurationGUI.Medium;
-    using GUILibrary.PanelFactories;
 
     public partial class MntReport4 : MntReportBasePage
     {

@@ -2,8 +2,7 @@ using System;
 using HMIDeviceLibrary.SketchView;
 using UIMessagesLibrary.UISpecificMessages;
 using KernelInterfaces.Techno;
-using UIMessagesLibrary.HMIDevice;
-using DrarovoSketchViewCommon;
+using NeraSketchViewCommon;
 namespace MimeRa.Services.DriveReportsControls
 {
     /// <summary>

@@ -4,11 +4,11 @@ using NeraSketchViewCommon;
 using MimeRa.Properties;
 using UIMessagesLibrary.UISpecificMessages;
 using GUILibraryInterfaces.UIPresenter;
-using NeraSketchViewHMIControls;
+using MimeRaControls;
 using System.Windows.Forms;
 using System.ComponentModel;
 using CommonDtmPanels.Common;
-using NeraSketchViewCommon.ReportTypes;
+using static NeraSketchViewCommon.ReportTypes;
 using System;
 using CommonDtmShared.Common;
 using System.Collections.ObjectModel;
@@ -219,7 +219,7 @@ namespace MimeRa.Services.DriveReportsControls
                         || type == typeof(FlowLayoutPanel)
                         || type == typeof(CustomFlowLayoutPanel)
                         || type == typeof(Panel)
-                        || type == typeof(NeraSketchViewHMIControls.CustomControls.CurvedPanel)
+                        || type == typeof(MimeRaControls.CustomControls.CurvedPanel)
                         )
                     {
                         // Unlike PopulateSketchViewControlsList, this descends into every listed
@@ -371,7 +371,7 @@ namespace MimeRa.Services.DriveReportsControls
                     if (control.ValueControlType == ValueControlType.ComboBox
                         || control.ValueControlType == ValueControlType.ListBox)
                     {
-                        if (!Utilities.AreEnumItemsEqual(control.EnumItems,controlInfo.EnumItems))
+                        if (!NeraSketchViewCommon.Utilities.AreEnumItemsEqual(control.EnumItems,controlInfo.EnumItems))
                         {
                             control.EnumItems = controlInfo.EnumItems;
                         }
@@ -491,7 +491,7 @@ namespace MimeRa.Services.DriveReportsControls
                     var type = control.GetType();
                     if (type == typeof(GroupBox)
                         || type == typeof(TableLayoutPanel)
-                        || type == typeof(NeraSketchViewHMIControls.CustomControls.CurvedPanel)
+                        || type == typeof(MimeRaControls.CustomControls.CurvedPanel)
                         || type == typeof(FlowLayoutPanel)
                         || type == typeof(CustomFlowLayoutPanel)
                         || type == typeof(Panel)

@@ -1,10 +1,10 @@
+using GUILibraryInterfaces.Common.PropertyModel;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using GUILibraryInterfaces.Common.PropertyModel;
 using GUILibraryInterfaces.BaseClassContainer;
 
 using HMIDeviceLibrary.SketchView;
@@ -13,8 +13,7 @@ using UIMessagesLibrary.UISpecificMessages;
 
 using DeviceView.TabsPanel;
 
-using DrarovoSketchViewCommon.ReportTypes;
-using MimeRa.Common.HMIExtensions;
+using static NeraSketchViewCommon.ReportTypes;
 
 namespace MimeRa.Services.DriveReportsControls
 {

@@ -1,4 +1,3 @@
-using GUILibraryInterfaces.Common.PropertyModel;
 using GUILibraryInterfaces.UIPresenter;
 
 using KernelInterfaces.Techno;

@@ -1,14 +1,13 @@
+using GUILibraryInterfaces.Common.PropertyModel;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GUILibraryInterfaces.BaseClassContainer;
-using GUILibraryInterfaces.Common.PropertyModel;
 using GUILibraryInterfaces.UIPresenter;
 using HMIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
-using DrarovoSketchViewCommon.ReportTypes;
-using MimeRa.Common.HMIExtensions;
+using static NeraSketchViewCommon.ReportTypes;
 using UIMessagesLibrary.UISpecificMessages;
 
 namespace MimeRa.Services.DriveReportsControls

@@ -7,7 +7,8 @@ namespace ArchitectureLayer.Architecture
 
         bool DataFolderZipped { get; }
 
-        string ExtractFileToIsoLatedStorage(string relativePath);
+        /// <summary>[0]: the extracted file, [1]: the folder to delete afterwards.</summary>
+        string[] ExtractFileToIsoLatedStorage(string relativePath);
 
         void DeleteIsolatedStorageFile(string path);
     }

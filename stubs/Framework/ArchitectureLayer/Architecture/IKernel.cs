@@ -14,7 +14,7 @@ namespace ArchitectureLayer.Architecture
 
         bool IsControlInterface { get; }
 
-        bool IsControlInterfacePlus { get; }
+        bool IsControlInterfacePlus { get; set; }
 
         ElementsProvider.IElementsProvider ElementsProvider { get; }
 

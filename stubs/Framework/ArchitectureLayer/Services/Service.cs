@@ -14,7 +14,7 @@ namespace ArchitectureLayer.Services
             kernel = serviceOwner?.Kernel;
         }
 
-        public string Id { get; }
+        public string Id { get; protected set; }
 
         public IServiceOwner Owner { get; }
 

@@ -10,6 +10,12 @@ namespace ArchitectureLayer.Services
 
         public virtual bool BeforeExecute(params object[] arguments)
         {
+            return BeforeExecute();
+        }
+
+        /// <summary>The check a service overrides before it runs (the project's services take no arguments here).</summary>
+        public virtual bool BeforeExecute()
+        {
             return true;
         }
 

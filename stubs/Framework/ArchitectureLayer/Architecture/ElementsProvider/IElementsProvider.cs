@@ -7,6 +7,8 @@ namespace ArchitectureLayer.Architecture.ElementsProvider
     {
         T GetElement<T>(string id) where T : class;
 
+        object GetElement(string id);
+
         IList<T> GetElements<T>() where T : class;
 
         bool ContainsElement(string id);

@@ -20,6 +20,12 @@ namespace DD.SysDev.Architecture
             SubDevices = new Dictionary<string, IDeviceBrick>();
         }
 
+        /// <summary>An empty device, not in any kernel (the code makes one where no device matches).</summary>
+        public DeviceBrick()
+            : this(string.Empty, null)
+        {
+        }
+
         public string DeviceId { get; protected set; }
 
         public string Name { get; set; }
@@ -32,7 +38,33 @@ namespace DD.SysDev.Architecture
 
         public IParametersManagerPort ExtraDataParametersManager { get; set; }
 
+        /// <summary>The same port under the other name the code uses.</summary>
+        public IParametersManagerPort parametersManager { get { return ParametersManager; } }
+
         public IProtocolsManagerPort ProtocolsManager { get; set; }
+
+        /// <summary>The same port under the other names the code uses.</summary>
+        public IProtocolsManagerPort ProtocolManager { get { return ProtocolsManager; } }
+
+        public IProtocolsManagerPort protocolsManager { get { return ProtocolsManager; } }
+
+        /// <summary>The device's functions manager (dialog boxes, functions), set by the brick itself.</summary>
+        public DD.FM.Architecture.FunctionsManagerBrick functionManager;
+
+        public DD.FM.Architecture.FunctionsManagerBrick FunctionManager { get { return functionManager; } }
+
+        public IParametersManagerPort extraDataParametersManager { get { return ExtraDataParametersManager; } }
+
+        /// <summary>The top of the device tree (the system device), this device when it has no parent.</summary>
+        public IDeviceBrick GetRootDevice()
+        {
+            IDeviceBrick device = this;
+            while (device.ParentDevice != null && device.ParentDevice != device)
+            {
+                device = device.ParentDevice;
+            }
+            return device;
+        }
 
         public IEnumerable<Service> Services { get { return services.Values; } }
 
@@ -76,6 +108,11 @@ namespace DD.SysDev.Architecture
         public void EndSynchronousDeviceService(string serviceId)
         {
             (GetService(serviceId) as SynchronousService)?.EndExecute();
+        }
+
+        public void EndSynchronousDeviceService(string serviceId, params object[] arguments)
+        {
+            EndSynchronousDeviceService(serviceId);
         }
 
         public bool ExecuteAsynchronousDeviceService(string serviceId, IAsynchronousServiceLauncher launcher, params object[] arguments)

@@ -32,6 +32,8 @@ namespace DD.SysDev.Architecture
 
         void EndSynchronousDeviceService(string serviceId);
 
+        void EndSynchronousDeviceService(string serviceId, params object[] arguments);
+
         bool ExecuteAsynchronousDeviceService(string serviceId, IAsynchronousServiceLauncher launcher, params object[] arguments);
 
         void StopAsynchronousDeviceService(string serviceId);

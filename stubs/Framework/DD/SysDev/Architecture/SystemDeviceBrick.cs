@@ -10,6 +10,28 @@ namespace DD.SysDev.Architecture
         {
         }
 
+        /// <summary>True when the frame is the maker's own PS3 FDT frame; this frame is not.</summary>
+        public bool IsPS3FDT()
+        {
+            return false;
+        }
+
+        /// <summary>Set once the system's topology model has been read and applied.</summary>
+        public bool IsTopologyInitialized { get; set; }
+
+        public event TopologyApplied TopologyApplied;
+
+        /// <summary>Tells the subscribers that the topology has been applied.</summary>
+        public void NotifyTopologyApplied()
+        {
+            TopologyApplied?.Invoke();
+        }
+
+        public bool IsLoadingTranslations { get; set; }
+
+        /// <summary>True while the DTM switches between its standard and expert modes.</summary>
+        public bool ModeChangingBetweenStandardAndExpert { get; set; }
+
         public void AddSubDevice(IDeviceBrick device)
         {
             SubDevices[device.DeviceId] = device;

@@ -1,0 +1,9 @@
+// Stand-in for the maker's DTM framework: how a flat grid shows a column.
+namespace GUILibraryInterfaces.DataObjects.FlatGridModel
+{
+    public enum ColumnDisplayType
+    {
+        Column,
+        Hidden,
+    }
+}

@@ -1,0 +1,45 @@
+// Stand-in for the maker's DTM framework: the base of the DTM's dialog-box panels: a panel shown in a modal window by the GUI
+// manager (ShowDialogBox), given the caller's data (SetUserData) and leaving its answer in Result.
+using System.Windows.Forms;
+using ArchitectureLayer.Architecture;
+using GUILibraryInterfaces.BaseClassContainer;
+
+namespace GUILibraryInterfaces.DialogBox
+{
+    public class PSDialogBoxGeneric : PanelContainer
+    {
+        public const int ResultIndex = 0;
+
+        public PSDialogBoxGeneric()
+        {
+            Result = new object[1];
+        }
+
+        /// <summary>The dialog's answer: an object[] whose first element the dialog sets.</summary>
+        public object[] Result { get; set; }
+
+        public string Title { get; set; }
+
+        public IKernel Kernel { get; private set; }
+
+        public virtual void SetKernel(IKernel kernel)
+        {
+            Kernel = kernel;
+        }
+
+        public virtual void SetConfiguration(string buffer)
+        {
+        }
+
+        /// <summary>Closes the window that shows the dialog.</summary>
+        protected virtual void CloseDialogBox()
+        {
+            var form = FindForm();
+            if (form != null && form.Modal)
+            {
+                form.DialogResult = DialogResult.OK;
+                form.Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using System.Linq;
+using DD.FM.Architecture;
+using Drive;
+using Frame;
+using Xunit;
+
+namespace Nera.Tests
+{
+    public class ConnectionTests : System.IDisposable
+    {
+        private readonly FrameApplication application = new FrameApplication().Load();
+
+        /// <summary>Each test ends offline: the live state and command cycle stop with the connection.</summary>
+        public void Dispose()
+        {
+            if (application.Kernel.DtmMode != KernelInterfaces.Architecture.DtmMode.Offline)
+            {
+                Run("Disconnect");
+            }
+        }
+
+        private SimulatedDrive Drive
+        {
+            get { return application.Kernel.ElementsProvider.GetElement<DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive; }
+        }
+
+        private object[] Run(string text)
+        {
+            return application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == text));
+        }
+
+        [Fact]
+        public void ConnectFromTheMenuConnectsAndDisconnectReturnsToOffline()
+        {
+            using (var window = new MainForm(application))
+            {
+                Assert.Equal(new object[] { true }, window.RunEntry(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect")));
+                Assert.Equal("Connected", window.ConnectionLabel.Text);
+                Assert.True(Drive.OpenSessions > 0);
+
+                window.RunEntry(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+                Assert.Equal("Offline", window.ConnectionLabel.Text);
+                Assert.False(application.IsConnected);
+                Assert.Equal(0, Drive.OpenSessions);
+            }
+        }
+
+        [Fact]
+        public void CommandsReachTheDriveAndItsStatusWordFollows()
+        {
+            Run("Connect");
+            Assert.Equal(new object[] { true }, Run("Take command"));
+            application.SystemDevice.ExtraDataParametersManager
+                .GetAttribute("MDL#Environment|CFG#ATVCommandState|PRM#Command_Value|ATB#command.value").ChangeFrom(this, (short)300);
+
+            Run("Run");
+            Run("Reverse");
+            application.RunCycles();
+            Assert.True(Drive.Running);
+            Assert.Equal(0x14, Drive.StatusWord & 0x14);              // running, in reverse
+            Assert.Equal(300u, Drive.GetParameter("SPD").Value);
+
+            Drive.Trip(16);
+            Run("Reset");
+            Run("Forward");
+            application.RunCycles();
+            Assert.Equal(0, Drive.FaultCode);
+            Assert.Equal(0x04, Drive.StatusWord & 0x34);              // running forward, no fault
+
+            Run("Stop");
+            application.RunCycles();
+            Assert.False(Drive.Running);
+        }
+
+        [Fact]
+        public void TheLiveStateFollowsTheDrive()
+        {
+            var errors = new List<string>();
+            application.Kernel.ServicesManager.ErrorNotified += (s, e) => errors.Add(e.Data as string);
+            Run("Connect");
+            var running = application.SystemDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#DeviceStates|PRM#MotorRunning|ATB#value");
+            Run("Take command");
+            Run("Run");
+            // The command cycle writes the run order, the live state reads the drive back.
+            for (int i = 0; i < 50 && !running.AsBoolean(); i++) System.Threading.Thread.Sleep(100);
+            Assert.True(running.AsBoolean(), string.Join("; ", errors));
+            Run("Stop");
+            for (int i = 0; i < 50 && running.AsBoolean(); i++) System.Threading.Thread.Sleep(100);
+            Assert.False(running.AsBoolean());
+        }
+
+        [Fact]
+        public void AnOnlineWriteChangesTheDrivesValue()
+        {
+            Run("Connect");
+            var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            var acc = drive.ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM").GetParameter("ACC");
+            acc.GetAttribute("Value").ChangeFrom(this, (ushort)55);
+
+            var result = drive.ExecuteSynchronousDeviceService("WriteSynchronizedParameter", acc);
+            Assert.Equal(true, result[0]);
+            Assert.Equal(55u, Drive.GetParameter("ACC").Value);
+        }
+
+        [Fact]
+        public void ALockedDriveRefusesAWrongPasswordAndIsRelockedAfterTheRightOne()
+        {
+            Drive.SetPassword("1234", true);
+            // A wrong password, then Cancel; on the next connection the right one.
+            var answers = new Queue<object>(new object[] { "9999", System.Windows.Forms.DialogResult.Cancel, "1234" });
+            DialogBoxAnswers.Provider = (id, data) => id == CommonDtmShared.Protection.PasswordDialogBox.DialogId ? answers.Dequeue() : null;
+            try
+            {
+                Assert.Equal(new object[] { false }, Run("Connect"));
+                Assert.False(application.IsConnected);
+                Assert.Equal(SimulatedDrive.Locked, Drive.ProtectionState);
+
+                Assert.Equal(new object[] { true }, Run("Connect"));
+                Assert.Equal(SimulatedDrive.Unlocked, Drive.ProtectionState);
+                Run("Disconnect");
+                Assert.Equal(SimulatedDrive.Locked, Drive.ProtectionState);
+            }
+            finally
+            {
+                DialogBoxAnswers.Provider = null;
+            }
+        }
+    }
+}
