@@ -6,6 +6,7 @@ namespace NeraDriveFunctionsPanels.V3.Personalisation
     using GUILibraryInterfaces.UIPresenter;
     using NeraDriveFunctionsPanels.Personalisation;
     using GUILibraryInterfaces.Common;
+    using PropertyModel = GUILibraryInterfaces.Common.PropertyModel;
 
     /// <summary>
     /// Personalisation screen that adds a QR code tab to the base screen's tabs.
@@ -80,6 +81,7 @@ namespace NeraDriveFunctionsPanels.V3.Personalisation
             // Runs after the base layout because it adds its tab through base.AddTabPage and reads
             // stored data through hmiPresenterV3.
             this.InitializeQRCode();
+            this.InitializeAutoBack();
             timer = new Timer { Interval = 1500, Enabled = true };
         }
 
@@ -121,6 +123,7 @@ namespace NeraDriveFunctionsPanels.V3.Personalisation
                   };
 
                 hmiPresenterV3.SetInfo("QR_Code_Info", qrCodeData);
+                hmiPresenterV3.SetInfo("Auto_Backup", new string[] { this.autoBackupControl.DRKEValue, this.autoBackupControl.DRKPValue });
             }
 
             return base.ValidateDialog();

@@ -18,7 +18,7 @@ namespace GarneRo.V3.Personalisation
     /// <summary>
     /// Presenter used to manage the communications related to the Personalisation panel
     /// </summary>
-    class DrarovoPersonalisationBusinessPresenterV3 : DrarovoPersonalisationBusinessPresenter
+    class DrarovoPersonalisationBusinessPresenterV3 : NeraPersonalisationBusinessPresenter
     {
         #region Constants
 

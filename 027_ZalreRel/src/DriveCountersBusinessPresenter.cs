@@ -82,6 +82,41 @@ namespace ZalreRel
         }
 
         /// <summary>
+        /// Finds the drive (GetDevice) and its RAM configuration, the maintenance report's drive counter
+        /// checkbox and "done" flag, and the Environment states (synchronized, motor running, current injection,
+        /// service password level); follows the states and the checkbox, which ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            deviceBrick = GetDevice(kernel, DEV + DRIVE);
+            _systemBrick = deviceBrick as DD.SysDev.Architecture.DeviceBrick;
+            var deviceModel = deviceBrick?.ParametersManager?.GetModel(DEVICE_PARAMETERS_MODEL);
+            ramConfiguration = deviceModel?.GetConfiguration(RAM_CONFIG);
+            var report = deviceModel?.GetConfiguration("MaintenanceReportCfg");
+            cbCounterAttrib = report?.GetParameter("CBDriveCounter")?.GetAttribute("Value");
+            testDoneAttrib = report?.GetParameter("DCDone")?.GetAttribute("Value");
+            _extraPMBrick = kernel.ElementsProvider.GetElement<ParametersManager.Architecture.ParametersManagerBrick>(ExtraDataPMFullId);
+            _synchronizedAttribute = _extraPMBrick?.GetAttribute(SynchronizedAttributeParametersManagerPath);
+            _motorRunningAttribute = _extraPMBrick?.GetAttribute(MOTOR_RUNNING);
+            _currentInjectionAttribute = _extraPMBrick?.GetAttribute(DCINJECTION_RUNNING);
+            passwordLevel = _extraPMBrick?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += _synchronizedAttribute_ValueChanged;
+            }
+            if (cbCounterAttrib != null)
+            {
+                cbCounterAttrib.ValueChanged += cbCounterAttrib_ValueChanged;
+            }
+            if (_motorRunningAttribute != null && _currentInjectionAttribute != null)
+            {
+                _motorRunningAttribute.ValueChanged += OnAttributeValueChanged;
+                _currentInjectionAttribute.ValueChanged += OnAttributeValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Each handler is detached so that attribute changes no longer reach this presenter after
         /// release. Null checks cover attributes that were never resolved.
         /// </summary>

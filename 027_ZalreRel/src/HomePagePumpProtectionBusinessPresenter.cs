@@ -95,6 +95,29 @@ namespace ZalreRel
         }
 
         /// <summary>
+        /// Finds the drive's parameter model, the system device and the Environment states (editing,
+        /// synchronized) and follows the last two, which ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            _devicePm = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + DeviceModuleElementId);
+            _systemDevice = kernel.ElementsProvider.GetElement<DD.SysDev.Architecture.DeviceBrick>(kernel.DomainId + "#" + SystemDevicePath);
+            _isDirectMode = kernel.DtmMode == KernelInterfaces.Architecture.DtmMode.Direct;
+            var environment = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _isEditingAttr = environment?.GetAttribute(IsEditingAttribuePath);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            if (null != _synchronizedAttribute)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (null != _isEditingAttr)
+            {
+                _isEditingAttr.ValueChanged += IsEditingAttrValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Unregisters every link that Initialize registered and detaches both attribute handlers,
         /// so a released presenter gets no more change notifications.
         /// </summary>

@@ -208,8 +208,6 @@ namespace BasicEtherNetFileEncoderV3
         public override void WriteInFile(IFileContent fileToEncode, byte[] fileData, string confName, string currentUsecase)
         {
             this.Initialize();
-            // Unlike EncodeContent, this method does not call Initialize, so it relies on an
-            // earlier call having built the section list and constants.
             IList<FileContentElement> fileContent = fileToEncode.GetContent();
             if (null != fileContent && fileContent.Count > 0)
             {

@@ -11,11 +11,11 @@ using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Model;
 using ParametersManager.Valorizations.Parameters;
 using UIMessagesLibrary.UISpecificMessages;
-using PCDState = BriveDex.Personalisation.NeraPersonalisationCommon.PCDState;
-using MenuDataItem = BriveDex.Personalisation.NeraPersonalisationCommon.MenuDataItem;
-using SwapMenuElement = BriveDex.Personalisation.NeraPersonalisationCommon.SwapMenuElement;
-using HMINodeParameterInfo = BriveDex.Personalisation.NeraPersonalisationCommon.HMINodeParameterInfo;
-using NodeGrpObject = BriveDex.Personalisation.NeraPersonalisationCommon.NodeGrpObject;
+using PCDState = BriveDex.Personalisation.DrarovoPersonalisationCommon.PCDState;
+using MenuDataItem = BriveDex.Personalisation.DrarovoPersonalisationCommon.MenuDataItem;
+using SwapMenuElement = BriveDex.Personalisation.DrarovoPersonalisationCommon.SwapMenuElement;
+using HMINodeParameterInfo = BriveDex.Personalisation.DrarovoPersonalisationCommon.HMINodeParameterInfo;
+using NodeGrpObject = BriveDex.Personalisation.DrarovoPersonalisationCommon.NodeGrpObject;
 
 namespace GarneRo.Personalisation
 {

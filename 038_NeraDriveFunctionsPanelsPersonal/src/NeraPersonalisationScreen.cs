@@ -106,12 +106,12 @@ namespace NeraDriveFunctionsPanels.Personalisation
 
         private void UpdateChannelStates()
         {
-            NeraPersonalisationCommon.PCDState stateValue = m_PersonalisationParameters.PCDStateValue;
+            DrarovoPersonalisationCommon.PCDState stateValue = m_PersonalisationParameters.PCDStateValue;
             // Each box is checked only when its flag bit is set in the stored value.
-            this.chkBoxGraphicalDisplayTerminal.Checked = (stateValue & NeraPersonalisationCommon.PCDState.Terminal) == NeraPersonalisationCommon.PCDState.Terminal;
-            this.chkBoxModbusNW.Checked = (stateValue & NeraPersonalisationCommon.PCDState.MBus) == NeraPersonalisationCommon.PCDState.MBus;
-            this.chkBoxCanOpen.Checked = (stateValue & NeraPersonalisationCommon.PCDState.Can) == NeraPersonalisationCommon.PCDState.Can;
-            this.chkBoxCommunication.Checked = (stateValue & NeraPersonalisationCommon.PCDState.CommManager) == NeraPersonalisationCommon.PCDState.CommManager;
+            this.chkBoxGraphicalDisplayTerminal.Checked = (stateValue & DrarovoPersonalisationCommon.PCDState.Terminal) == DrarovoPersonalisationCommon.PCDState.Terminal;
+            this.chkBoxModbusNW.Checked = (stateValue & DrarovoPersonalisationCommon.PCDState.MBus) == DrarovoPersonalisationCommon.PCDState.MBus;
+            this.chkBoxCanOpen.Checked = (stateValue & DrarovoPersonalisationCommon.PCDState.Can) == DrarovoPersonalisationCommon.PCDState.Can;
+            this.chkBoxCommunication.Checked = (stateValue & DrarovoPersonalisationCommon.PCDState.CommManager) == DrarovoPersonalisationCommon.PCDState.CommManager;
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace NeraDriveFunctionsPanels.Personalisation
                 // The new item takes the current row count as its zero-based position, so its
                 // displayed rank is one more; with 3 rows the item gets position 3 and rank 4.
                 int index = m_dataGridViewMyMenu.Rows.Count;
-                NeraPersonalisationCommon.MenuDataItem param = new NeraPersonalisationCommon.MenuDataItem(hMIData, index);
+                DrarovoPersonalisationCommon.MenuDataItem param = new DrarovoPersonalisationCommon.MenuDataItem(hMIData, index);
                 if (m_PersonalisationParameters.Add(param, this.selectedTab))
                 {
                     // The list is reloaded before the tree is redrawn so that IsInMyMenu sees the
@@ -288,7 +288,7 @@ namespace NeraDriveFunctionsPanels.Personalisation
                         // Ranks shown to the user start at 1 and list positions start at 0, so
                         // both the new rank and the rank captured when editing began are decreased
                         // by one. Moving row 5 to rank 2 swaps positions 1 and 4.
-                        NeraPersonalisationCommon.SwapMenuElement swapData = new NeraPersonalisationCommon.SwapMenuElement
+                        DrarovoPersonalisationCommon.SwapMenuElement swapData = new DrarovoPersonalisationCommon.SwapMenuElement
                         {
                             Position1 = (short)(newIndex - 1),
                             Position2 = (short)(Int16.Parse(m_strStartEditPos) - 1)
@@ -404,7 +404,7 @@ namespace NeraDriveFunctionsPanels.Personalisation
                     short newIndex = Int16.Parse(newValue);
                     if (newIndex > 0 && newIndex <= m_PersonalisationParameters.HiddenParamList.Count)
                     {
-                        NeraPersonalisationCommon.SwapMenuElement swapData = new NeraPersonalisationCommon.SwapMenuElement
+                        DrarovoPersonalisationCommon.SwapMenuElement swapData = new DrarovoPersonalisationCommon.SwapMenuElement
                         {
                             Position1 = (short)(newIndex - 1),
                             Position2 = (short)(Int16.Parse(strVisibilityStartEditPos) - 1)
@@ -732,7 +732,7 @@ namespace NeraDriveFunctionsPanels.Personalisation
             if ((hMIData = GetSelectedParameter()) != null)
             {
                 int index = dataGridViewHiddenParams.Rows.Count;
-                NeraPersonalisationCommon.MenuDataItem param = new NeraPersonalisationCommon.MenuDataItem(hMIData, index);
+                DrarovoPersonalisationCommon.MenuDataItem param = new DrarovoPersonalisationCommon.MenuDataItem(hMIData, index);
                 if (m_PersonalisationParameters.Add(param, this.selectedTab))
                 {
                     m_PersonalisationParameters.GetHiddenParamsList();
@@ -756,7 +756,7 @@ namespace NeraDriveFunctionsPanels.Personalisation
         {
             btnHideAll.Enabled = false;
 
-            List<NeraPersonalisationCommon.MenuDataItem> dataItems = new List<NeraPersonalisationCommon.MenuDataItem>();
+            List<DrarovoPersonalisationCommon.MenuDataItem> dataItems = new List<DrarovoPersonalisationCommon.MenuDataItem>();
             int nRowIndex = dataGridViewHiddenParams.Rows.Count;
             if (m_RootHiddenMenu != null)
             {
@@ -764,7 +764,7 @@ namespace NeraDriveFunctionsPanels.Personalisation
                 {
                     HMIData hmiData = ((HMINode)childNode).ParamStatusPty;
                     hmiData.Hide = true;
-                    NeraPersonalisationCommon.MenuDataItem menuItem = new NeraPersonalisationCommon.MenuDataItem(hmiData, nRowIndex);
+                    DrarovoPersonalisationCommon.MenuDataItem menuItem = new DrarovoPersonalisationCommon.MenuDataItem(hmiData, nRowIndex);
                     dataItems.Add(menuItem);
                 }
                 m_PersonalisationParameters.HideAllParameters(dataItems, this.selectedTab);
@@ -807,15 +807,15 @@ namespace NeraDriveFunctionsPanels.Personalisation
         /// </summary>
         private void ChannelsVisibilityChanged(object sender, EventArgs e)
         {
-            NeraPersonalisationCommon.PCDState newValue = default(NeraPersonalisationCommon.PCDState);
+            DrarovoPersonalisationCommon.PCDState newValue = default(DrarovoPersonalisationCommon.PCDState);
             if(this.chkBoxCommunication.Checked)
-                newValue |= NeraPersonalisationCommon.PCDState.CommManager;
+                newValue |= DrarovoPersonalisationCommon.PCDState.CommManager;
             if (this.chkBoxGraphicalDisplayTerminal.Checked)
-                newValue |= NeraPersonalisationCommon.PCDState.Terminal;
+                newValue |= DrarovoPersonalisationCommon.PCDState.Terminal;
             if (this.chkBoxModbusNW.Checked)
-                newValue |= NeraPersonalisationCommon.PCDState.MBus;
+                newValue |= DrarovoPersonalisationCommon.PCDState.MBus;
             if (this.chkBoxCanOpen.Checked)
-                newValue |= NeraPersonalisationCommon.PCDState.Can;
+                newValue |= DrarovoPersonalisationCommon.PCDState.Can;
 
             m_PersonalisationParameters.UpdatePcdState(newValue, ParamVisibilityTab);
         }

@@ -104,7 +104,9 @@ namespace Drive
             }
             foreach (var xml in root.Elements("File"))
             {
-                drive.files[(string)xml.Attribute("path")] = System.Text.Encoding.UTF8.GetBytes(xml.Value);
+                drive.files[(string)xml.Attribute("path")] = xml.Attribute("hex") != null
+                    ? HexToBytes((string)xml.Attribute("hex"))
+                    : System.Text.Encoding.UTF8.GetBytes(xml.Value);
             }
             var protection = root.Element("Protection");
             if (protection != null && !string.IsNullOrEmpty((string)protection.Attribute("password")))

@@ -21,7 +21,11 @@ namespace Frame
         {
             BinPath = binPath ?? AppDomain.CurrentDomain.BaseDirectory;
             Kernel = new DtmKernel(DomainId, BinPath);
+            Kernel.ServicesManager.ExternalServiceHandler = Downloads.Handle;
         }
+
+        /// <summary>Saves the files the DTM hands the frame ("OnDownloadData ").</summary>
+        public DownloadDataHandler Downloads { get; } = new DownloadDataHandler();
 
         public string BinPath { get; }
 
@@ -50,7 +54,12 @@ namespace Frame
             }
             foreach (var service in dtm.Elements("InternalService"))
             {
-                Kernel.ServicesManager.RegisterInternalService((Service)Create(service, null));
+                // An internal service may name the device that owns it (device="..."): it is made with
+                // that owner and also runs by its id on it.
+                var serviceOwner = service.Attribute("device") == null ? null : FindDevice((string)service.Attribute("device"));
+                var created = (Service)Create(service, serviceOwner);
+                Kernel.ServicesManager.RegisterInternalService(created);
+                serviceOwner?.RegisterService(created);
             }
             var connection = dtm.Element("ConnectionState");
             ConnectionStatePath = (string)connection?.Attribute("status");
@@ -127,6 +136,7 @@ namespace Frame
                     Device = device,
                     HmiClass = (string)panel.Attribute("hmi"),
                     PresenterClass = (string)panel.Attribute("presenter"),
+                    InTree = (bool?)panel.Attribute("tree") ?? true,
                 });
             }
             foreach (var sub in xml.Elements("Device"))
@@ -255,13 +265,21 @@ namespace Frame
         private System.Threading.Timer cycleTimer;
         private readonly object cycleLock = new object();
 
+        /// <summary>The model attribute holding the connection status, null when the DTM has none.</summary>
+        public ParametersManager.Valorizations.Attributes.IAttribute ConnectionStateAttribute
+        {
+            get
+            {
+                return ConnectionStatePath == null ? null : SystemDevice?.ExtraDataParametersManager?.GetAttribute(ConnectionStatePath);
+            }
+        }
+
         /// <summary>True when the DTM is connected to its drive (as the connect services set its state).</summary>
         public bool IsConnected
         {
             get
             {
-                var status = ConnectionStatePath == null ? null
-                    : SystemDevice?.ExtraDataParametersManager?.GetAttribute(ConnectionStatePath);
+                var status = ConnectionStateAttribute;
                 if (status != null)
                 {
                     return string.Equals(status.AsString(), "CONNECTED", StringComparison.OrdinalIgnoreCase);
@@ -345,6 +363,9 @@ namespace Frame
         public DeviceBrick Device { get; set; }
         public string HmiClass { get; set; }
         public string PresenterClass { get; set; }
+
+        /// <summary>False for a panel only other panels open (a page, a dialog box): it is not in the tree.</summary>
+        public bool InTree { get; set; } = true;
     }
 
     public class MenuEntry

@@ -24,7 +24,7 @@ namespace Frame
             {
                 var node = Tree.Nodes.Add(device.Id, device.Name);
                 node.Tag = device;
-                foreach (var panel in application.Panels.Where(p => p.Device == device))
+                foreach (var panel in application.Panels.Where(p => p.Device == device && p.InTree))
                 {
                     node.Nodes.Add(panel.Id, panel.Text).Tag = panel;
                 }
@@ -62,8 +62,29 @@ namespace Frame
             Controls.Add(Status);
             MainMenuStrip = MainMenu;
 
-            application.Kernel.ServicesManager.ErrorNotified += (s, e) => ShowMessage(e.Level + ": " + e.Data);
-            application.Kernel.ServicesManager.EventNotified += (s, e) => ShowMessage(e.Id);
+            EventHandler<ServiceEventArgs> onError = (s, e) => ShowMessage(e.Level + ": " + e.Data);
+            EventHandler<ServiceEventArgs> onEvent = (s, e) => ShowMessage(e.Id);
+            application.Kernel.ServicesManager.ErrorNotified += onError;
+            application.Kernel.ServicesManager.EventNotified += onEvent;
+            // A closed window no longer shows the kernel's messages (services may still run).
+            Disposed += (s, e) =>
+            {
+                application.Kernel.ServicesManager.ErrorNotified -= onError;
+                application.Kernel.ServicesManager.EventNotified -= onEvent;
+            };
+            var connectionState = application.ConnectionStateAttribute;
+            if (connectionState != null)
+            {
+                ParametersManager.Valorizations.Attributes.IAttributeValueChangedHandler onConnectionState = (s, a) =>
+                {
+                    if (IsHandleCreated && !IsDisposed)
+                    {
+                        BeginInvoke(new Action(RefreshConnectionState));
+                    }
+                };
+                connectionState.ValueChanged += onConnectionState;
+                Disposed += (s, e) => connectionState.ValueChanged -= onConnectionState;
+            }
             RefreshConnectionState();
         }
 
@@ -104,6 +125,8 @@ namespace Frame
             catch (Exception exception)
             {
                 ShowMessage(entry.Text + ": " + (exception.InnerException ?? exception).Message);
+                // The panel that failed to open is not kept: its presenters are released.
+                application.GuiManager?.ReleasePanel(entry.Id);
                 return;
             }
             if (panel != null)
@@ -111,6 +134,7 @@ namespace Frame
                 panel.Dock = DockStyle.Fill;
                 Workspace.Controls.Add(panel);
                 CurrentPanel = panel;
+                ShowMessage(entry.Text);
             }
         }
 
@@ -121,6 +145,10 @@ namespace Frame
 
         private void ShowMessage(string message)
         {
+            if (IsDisposed || Disposing)
+            {
+                return;
+            }
             if (InvokeRequired)
             {
                 BeginInvoke(new Action(() => ShowMessage(message)));
@@ -176,6 +204,8 @@ namespace Frame
 
         private const string ParametersNode = "Parameters";
 
+        private const string ParameterListPanelId = "ParameterList";
+
         public ParameterListView ParameterList { get; private set; }
 
         /// <summary>Opens the device's parameter list in the workspace.</summary>
@@ -190,6 +220,18 @@ namespace Frame
             ClearParameterList();
             ParameterList = new ParameterListView(device.ParametersManager);
             ParameterList.ValueEdited += (id, accepted) => ShowMessage(id + (accepted ? ": value changed" : ": value refused"));
+            // The list's business presenter (the "ParameterList" panel of data/Dtm.xml) learns the tree node the user selects:
+            // the last level of the selected row's group.
+            var listPresenter = application.GuiManager?.IsPanelKnown(ParameterListPanelId) == true
+                ? application.GuiManager.GetPanel(ParameterListPanelId)?.CreateHMIPresenter(ParameterListPanelId) : null;
+            ParameterList.Grid.CurrentCellChanged += (s, e) =>
+            {
+                var group = Convert.ToString(ParameterList?.Grid.CurrentRow?.Cells["Group"].Value);
+                if (listPresenter != null && !string.IsNullOrEmpty(group))
+                {
+                    listPresenter.SetInfo("UpdateSelectedNodeToAttribute", group.Split('/').Last());
+                }
+            };
             Workspace.Controls.Add(ParameterList);
             return ParameterList;
         }
@@ -198,6 +240,7 @@ namespace Frame
         {
             if (ParameterList != null)
             {
+                application.GuiManager?.ReleasePanel(ParameterListPanelId);
                 Workspace.Controls.Remove(ParameterList);
                 ParameterList.Dispose();
                 ParameterList = null;

@@ -27,6 +27,23 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void TheEthernetDiagnosticPresenterAnswersTheNetworkDataOfTheModel()
+        {
+            var application = new FrameApplication().Load();
+            var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#DiagBasicNetworkData|PRM#DiagIpAddress|ATB#Value").ChangeFrom(this, "127.0.0.1");
+
+            application.GuiManager.GetPanel("EthernetIpDiagnosticPanel");
+            var presenter = application.GuiManager.GetPanelData("EthernetIpDiagnosticPanel").Presenter;
+            var response = presenter.TreatCurrentRequest(new GetInfoRqst("EthernetIpDiagnosticPanel") { InfoId = "GenericEthernetDiagnosticInfo" });
+
+            var data = Assert.IsType<System.Collections.Generic.Dictionary<string, string>>(Assert.IsType<GetInfoRsp>(response).Value);
+            Assert.Equal("127.0.0.1", data["DiagIpAddress"]);
+            Assert.Equal("0", data["DiagEtherRecOk"]);
+            application.GuiManager.ReleasePanel("EthernetIpDiagnosticPanel");
+        }
+
+        [Fact]
         public void AnAlarmNamesItsGroupsAndOnlyTheGroupWhoseFlagChanges()
         {
             var alarm = new Alarm { group1Active = true, group3Active = true };

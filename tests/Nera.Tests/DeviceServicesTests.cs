@@ -1,5 +1,5 @@
 using System;
-using System.IO;
+using System.Linq;
 using System.Threading;
 using DD.SysDev.Architecture;
 using Frame;
@@ -11,25 +11,6 @@ namespace Nera.Tests
 {
     public class DeviceServicesTests
     {
-        /// <summary>A data folder with the program's drive and connection and this test's devices and models.</summary>
-        private static FrameApplication Load(string dataName)
-        {
-            var root = Path.Combine(Path.GetTempPath(), "nera-" + Guid.NewGuid().ToString("N"));
-            var data = Path.Combine(root, "data");
-            var source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "tests", "Nera.Tests", "Data", dataName);
-            foreach (var file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
-            {
-                var target = Path.Combine(data, file.Substring(source.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target);
-            }
-            foreach (var name in new[] { "Connection.xml", "Drive.xml" })
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name), Path.Combine(data, name));
-            }
-            return new FrameApplication(root).Load();
-        }
-
         private static string WaitFor(IAttribute attribute, string expected)
         {
             for (int i = 0; i < 100 && attribute.AsString() != expected; i++) Thread.Sleep(50);
@@ -39,7 +20,7 @@ namespace Nera.Tests
         [Fact]
         public void TheConfigurationStateFollowsAChangeMadeOnTheDrive()
         {
-            var application = Load("DeviceServices");
+            var application = new FrameApplication().Load();
             var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
             var simulated = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
             drive.ProtocolsManager.Connect();
@@ -63,9 +44,39 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void AnEthernetConfigurationOfTheDriveThatDiffersFromTheProjectsBreaksTheSynchronization()
+        {
+            var application = new FrameApplication().Load();
+            var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            var simulated = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            drive.ProtocolsManager.Connect();
+            ((ArchitectureLayer.Services.AsynchronousServiceLoop)drive.GetService("EthernetConfigSignatureService")).ChangeWaitTime(100);
+            var environment = application.Kernel.ElementsProvider.GetElement<ParametersManagerBrick>("NERA#SystemDeviceModule#SystemDeviceModule.CD.ExtraData.ParameterModel");
+            var synchronized = (IAttribute)environment.GetElement("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#DtmSynchronized|ATB#value");
+            var signatureDifferent = (IAttribute)environment.GetElement("MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#IsEthSignatureDifferent");
+            try
+            {
+                // The drive's embedded Ethernet configuration is not the one the project sent.
+                simulated.DownloadFile("Proc:/Mod/Conf/1/BAS/IPCL/Config.sig", new byte[] { 0xCA, 0xFE }, out _);
+                drive.ExecuteSynchronousDeviceService("EthernetConfigSignatureServiceLauncher");
+                for (int i = 0; i < 100 && !signatureDifferent.AsBoolean(); i++) Thread.Sleep(50);
+                Assert.True(signatureDifferent.AsBoolean());
+
+                synchronized.ChangeFromString(this, "SYNC");
+                drive.ExecuteSynchronousDeviceService("DeviceConfigStateServiceLauncher");
+                Assert.Equal("NOSYNC", WaitFor(synchronized, "NOSYNC"));
+            }
+            finally
+            {
+                drive.EndSynchronousDeviceService("EthernetConfigSignatureServiceLauncher");
+                drive.EndSynchronousDeviceService("DeviceConfigStateServiceLauncher");
+            }
+        }
+
+        [Fact]
         public void AFaultRaisedOnTheDriveShowsItsContext()
         {
-            var application = Load("DeviceServices");
+            var application = new FrameApplication().Load();
             var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
             var simulated = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
             drive.ProtocolsManager.Connect();
@@ -80,7 +91,7 @@ namespace Nera.Tests
         [Fact]
         public void NetworkDiagnosticsShowTheDrivesIpData()
         {
-            var application = Load("DeviceServices");
+            var application = new FrameApplication().Load();
             var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
             drive.ProtocolsManager.Connect();
             var ipAddress = drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#DiagBasicNetworkData|PRM#DiagIpAddress|ATB#Value");
@@ -99,9 +110,15 @@ namespace Nera.Tests
         [Fact]
         public void EachPrintEntryReturnsItsTableOfTheModelsValues()
         {
-            var application = Load("Print");
-            var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ExecuteSynchronousDeviceService("CustomDataToPrint", false, "Drive", "ModbusTCPCustom", "r", null);
-            var optionBoard = application.FindDevice("DEV#NERAOB1#OptionBoard.DD.Device").ExecuteSynchronousDeviceService("CustomDataToPrint", false, "Board", "EtherNetIPModbusTCPCustom", "r", null);
+            var application = new FrameApplication().Load();
+            var device = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            var ram = "MDL#DeviceParameters|CFG#RAM|PRM#";
+            foreach (var value in new[] { "IC01=192", "IC02=168", "IC03=1", "IC04=10", "IC11=192", "IC12=168", "IC13=2", "IC14=20", "P051=3201" })
+            {
+                device.ParametersManager.GetAttribute(ram + value.Split('=')[0] + "|ATB#Value").ChangeFromString(this, value.Split('=')[1]);
+            }
+            var drive = device.ExecuteSynchronousDeviceService("CustomDataToPrint", false, "Drive", "ModbusTCPCustom", "r", null);
+            var optionBoard = application.SystemDevice.ExecuteSynchronousDeviceService("CustomDataToPrint", false, "Board", "EtherNetIPModbusTCPCustom", "r", null);
 
             var driveTable = System.Xml.Linq.XElement.Parse((string)drive[0]);
             Assert.Equal("Drive", (string)driveTable.Attribute("id"));
@@ -109,6 +126,43 @@ namespace Nera.Tests
             Assert.Contains(driveTable.Descendants("Parameter"), e => e.ToString().Contains("ETA : Status word : 3201"));
             var boardTable = System.Xml.Linq.XElement.Parse((string)optionBoard[0]);
             Assert.Contains(boardTable.Descendants("Parameter"), e => (string)e.Attribute("id") == "ipaddress" && e.ToString().Contains("192.168.2.20"));
+        }
+
+        [Fact]
+        public void TheEtherNetIpProcessChannelsListTheParametersTheScannerMaps()
+        {
+            var application = new FrameApplication().Load();
+            var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            drive.ParametersManager.GetAttribute("MDL#DeviceParameters|GRP#OutPutEmbbededScanningParameters|PRM#P051|ATB#Value").ChangeFromString(this, "3201");
+
+            var channels = (DD.SysGer.Configurator.EtherNetProcessChannelInfo)application.Run(application.Menu.SelectMany(m => m.Items).Single(i => i.ServiceId == "GetEtherNetIPChannels"))[0];
+
+            var member = Assert.Single(channels.AssemblyMemberDefinitions);
+            Assert.Equal(new object[] { "input_0", "ETA", "Status word", 16 }, new object[] { member.Id, member.Code, member.Label, member.BitLength });
+            Assert.Equal(2, channels.CurrentConnection.Target2OriginatorParameters.Size);
+            Assert.Equal("input", channels.CurrentConnection.Target2OriginatorParameters.ChannelInfo.Direction);
+        }
+
+        [Fact]
+        public void EthernetDiagnosticsShowTheDiagnosticsFileOfTheNodeTheUserShows()
+        {
+            var application = new FrameApplication().Load();
+            var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            drive.ProtocolsManager.Connect();
+            application.SystemDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#ActiveNode")
+                .ChangeFromString(this, "DiagnosticDataSources.TVDiagnostic.GenericSettings");
+            var data = "MDL#DeviceParameters|CFG#DiagAdvancedNetworkData|PRM#";
+            try
+            {
+                Assert.Equal(new object[] { true }, drive.ExecuteSynchronousDeviceService("EthernetDiagnosticsServiceLauncher"));
+                Assert.Equal("127.0.0.1", WaitFor(drive.ParametersManager.GetAttribute(data + "DiagIpAddress|ATB#Value"), "127.0.0.1"));
+                Assert.Equal("00-80-F4-00-00-01", drive.ParametersManager.GetAttribute(data + "DiagMacAddress|ATB#Value").AsString());
+                Assert.Equal("1000", drive.ParametersManager.GetAttribute(data + "DiagEtherRecOk|ATB#Value").AsString());
+            }
+            finally
+            {
+                drive.EndSynchronousDeviceService("EthernetDiagnosticsServiceLauncher");
+            }
         }
     }
 }

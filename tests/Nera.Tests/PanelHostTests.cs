@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -56,6 +57,46 @@ namespace Nera.Tests
                 data.Presenter.NotifyHMIEventOccured(new EventInfo(entry.Id) { InfoId = "IPAddress", Value = "127.0.0.1" });
                 var row = panel.Controls.OfType<ListView>().Single().Items["IPAddress"];
                 Assert.Equal("127.0.0.1", row.SubItems[1].Text);
+            }
+        }
+
+        [Fact]
+        public void TheHierarchicalGridShowsAGroupsParametersAndWritesAnEditedValue()
+        {
+            var application = new FrameApplication().Load();
+            var grid = (CommonFmkHmiLib.HierarchicalGridPanel.GridPanel)application.GuiManager.OpenPanel("PS3PresetPanel");
+            var link = new GUILibraryInterfaces.DataObjects.TreeViewScreenPanel.LinkSetting { DataSourceId = "ParameterList" };
+            grid.UpdatePropertyValue("DATA_SOURCE_DATASET", link);
+            grid.UpdatePropertyValue("POPULATE_GRID", link);
+
+            var rows = grid.Grid.Rows.Cast<DataGridViewRow>().ToList();
+            var acc = rows.Single(r => (string)r.Cells["Code"].Value == "ACC");
+            Assert.Equal(12, rows.Count);
+            grid.UpdatePropertyValue("SEARCH", new KeyValuePair<string, KeyValuePair<string, string>>("HSP", new KeyValuePair<string, string>("Next", "Code")));
+            Assert.True((bool)grid.GetPropertyValue("LAST_SEARCH_SUCCESSFULL"));
+
+            var change = new GUILibraryInterfaces.DataObjects.Common.CellValueChangedEventArgs((string)acc.Tag, "CurrentValue", "45", "45", true);
+            grid.GetHMIPresenter("PS3PresetPanel").SendRequestsSync(new SetInfoRqst("PS3PresetPanel") { InfoId = "CellValueChanged", Value = change });
+            var presenter = (GUIDeviceLibrary.SketchView.SketchViewBaseBusinessPresenter)application.GuiManager.GetPanelData("PS3PresetPanel").Presenter;
+            var value = presenter.DeviceModel.GetConfiguration("RAM").GetParameter("ACC").GetAttribute("Value");
+            Assert.Equal("45", value.AsDisplayedValue());
+            application.GuiManager.ReleasePanel("PS3PresetPanel");
+        }
+
+        [Fact]
+        public void SelectingARowOfTheParameterListTellsItsBusinessPresenterTheTreeNode()
+        {
+            var application = new FrameApplication().Load();
+            using (var window = new MainForm(application))
+            {
+                window.Show();
+                var list = window.ShowParameterList(application.Devices.First(d => d.ParametersManager?.GetModel("DeviceParameters") != null));
+                var row = list.Grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Group"].Value == "ParameterList/Speeds");
+                list.Grid.CurrentCell = row.Cells["Value"];
+
+                Assert.IsType<ZalreRel.ParameterList.NeraParameterListBusinessPresenter>(application.GuiManager.GetPanelData("ParameterList").Presenter);
+                var node = application.SystemDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#SelectedTreeNode");
+                Assert.Equal("Speeds", node.AsString());
             }
         }
     }

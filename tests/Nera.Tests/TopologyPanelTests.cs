@@ -1,6 +1,9 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DD.FM.Architecture;
 using ElviLia.TopologyPanel;
+using GUILibraryInterfaces.DialogBox;
 using Frame;
 using GUIManager.Architecture;
 using ParametersManager.Architecture;
@@ -39,6 +42,51 @@ namespace Nera.Tests
             var topology = application.Kernel.ElementsProvider.GetElement<ParametersManagerBrick>("NERA#SystemDeviceModule#SystemDeviceModule.CD.ParameterModel");
             Assert.Equal("ATV630U15N4", topology.GetAttribute("MDL#Topology|CFG#System_Temp|CFG#Drive_Temp|PRM#Drive_Identification|ATB#Drive_Reference").AsString());
             Assert.Equal("EtherNet/IP - ModbusTCP", topology.GetAttribute("MDL#Topology|CFG#NERAOB1_Temp|PRM#NERAOB1_Identification|ATB#NERAOB1_Name").AsString());
+
+            // Once the system applies the topology, the information panel shows the chosen drive.
+            application.SystemDevice.ApplyTopology(false);
+            var information = (ElviLia.InformationTopologyPanel.DrarovoInformationTopologyPanel)gui.OpenPanel("InformationPanel");
+            Application.DoEvents();
+            Assert.Equal("ATV630U15N4", information.GetLabelValue("REFERENCE_PATH"));
+        }
+
+        [Fact]
+        public void ExportTopologyWritesTheCurrentDrivesReferenceToTheChosenTextFile()
+        {
+            var application = new FrameApplication().Load();
+            var topology = application.Kernel.ElementsProvider.GetElement<ParametersManagerBrick>("NERA#SystemDeviceModule#SystemDeviceModule.CD.ParameterModel");
+            topology.GetAttribute("MDL#Topology|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_Reference").ChangeFromString(this, "ATV630U15N4");
+            var file = Path.Combine(Path.GetTempPath(), "nera-topology-" + System.Guid.NewGuid().ToString("N") + ".txt");
+            DialogBoxAnswers.Provider = (id, data) => id == "SaveFileDialog" ? new object[] { 1, new FileDialogSettings(id, "", "", "", false) { SelectedFile = file } }
+                : id == "MessageDialogBox" ? (object)DD.FM.MsgBt.Yes : null;
+            try
+            {
+                var gui = application.Kernel.ElementsProvider.GetElement<GUIManagerBrick>("NERA#SystemDeviceModule#GUIManager");
+                Assert.True(((HMIDeviceLibrary.MyDevice.MyDeviceHMIPanel)gui.OpenPanel("MyDevice")).ExportTopology());
+                Assert.Contains("ATV630U15N4", File.ReadAllText(file));
+            }
+            finally
+            {
+                DialogBoxAnswers.Provider = null;
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void TheHelpDocumentDialogTakesTheManualChosenOnTheDisk()
+        {
+            var application = new FrameApplication().Load();
+            DialogBoxAnswers.Provider = (id, data) => id == "OpenFileDialog" ? new object[] { 1, new FileDialogSettings(id, "", "", "", false) { SelectedFile = "/tmp/manual.pdf" } } : null;
+            try
+            {
+                var gui = application.Kernel.ElementsProvider.GetElement<GUIManagerBrick>("NERA#SystemDeviceModule#GUIManager");
+                var dialog = (HMIDeviceLibrary.HelpDocument.HelpDocumentDialogBox)gui.OpenPanel("HelpDocument");
+                Assert.Equal("/tmp/manual.pdf", dialog.Browse());
+            }
+            finally
+            {
+                DialogBoxAnswers.Provider = null;
+            }
         }
     }
 }

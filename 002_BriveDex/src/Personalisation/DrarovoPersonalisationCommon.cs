@@ -19,6 +19,12 @@ namespace BriveDex.Personalisation
             /// This value sets two bits at once, so testing it with HasFlag needs both bits set.
             /// </summary>
             CommunicationProtected = 0x0A00,
+            // The same flags under the names the personalisation screen and presenter use.
+            DISABLE = None,
+            Terminal = KeypadProtected,
+            MBus = ModbusProtected,
+            Can = CANopenProtected,
+            CommManager = CommunicationProtected,
         }
 
 

@@ -14,7 +14,6 @@ using FMP.FileTransfert;
 using Ionic.Zip;
 using KernelInterfaces;
 using KernelInterfaces.Architecture;
-using KernelInterfaces.FunctionsManager;
 using KernelInterfaces.Techno;
 using NeraParametersManager;
 using JalteMex.Common;

@@ -25,19 +25,12 @@ using Tools.CyberSecurity;
 using ArchitectureLayer.SecureCommunication;
 using ParametersManager;
 using ValteLix.ServiceHelper;
-using GUILibraryInterfaces.DataObjects.Common;
 using GUIManager;
 using KernelInterfaces.Techno;
 using FMP.FileTransfert;
 using System.Collections;
 using ParametersManager.Valorizations;
-using ParametersManager.Valorizations.Configurations.EnumerationConfiguration;
-using ParametersManager.Valorizations.Configurations.RangeConfiguration;
 using System.Windows.Forms;
-using FMP.Kernel.Messaging;
-using Newtonsoft.Json;
-using DevicesInterfaces;
-using CommonParameterTemplates.IOScanning;
 
 namespace ValteLix.Common
 {

@@ -11,13 +11,13 @@ using ValteLix.Properties;
 namespace ValteLix.Connect
 {
 	/// <summary>
-	/// Runs "RefreshConfigurationDevice" on every sub-device and may warn the user that the
+	/// Runs "UploadDevice" (the drive's refresh: its upload) on every sub-device and may warn the user that the
 	/// configuration is being refreshed.
 	/// </summary>
 	internal class RefreshConfigurationProduct : AsynchronousService
 	{
 		private const string RefreshConfigurationServiceId = "RefreshConfigurationSystem";
-		private const string SubRefreshConfigurationServiceId = "RefreshConfigurationDevice";
+		private const string SubRefreshConfigurationServiceId = "UploadDevice";
 		private const string FdtToolIdentificationPath = "MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#FdtToolIdentification|ATB#Name";
 		private readonly IDeviceBrick systemDevice;
 		private IDeviceBrick currentDevice;

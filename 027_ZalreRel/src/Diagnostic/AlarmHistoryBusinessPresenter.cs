@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;    
 using System.Text;    
-using DD.Kernel.Architecture;
 using DD.ProtMgr.Architecture;
 using DD.SysDev.Architecture;
 using DiagnosticCommon;

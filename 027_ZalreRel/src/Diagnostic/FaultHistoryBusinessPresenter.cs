@@ -12,17 +12,13 @@ using System.Data;
 using ZalreRel.Properties;
 using ArchitectureLayer.Architecture;
 using DiagnosticPresenter;
-using Linker;
-using Component;
 using ParametersManager.Services;
 using ParametersManager.Valorizations;
-using ArchitectureLayer.DD.CM;
 using NeraParametersManager;
 using ParametersManager.Valorizations.Configurations;
 using System.Text.RegularExpressions;
 using System.Collections;
 using DiagnosticCommon;
-using DD.FM.Services;
 
 namespace ZalreRel.Diagnostic
 {

@@ -89,6 +89,41 @@ namespace ZalreRel.FDR
 
 
         #region Public methods
+        /// <summary>
+        /// Finds the system device, the drive's parameter model, the embedded port's IP mode (IM00: the FDR
+        /// control is enabled in DHCP), the Environment states (synchronized, motor running) and the option
+        /// boards, which choose the FDR configuration (LoadConfiguration); follows the first three.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            systemDevice = kernel.ElementsProvider.GetElement<DeviceBrick>(kernel.DomainId + SystemDeviceBrickPath);
+            _devicePm = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + DeviceModuleElementId);
+            _isDirectMode = kernel.DtmMode == KernelInterfaces.Architecture.DtmMode.Direct;
+            modifiedFsAttribList = new List<IAttribute>();
+            modifiedCvAttribList = new List<IAttribute>();
+            _dhcpAttributeValue = _devicePm?.GetModel(DeviceParametersModel)?.GetConfiguration("RAM")?.GetParameter("IM00")?.GetAttribute(ValueAttribute);
+            var environment = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            MotorRunningAttribute = environment?.GetAttribute(MotorRunningParamPath);
+            var topology = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + SystemModuleElementId);
+            _optionBoard1NameAttr = topology?.GetAttribute("MDL#Topology|CFG#NERAOB1_Current|PRM#NERAOB1_Identification|ATB#NERAOB1_Name");
+            _optionBoard2NameAttr = topology?.GetAttribute("MDL#Topology|CFG#NERAOB2_Current|PRM#NERAOB2_Identification|ATB#NERAOB2_Name");
+            LoadConfiguration();
+            if (_dhcpAttributeValue != null)
+            {
+                _dhcpAttributeValue.ValueChanged += DhcpAttributeValueValueChanged;
+            }
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (MotorRunningAttribute != null)
+            {
+                MotorRunningAttribute.ValueChanged += MotorRunningStateChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
         public override bool ReleasePresenter()
         {
             //Unsubscribe all the attributewith value changed callbacks

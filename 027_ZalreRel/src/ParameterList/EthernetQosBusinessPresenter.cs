@@ -37,6 +37,19 @@ namespace ZalreRel.ParameterList
         private IAttribute _modifiedFsAttrib;
 
         /// <summary>
+        /// Finds the drive's parameter model and its QOS configuration (LoadConfiguration) and the synchronized
+        /// state; false when the QOS configuration is missing.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            _devicePm = kernel.ElementsProvider.GetElement<ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + DeviceModuleElementId);
+            _isDirectMode = kernel.DtmMode == KernelInterfaces.Architecture.DtmMode.Direct;
+            var environment = kernel.ElementsProvider.GetElement<ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            return LoadConfiguration() & base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Returns true only when the device parameters manager is set and the "DeviceParameters"
         /// model has a "QOS" configuration; every other method here reads QosConfiguration and
         /// depends on this having succeeded.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using GUILibraryInterfaces.DataObjects;
-using GUILibraryInterfaces.DataObjects.FastGrid;
 using GUILibraryInterfaces.DataObjects.FlatGridModel;
 using GUIManager;
 using KernelInterfaces.Techno;

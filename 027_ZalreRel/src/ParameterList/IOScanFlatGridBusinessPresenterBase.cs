@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using CommonFmkBusinessLib.FlatGrid;
 using GUILibraryInterfaces.DataObjects.FlatGridModel;
 using KernelInterfaces.Techno;

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using CommonParameterTemplates;
 using DD.FM.Architecture;
-using DeviceServices.SwitchProfile;
 using GUIDeviceLibrary.SketchView;
 using GUIManager.Architecture;
 using GUIManager.Common;

@@ -552,6 +552,31 @@ namespace ZalreRel.Services
         /// Unsubscribes the value-changed handlers so that a released presenter no longer receives
         /// attribute notifications.
         /// </summary>
+        /// <summary>
+        /// Finds the drive device and its RAM configuration, the system device and the Environment states
+        /// (synchronized, service password level); follows the synchronized state and the drive size (SIZE),
+        /// which ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            ramConfiguration = deviceBrick?.ParametersManager?.GetModel("DeviceParameters")?.GetConfiguration("RAM");
+            systemDevice = kernel.ElementsProvider.GetElement<ISystemDevice>(SystemBrickPath);
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            passwordLevel = environment?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            sizeAttrribute = ramConfiguration?.GetParameter("SIZE")?.GetAttribute("Value");
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (sizeAttrribute != null)
+            {
+                sizeAttrribute.ValueChanged += sizeAttrribute_ValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
         public override bool ReleasePresenter()
         {
             if (sizeAttrribute != null)

@@ -1,5 +1,4 @@
 using CommonDtmPresenter.Services.ParameterExport;
-using KernelInterfaces.Scripting.Optional;
 using ParametersManager.Valorizations.Attributes;
 
 namespace ZalreRel.Services

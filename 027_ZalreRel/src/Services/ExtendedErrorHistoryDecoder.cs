@@ -1,6 +1,5 @@
 using ArchitectureLayer.Architecture;
 using DiagnosticCommon.FaultInfo;
-using DiagnosticCommon.Presentation.Models;
 using NERADeviceServicesV1.Common;
 using NeraSketchViewCommon;
 using ParametersManager.Architecture;

@@ -85,6 +85,25 @@ namespace ZalreRel.Services
         }
 
         /// <summary>
+        /// Finds the drive device, its protocols manager and RAM configuration and the Environment states
+        /// (synchronized, service password level); follows the synchronized state, which ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            _protocolsManager = deviceBrick?.ProtocolsManager;
+            _ramConfiguration = deviceBrick?.ParametersManager?.GetModel("DeviceParameters")?.GetConfiguration("RAM");
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            passwordLevel = environment?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Releases the GUI
         /// </summary>
         /// <returns>

@@ -14,8 +14,6 @@ using GUILibraryInterfaces.UIPresenter;
 using HMIDeviceLibrary.SketchView;
 using CommonFmkHmiLib;
 using CommonDtmControls;
-using NeraSketchViewCommon.Constants;
-using Diag = DiagnosticCommon.ConstantsPanel.DiagnosticConstants;
 
 namespace MimeRa.Diagnostic
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DiagnosticPanel.Panels;
 using GUILibraryInterfaces.BaseClassContainer;
-using GUILibraryInterfaces.Common.Attributes;
 using UIMessagesLibrary.UISpecificMessages;
 using CommonFmkHmiLib.ConstantsPanel;
 using KernelInterfaces.Techno;

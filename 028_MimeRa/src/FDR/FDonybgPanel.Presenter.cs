@@ -1,14 +1,10 @@
-using GUILibraryInterfaces.Common.Attributes;
 using GUILibraryInterfaces.BaseClassContainer;
 using System.Collections.Generic;
 using HMIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
-using KernelInterfaces.Techno.ExtendedIF;
 using UIMessagesLibrary.UISpecificMessages;
 using GUILibraryInterfaces.UIPresenter;
-using CommonFmkHmiLib.ConstantsPanel;
 using CommonDtmShared.Ethernet;
-using NeraSketchViewCommon.Constants;
 using CommonFmkHmiLib;
 using MimeRa.Properties;
 

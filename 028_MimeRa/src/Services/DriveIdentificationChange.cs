@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using GUILibraryInterfaces.ExtendedControlInfo;
 using HMIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
 using MimeRa.Properties;
 using UIMessagesLibrary.UISpecificMessages;
+using ElviLia.TopologyPanel;
 
 namespace MimeRa.Services
 {

@@ -95,6 +95,47 @@ namespace CalbeNor.Diagnostic {
         }
 
         /// <summary>
+        /// Finds the drive device and the Environment states (connection, synchronized, active tab, diagnostic
+        /// data refreshed, last selected diagnostic group) and follows the ones that start, pause or stop the
+        /// diagnostic monitoring and refresh the panel.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            deviceBrick = kernel.ElementsProvider.GetElement<DeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            _devicePm = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + DEVICE_PARAM_MANAGER_BRICK_PATH);
+            var environment = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            connectedAtt = environment?.GetAttribute(connectedAttPath);
+            activeTab = environment?.GetAttribute(ActiveTabPath);
+            diagdataRefereshedAtb = environment?.GetAttribute(DiagdataRefereshed);
+            lastSelectedDiagGrpAtb = environment?.GetAttribute(LastSelectedDiagGrp);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            if (_synchronizedAttribute != null) {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (activeTab != null) {
+                activeTab.ValueChanged += activeTab_ValueChanged;
+            }
+            if (diagdataRefereshedAtb != null) {
+                diagdataRefereshedAtb.ValueChanged += DiagdataRefereshedAtbValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        public override bool ReleasePresenter()
+        {
+            if (_synchronizedAttribute != null) {
+                _synchronizedAttribute.ValueChanged -= SynchronizedAttributeValueChanged;
+            }
+            if (activeTab != null) {
+                activeTab.ValueChanged -= activeTab_ValueChanged;
+            }
+            if (diagdataRefereshedAtb != null) {
+                diagdataRefereshedAtb.ValueChanged -= DiagdataRefereshedAtbValueChanged;
+            }
+            return base.ReleasePresenter();
+        }
+
+        /// <summary>
         /// Answers the Ethernet diagnostic info request itself; a ResetCounters action gets a null
         /// response and never reaches the base class.
         /// </summary>

@@ -1,14 +1,8 @@
 using System;
 using ArchitectureLayer;
-using CommonDtmPresenter.DTMArchetectureLayer;
-using CommonDtmPresenter.DTMProvider;
-using FunctionsManager.BaseObjects;
-using GUIDeviceLibrary.NodeGUIDevice;
-using GUILibraryInterfaces.UIParameters;
 using GUILibraryInterfaces.UIPresenter;
 using GUIManager.Architecture;
 using GUIManager.Common;
-using Kernel.Common;
 using KernelInterfaces.Techno;
 using UIMessagesLibrary.UISpecificMessages;
 using KernelInterfaces;

@@ -1,5 +1,3 @@
-using GUILibraryInterfaces.UIMessage;
-using GUILibraryInterfaces.UIParameters;
 using KernelInterfaces.Techno;
 using UIMessagesLibrary.UISpecificMessages;
 using CauseRemedyBusinessPresenterBase = CommonFmkBusinessLib.CauseRemedy.CauseRemedyBusinessPresenter;

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using DD.FM;
-using DD.FM.Architecture.SafetyParams;
+using static DD.FM.Architecture.SafetyParams;
 using GUIDeviceLibrary.SafetyPopup;
 using ElviLia.Properties;
 

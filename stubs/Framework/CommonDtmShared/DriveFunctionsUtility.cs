@@ -17,6 +17,28 @@ namespace CommonDtmShared
             return int.TryParse(text, out var number) && number != 0;
         }
 
+        /// <summary>Marks a flag of the drive's configuration state in the project (offline), e.g. "CusConf1Value": custom configuration 1 in use.</summary>
+        public void UpdateDeviceStateParamOffline(DD.SysDev.Architecture.DeviceBrick device, string attributeId)
+        {
+            var state = device?.ParametersManager?.GetModel("DeviceParameters")?.GetConfiguration("DeviceConfigStateManagement")?.GetParameter("DeviceConfigStatePrm");
+            state?.SetAttributeValue(attributeId, "true");
+        }
+
+        /// <summary>The factory settings in use: OEM when the drive's CGTY parameter holds 10, else the standard ones.</summary>
+        public CommonDtmShared.FactorySettings.FactorySettingsOptions.FactorySettingsMode GetFactorySettingsModeFromCgty(DD.SysDev.Architecture.DeviceBrick device)
+        {
+            var cgty = device?.ParametersManager?.GetModel("DeviceParameters")?.GetConfiguration("RAM")?.GetParameter("CGTY")?.GetAttribute("Value");
+            return cgty != null && System.Convert.ToString(cgty.AsObject(), System.Globalization.CultureInfo.InvariantCulture) == "10"
+                ? CommonDtmShared.FactorySettings.FactorySettingsOptions.FactorySettingsMode.Oem
+                : CommonDtmShared.FactorySettings.FactorySettingsOptions.FactorySettingsMode.Standard;
+        }
+
+        /// <summary>The drive's path of an Ethernet configuration file (e.g. "BASIC_BOARD_File_Path"), from the model's EtherNetFileRelatedParameters; null when absent.</summary>
+        public string GetFilePathForEthernet(DD.SysDev.Architecture.DeviceBrick device, string parameterId)
+        {
+            return device?.ParametersManager?.GetModel("DeviceParameters")?.GetConfiguration("EtherNetFileRelatedParameters")?.GetParameter(parameterId)?.GetAttributeValue("Value");
+        }
+
         /// <summary>Swaps each pair of bytes (drive words are big-endian): {00,03,01,02} gives {03,00,02,01}.</summary>
         public static byte[] SwapAlternateBytes(byte[] values)
         {

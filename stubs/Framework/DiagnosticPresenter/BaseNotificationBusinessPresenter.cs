@@ -37,12 +37,18 @@ namespace DiagnosticPresenter
             return null;
         }
 
+        /// <summary>Pushes an information id and its value (e.g. "NewNotification") to the panel.</summary>
+        protected void SendInfoToHMI(string infoId, object value)
+        {
+            NotifyHMIEventOccured(new EventInfo(panelId) { InfoId = infoId, Value = value });
+        }
+
         protected override UiResponseMessage GetInfoIdValue(string infoId)
         {
             if (infoId == "Initialize")
             {
                 var initialized = Initialize();
-                return new GetInfoRsp(panelId) { InfoId = infoId, Value = initialized, Success = initialized };
+                return new GetInfoRsp(panelId) { InfoId = infoId, Value = initialized };
             }
             return base.GetInfoIdValue(infoId);
         }

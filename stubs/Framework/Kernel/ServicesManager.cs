@@ -70,6 +70,13 @@ namespace Kernel
             return true;
         }
 
+        public bool Start(string serviceId, IAsynchronousServiceLauncher launcher, out ServiceResult result, params object[] arguments)
+        {
+            var started = Start(serviceId, launcher, out object[] ignored, arguments);
+            result = started ? ServiceResult.StartAsynchronous : ServiceResult.Failed;
+            return started;
+        }
+
         public void RegisterRunning(AsynchronousService service)
         {
             lock (running)

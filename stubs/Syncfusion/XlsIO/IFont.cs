@@ -4,5 +4,7 @@ namespace Syncfusion.XlsIO
     public interface IFont
     {
         bool Bold { get; set; }
+
+        ExcelKnownColors Color { get; set; }
     }
 }

@@ -21,6 +21,20 @@ namespace Syncfusion.XlsIO
 
         void BorderInside(ExcelLineStyle style);
 
+        /// <summary>A thin border around / inside the range.</summary>
+        void BorderAround();
+
+        void BorderInside();
+
+        /// <summary>The text of the range's first cell ("" when empty).</summary>
+        string DisplayText { get; }
+
+        /// <summary>Whether the range's first cell is part of merged cells.</summary>
+        bool IsMerged { get; }
+
+        /// <summary>The range's cells, row by row.</summary>
+        IRange[] Cells { get; }
+
         void AutofitColumns();
     }
 }

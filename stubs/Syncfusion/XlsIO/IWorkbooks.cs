@@ -4,5 +4,8 @@ namespace Syncfusion.XlsIO
     public interface IWorkbooks
     {
         IWorkbook Create(int worksheets);
+
+        /// <summary>Opens a workbook saved by SaveAs (SpreadsheetML).</summary>
+        IWorkbook Open(string fileName);
     }
 }

@@ -10,5 +10,8 @@ namespace Syncfusion.XlsIO
         IRange UsedRange { get; }
 
         bool IsGridLinesVisible { get; set; }
+
+        /// <summary>The used rows from row 1 (index 0), each over the used columns from column 1.</summary>
+        IRange[] Rows { get; }
     }
 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using ArchitectureLayer.Architecture;
 using ArchitectureLayer.Services;
-using CommonParametersManager.Architecture;
 using ExtGUILibrary.Controls.Syncfusion.ExtPSGridGrouping;
 using GUILibraryInterfaces.Common;
 using GUILibraryInterfaces.DialogBox;
@@ -15,7 +14,6 @@ using ParametersManager.Valorizations.Configurations;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Model;
 
-using Syncfusion.Windows.Forms.Grid.Grouping;
 
 namespace ElveVia.Compare
 {
@@ -73,7 +71,7 @@ namespace ElveVia.Compare
             foreach (var pmp in allPMs)
             {
                 // There is no break, so if several ports match, the last one wins.
-                if (pmp.parameterManagerPort.PMId.Equals("DRAROVO#DEV#Drive#DeviceModule.CD.ParameterModel"))
+                if (pmp.parameterManagerPort.PMId.Equals(kernel.DomainId + "#DEV#Drive#DeviceModule.CD.ParameterModel"))
                 {
                     PMPort = pmp.parameterManagerPort;
                 }

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using ArchitectureLayer.Architecture;
-using CommonParametersManager.Architecture;
 using CommonParameterTemplates;
 using DD.FM.Architecture;
 using DD.SysDev.Architecture;
 using DD.SysDev.Device;
-using DD.SysDev.Exceptions;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Model;

@@ -6,7 +6,6 @@ using DD.SysDev.Device;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Configurations;
-using ParametersManager.Valorizations.MasterElements;
 using ParametersManager.Valorizations.Model;
 
 

@@ -13,7 +13,7 @@ namespace ElveVia.Service
     /// topology and the service password level, and loads the matching APM module when the PWT
     /// device parameter fits that family.
     /// </summary>
-    public class NeraDispalyCustomTab : Diagnostics.DiagnosticServices
+    public class NeraDispalyCustomTab : global::CommonDtmFunctions.DiagnosticServices.DiagnosticServices
     {
         #region Private Fields
 

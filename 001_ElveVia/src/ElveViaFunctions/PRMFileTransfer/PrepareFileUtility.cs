@@ -18,9 +18,7 @@ using System.Linq;
 using ParametersManager.Valorizations.Attributes;
 using ElveVia.Properties;
 using CommonDtmFunctions;
-using CommonDtmFunctions.UIInitiators;
 using Resources=ElveVia.Properties.Resource;
-using DD.SysDev.Session;
 
 namespace ElveViaFunctions.PRMFileTransfer
 {

@@ -9,7 +9,6 @@ namespace ElveViaFunctions.PRMFileTransfer
     using ArchitectureLayer.Architecture;
     using ArchitectureLayer.Services;
 
-    using CommonDtmFunctions.ServiceId;
 
     using CommonDtmShared.Common;
 
@@ -17,10 +16,8 @@ namespace ElveViaFunctions.PRMFileTransfer
 
     using DD.FM;
     using DD.FM.Architecture;
-    using DD.FM.GraphicHelper;
     using DD.SysDev.Architecture;
     using DD.SysDev.Device;
-    using DD.SysDev.GraphicHelper.PropertyPresentation;
 
     using ElveVia;
 

@@ -1,5 +1,3 @@
-using CommonParametersManager.Exceptions;
-using CommonParametersManager.Services;
 
 namespace ZalreRel.ParameterList.Ethernet
 {

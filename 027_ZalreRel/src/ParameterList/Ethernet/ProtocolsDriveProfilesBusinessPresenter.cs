@@ -11,8 +11,6 @@ using CommonDtmShared;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Services;
 using ParametersManager.Valorizations;
-using SystemDevice;
-using FunctionsManager;
 using DD.SysDev;
 using DD.SysDev.Architecture;
 using ParametersManager.Descriptors.DataTypes.Enums;

@@ -71,6 +71,23 @@ namespace ZalreRel.Services.DriveAutoTest
          return val;
       }
 
+      /// <summary>
+      /// Finds the drive device and the Environment states (synchronized, auto test in progress) and
+      /// follows the synchronized state.
+      /// </summary>
+      public override bool InitializePresenter(string id)
+      {
+         _deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+         var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+         _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+         testInProgressAttribute = environment?.GetAttribute(TestInProgress);
+         if (_synchronizedAttribute != null)
+         {
+            _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+         }
+         return base.InitializePresenter(id);
+      }
+
       public override UiResponseMessage TreatCurrentRequest(UiRequestMessage request)
       {
          UiResponseMessage response = null;

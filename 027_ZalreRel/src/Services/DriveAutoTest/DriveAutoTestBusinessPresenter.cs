@@ -109,6 +109,37 @@ namespace ZalreRel.Services.DriveAutoTest
         }
 
         /// <summary>
+        /// Finds the drive device, the maintenance report's supply test checkbox, the drive's family (topology)
+        /// and the Environment states (synchronized, auto test in progress, service password level); follows the
+        /// synchronized state, the test in progress and the checkbox, which ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            _deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            cbCounterAttrib = _deviceBrick?.ParametersManager?.GetModel(DEVICE_PARAMETERS_MODEL)?.GetConfiguration("MaintenanceReportCfg")
+                ?.GetParameter("CBSupplyTest")?.GetAttribute("Value");
+            var system = kernel.ElementsProvider.GetElement<IDeviceBrick>(string.Format(CultureInfo.InvariantCulture, SystemBrickPath, kernel.DomainId));
+            familyAttribute = system?.ParametersManager?.GetAttribute("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_Family");
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            testInProgressAttribute = environment?.GetAttribute(TestInProgress);
+            passwordLevel = environment?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (testInProgressAttribute != null)
+            {
+                testInProgressAttribute.ValueChanged += testInProgressAttribute_ValueChanged;
+            }
+            if (cbCounterAttrib != null)
+            {
+                cbCounterAttrib.ValueChanged += cbCounterAttrib_ValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Handlers are detached before the base release so that later attribute changes no longer
         /// raise HMI events from this panel.
         /// </summary>

@@ -30,6 +30,23 @@ namespace ZalreRel.Services.DriveReports
         private ParametersManagerBrick _extraPMBrick;
 
         /// <summary>
+        /// Finds the drive device, the system device and its extra data model, and follows the synchronized
+        /// state, which ReleasePresenter stops.
+        /// </summary>
+        public override Boolean InitializePresenter(string id)
+        {
+            deviceBrick = GetDevice(kernel, DEV + DRIVE);
+            _systemBrick = SystemDevice as DeviceBrick;
+            _extraPMBrick = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(ExtraDataPMFullId);
+            _synchronizedAttribute = _extraPMBrick?.GetAttribute(SynchronizedAttributeParametersManagerPath);
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += _synchronizedAttribute_ValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Unhooks the Synchronized handler so the attribute no longer holds this presenter after
         /// release; a null attribute is skipped.
         /// </summary>

@@ -98,6 +98,23 @@ namespace ZalreRel.Services.DriveReports
 
             return response;
         }
+        /// <summary>
+        /// Finds the drive device and its protocols manager (the comments file goes to and from the drive) and
+        /// follows the synchronized state, which ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            this._deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            this._protocolsManager = this._deviceBrick?.ProtocolsManager;
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            this._synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            if (this._synchronizedAttribute != null)
+            {
+                this._synchronizedAttribute.ValueChanged += this.SynchronizedAttributeValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
         public override bool ReleasePresenter()
         {
 

@@ -95,6 +95,24 @@ namespace ZalreRel.Services.MaintenanceReport
             return response;
         }
         /// <summary>
+        /// Finds the system device and the drive's parameter model, prepares the reading of the report's
+        /// auto-filled parameters and follows the synchronized state, which ReleasePresenter stops.
+        /// </summary>
+        public override Boolean InitializePresenter(string id)
+        {
+            systemDevice = kernel.ElementsProvider.GetElement<DeviceBrick>(kernel.DomainId + "#" + SystemDevicePath);
+            _devicePm = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + DeviceModuleElementId);
+            readParamsObj = new MntReportReadParams(kernel);
+            var environment = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Detaches every Value handler before the list is cleared, because once the list is
         /// dropped the subscribed attributes can no longer be reached to unhook them.
         /// </summary>

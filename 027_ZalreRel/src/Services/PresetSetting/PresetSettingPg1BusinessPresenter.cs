@@ -64,6 +64,29 @@ namespace ZalreRel.Services.PresetSetting
 
         #region APIs
 
+        /// <summary>
+        /// Finds the drive device, its model and RAM configuration, the system device, the functions manager and
+        /// the Environment states (synchronized, preset active, service password level); follows the synchronized
+        /// state, which ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            _deviceBrick = kernel.ElementsProvider.GetElement<DeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            _deviceModel = _deviceBrick?.ParametersManager?.GetModel("DeviceParameters");
+            _ramConfiguration = _deviceModel?.GetConfiguration("RAM");
+            _systemDevice = SystemDevice as DeviceBrick;
+            _functionManager = kernel.ElementsProvider.GetElement<FunctionsManagerBrick>(kernel.DomainId + "#" + FunctionsManagerBrickPath);
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.parameterManagerPort.GetAttribute(SynchronizedPath);
+            presetActiveAttrib = environment?.parameterManagerPort.GetAttribute(PresetConfigPath);
+            passwordLevel = environment?.parameterManagerPort.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
         public override bool ReleasePresenter()
         {
             if (_synchronizedAttribute != null)

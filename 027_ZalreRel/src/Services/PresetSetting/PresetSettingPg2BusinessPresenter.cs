@@ -174,6 +174,46 @@ namespace ZalreRel.Services.PresetSetting
         /// presenter no longer receives their events once released. The removed list is emptied, so
         /// a later apply will not reset ReadOnly on stale parameters.
         /// </summary>
+        /// <summary>
+        /// Finds the drive device, its model (RAM configuration, all parameters, preset group, configuration
+        /// state), the system device, the functions manager and the Environment states; follows the synchronized
+        /// state, the preset's active state and the preset group's parameters, which ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            _deviceBrick = kernel.ElementsProvider.GetElement<DeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            var deviceModel = _deviceBrick?.ParametersManager?.GetModel("DeviceParameters");
+            _ramConfiguration = deviceModel?.GetConfiguration("RAM");
+            _allParametersGroup = deviceModel?.GetGroup("AllParameters");
+            _presetParameterGroup = deviceModel?.GetGroup(PresetGroupName);
+            deviceStateParam = deviceModel?.GetConfiguration(DEVICE_STATE_MANAGEMENT_CONFIGURATION)?.GetParameter("DeviceConfigStatePrm") as DeviceConfigStateParameters;
+            _systemDevice = SystemDevice as DeviceBrick;
+            _functionManager = kernel.ElementsProvider.GetElement<DD.FM.Architecture.FunctionsManagerBrick>(kernel.DomainId + "#" + FunctionsManagerBrickPath);
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.parameterManagerPort.GetAttribute(SynchronizedPath);
+            presetActive = environment?.parameterManagerPort.GetAttribute(PresetConfigPath);
+            motorRunning = environment?.parameterManagerPort.GetAttribute(MotorRunningPath);
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (presetActive != null)
+            {
+                presetActive.ValueChanged += UpdatePresetStateCondition;
+            }
+            if (_presetParameterGroup != null)
+            {
+                _presetParameterGroup.OnParameterAdded += _presetParameterGroup_OnParameterAdded;
+                _presetParameterGroup.OnParameterRemoved += _presetParameterGroup_OnParameterRemoved;
+                _presetParameterGroup.OnGroupCleared += _presetParameterGroup_OnGroupCleared;
+                foreach (IParameter param in _presetParameterGroup.GetParameters())
+                {
+                    _presetParameterGroup_OnParameterAdded(_presetParameterGroup, param);
+                }
+            }
+            return base.InitializePresenter(id);
+        }
+
         public override bool ReleasePresenter()
         {
             if (this._removedList != null)
@@ -446,7 +486,7 @@ namespace ZalreRel.Services.PresetSetting
                 object[] result = this._functionManager.DisplayFileDialogBox(openFileDialogSettings);
                 if (result != null && result.Length != 0 && result[0] != null)
                 {
-                    if ((int)result[0] == (int)GUILibraryInterfaces.DialogBox.DialogResult.COMMAND_SELECT_FILE)
+                    if ((int)result[0] == (int)GUILibraryInterfaces.DialogBox.DialogBoxResult.COMMAND_SELECT_FILE)
                     {
                         FileDialogSettings dialogSettings = (FileDialogSettings)result[1];
                         string extentions = Path.GetExtension(dialogSettings.SelectedFile);
@@ -518,7 +558,7 @@ namespace ZalreRel.Services.PresetSetting
             FileDialogSettings openFileDialogSettings = new FileDialogSettings("OpenFileDialog", Environment.GetFolderPath(Environment.SpecialFolder.Desktop), Resource.Confpackage_FileName, Resource.Confpackage_Extension, false);
             object[] importResult = this._functionManager.DisplayFileDialogBox( openFileDialogSettings);
             if (importResult != null && importResult.Length != 0 && importResult[0] != null) { 
-                if ((int)importResult[0] == (int)GUILibraryInterfaces.DialogBox.DialogResult.COMMAND_SELECT_FILE)
+                if ((int)importResult[0] == (int)GUILibraryInterfaces.DialogBox.DialogBoxResult.COMMAND_SELECT_FILE)
                 {   
                     string filepath = ((FileDialogSettings)importResult[1]).SelectedFile;
                     FileInfo fInfo = new System.IO.FileInfo(filepath);

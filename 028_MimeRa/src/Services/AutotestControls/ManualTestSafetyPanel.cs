@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DD.FM.Architecture.SafetyParams;
+using static DD.FM.Architecture.SafetyParams;
 using GUIDeviceLibrary.SafetyPopup;
 using GUILibraryInterfaces.Common.PropertyModel;
 using MimeRa.Properties;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DD.FM.Architecture.SafetyParams;
+using static DD.FM.Architecture.SafetyParams;
 
 namespace MimeRa.Services.AutotestControls
 {

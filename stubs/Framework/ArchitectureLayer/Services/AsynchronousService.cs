@@ -20,6 +20,12 @@ namespace ArchitectureLayer.Services
 
         protected bool StopRequested { get { return stopRequested; } }
 
+        /// <summary>Whether a stop of the service was asked for (the same as StopRequested).</summary>
+        protected bool StopRequired()
+        {
+            return stopRequested;
+        }
+
         public object[] LastResult { get; private set; }
 
         public virtual bool BeforeRun(params object[] arguments)

@@ -23,6 +23,9 @@ namespace ArchitectureLayer.Services
 
         bool Start(string serviceId, IAsynchronousServiceLauncher launcher, out object[] result, params object[] arguments);
 
+        /// <summary>Starts an internal asynchronous service; result tells whether it was started.</summary>
+        bool Start(string serviceId, IAsynchronousServiceLauncher launcher, out ServiceResult result, params object[] arguments);
+
         void RegisterRunning(AsynchronousService service);
 
         bool IsRunning(string serviceId);

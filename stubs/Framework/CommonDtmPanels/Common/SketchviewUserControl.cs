@@ -28,6 +28,7 @@ namespace CommonDtmPanels.Common
         private bool hideModifySymbol;
         private bool hideLongLabel;
         private bool updating;
+        private bool controlVisible = true;
         private HorizontalAlignment valueControlTextAlignment = HorizontalAlignment.Left;
 
         public SketchviewUserControl()
@@ -58,7 +59,16 @@ namespace CommonDtmPanels.Common
 
         public bool IsDirectMode { get; set; }
 
-        public bool ControlVisible { get; set; } = true;
+        /// <summary>Whether the value control is shown (the label stays).</summary>
+        public bool ControlVisible
+        {
+            get { return controlVisible; }
+            set
+            {
+                controlVisible = value;
+                if (valueControl != null) valueControl.Visible = value;
+            }
+        }
 
         public string RadioYESTEXT { get; set; }
 
@@ -111,7 +121,7 @@ namespace CommonDtmPanels.Common
         public bool HideLongLabel
         {
             get { return hideLongLabel; }
-            set { hideLongLabel = value; label.Visible = !value; LayoutParts(); }
+            set { hideLongLabel = value; label.AutoEllipsis = value; LayoutParts(); }
         }
 
         public bool HideModifySymbol
@@ -267,6 +277,7 @@ namespace CommonDtmPanels.Common
                     valueControl = textBox;
                     break;
             }
+            valueControl.Visible = controlVisible;
             Controls.Add(valueControl);
             FillItems();
             ShowValue();
@@ -381,7 +392,7 @@ namespace CommonDtmPanels.Common
         private void LayoutParts()
         {
             if (valueControl == null) return;
-            var labelPart = hideLongLabel ? 0 : (int)Math.Max(0, Math.Min(labelWidth, Width - 40));
+            var labelPart = (int)Math.Max(0, Math.Min(labelWidth, Width - 40));
             label.SetBounds(0, 0, labelPart, Height);
             var valueWidth = (int)Math.Max(20, Math.Min(valueControlWidth, Math.Max(20, Width - labelPart - modifiedMark.Width)));
             valueControl.SetBounds(labelPart, 0, valueWidth, Math.Min(Height, valueControl is Label ? Height : valueControl.PreferredSize.Height));

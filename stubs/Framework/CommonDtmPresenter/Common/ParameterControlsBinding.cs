@@ -2,7 +2,9 @@
 // (SketchViewCommonBusinessPresenter, SketchViewCommonDialogPresenter): each control is bound to its parameter's
 // Value attribute in the drive's "RAM" configuration; its value (displayed value, enumeration list, enabled unless
 // "ReadOnly", "ModifiedCV"/"ModifiedFS") is sent as "SetControlValue" at binding and on every change of the
-// attribute; a user's value is written to the model from its displayed string; enumeration look-ups.
+// attribute; a user's value is written to the model from its displayed string (and, while the DTM is online and the
+// panel does not keep its edits until Apply, to the drive by the drive's "WriteSynchronizedParameter"); enumeration
+// look-ups.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -10,7 +12,10 @@ using System.Linq;
 using CommonDtmShared.Common;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Attributes.Enum;
+using DD.SysDev.Architecture;
+using ParametersManager.Valorizations;
 using ParametersManager.Valorizations.Model;
+using ParametersManager.Valorizations.Parameters;
 
 namespace CommonDtmPresenter.Common
 {
@@ -18,9 +23,13 @@ namespace CommonDtmPresenter.Common
     {
         public const string RamConfigurationId = "RAM";
 
+        /// <summary>The drive's service that writes parameters to the drive while the DTM is synchronized.</summary>
+        public const string WriteServiceId = "WriteSynchronizedParameter";
+
         private readonly object owner;
         private readonly Func<IModel> model;
         private readonly Action<SketchviewControlInfo> send;
+        private readonly Func<IDeviceBrick> writeThrough;
         private readonly Dictionary<string, SketchviewControlInfo> controls = new Dictionary<string, SketchviewControlInfo>();
         private readonly Dictionary<string, IExtendedAttribute> attributes = new Dictionary<string, IExtendedAttribute>();
         private readonly Dictionary<string, IAttributeValueChangedHandler> handlers = new Dictionary<string, IAttributeValueChangedHandler>();
@@ -28,11 +37,13 @@ namespace CommonDtmPresenter.Common
         /// <param name="owner">The presenter, the sender of the model changes.</param>
         /// <param name="model">The drive's parameter model.</param>
         /// <param name="send">Sends a control's info to the panel.</param>
-        public ParameterControlsBinding(object owner, Func<IModel> model, Action<SketchviewControlInfo> send)
+        /// <param name="writeThrough">The device a written value goes to at once ("WriteSynchronizedParameter"), or null.</param>
+        public ParameterControlsBinding(object owner, Func<IModel> model, Action<SketchviewControlInfo> send, Func<IDeviceBrick> writeThrough = null)
         {
             this.owner = owner;
             this.model = model;
             this.send = send;
+            this.writeThrough = writeThrough;
         }
 
         /// <summary>The Value attribute of a parameter of the drive's RAM configuration.</summary>
@@ -118,6 +129,14 @@ namespace CommonDtmPresenter.Common
             if (!written)
             {
                 Send(info.Id);
+                return false;
+            }
+            var device = writeThrough?.Invoke();
+            var parameter = (attribute as IElement)?.Parent as IParameter;
+            if (device != null && parameter != null && device.SynchronousServiceExists(WriteServiceId))
+            {
+                var result = device.ExecuteSynchronousDeviceService(WriteServiceId, parameter);
+                written = result != null && result.Length > 0 && result[0] is bool && (bool)result[0];
             }
             return written;
         }

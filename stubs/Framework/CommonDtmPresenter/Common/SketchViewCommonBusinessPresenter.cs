@@ -21,7 +21,8 @@ namespace CommonDtmPresenter.Common
 
         public SketchViewCommonBusinessPresenter()
         {
-            binding = new ParameterControlsBinding(this, () => DeviceModel, info => SendInfoToHmi("SetControlValue", info));
+            binding = new ParameterControlsBinding(this, () => DeviceModel, info => SendInfoToHmi("SetControlValue", info),
+                () => IsOnline && !IsApplyDiscard ? DriveDevice : null);
         }
 
         /// <summary>Whether the panel keeps its edits until Apply (set by the panel with "IsApplyDiscard").</summary>

@@ -72,6 +72,20 @@ namespace CommonDtmShared.DeviceConfigurationCountersImpl
             parameter?.SetAttributeValue("OptionEthSignature", signature);
         }
 
+        /// <summary>
+        /// After an offline change of the device model: the counters go back to their defaults, so
+        /// the project no longer claims to match the drive; not while a protocol is active, nor for
+        /// a saved project being opened.
+        /// </summary>
+        public static void ResetDeviceConfigurationCounter(IDeviceBrick device, bool isSavedProject)
+        {
+            if (device?.ProtocolsManager == null || device.ProtocolsManager.GetActiveProtocol() != null || isSavedProject)
+            {
+                return;
+            }
+            GetParameter(device)?.ResetToDefaultValue();
+        }
+
         private static DeviceConfigStateParameters GetParameter(IDeviceBrick device)
         {
             return device?.ParametersManager?.GetModel("DeviceParameters")?.GetConfiguration("DeviceConfigStateManagement")?.GetParameter("DeviceConfigStatePrm") as DeviceConfigStateParameters;

@@ -28,6 +28,14 @@ namespace CommonDtmShared.Protection
         {
         }
 
+        /// <summary>
+        /// Puts the drive's protection settings into the project; this stand-in's project keeps
+        /// none of them (each check reads the drive anew), so there is nothing to update.
+        /// </summary>
+        public void UpdateConfigurationIntoToModel(ProtectionOptions options)
+        {
+        }
+
         public ProtectionManager(DeviceBrick device)
         {
             this.device = device;

@@ -16,7 +16,8 @@ namespace CommonDtmShared.Services
             LevelExpert,
             LEVEL3,
             LEVEL_SCODE,
-            Service_Expert
+            Service_Expert,
+            Fixed
         }
 
         public enum DiagnosticCommandCode : ushort

@@ -1,6 +1,8 @@
 // Stand-in for the maker's DTM framework: the base of the notification history panels (alarms, faults): its headers, the padding of
-// its notification area, whether it shows a notification's parameters; InitializePanel runs on its first BuildLayout.
+// its list of notifications (AddControl, ClearControls), whether it shows a notification's parameters; InitializePanel runs on its first BuildLayout.
+using System.Collections.Generic;
 using System.Windows.Forms;
+using CommonFmkHmiLib.ConstantsPanel;
 using GUILibraryInterfaces.UIPresenter;
 using HMIDeviceLibrary.SketchView;
 
@@ -8,7 +10,13 @@ namespace DiagnosticPanel.Panels
 {
     public class BaseNotificationPanel : SketchViewBase
     {
+        private readonly FlowLayoutPanel notificationArea = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
         private bool initialized;
+
+        public BaseNotificationPanel()
+        {
+            Controls.Add(notificationArea);
+        }
 
         public string Header { get; set; }
 
@@ -18,8 +26,8 @@ namespace DiagnosticPanel.Panels
 
         public Padding NotificationAreaPadding
         {
-            get { return Padding; }
-            set { Padding = value; }
+            get { return notificationArea.Padding; }
+            set { notificationArea.Padding = value; }
         }
 
         public bool SupportsParameterList { get; set; } = true;
@@ -47,6 +55,35 @@ namespace DiagnosticPanel.Panels
         {
             initialized = false;
             base.Unload();
+        }
+
+        /// <summary>Removes the notifications shown.</summary>
+        protected void ClearControls()
+        {
+            foreach (Control control in notificationArea.Controls)
+            {
+                control.Dispose();
+            }
+            notificationArea.Controls.Clear();
+        }
+
+        protected void AddControls(IEnumerable<INotificationControl> notifications)
+        {
+            foreach (var notification in notifications)
+            {
+                AddControl(notification);
+            }
+        }
+
+        /// <summary>Shows a notification at the end of the list, as wide as the list.</summary>
+        protected void AddControl(INotificationControl notification)
+        {
+            var control = notification as Control;
+            if (control != null)
+            {
+                control.Width = System.Math.Max(100, notificationArea.ClientSize.Width - 25);
+                notificationArea.Controls.Add(control);
+            }
         }
 
         protected virtual void InitializePanel()

@@ -1,6 +1,6 @@
 // Stand-in for the maker's DTM framework: a dialog box panel that states a safety message (hazard,
 // avoidance, consequence) in a safety popup.
-using DD.FM.Architecture.SafetyParams;
+using static DD.FM.Architecture.SafetyParams;
 using GUILibraryInterfaces.BaseClassContainer;
 
 namespace GUIDeviceLibrary.SafetyPopup

@@ -2,7 +2,7 @@
 // the statements of hazard, avoidance and consequence, and its buttons (buttonOK, buttonCancel).
 using System.Drawing;
 using System.Windows.Forms;
-using DD.FM.Architecture.SafetyParams;
+using static DD.FM.Architecture.SafetyParams;
 using GUILibraryInterfaces.BaseClassContainer;
 
 namespace GUIDeviceLibrary.SafetyPopup
@@ -17,9 +17,13 @@ namespace GUIDeviceLibrary.SafetyPopup
             Hazard = new Label { Name = "labelHazard", Dock = DockStyle.Top, AutoSize = true };
             Avoidance = new Label { Name = "labelAvoidance", Dock = DockStyle.Top, AutoSize = true };
             Consequence = new Label { Name = "labelConsequence", Dock = DockStyle.Top, AutoSize = true };
+            UserAction = new Label { Name = "labelUserAction", Dock = DockStyle.Top, AutoSize = true };
             ButtonOK = new Button { Name = "buttonOK", Text = "OK", DialogResult = DialogResult.OK };
             ButtonCancel = new Button { Name = "buttonCancel", Text = "Cancel", DialogResult = DialogResult.Cancel };
             buttons.Controls.AddRange(new Control[] { ButtonCancel, ButtonOK });
+            buttonOk = ButtonOK;
+            buttonCancel = ButtonCancel;
+            Controls.Add(UserAction);
             Controls.Add(Consequence);
             Controls.Add(Avoidance);
             Controls.Add(Hazard);
@@ -40,12 +44,44 @@ namespace GUIDeviceLibrary.SafetyPopup
 
         public Button ButtonCancel { get; }
 
+        /// <summary>The same buttons, as the panels built on the popup name them.</summary>
+        protected Button buttonOk;
+
+        protected Button buttonCancel;
+
+        /// <summary>What the user is to do, shown under the consequence.</summary>
+        public Label UserAction { get; }
+
+        public string StatementOfHazard
+        {
+            get { return Hazard.Text; }
+            set { Hazard.Text = value; }
+        }
+
+        public string StatementOfAvoidance
+        {
+            get { return Avoidance.Text; }
+            set { Avoidance.Text = value; }
+        }
+
+        public string StatementOfConsequence
+        {
+            get { return Consequence.Text; }
+            set { Consequence.Text = value; }
+        }
+
+        public string StatementOfUserAction
+        {
+            get { return UserAction.Text; }
+            set { UserAction.Text = value; }
+        }
+
         public void InitializeSafetyPopup(eSafetyType safetyType, string titleText, ePopupButtonType buttonType)
         {
             SafetyType = safetyType;
             title.Text = safetyType.ToString().ToUpperInvariant() + (string.IsNullOrEmpty(titleText) ? string.Empty : " - " + titleText);
             ButtonCancel.Visible = ButtonCancel.Enabled = buttonType != ePopupButtonType.OkOnly;
-            ButtonOK.Text = buttonType == ePopupButtonType.YesNo ? "Yes" : "OK";
+            ButtonOK.Text = buttonType == ePopupButtonType.YesNo || buttonType == ePopupButtonType.YesCancel ? "Yes" : "OK";
             ButtonCancel.Text = buttonType == ePopupButtonType.YesNo ? "No" : "Cancel";
         }
     }

@@ -39,11 +39,21 @@ namespace GUIDeviceLibrary.SketchView
             switch (infoId)
             {
                 case "IsOnline":
-                    return new UIMessagesLibrary.UISpecificMessages.GetInfoRsp(panelId) { InfoId = infoId, Value = IsOnline, Success = true };
+                    return new UIMessagesLibrary.UISpecificMessages.GetInfoRsp(panelId) { InfoId = infoId, Value = IsOnline };
                 case "IsPS3FDT":
-                    return new UIMessagesLibrary.UISpecificMessages.GetInfoRsp(panelId) { InfoId = infoId, Value = kernel != null && kernel.DtmMode == KernelInterfaces.Architecture.DtmMode.Fdt, Success = true };
+                    return new UIMessagesLibrary.UISpecificMessages.GetInfoRsp(panelId) { InfoId = infoId, Value = kernel != null && kernel.DtmMode == KernelInterfaces.Architecture.DtmMode.Fdt };
                 default:
                     return base.GetInfoIdValue(infoId);
+            }
+        }
+
+        /// <summary>The drive device: the panel's device when it has a parameter model, else the kernel's drive device.</summary>
+        public IDeviceBrick DriveDevice
+        {
+            get
+            {
+                return Device?.ParametersManager != null ? Device
+                    : kernel?.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + DriveDeviceId);
             }
         }
 

@@ -23,6 +23,12 @@ namespace GUILibraryInterfaces.BaseClassContainer
         /// <summary>The GUI manager that created the panel.</summary>
         public GUIManagerBrick GuiManager { get; set; }
 
+        /// <summary>The kernel of the DTM the panel belongs to (through its GUI manager).</summary>
+        protected ArchitectureLayer.Architecture.IKernel kernel
+        {
+            get { return GuiManager?.Kernel; }
+        }
+
         public virtual HMIPresenter CreateHMIPresenter(string id)
         {
             if (hmiPresenter == null)

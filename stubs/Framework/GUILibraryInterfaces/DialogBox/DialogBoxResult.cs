@@ -6,6 +6,7 @@ namespace GUILibraryInterfaces.DialogBox
     {
         Cancel = 0,
         OK = 1,
+        COMMAND_SELECT_FILE = OK,
         Ok = OK,
         BTN_YES = 2,
         Continue = 3,

@@ -1,4 +1,4 @@
-// Stand-in for the maker's DTM framework: a dialog-box panel with the standard button bar: Cancel (0), Apply (1), Help (2). A click
+// Stand-in for the maker's DTM framework: a dialog-box panel with the standard button bar: Cancel (0), OK/Apply (1), Help (2). A click
 // goes to OnButtonClicked: Cancel cancels and closes, Apply closes when ValidateDialog accepts, Help shows help.
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,29 +11,30 @@ namespace GUILibraryInterfaces.DialogBox
         public const int ApplyButtonId = 1;
         public const int HelpButtonId = 2;
 
-        private readonly FlowLayoutPanel buttonBar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
+        private readonly DialogBoxCommandBar buttonBar = new DialogBoxCommandBar { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
 
         public PSDialogBoxStandard()
         {
-            AddButton("Help", HelpButtonId);
-            AddButton("Apply", ApplyButtonId);
-            AddButton("Cancel", CancelButtonId);
+            buttonBar.buttonHelp = AddButton("Help", HelpButtonId);
+            buttonBar.buttonOK = AddButton("Apply", ApplyButtonId);
+            buttonBar.buttonCancel = AddButton("Cancel", CancelButtonId);
             Controls.Add(buttonBar);
         }
 
         public DialogBoxStyle DialogBoxStyle { get; set; }
 
         /// <summary>The dialog's button bar.</summary>
-        protected Control CommandBar
+        protected DialogBoxCommandBar CommandBar
         {
             get { return buttonBar; }
         }
 
-        private void AddButton(string text, int id)
+        private Button AddButton(string text, int id)
         {
             var button = new Button { Text = text, Tag = id, AutoSize = true };
             button.Click += (sender, e) => OnButtonClicked(sender, id);
             buttonBar.Controls.Add(button);
+            return button;
         }
 
         protected virtual void OnButtonClicked(object sender, int result)

@@ -23,11 +23,6 @@ namespace GUILibraryInterfaces.UIPresenter
             get { return panelId; }
         }
 
-        public IKernel KernelInstance
-        {
-            get { return kernel; }
-        }
-
         /// <summary>The device whose entry in data/Dtm.xml holds the panel.</summary>
         public IDeviceBrick Device { get; private set; }
 
@@ -110,7 +105,7 @@ namespace GUILibraryInterfaces.UIPresenter
 
         protected virtual UiResponseMessage SetInfoIdValue(string infoId, object newValue)
         {
-            return new SetInfoRsp(panelId) { InfoId = infoId, Value = newValue };
+            return new SetInfoRsp(panelId) { InfoId = infoId };
         }
 
         public virtual UiResponseMessage PerformAction(string actionId, object arguments)

@@ -4,6 +4,7 @@
 // box (each panel is offered to the functions manager's DisplayComplexDialogBox).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ArchitectureLayer.Architecture;
 using System.Windows.Forms;
 using DD.FM.Architecture;
@@ -84,6 +85,14 @@ namespace GUIManager.Architecture
             data.Panel.DestroyLayout();
             data.Panel.Unload();
             data.Panel.Dispose();
+            // The panels it showed inside it (its pages) went with it: their presenters are released too.
+            List<PanelData> disposed;
+            lock (panels)
+            {
+                disposed = panels.Values.Where(p => p.Panel.IsDisposed).ToList();
+                disposed.ForEach(p => panels.Remove(p.PanelId));
+            }
+            disposed.ForEach(p => p.Presenter?.ReleasePresenter());
             return released;
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for the maker's DTM framework: what a dataset (file) read back from the drive changes in
-// the project; every spelling the code uses, the same meaning with the same value.
+// the project; every spelling the code uses, the same meaning with the same value; the code combines them as flags.
 namespace KernelInterfaces.Techno
 {
+    [System.Flags]
     public enum TypeOfDatasetChange
     {
         NoChange = 0,
@@ -9,11 +10,11 @@ namespace KernelInterfaces.Techno
         NONE = NoChange,
         UpdateConfiguration = 1,
         Modification = 2,
-        HARDWARE = 3,
+        HARDWARE = 4,
         HARDWARE_CHANGE = HARDWARE,
-        MotorParameters = 4,
-        IOScanning = 5,
-        IOScanningAdvanceConfig = 6,
-        IncorrectIoScanningDataSet = 7,
+        MotorParameters = 8,
+        IOScanning = 16,
+        IOScanningAdvanceConfig = 32,
+        IncorrectIoScanningDataSet = 64,
     }
 }

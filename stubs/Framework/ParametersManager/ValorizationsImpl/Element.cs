@@ -53,6 +53,12 @@ namespace ParametersManager.ValorizationsImpl
             index[child.Prefix + "#" + child.Id] = child;
         }
 
+        /// <summary>Makes an element reachable from this one under a second id too: the same element, not a copy.</summary>
+        public void AddAlias(string prefix, string id, Element element)
+        {
+            index[prefix + "#" + id] = element;
+        }
+
         public Element FindChild(string prefix, string id)
         {
             if (id == null) return null;

@@ -31,6 +31,19 @@ namespace ParametersManager.ValorizationsImpl
                 }
                 model.AddFile(definition);
             }
+            // <ConfigurationRef id= path=/>: a configuration of the model also reached under another name, where the
+            // reference stands (e.g. the current drive, "CFG#System_Current|CFG#Drive_Current", also as "CFG#Drive_Current").
+            foreach (var reference in xml.Descendants("ConfigurationRef"))
+            {
+                var containerPath = string.Join("|", reference.Ancestors().TakeWhile(a => a != xml)
+                    .Reverse().Select(a => (a.Name.LocalName == "Group" ? "GRP#" : "CFG#") + (string)a.Attribute("id")));
+                var container = (containerPath.Length == 0 ? model : model.GetChild(containerPath)) as Element;
+                var target = model.GetChild((string)reference.Attribute("path")) as Element;
+                if (container != null && target != null)
+                {
+                    container.AddAlias("CFG", (string)reference.Attribute("id"), target);
+                }
+            }
             return model;
         }
 

@@ -14,6 +14,7 @@ namespace UIMessagesLibrary.UISpecificMessages
 
         public string InfoId { get; set; }
 
-        public object Arguments { get; set; }
+        /// <summary>The request's arguments (if the information id needs any).</summary>
+        public object[] arguments;
     }
 }

@@ -15,7 +15,5 @@ namespace UIMessagesLibrary.UISpecificMessages
         public string InfoId { get; set; }
 
         public object Value { get; set; }
-
-        public bool Success { get; set; }
     }
 }

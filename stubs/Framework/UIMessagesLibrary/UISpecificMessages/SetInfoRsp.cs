@@ -14,8 +14,6 @@ namespace UIMessagesLibrary.UISpecificMessages
 
         public string InfoId { get; set; }
 
-        public object Value { get; set; }
-
         public bool Success { get; set; }
     }
 }

@@ -9,5 +9,10 @@ namespace Syncfusion.XlsIO.Implementation
         {
             return new WorkbookImpl(worksheets);
         }
+
+        public IWorkbook Open(string fileName)
+        {
+            return WorkbookImpl.Load(fileName);
+        }
     }
 }

@@ -9,6 +9,9 @@ namespace Syncfusion.XlsIO.Implementation
 
         public Format Style { get; set; } = new Format(false, Color.Empty, ExcelLineStyle.None);
 
+        /// <summary>The colour of the cell's font.</summary>
+        public ExcelKnownColors FontColor { get; set; } = ExcelKnownColors.Black;
+
         /// <summary>How many columns to the right the cell spans when it heads a merge.</summary>
         public int MergeAcross { get; set; }
 

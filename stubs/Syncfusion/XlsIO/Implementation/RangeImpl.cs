@@ -46,6 +46,49 @@ namespace Syncfusion.XlsIO.Implementation
             set { ForEach(cell => cell.Style = new CellImpl.Format(cell.Style.Bold, value, cell.Style.Border)); }
         }
 
+        ExcelKnownColors IFont.Color
+        {
+            get { return sheet.Cell(row, column).FontColor; }
+            set { ForEach(cell => cell.FontColor = value); }
+        }
+
+        public string DisplayText { get { return sheet.Cell(row, column).Text ?? string.Empty; } }
+
+        public bool IsMerged
+        {
+            get
+            {
+                var cell = sheet.Cell(row, column);
+                return cell.Covered || cell.MergeAcross > 0 || cell.MergeDown > 0;
+            }
+        }
+
+        public IRange[] Cells
+        {
+            get
+            {
+                var cells = new System.Collections.Generic.List<IRange>();
+                for (int r = row; r <= lastRow; r++)
+                {
+                    for (int c = column; c <= lastColumn; c++)
+                    {
+                        cells.Add(new RangeImpl(sheet, r, c, r, c));
+                    }
+                }
+                return cells.ToArray();
+            }
+        }
+
+        public void BorderAround()
+        {
+            BorderAround(ExcelLineStyle.Thin);
+        }
+
+        public void BorderInside()
+        {
+            BorderInside(ExcelLineStyle.Thin);
+        }
+
         public ExcelIgnoreError IgnoreErrorOptions { get; set; }
 
         public void Merge()

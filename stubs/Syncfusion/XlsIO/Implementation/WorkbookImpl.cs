@@ -19,6 +19,53 @@ namespace Syncfusion.XlsIO.Implementation
             }
         }
 
+        /// <summary>Reads a workbook saved by SaveAs: its worksheets' names, cells' texts and merges.</summary>
+        public static WorkbookImpl Load(string fileName)
+        {
+            var workbook = new WorkbookImpl(0);
+            var document = new System.Xml.XmlDocument();
+            document.Load(fileName);
+            var names = new XmlNamespaceManager(document.NameTable);
+            names.AddNamespace("ss", Ss);
+            foreach (XmlElement sheetElement in document.SelectNodes("/ss:Workbook/ss:Worksheet", names))
+            {
+                var sheet = new WorksheetImpl(sheetElement.GetAttribute("Name", Ss));
+                workbook.sheets.Add(sheet);
+                int rowIndex = 0;
+                foreach (XmlElement rowElement in sheetElement.SelectNodes("ss:Table/ss:Row", names))
+                {
+                    rowIndex = Index(rowElement, rowIndex + 1);
+                    int columnIndex = 0;
+                    foreach (XmlElement cellElement in rowElement.SelectNodes("ss:Cell", names))
+                    {
+                        columnIndex = Index(cellElement, columnIndex + 1);
+                        var cell = sheet.Cell(rowIndex, columnIndex);
+                        cell.Text = cellElement.SelectSingleNode("ss:Data", names)?.InnerText ?? string.Empty;
+                        cell.MergeAcross = Index(cellElement, 0, "MergeAcross");
+                        cell.MergeDown = Index(cellElement, 0, "MergeDown");
+                        for (int r = rowIndex; r <= rowIndex + cell.MergeDown; r++)
+                        {
+                            for (int c = columnIndex; c <= columnIndex + cell.MergeAcross; c++)
+                            {
+                                if (r != rowIndex || c != columnIndex)
+                                {
+                                    sheet.Cell(r, c).Covered = true;
+                                }
+                            }
+                        }
+                        columnIndex += cell.MergeAcross;
+                    }
+                }
+            }
+            return workbook;
+        }
+
+        private static int Index(XmlElement element, int otherwise, string attribute = "Index")
+        {
+            int value;
+            return int.TryParse(element.GetAttribute(attribute, Ss), out value) ? value : otherwise;
+        }
+
         public IWorksheets Worksheets { get { return this; } }
 
         public int Count { get { return sheets.Count; } }

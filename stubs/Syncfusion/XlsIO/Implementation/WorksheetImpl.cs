@@ -30,6 +30,17 @@ namespace Syncfusion.XlsIO.Implementation
             }
         }
 
+        public IRange[] Rows
+        {
+            get
+            {
+                if (Cells.Count == 0) return new IRange[0];
+                int lastRow = Cells.Keys.Max(k => k.Item1);
+                int lastColumn = Cells.Keys.Max(k => k.Item2);
+                return Enumerable.Range(1, lastRow).Select(r => (IRange)new RangeImpl(this, r, 1, r, lastColumn)).ToArray();
+            }
+        }
+
         public CellImpl Cell(int row, int column)
         {
             var key = Tuple.Create(row, column);

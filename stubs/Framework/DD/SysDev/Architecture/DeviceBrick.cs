@@ -66,6 +66,9 @@ namespace DD.SysDev.Architecture
             return device;
         }
 
+        /// <summary>Whether the device's changes are told to the frame (FDT container); off while a batch is undone.</summary>
+        public bool NotifyFDTEnabled { get; set; } = true;
+
         public IEnumerable<Service> Services { get { return services.Values; } }
 
         public void RegisterService(Service service)

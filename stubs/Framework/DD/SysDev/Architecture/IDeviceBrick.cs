@@ -12,6 +12,9 @@ namespace DD.SysDev.Architecture
 
         IDeviceBrick ParentDevice { get; }
 
+        /// <summary>The top of the device tree (the system device), the device itself when it has no parent.</summary>
+        IDeviceBrick GetRootDevice();
+
         IDictionary<string, IDeviceBrick> SubDevices { get; }
 
         IParametersManagerPort ParametersManager { get; }

@@ -27,6 +27,36 @@ namespace DD.SysDev.Architecture
             TopologyApplied?.Invoke();
         }
 
+        /// <summary>
+        /// Applies the topology being edited (the Topology model's "System_Temp" configuration): each of its attributes is
+        /// copied to the same place under "System_Current" ("_Temp" read as "_Current"), then the topology counts as applied.
+        /// </summary>
+        public void ApplyTopology(bool askConfirmation)
+        {
+            var temp = ParametersManager?.GetModel("Topology")?.GetConfiguration("System_Temp");
+            if (temp != null)
+            {
+                CopyTopology(temp);
+            }
+            IsTopologyInitialized = true;
+            NotifyTopologyApplied();
+        }
+
+        private void CopyTopology(ParametersManager.Valorizations.Configurations.IConfiguration configuration)
+        {
+            foreach (var parameter in configuration.GetParameters())
+            {
+                foreach (var attribute in parameter.GetAttributes().Values)
+                {
+                    ParametersManager.GetAttribute(attribute.Path.Replace("_Temp", "_Current"))?.ChangeFromString(this, attribute.AsString());
+                }
+            }
+            foreach (var inner in configuration.GetConfigurations())
+            {
+                CopyTopology(inner);
+            }
+        }
+
         public bool IsLoadingTranslations { get; set; }
 
         /// <summary>True while the DTM switches between its standard and expert modes.</summary>

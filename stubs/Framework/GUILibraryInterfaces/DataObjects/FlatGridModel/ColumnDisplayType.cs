@@ -5,5 +5,7 @@ namespace GUILibraryInterfaces.DataObjects.FlatGridModel
     {
         Column,
         Hidden,
+        // A shown text column: the other spelling of Column.
+        Text = Column,
     }
 }
