@@ -48,6 +48,7 @@ namespace Drive
         private readonly Dictionary<ushort, byte[]> objects = new Dictionary<ushort, byte[]>();
         private readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         private string password = string.Empty;
+        private ConfigurationPackage configurationPackage = new ConfigurationPackage();
         private bool previousReset;
 
         public bool Running { get; private set; }
@@ -108,6 +109,7 @@ namespace Drive
                     ? HexToBytes((string)xml.Attribute("hex"))
                     : System.Text.Encoding.UTF8.GetBytes(xml.Value);
             }
+            drive.configurationPackage = ConfigurationPackage.Load(root);
             var protection = root.Element("Protection");
             if (protection != null && !string.IsNullOrEmpty((string)protection.Attribute("password")))
             {
@@ -487,6 +489,11 @@ namespace Drive
                     message = "The drive is locked";
                     return false;
                 }
+                if (configurationPackage.IsPackage(path))
+                {
+                    data = configurationPackage.Build(GetParameter);
+                    return true;
+                }
                 if (!files.TryGetValue(Normalize(path), out var content))
                 {
                     message = "File not found: " + path;
@@ -506,6 +513,10 @@ namespace Drive
                 {
                     message = "The drive is locked";
                     return false;
+                }
+                if (configurationPackage.IsPackage(path))
+                {
+                    return configurationPackage.Apply(data ?? new byte[0], GetParameter, out message);
                 }
                 files[Normalize(path)] = (byte[])(data ?? new byte[0]).Clone();
                 return true;

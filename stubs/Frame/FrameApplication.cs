@@ -125,7 +125,13 @@ namespace Frame
             }
             foreach (var service in xml.Elements("Service"))
             {
-                device.RegisterService((Service)Create(service, device));
+                var created = (Service)Create(service, device);
+                device.RegisterService(created);
+                // A service may also answer another id on its device (answers="..."): the same service.
+                if (service.Attribute("answers") != null)
+                {
+                    device.RegisterService(created, (string)service.Attribute("answers"));
+                }
             }
             foreach (var panel in xml.Elements("Panel"))
             {

@@ -49,6 +49,8 @@ namespace Frame
             }
 
             AddParametersMenu();
+            FollowFunctions();
+            FollowTabs();
 
             Workspace = new Panel { Dock = DockStyle.Fill };
             Status = new StatusStrip();
@@ -86,6 +88,66 @@ namespace Frame
                 Disposed += (s, e) => connectionState.ValueChanged -= onConnectionState;
             }
             RefreshConnectionState();
+        }
+
+        /// <summary>The menu entries follow the DTM's functions (enabled/disabled by id, as the functions manager says).</summary>
+        private void FollowFunctions()
+        {
+            var functions = application.Kernel.ElementsProvider.GetElement<DD.FM.Architecture.FunctionsManagerBrick>(
+                application.Kernel.DomainId + "#FunctionModule#FunctionModule.DD.UserFunctions");
+            if (functions == null)
+            {
+                return;
+            }
+            EventHandler onChanged = (s, e) =>
+            {
+                if (IsHandleCreated && !IsDisposed) BeginInvoke(new Action(() => RefreshFunctions(functions)));
+            };
+            functions.FunctionsChanged += onChanged;
+            Disposed += (s, e) => functions.FunctionsChanged -= onChanged;
+            RefreshFunctions(functions);
+        }
+
+        public void RefreshFunctions(DD.FM.Architecture.FunctionsManagerBrick functions)
+        {
+            foreach (var item in MainMenu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()))
+            {
+                if (item.Tag is MenuEntry entry && entry.ServiceId != null)
+                {
+                    item.Enabled = functions.IsFunctionEnabled(entry.ServiceId);
+                }
+            }
+        }
+
+        /// <summary>The device view's tabs 015 enables and shows: a device's parameter list (ParametersListTabPage) is its "Parameters" node.</summary>
+        private void FollowTabs()
+        {
+            var tabs = DeviceView.TabsPanel.EnableTabService.Of(application.Kernel);
+            EventHandler onChanged = (s, e) =>
+            {
+                if (IsHandleCreated && !IsDisposed) BeginInvoke(new Action(RefreshTabs));
+            };
+            tabs.Changed += onChanged;
+            Disposed += (s, e) => tabs.Changed -= onChanged;
+            RefreshTabs();
+        }
+
+        private bool IsParametersTabEnabled(DD.SysDev.Architecture.DeviceBrick device)
+        {
+            var tabs = DeviceView.TabsPanel.EnableTabService.Of(application.Kernel);
+            var key = device.ParentDevice == null ? "System" : "DEV#" + device.DeviceId;
+            return tabs.IsEnabled(key, "ParametersListTabPage") && tabs.IsVisible(key, "ParametersListTabPage");
+        }
+
+        public void RefreshTabs()
+        {
+            foreach (var node in Tree.Nodes.Find(ParametersNode, true))
+            {
+                if (node.Tag is DD.SysDev.Architecture.DeviceBrick device)
+                {
+                    node.ForeColor = IsParametersTabEnabled(device) ? System.Drawing.SystemColors.WindowText : System.Drawing.SystemColors.GrayText;
+                }
+            }
         }
 
         public TreeView Tree { get; }
@@ -194,7 +256,7 @@ namespace Frame
                 MainMenu.Items.Add(item);
                 Tree.AfterSelect += (s, e) =>
                 {
-                    if (e.Node.Name == ParametersNode && e.Node.Tag is DD.SysDev.Architecture.DeviceBrick device)
+                    if (e.Node.Name == ParametersNode && e.Node.Tag is DD.SysDev.Architecture.DeviceBrick device && IsParametersTabEnabled(device))
                     {
                         ShowParameterList(device);
                     }

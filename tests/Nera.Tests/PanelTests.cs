@@ -40,6 +40,97 @@ namespace Nera.Tests
             }
         }
 
+        private static Control Open(FrameApplication application, MainForm window, string panelId)
+        {
+            window.Show();
+            window.ShowPanel(application.Panels.Single(p => p.Id == panelId));
+            Application.DoEvents();
+            return window.CurrentPanel;
+        }
+
+        [Fact]
+        public void DryRunningShowsTheModelsDryRunningMode()
+        {
+            var application = new FrameApplication().Load();
+            application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#DRYM|ATB#Value").ChangeFrom(this, (ushort)2);
+            using (var window = new MainForm(application))
+            {
+                var drym = Find<SketchviewUserControl>(Open(application, window, "DryRunningUC"), "slslSketchViewUserControl");
+                Assert.Equal("2", drym.Value.ToString());
+            }
+        }
+
+        [Fact]
+        public void LevelControlDisplayShowsTheLevelControlMonitoring()
+        {
+            var application = new FrameApplication().Load();
+            application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#LevelControlConfig|PRM#LCM_Monitoring|ATB#Value").ChangeFrom(this, (ushort)3);
+            using (var window = new MainForm(application))
+            {
+                Assert.Equal("3", Find<TextBox>(Open(application, window, "LevelControlDisplay"), "txtLcm_Monitoring").Text);
+            }
+        }
+
+        [Fact]
+        public void BoosterControlDisplayOpensWithItsTraceParameters()
+        {
+            var application = new FrameApplication().Load();
+            using (var window = new MainForm(application))
+            {
+                Assert.NotNull(Open(application, window, "BoosterControlDisplayPanelV2"));
+                Assert.Equal("Booster control display: multi-drive", window.MessageLabel.Text);
+            }
+        }
+
+        [Fact]
+        public void PumpCharacteristicListsTheActivationModesOfTheModel()
+        {
+            var application = new FrameApplication().Load();
+            using (var window = new MainForm(application))
+            {
+                var mode = Find<ComboBox>(Open(application, window, "PumpCharacteristic"), "cbActivationMode");
+                Assert.Equal(new[] { "HQ", "PQ", "PHQ" }, mode.Items.Cast<object>().Select(i => i.ToString()).ToArray());
+                Assert.Equal("HQ", mode.SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void DriveIdentificationShowsTheDrivesNewReference()
+        {
+            var application = new FrameApplication().Load();
+            application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_New|CFG#Drive_New|PRM#Drive_Identification|ATB#Drive_Reference").ChangeFrom(this, "ATV630D11N4");
+            using (var window = new MainForm(application))
+            {
+                Assert.Equal("ATV630D11N4", Find<Label>(Open(application, window, "DriveIdentificationChange"), "lblprereference").Text);
+            }
+        }
+
+        [Theory]
+        [InlineData("AlarmHistory")]
+        [InlineData("IgbtPreConditionUC")]
+        [InlineData("MultimeterControl")]
+        public void DiagnosticPanelOpensFromTheTree(string panelId)
+        {
+            var application = new FrameApplication().Load();
+            using (var window = new MainForm(application))
+            {
+                Assert.NotNull(Open(application, window, panelId));
+                Assert.Equal(application.Panels.Single(p => p.Id == panelId).Text, window.MessageLabel.Text);
+            }
+        }
+
+        [Fact]
+        public void ADriveReportPageIsReleasedWhenAnotherPanelOpens()
+        {
+            var application = new FrameApplication().Load();
+            using (var window = new MainForm(application))
+            {
+                Open(application, window, "MntReport1");
+                Open(application, window, "DriveCounters");
+                Assert.Equal("Drive counters", window.MessageLabel.Text);
+            }
+        }
+
         [Fact]
         public void TheErrorDialogShowsTheTextOfTheErrorCodeItIsGiven()
         {

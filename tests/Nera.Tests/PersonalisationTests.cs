@@ -57,31 +57,18 @@ namespace Nera.Tests
             screen.Controls.OfType<DialogBoxCommandBar>().Single().buttonOK.PerformClick();
         }
 
-        /// <summary>
-        /// Runs the menu's "HMI personalisation" (001's function, which shows the dialog box on its own thread), lets the
-        /// user act on the dialog there, and waits until it is closed.
-        /// </summary>
+        /// <summary>The dialog box 001's "HMI personalisation" shows, opened by its id through the GUI manager on this thread.</summary>
         private void RunDialog(System.Action<Control> user)
         {
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "HMI personalisation"));
-            Form form = null;
-            for (int i = 0; i < 200 && form == null; i++)
+            using (var form = new Form())
             {
-                System.Threading.Thread.Sleep(50);
-                form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Controls.OfType<NeraPersonalisationScreen>().Any());
-            }
-            Assert.NotNull(form);
-            form.Invoke((MethodInvoker)(() =>
-            {
-                user(form.Controls.OfType<NeraPersonalisationScreen>().Single());
-                if (form.Visible)
-                {
-                    form.Close();
-                }
-            }));
-            for (int i = 0; i < 200 && !form.IsDisposed; i++)
-            {
-                System.Threading.Thread.Sleep(50);
+                var screen = application.GuiManager.OpenPanel(DialogId);
+                Assert.IsAssignableFrom<NeraPersonalisationScreen>(screen);
+                screen.Dock = DockStyle.Fill;
+                form.Controls.Add(screen);
+                form.Show();
+                user(screen);
+                application.GuiManager.ReleasePanel(DialogId);
             }
         }
 

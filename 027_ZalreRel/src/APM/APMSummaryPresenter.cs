@@ -43,6 +43,45 @@ namespace ZalreRel.APM
 
         private DD.FM.Architecture.FunctionsManagerBrick functionManager;
 
+        /// <summary>
+        /// Finds the functions manager, the drive's firmware version and family (topology) and the Environment
+        /// states (synchronized, APM lock, active tab); the firmware warning is checked on each change of the
+        /// synchronized state or of the active tab, which ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            functionManager = kernel.ElementsProvider.GetElement<DD.FM.Architecture.FunctionsManagerBrick>(FUNCTION_BRICK_PATH);
+            var topology = (GetDevice(kernel, DEV + DRIVE)?.ParentDevice ?? SystemDevice)?.ParametersManager;
+            _currentAttribute = topology?.GetAttribute(FIRMWARWE_VERSION_PATH);
+            _currentFamily = topology?.GetAttribute(DriveFamily);
+            var environment = kernel.ElementsProvider.GetElement<ParametersManager.Architecture.ParametersManagerBrick>(string.Format(System.Globalization.CultureInfo.InvariantCulture, ExtraDataPMFullId, kernel.DomainId));
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            _apmLockEnabledAttribute = environment?.GetAttribute(ApmLockPath);
+            _activeTab = environment?.GetAttribute(ActiveTabPath);
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchOrActiveTabAttributeValueChanged;
+            }
+            if (_activeTab != null)
+            {
+                _activeTab.ValueChanged += SynchOrActiveTabAttributeValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        public override bool ReleasePresenter()
+        {
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged -= SynchOrActiveTabAttributeValueChanged;
+            }
+            if (_activeTab != null)
+            {
+                _activeTab.ValueChanged -= SynchOrActiveTabAttributeValueChanged;
+            }
+            return base.ReleasePresenter();
+        }
+
         void SynchOrActiveTabAttributeValueChanged(object sender, IAttribute attribute)
         {
             // The warning appears only when the APM lock is on, an APM tab is active, the device

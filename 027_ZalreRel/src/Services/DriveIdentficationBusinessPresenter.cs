@@ -122,6 +122,35 @@ namespace ZalreRel.Services
         }
 
         /// <summary>
+        /// Finds the drive device, the system device and its topology (the drive's identification as new,
+        /// current and being chosen, its current reference and firmware version), the functions manager and the
+        /// synchronized state; follows the current reference and the synchronized state.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            _deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            systemDevice = kernel.ElementsProvider.GetElement<ISystemDevice>(SystemBrickPath);
+            _functionManager = kernel.ElementsProvider.GetElement<FunctionsManagerBrick>(functionManagerBrickPath);
+            var topology = systemDevice?.ParametersManager;
+            driveIdentParam = topology?.GetElement("MDL#Topology|CFG#System_New|CFG#Drive_New|PRM#Drive_Identification") as IParameter;
+            driveIdentParamCurrent = topology?.GetElement("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification") as IParameter;
+            driveIdentParamTemp = topology?.GetElement("MDL#Topology|CFG#System_Temp|CFG#Drive_Temp|PRM#Drive_Identification") as IParameter;
+            driveCurrentRefereAttribute = driveIdentParamCurrent?.GetAttribute("Drive_Reference");
+            driveFwVersion = driveIdentParamCurrent?.GetAttribute("Drive_Firmware Version");
+            _synchronizedAttribute = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId)
+                ?.GetAttribute(SynchronizedPath);
+            if (driveCurrentRefereAttribute != null)
+            {
+                driveCurrentRefereAttribute.ValueChanged += DriveCurrentRefereAttributeValueChanged;
+            }
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// "IsPS3FDT" goes to the base implementation. Every other non-null info id is answered
         /// locally. A null info id gives a null response.
         /// </summary>

@@ -52,6 +52,13 @@ namespace Kernel
             {
                 return device.ExecuteSynchronousDeviceService(serviceId, arguments);
             }
+            // A device without its own service for the id is served by its system device's default one ([DefaultService(true)]).
+            var system = (owner as DeviceBrick)?.GetRootDevice() as DeviceBrick;
+            var fallback = system?.GetService(serviceId);
+            if (fallback is SynchronousService && (Attribute.GetCustomAttribute(fallback.GetType(), typeof(ArchitectureLayer.Architecture.Attributes.DefaultServiceAttribute)) as ArchitectureLayer.Architecture.Attributes.DefaultServiceAttribute)?.IsDefault == true)
+            {
+                return system.ExecuteSynchronousDeviceService(serviceId, arguments);
+            }
             return ExecuteInternalService(serviceId, arguments);
         }
 

@@ -103,6 +103,7 @@ namespace ZalreRel.Services.MaintenanceReport
             systemDevice = kernel.ElementsProvider.GetElement<DeviceBrick>(kernel.DomainId + "#" + SystemDevicePath);
             _devicePm = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + DeviceModuleElementId);
             readParamsObj = new MntReportReadParams(kernel);
+            readParamsObj.Initialize();
             var environment = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
             _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
             if (_synchronizedAttribute != null)

@@ -51,14 +51,25 @@ namespace ArchitectureLayer.Services
             IsPaused = false;
             thread = new Thread(() =>
             {
+                var interrupted = false;
                 try
                 {
                     OnRun(arguments);
                 }
-                finally
+                catch (System.Exception exception)
                 {
-                    LastResult = AfterRun(stopRequested, arguments);
+                    // A service's failure ends that service, not the frame: it is reported as an error.
+                    interrupted = true;
+                    kernel?.ServicesManager?.NotifyError(ErrorLevel.Error, Id + ": " + exception.Message);
+                }
+                try
+                {
+                    LastResult = AfterRun(stopRequested || interrupted, arguments);
                     launcher?.NotifyAsynchronousServiceExecutionFinished(Id, Owner, LastResult);
+                }
+                catch (System.Exception exception)
+                {
+                    kernel?.ServicesManager?.NotifyError(ErrorLevel.Error, Id + ": " + exception.Message);
                 }
             }) { IsBackground = true, Name = Id };
             thread.Start();

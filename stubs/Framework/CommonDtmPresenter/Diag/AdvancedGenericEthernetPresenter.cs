@@ -1,10 +1,13 @@
 // Stand-in for the maker's DTM framework: the business presenter of the Ethernet diagnostic view of an option module: on its
 // information id ("GenericEthernetDiagnosticInfo") it reads the module's basic diagnostic file (GetFilePath) from the drive
-// (UploadFile) and answers its values by name: IP address, subnet mask, gateway, MAC address, frame and message counters
-// (big-endian, at the offsets of the basic diagnostic data); "ResetCounters" is answered with no response.
+// (UploadFile) and answers its fields by name as the diagnostics file decoder reads them with the file's layout (the data
+// folder's DiagnosticBasicFileStructure.xml); "ResetCounters" is answered with no response.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using System.Linq;
+using CommonDiagnosticsFileDecoder;
 using FMP.FileTransfert;
 using GUIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
@@ -53,7 +56,7 @@ namespace CommonDtmPresenter.Diag
             if (result != null && result.Length > 1 && bool.TryParse(Convert.ToString(result[0]), out success) && success)
             {
                 var data = result[1] as byte[];
-                if (data != null && data.Length >= 56)
+                if (data != null && data.Length > 0)
                 {
                     diagnosticsInfo = Decode(data);
                 }
@@ -61,31 +64,13 @@ namespace CommonDtmPresenter.Diag
             return diagnosticsInfo;
         }
 
-        private static Dictionary<string, string> Decode(byte[] data)
+        /// <summary>The file's fields by their layout (the data folder's DiagnosticBasicFileStructure.xml).</summary>
+        private Dictionary<string, string> Decode(byte[] data)
         {
-            return new Dictionary<string, string>
-            {
-                { "ipaddress", string.Format("{0}.{1}.{2}.{3}", data[10], data[11], data[12], data[13]) },
-                { "subnetmask", string.Format("{0}.{1}.{2}.{3}", data[14], data[15], data[16], data[17]) },
-                { "gateway", string.Format("{0}.{1}.{2}.{3}", data[18], data[19], data[20], data[21]) },
-                { "macaddress", BitConverter.ToString(data, 22, 6) },
-                { "etherRecOk", BigEndian(data, 34, 4) },
-                { "etherTransOk", BigEndian(data, 38, 4) },
-                { "openClientCon", BigEndian(data, 42, 2) },
-                { "mbErrMsgSent", BigEndian(data, 44, 4) },
-                { "mbMsgSent", BigEndian(data, 48, 4) },
-                { "mbMsgReceived", BigEndian(data, 52, 4) },
-            };
-        }
-
-        private static string BigEndian(byte[] data, int offset, int length)
-        {
-            ulong value = 0;
-            for (var i = 0; i < length; i++)
-            {
-                value = (value << 8) | data[offset + i];
-            }
-            return value.ToString(CultureInfo.InvariantCulture);
+            var template = new EthernetDiagFileTemplate();
+            template.CreateFileStructureTemplate(Path.Combine(kernel.FilesManager.DataFolderAbsolutePath, "DiagnosticBasicFileStructure.xml"));
+            var decoded = new FileDecoder(template.GetFileTemplate(), data).DecodeFileData();
+            return decoded == null ? diagnosticsInfo : decoded.ToDictionary(f => f.Key, f => Convert.ToString(f.Value, CultureInfo.InvariantCulture));
         }
     }
 }

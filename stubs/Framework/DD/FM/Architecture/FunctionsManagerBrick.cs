@@ -134,8 +134,20 @@ namespace DD.FM.Architecture
             return null;
         }
 
+        /// <summary>The DTM's functions are one set: every device's functions manager keeps them in the
+        /// user functions manager ("FunctionModule#FunctionModule.DD.UserFunctions"), this one when there is none.</summary>
+        private FunctionsManagerBrick Functions
+        {
+            get { return Kernel?.ElementsProvider?.GetElement<FunctionsManagerBrick>(Kernel.DomainId + "#FunctionModule#FunctionModule.DD.UserFunctions") ?? this; }
+        }
+
         public void EnableFunctions(params string[] functionIds)
         {
+            if (Functions != this)
+            {
+                Functions.EnableFunctions(functionIds);
+                return;
+            }
             lock (disabledFunctions)
             {
                 disabledFunctions.ExceptWith(functionIds ?? new string[0]);
@@ -145,6 +157,11 @@ namespace DD.FM.Architecture
 
         public void DisableFunctions(params string[] functionIds)
         {
+            if (Functions != this)
+            {
+                Functions.DisableFunctions(functionIds);
+                return;
+            }
             lock (disabledFunctions)
             {
                 disabledFunctions.UnionWith(functionIds ?? new string[0]);
@@ -160,6 +177,10 @@ namespace DD.FM.Architecture
 
         public bool IsFunctionEnabled(string functionId)
         {
+            if (Functions != this)
+            {
+                return Functions.IsFunctionEnabled(functionId);
+            }
             lock (disabledFunctions)
             {
                 return !disabledFunctions.Contains(functionId ?? string.Empty);

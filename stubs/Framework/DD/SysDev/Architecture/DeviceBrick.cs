@@ -76,6 +76,12 @@ namespace DD.SysDev.Architecture
             services[service.Id] = service;
         }
 
+        /// <summary>Registers a service under another id it answers on this device (the device description names it).</summary>
+        public void RegisterService(Service service, string serviceId)
+        {
+            services[serviceId] = service;
+        }
+
         public bool SynchronousServiceExists(string serviceId)
         {
             return serviceId != null && services.TryGetValue(serviceId, out var service) && service is SynchronousService;

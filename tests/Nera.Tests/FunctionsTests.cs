@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.Linq;
+using ArchitectureLayer.Services;
+using DD.FM.Architecture;
+using Drive;
+using Frame;
+using ParametersManager.Valorizations.Parameters;
+using Xunit;
+
+namespace Nera.Tests
+{
+    public class FunctionsTests
+    {
+        private readonly FrameApplication application = new FrameApplication().Load();
+
+        private ParametersManager.Valorizations.Attributes.IAttribute Environment(string path)
+        {
+            return application.SystemDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|" + path);
+        }
+
+        [Fact]
+        public void SynchronizingInContinueInLockModeDisablesTheFunctionsAndTheMenuFollows()
+        {
+            var functions = application.Kernel.ElementsProvider.GetElement<FunctionsManagerBrick>("NERA#FunctionModule#FunctionModule.DD.UserFunctions");
+            using (var window = new MainForm(application))
+            {
+                var import = window.MainMenu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<System.Windows.Forms.ToolStripMenuItem>())
+                    .First(i => i.Text == "Import configuration file");
+                Environment("CFG#ProtectionStates|PRM#ContinueInLockMode|ATB#value").ChangeFrom(this, true);
+                Environment("CFG#States|CFG#ApplicativeStates|PRM#Synchronized|ATB#value").ChangeFrom(this, "YES");
+                Assert.False(functions.IsFunctionEnabled("ImportService"));
+                var tabs = DeviceView.TabsPanel.EnableTabService.Of(application.Kernel);
+                Assert.False(tabs.IsEnabled("DEV#Drive", "ParametersListTabPage"));
+                Assert.Equal("MonitoringTabPage", tabs.ActiveTab("DEV#Drive"));
+                window.RefreshFunctions(functions);
+                Assert.False(import.Enabled);
+                window.RefreshTabs();
+                Assert.Equal(System.Drawing.SystemColors.GrayText, window.Tree.Nodes.Find("Parameters", true).Single(n => n.Parent.Text == "Drive").ForeColor);
+
+                Environment("CFG#States|CFG#ApplicativeStates|PRM#Synchronized|ATB#value").ChangeFrom(this, "NO");
+                Assert.True(functions.IsFunctionEnabled("ImportService"));
+                Assert.True(tabs.IsEnabled("DEV#Drive", "ParametersListTabPage"));
+                Assert.False(Environment("CFG#ProtectionStates|PRM#ContinueInLockMode|ATB#value").AsBoolean());
+            }
+        }
+
+        [Fact]
+        public void APresenterWriteWithTheDriveAsOwnerChangesTheDrivesValue()
+        {
+            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect"));
+            try
+            {
+                var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+                var acc = drive.ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM").GetParameter("ACC");
+                acc.GetAttribute("Value").ChangeFrom(this, (ushort)77);
+
+                var result = application.Kernel.ServicesManager.ExecuteInternalService("WriteSynchronizedParameters", (IServiceOwner)drive, new object[] { new List<IParameter> { acc } });
+                Assert.Equal(true, result[0]);
+                Assert.Equal(77u, application.Kernel.ElementsProvider.GetElement<DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive.GetParameter("ACC").Value);
+            }
+            finally
+            {
+                application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+            }
+        }
+    }
+}
