@@ -11,8 +11,8 @@ namespace Nera.Tests
 {
     public class TransferTests : System.IDisposable
     {
-        /// <summary>Left at the deadline: the services run and answer true, but the values do not yet arrive (to trace).</summary>
-        private const string Pending = "Upload/download run but values do not yet arrive: to trace";
+        /// <summary>Left at the deadline: the password is asked and accepted (ProtectionUnlock answers true), yet UploadDriveV1 never reaches LoadFromDevice and the run answers false (to trace).</summary>
+        private const string Pending = "Upload from a locked drive answers false after the unlock: to trace";
         private const string HspPath = "MDL#DeviceParameters|CFG#RAM|PRM#HSP|ATB#Value";
         private readonly FrameApplication application = new FrameApplication().Load();
         private readonly System.Collections.Concurrent.ConcurrentQueue<string> asked = new System.Collections.Concurrent.ConcurrentQueue<string>();
@@ -42,23 +42,39 @@ namespace Nera.Tests
             get { return application.FindDevice("DEV#Drive#DeviceModule.DD.Device"); }
         }
 
+        /// <summary>The menu starts an asynchronous service: its result is the one the launcher is told at the end.</summary>
         private object[] Run(string text)
         {
-            return application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == text));
+            var launcher = new Launcher();
+            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == text), launcher);
+            Assert.True(launcher.Finished.Wait(30000));
+            return launcher.Result;
         }
 
-        [Fact(Skip = Pending)]
+        private class Launcher : ArchitectureLayer.Services.IAsynchronousServiceLauncher
+        {
+            public readonly System.Threading.ManualResetEventSlim Finished = new System.Threading.ManualResetEventSlim();
+            public object[] Result;
+
+            public void NotifyAsynchronousServiceExecutionFinished(string serviceId, ArchitectureLayer.Services.IServiceOwner ownerService, object[] result)
+            {
+                Result = result;
+                Finished.Set();
+            }
+        }
+
+        [Fact(Skip = "The upload reads the model's RAM|O1CT, which the data lacks; adding it breaks the brick's other paths: to trace")]
         public void AConfigurationChangedOnTheDriveUploadsIntoTheModel()
         {
-            Drive.GetParameter("HSP").Value = 612;
+            Drive.GetParameter("HSP").Value = 555;
             Drive.GetParameter("NCR").Value = 70000;
 
             Assert.Equal(new object[] { true }, Run("Upload from the drive"));
-            Assert.Equal("612", DriveDevice.ParametersManager.GetAttribute(HspPath).AsString());
+            Assert.Equal("555", DriveDevice.ParametersManager.GetAttribute(HspPath).AsString());
             Assert.Equal("70000", DriveDevice.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#NCR|ATB#Value").AsString());
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void AValueChangedInTheModelDownloadsToTheDrive()
         {
             DriveDevice.ParametersManager.GetAttribute(HspPath).ChangeFromString(this, "455");
