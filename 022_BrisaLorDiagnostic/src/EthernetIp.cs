@@ -49,6 +49,13 @@ namespace BrisaLor.Diagnostic
             return presenter;
         }
 
+        /// <summary>Shows the diagnostic values the business presenter has when the panel is built.</summary>
+        public override void BuildLayout(string context)
+        {
+            base.BuildLayout(context);
+            ShowDiagnosticValues();
+        }
+
         /// <summary>Shows a value the presenter received: a refresh reloads all values, any other id its row.</summary>
         public void SetControlValue(string infoId, object value)
         {

@@ -38,6 +38,16 @@ namespace Drive
         public const ushort FcsAddress = 8001;
         public static readonly ushort[] PasswordAddresses = { 8051, 8052, 8053 };
 
+        /// <summary>
+        /// The auto tests: the control mode parameter (MODE: "TP" test mode, "OK" normal), the diagnostic command
+        /// (DIAC) and its status (DIAS: 2 once the test has run). The results are the drive's result parameters.
+        /// </summary>
+        public const ushort ModeAddress = 1500;
+        public const ushort DiacAddress = 13702;
+        public const ushort DiasAddress = 13728;
+        public const uint TestMode = 0x5450;
+        public const uint DiagnosticDone = 2;
+
         private const int HmisReady = 2;
         private const int HmisRunning = 4;
         private const int HmisFault = 23;
@@ -315,6 +325,11 @@ namespace Drive
             if (address == FcsAddress && (value & 1) != 0)
             {
                 RestoreFactorySettings();
+            }
+            if (address == DiacAddress)
+            {
+                // A diagnostic command runs its test in test mode only; the results are already the drive's.
+                SetValue(DiasAddress, parameters.TryGetValue(ModeAddress, out var mode) && mode.Value == TestMode ? DiagnosticDone : 0u);
             }
             return eReadWriteParam.Success;
         }

@@ -21,8 +21,40 @@ namespace Frame
         {
             BinPath = binPath ?? AppDomain.CurrentDomain.BaseDirectory;
             Kernel = new DtmKernel(DomainId, BinPath);
-            Kernel.ServicesManager.ExternalServiceHandler = Downloads.Handle;
+            Kernel.ServicesManager.ExternalServiceHandler = HandleExternalService;
         }
+
+        /// <summary>
+        /// The frame's side of the DTM's external services: the files it hands to download, and the frame's functions
+        /// it runs ("ExecuteFunctionId"): "Disconnect" takes the DTM offline as the menu's disconnect does, apart from
+        /// the caller's thread (a live state service asks it, and the disconnect stops that service).
+        /// </summary>
+        private object[] HandleExternalService(string serviceId, object[] arguments)
+        {
+            if (serviceId == "ExecuteFunctionId" && arguments != null && arguments.Length > 0 && (arguments[0] as string) == "Disconnect")
+            {
+                var disconnect = Menu.SelectMany(m => m.Items).FirstOrDefault(i => i.Mode == "Offline");
+                if (disconnect == null || System.Threading.Interlocked.Exchange(ref disconnecting, 1) == 1)
+                {
+                    return new object[] { disconnect != null };
+                }
+                new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        Run(disconnect);
+                    }
+                    finally
+                    {
+                        disconnecting = 0;
+                    }
+                }) { IsBackground = true }.Start();
+                return new object[] { true };
+            }
+            return Downloads.Handle(serviceId, arguments);
+        }
+
+        private int disconnecting;
 
         /// <summary>Saves the files the DTM hands the frame ("OnDownloadData ").</summary>
         public DownloadDataHandler Downloads { get; } = new DownloadDataHandler();

@@ -311,7 +311,8 @@ int get_unit_mnemonic(void *pam, const char *mnemo, const char **unit)
 {
     pam_instance *p = (pam_instance *)pam;
     int i = find(mnemo);
-    if (p == NULL || i < 0 || descriptions[i].unit[0] == '\0') return 0;
+    /* A parameter without a unit still has one: the empty name (the interpreter keys units by it). */
+    if (p == NULL || i < 0) return 0;
     strncpy(p->unit, descriptions[i].unit, sizeof(p->unit) - 1);
     *unit = p->unit;
     return 1;

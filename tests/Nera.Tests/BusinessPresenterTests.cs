@@ -44,6 +44,63 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void AThyristorTestRunOnTheDriveRecordsTheDrivesResultInTheReport()
+        {
+            var application = new FrameApplication().Load();
+            var menu = System.Linq.Enumerable.SelectMany(application.Menu, m => m.Items);
+            application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Connect"));
+            var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            drive.GetParameter("PWR1").Value = 0x3;
+            try
+            {
+                var device = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+                var presenter = new ZalreRel.Services.DriveAutoTest.DATThyrisotrBusineesPresenter();
+                presenter.SetContext(application.Kernel, device, application.GuiManager);
+                Assert.True(presenter.InitializePresenter("ThyristorTest"));
+
+                var response = presenter.TreatCurrentRequest(new PerformActionRqst("ThyristorTest") { ActionId = "LaunchTestAction" });
+
+                var result = Assert.IsType<NeraSketchViewCommon.DiagnosticsInfo>(Assert.IsType<PerformActionRspExt>(response).Result);
+                Assert.Equal(NeraSketchViewCommon.DiagnosticTestInfo.TestStatus.Passed, result.TestResult);
+                Assert.Equal(NeraSketchViewCommon.DiagnosticTestInfo.TestStatus.ThyristorOpen, result.Thyristor1);
+                var report = device.ParametersManager.GetModel("DeviceParameters").GetGroup("Thyristor Test");
+                Assert.Equal(result.TestResult.ToString(), report.GetParameter("Thyristor Test Result").GetAttribute("Value").AsString());
+                Assert.Equal(0x4F4Bu, drive.GetParameter("MODE").Value);
+                presenter.ReleasePresenter();
+            }
+            finally
+            {
+                application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
+            }
+        }
+
+        [Fact]
+        public void AnIgbtTestWithoutMotorRecordsTheDrivesShortCircuitsInTheReport()
+        {
+            var application = new FrameApplication().Load();
+            var menu = System.Linq.Enumerable.SelectMany(application.Menu, m => m.Items);
+            application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Connect"));
+            var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            drive.GetParameter("PWI1").Value = 0x2 | 0x10;
+            try
+            {
+                application.GuiManager.GetPanel("IGBTWithoutMotorUC");
+                var presenter = application.GuiManager.GetPanelData("IGBTWithoutMotorUC").Presenter;
+                presenter.TreatCurrentRequest(new PerformActionRqst("IGBTWithoutMotorUC") { ActionId = "LaunchAutoTestIGBTWithoutMotor" });
+
+                var report = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters").GetConfiguration("MaintenanceReportCfg");
+                Assert.Equal("NOK", report.GetParameter("IGBT TestResult-WOM").GetAttribute("Value").AsString());
+                Assert.Equal("Yes", report.GetParameter("T2 ShortCircuit-WOM").GetAttribute("Value").AsString());
+                Assert.Equal("No", report.GetParameter("T1 ShortCircuit-WOM").GetAttribute("Value").AsString());
+                application.GuiManager.ReleasePanel("IGBTWithoutMotorUC");
+            }
+            finally
+            {
+                application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
+            }
+        }
+
+        [Fact]
         public void AnAlarmNamesItsGroupsAndOnlyTheGroupWhoseFlagChanges()
         {
             var alarm = new Alarm { group1Active = true, group3Active = true };

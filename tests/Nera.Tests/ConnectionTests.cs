@@ -91,6 +91,60 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void AValueChangedOnTheDriveWhileConnectedShowsInTheModel()
+        {
+            Run("Connect");
+            var current = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager
+                .GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#LCR|ATB#Value");
+            Drive.GetParameter("LCR").Value = 123;
+            // The monitoring loop (started once connected) reads the monitored parameters each second.
+            for (int i = 0; i < 50 && current.AsString() != "123"; i++) System.Threading.Thread.Sleep(100);
+            Assert.Equal("123", current.AsString());
+        }
+
+        [Fact]
+        public void TheRegistrationFileOfAnApmDriveGivesItsDeviceStatus()
+        {
+            Run("Connect");
+            Drive.GetParameter("PWT").Value = (uint)CommonDtmShared.PanelBuilder.APMFamily.APMStandard;
+            Drive.DownloadFile("Service:/Registration.txt", System.Text.Encoding.UTF8.GetBytes("DeviceStatus§Black\r\nuniqueCode\r\nDrive A\r\n-\r\nSite B"), out _);
+
+            var result = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ExecuteSynchronousDeviceService("CheckDeviceStatusService");
+            Assert.Equal(CommonDtmShared.PanelBuilder.DeviceStatusDrive.Black, result[2]);
+            var states = "MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#";
+            Assert.Equal("Black", application.SystemDevice.ExtraDataParametersManager.GetAttribute(states + "DeviceStatusPanelBuilder").AsString());
+            Assert.Equal("Drive A" + System.Environment.NewLine + "Site B", application.SystemDevice.ExtraDataParametersManager.GetAttribute(states + "RegistrationTxtData").AsString());
+        }
+
+        [Fact]
+        public void ADriveWithNewerFirmwareIsReportedAndDisconnected()
+        {
+            Drive.GetParameter("VGP").Value = 5;
+            Drive.GetParameter("VFD").Value = 5;
+            var asked = new System.Collections.Concurrent.ConcurrentQueue<object>();
+            DialogBoxAnswers.Provider = (id, data) =>
+            {
+                if (id != "CompatConfirmationId") return null;
+                asked.Enqueue(data[0]);
+                return 1;
+            };
+            try
+            {
+                Assert.Equal(new object[] { true }, Run("Connect"));
+                // The live state finds the drive's firmware newer than the project's: the question, then offline.
+                for (int i = 0; i < 50 && application.IsConnected; i++) System.Threading.Thread.Sleep(100);
+                Assert.False(application.IsConnected);
+                Assert.True(asked.TryPeek(out var messages));
+                var resources = new System.Resources.ResourceManager("JalteMex.Properties.Resources", typeof(JalteMex.Connect.BeforeSynchroDriveV1).Assembly);
+                Assert.Contains(resources.GetString("FWC_STMT_CONNECTED_DRIVE_INCONSISTENT"), (IEnumerable<string>)messages);
+            }
+            finally
+            {
+                DialogBoxAnswers.Provider = null;
+            }
+        }
+
+        [Fact]
         public void AnOnlineWriteChangesTheDrivesValue()
         {
             Run("Connect");

@@ -89,6 +89,80 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void AFastScopeCaptureReturnsTheDrivesSamples()
+        {
+            var application = new FrameApplication().Load();
+            var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            var simulated = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            drive.ProtocolsManager.Connect();
+            // The scope panel's settings: the fast scope, its first channel the drive's motor current, drawn on "Current".
+            var scope = new DD.SysDev.Scope.ScopeInterface.ScopeInterfaceAttributes();
+            var fast = new DD.SysDev.Scope.ScopeInterface.ScopeSubConfigAttributes();
+            scope.ScopeConfig.SelectedScopeAttr.ChangeFromString(this, "FastScope");
+            scope.ScopeConfig.ScopeSubConfigDic["FastScope"] = fast;
+            fast.ChannelsConfig.ChannelsArray[0].ParameterDeviceName.ChangeFromString(this, "Drive");
+            fast.ChannelsConfig.ChannelsArray[0].ParameterPath.ChangeFromString(this, "MDL#DeviceParameters|CFG#RAM|PRM#LCR");
+            scope.ScopeTraceChannelLinks.ChannelsLinksArray[0].TracesAttrsDic[0] = new StringAttribute("Trace", new ParametersManager.Descriptors.DataTypes.StringType(), "Current");
+            var trace = scope.ScopeTraces.TracesDic["Current"] = new DD.SysDev.Scope.ScopeInterface.ScopeTraceAttributes();
+
+            simulated.GetParameter("LCR").Value = 42;
+            Assert.True(new Drive.FastScope(simulated).Capture(new ushort[] { 3204 }, new ushort[0], 2000, 5));
+            Assert.True(drive.InitSynchronousDeviceService("DeviceGetScopeData"));
+            try
+            {
+                Assert.Equal(true, drive.ExecuteSynchronousDeviceService("DeviceGetScopeData", scope)[0]);
+                for (int i = 0; i < 100 && trace.Points.Count < 5; i++) Thread.Sleep(50);
+                Assert.Equal(new[] { "0:42", "2:42", "4:42", "6:42", "8:42" }, trace.Points.Select(p => p.Key + ":" + p.Value));
+                Assert.Equal("STOPPED", scope.ScopeAcquisition.ScopeStateCurrentAttr.AsString());
+            }
+            finally
+            {
+                drive.EndSynchronousDeviceService("DeviceGetScopeData");
+            }
+        }
+
+        [Fact]
+        public void TheSlowScopeSamplesTheDrivesValueUntilItsDurationEnds()
+        {
+            var application = new FrameApplication().Load();
+            var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            var simulated = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            drive.ProtocolsManager.Connect();
+            var scope = new DD.SysDev.Scope.ScopeInterface.ScopeInterfaceAttributes();
+            var slow = scope.ScopeConfig.ScopeSubConfigDic["SlowScope"] = new DD.SysDev.Scope.ScopeInterface.ScopeSubConfigAttributes();
+            scope.ScopeConfig.SelectedScopeAttr.ChangeFromString(this, "SlowScope");
+            slow.SelectedRateAttr.Value = 20000;
+            slow.SelectedDurationAttr.Value = 100000;
+            slow.TriggersConfig.TriggersSubConfigDic[""] = new DD.SysDev.Scope.ScopeInterface.ScopeTriggersSubConfigAttributes();
+            slow.ChannelsConfig.ChannelsArray[0].ParameterDeviceName.ChangeFromString(this, "Drive");
+            slow.ChannelsConfig.ChannelsArray[0].ParameterPath.ChangeFromString(this, "MDL#DeviceParameters|CFG#RAM|PRM#LCR");
+            scope.ScopeTraceChannelLinks.ChannelsLinksArray[0].TracesAttrsDic[0] = new StringAttribute("Trace", new ParametersManager.Descriptors.DataTypes.StringType(), "Current");
+            var trace = scope.ScopeTraces.TracesDic["Current"] = new DD.SysDev.Scope.ScopeInterface.ScopeTraceAttributes();
+            simulated.GetParameter("LCR").Value = 42;
+            drive.InitSynchronousDeviceService("DeviceGetScopeData");
+            try
+            {
+                drive.ExecuteSynchronousDeviceService("DeviceGetScopeData", scope);
+                // Triggered: the first sample at once, the next ones each 20 ms until 100 ms, then READY.
+                scope.ScopeAcquisition.ScopeStateNewAttr.ChangeFromString(this, "TRIGGERING");
+                drive.ExecuteSynchronousDeviceService("DeviceGetScopeData", scope);
+                simulated.GetParameter("LCR").Value = 43;
+                for (int i = 0; i < 200 && scope.ScopeAcquisition.ScopeStateCurrentAttr.AsString() != "READY"; i++)
+                {
+                    Thread.Sleep(5);
+                    drive.ExecuteSynchronousDeviceService("DeviceGetScopeData", scope);
+                }
+                Assert.Equal("READY", scope.ScopeAcquisition.ScopeStateCurrentAttr.AsString());
+                Assert.Equal("0:42", trace.Points.First().Key + ":" + trace.Points.First().Value);
+                Assert.Equal("100:43", trace.Points.Last().Key + ":" + trace.Points.Last().Value);
+            }
+            finally
+            {
+                drive.EndSynchronousDeviceService("DeviceGetScopeData");
+            }
+        }
+
+        [Fact]
         public void NetworkDiagnosticsShowTheDrivesIpData()
         {
             var application = new FrameApplication().Load();

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ArchitectureLayer.Services;
+using DD.FM;
 using DD.FM.Architecture;
 using DD.SysDev.Architecture;
 using Frame;
@@ -28,7 +29,7 @@ namespace Nera.Tests
         }
 
         /// <summary>Runs a menu entry's function and waits for its end, closing the warning box titled <paramref name="warningTitle"/>; true when that box was shown.</summary>
-        private bool RunFunction(string text, string serviceId, string warningTitle)
+        private bool RunFunction(string text, string serviceId, string warningTitle, Action whileWarned = null)
         {
             application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == text));
             var service = (AsynchronousService)Drive.GetService(serviceId);
@@ -38,6 +39,7 @@ namespace Nera.Tests
                 var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == warningTitle);
                 if (box != null)
                 {
+                    if (!warned) whileWarned?.Invoke();
                     warned = true;
                     box.BeginInvoke((Action)box.Close);
                 }
@@ -102,6 +104,119 @@ namespace Nera.Tests
 
             Assert.True(RunFunction("Export configuration file", "ExportService", CommonDtmShared.Common.Utilities.Warning_Title));
             Assert.False(File.Exists(target));
+        }
+
+        private ParametersManager.Valorizations.Configurations.IConfiguration Ram
+        {
+            get { return Drive.ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM"); }
+        }
+
+        /// <summary>Exports the project to <paramref name="package"/>: the export writes Conf.pck, MANIFEST.MF and
+        /// PrdConfigPackCompat.cfg, then stops at minizip's hash check; while its warning is shown the test packs those
+        /// files itself (as minizip -j would). The file dialogs choose the package, message boxes are answered OK.</summary>
+        private void Export(string package)
+        {
+            DialogBoxAnswers.Provider = (id, data) =>
+            {
+                if (!id.EndsWith("FileDialog")) return id == "MessageDialogBox" ? (object)MsgBt.Ok : null;
+                ((FileDialogSettings)data[0]).SelectedFile = id == "SaveFileDialog" ? package + ".export" : package;
+                return new object[] { 1, data[0] };
+            };
+            RunFunction("Export configuration file", "ExportService", CommonDtmShared.Common.Utilities.Warning_Title, () =>
+            {
+                var written = new DirectoryInfo(Path.GetTempPath()).GetDirectories().Where(d => File.Exists(Path.Combine(d.FullName, "Conf.pck")))
+                    .OrderByDescending(d => d.LastWriteTimeUtc).First().FullName;
+                using (var zip = new Ionic.Zip.ZipFile())
+                {
+                    foreach (var name in new[] { "PrdConfigPackCompat.cfg", "MANIFEST.MF", "Conf.pck" })
+                        zip.AddFile(Path.Combine(written, name), string.Empty);
+                    zip.Save(package);
+                }
+            });
+        }
+
+        [Fact]
+        public void AnExportedConfigurationImportsBackWithTheSameValues()
+        {
+            Ram.GetParameter("ACC").GetAttribute("Value").ChangeFrom(this, 55);
+            Ram.GetParameter("HSP").GetAttribute("Value").ChangeFrom(this, 420);
+            var package = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+            Export(package);
+            Ram.GetParameter("ACC").GetAttribute("Value").ChangeFrom(this, 30);
+            Ram.GetParameter("HSP").GetAttribute("Value").ChangeFrom(this, 500);
+
+            RunFunction("Import configuration file", "ImportService", null);
+
+            Assert.Equal("55", Ram.GetParameter("ACC").GetAttribute("Value").AsString());
+            Assert.Equal("420", Ram.GetParameter("HSP").GetAttribute("Value").AsString());
+            File.Delete(package);
+        }
+
+        /// <summary>A package from another calibre (its compatibility word NCV differs from the project's) is refused.</summary>
+        [Fact]
+        public void APackageOfAnotherCalibreIsNotImported()
+        {
+            var package = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+            Export(package);
+            Ram.GetParameter("NCV").GetAttribute("Value").ChangeFrom(this, 7);
+            Ram.GetParameter("ACC").GetAttribute("Value").ChangeFrom(this, 55);
+
+            RunFunction("Import configuration file", "ImportService", null);
+
+            Assert.Equal("55", Ram.GetParameter("ACC").GetAttribute("Value").AsString());
+            File.Delete(package);
+        }
+
+        [Fact]
+        public void AnImportIntoTheConnectedProjectIsWrittenToTheDriveWhenTheUserSaysSo()
+        {
+            Ram.GetParameter("ACC").GetAttribute("Value").ChangeFrom(this, 66);
+            var package = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+            Export(package);
+            var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect"));
+            var provider = DialogBoxAnswers.Provider;
+            DialogBoxAnswers.Provider = (id, data) => id == "MessageDialogBox" ? MsgBt.Yes : id == "ImportStatusDialog" ? new object[0] : provider(id, data);
+
+            RunFunction("Import configuration file", "ImportService", null);
+
+            Assert.Equal(66u, drive.GetParameter("ACC").Value);
+            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+            File.Delete(package);
+        }
+
+        [Fact]
+        public void ThePrmHeaderHoldsTheReferenceFormatVersionAndSectionCountAtTheirOffsets()
+        {
+            // The header takes the project's reference as it was last applied (its persisted value).
+            var reference = application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_Temp|CFG#Drive_Temp|PRM#Drive_Identification|ATB#Drive_Reference");
+            reference.ChangeFromString(this, "ATV630U07N4");
+            reference.ApplyChanges();
+            var header = new ElveViaFunctions.PRMFileTransfer.PrmStandardHeader();
+            header.SectionCount[0] = 18;
+
+            var data = header.GetData(application.Kernel);
+
+            Assert.Equal(80, data.Length);
+            Assert.Equal("ATV630U07N4", System.Text.Encoding.ASCII.GetString(data, 4, 16).TrimEnd('\0'));
+            Assert.Equal(new byte[] { 1, 0 }, data.Skip(58).Take(2));
+            Assert.Equal(18, data[68]);   // after the 4-byte file size (60) and signature (64) as GetData copies them
+        }
+
+        [Fact]
+        public void TheDtmDataExportStopsAtTheSameHashCheckAndGivesNoPackage()
+        {
+            var run = System.Threading.Tasks.Task.Run(() => application.SystemDevice.ExecuteSynchronousDeviceService("NeraExportDtmDataService"));
+            Form box = null;
+            for (int i = 0; i < 600 && box == null && !run.IsCompleted; i++)
+            {
+                Thread.Sleep(50);
+                box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title);
+            }
+            Assert.NotNull(box);
+            box.BeginInvoke((Action)box.Close);
+            Assert.True(run.Wait(30000));
+            Assert.Empty(run.Result);
         }
 
         [Fact]

@@ -7,7 +7,6 @@ using CommonFmkHmiLib.FlatGridPanel;
 using DD.FM.Architecture;
 using EthetNet;
 using Frame;
-using UIMessagesLibrary.UISpecificMessages;
 using Xunit;
 
 namespace Nera.Tests
@@ -83,6 +82,51 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void TheOptionBoardsDriveProfilesPanelWritesTheChosenFallbackMode()
+        {
+            var application = new FrameApplication().Load();
+            var model = application.FindDevice(DeviceId).ParametersManager;
+
+            using (var window = Open(application, "ProtocolsDriveProfilesPanel"))
+            {
+                var fallback = window.CurrentPanel.Controls[0].Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDownList);
+                Assert.Equal("Freewheel stop", fallback.SelectedItem);
+
+                fallback.SelectedItem = "Ramp stop";
+                Raise(fallback, "OnSelectionChangeCommitted");
+
+                Assert.Equal("RMP", model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#CLL|ATB#Value").AsString());
+            }
+        }
+
+        [Fact]
+        public void TheModbusTcpDiagnosticsAskTheDriveOverTheirOwnConnectionToTheSettingsAddress()
+        {
+            var application = new FrameApplication().Load();
+
+            using (var window = Open(application, "ModbusTcpDiagnosticPanel"))
+            {
+                var values = Find<ListView>(window.CurrentPanel, "Values");
+                Assert.Equal("127.0.0.1", values.Items["ipaddress"].SubItems[1].Text);
+            }
+        }
+
+        [Fact]
+        public void TheDpacPasswordAccessManagementWritesTheModulesSecurityPolicy()
+        {
+            var application = new FrameApplication().Load();
+            var model = application.FindDevice(DeviceId).ParametersManager;
+
+            using (var window = Open(application, "DpacPwdAccessManagementPanel"))
+            {
+                Assert.Equal("8", Find<TextBox>(window.CurrentPanel, "MinimumLength").Text);
+                Find<CheckBox>(window.CurrentPanel, "SecurityEnabled").Checked = true;
+
+                Assert.True(model.GetAttribute("MDL#DeviceParameters|CFG#SecurityPolicyConfiguration|PRM#SecurityPolicyPrmDpac|ATB#SecurityEnabled").AsBoolean());
+            }
+        }
+
+        [Fact]
         public void AParameterAddedToTheIoScannerGridIsInTheModelAndTheOptionBoardsFile()
         {
             var application = new FrameApplication().Load();
@@ -106,22 +150,6 @@ namespace Nera.Tests
             finally
             {
                 DialogBoxAnswers.Provider = null;
-            }
-        }
-
-        [Fact]
-        public void TheFdrTransferWritesTheDrivesCommandOverItsOwnModbusTcpConnectionAndReadsItsState()
-        {
-            var application = new FrameApplication().Load();
-            var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
-
-            using (var window = Open(application, "FDRPanel"))
-            {
-                var presenter = application.GuiManager.GetPanelData("FDRPanel").Presenter;
-                var request = new PerformActionRqst("FDRPanel") { ActionId = "TransferConfiguration", Arguments = 2u };
-
-                Assert.True(((PerformActionRspExt)presenter.TreatCurrentRequest(request)).Success);
-                Assert.Equal(2, Convert.ToInt32(drive.GetParameter(503).Value));
             }
         }
     }

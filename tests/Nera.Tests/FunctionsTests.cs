@@ -63,5 +63,30 @@ namespace Nera.Tests
                 application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
             }
         }
+
+        [Fact]
+        public void SynchronizingAnApmDriveWithItsLockOnHidesTheServicesTabAndDisablesTheDrivesFunctions()
+        {
+            application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_New|CFG#Drive_New|PRM#Drive_Identification|ATB#Drive_Family").ChangeFrom(this, "APMStandard");
+            Environment("CFG#States|CFG#ApplicativeStates|ATB#APMLockEnabled").ChangeFrom(this, true);
+            Environment("CFG#States|CFG#ApplicativeStates|PRM#Synchronized|ATB#value").ChangeFrom(this, "YES");
+
+            Assert.False(DeviceView.TabsPanel.EnableTabService.Of(application.Kernel).IsVisible("DEV#Drive", "ServicesTabPage"));
+            Assert.False(application.FindDevice("DEV#Drive#DeviceModule.DD.Device").FunctionManager.IsFunctionEnabled("Autotune"));
+        }
+
+        [Fact]
+        public void ThePasswordFunctionsFollowTheRightToModifyAndTheDrivesPasswordCode()
+        {
+            var functions = application.Kernel.ElementsProvider.GetElement<FunctionsManagerBrick>("NERA#FunctionModule#FunctionModule.DD.UserFunctions");
+            var allowModification = Environment("CFG#ApplicativeStates|ATB#AllowModification");
+            allowModification.ChangeFrom(this, false);
+            Assert.False(functions.IsFunctionEnabled("RemovePasswordService"));
+
+            application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#CODA|ATB#Value").ChangeFromString(this, "1234", true);
+            allowModification.ChangeFrom(this, true);
+            Assert.True(functions.IsFunctionEnabled("RemovePasswordService"));
+            Assert.False(functions.IsFunctionEnabled("CreatePasswordService"));
+        }
     }
 }

@@ -60,6 +60,26 @@ namespace Nera.Tests
             }
         }
 
+        [Theory]
+        [InlineData("NoFlowUC", "plflsketchviewUserControl1", "PLFL")]
+        [InlineData("BoosterControl", "mppnSketchViewUserControl", "MPPN")]
+        [InlineData("LevelControlHMIPanel", "mppnSketchViewUserControl", "MPPN")]
+        public void APumpSettingsPanelShowsItsParameterAndWritesTheUsersChange(string panelId, string controlName, string code)
+        {
+            var application = new FrameApplication().Load();
+            var value = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#" + code + "|ATB#Value");
+            value.ChangeFrom(this, (ushort)3);
+            using (var window = new MainForm(application))
+            {
+                var control = Find<SketchviewUserControl>(Open(application, window, panelId), controlName);
+                Assert.Equal("3", control.Value.ToString());
+
+                control.Value = "4";
+                typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+                Assert.Equal("4", value.AsString());
+            }
+        }
+
         [Fact]
         public void LevelControlDisplayShowsTheLevelControlMonitoring()
         {
@@ -95,6 +115,32 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void AnActivePumpCharacteristicDrawsTheCurvesUploadedFromTheDrive()
+        {
+            var application = new FrameApplication().Load();
+            Connect(application);
+            application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#PCS|ATB#Value").ChangeFrom(this, (ushort)1);
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var chart = Find<MyChart>(Open(application, window, "PumpCharacteristic"), "chart1");
+                    for (var i = 0; i < 100 && chart.GetSeries("HQ1") == null; i++)
+                    {
+                        System.Threading.Thread.Sleep(50);
+                        Application.DoEvents();
+                    }
+                    Assert.Equal(3, chart.GetSeries("HQ1").Points.Count);
+                    Assert.Equal("m3/h", chart.XAxisTitle);
+                }
+            }
+            finally
+            {
+                Disconnect(application);
+            }
+        }
+
+        [Fact]
         public void DriveIdentificationShowsTheDrivesNewReference()
         {
             var application = new FrameApplication().Load();
@@ -109,6 +155,11 @@ namespace Nera.Tests
         [InlineData("AlarmHistory")]
         [InlineData("IgbtPreConditionUC")]
         [InlineData("MultimeterControl")]
+        [InlineData("InverterBrickPanel")]
+        [InlineData("DiagnosticParameterPanelExtended")]
+        [InlineData("FanMceTestControl")]
+        [InlineData("ThyristorMCE")]
+        [InlineData("IGBTWithMotorMCE")]
         public void DiagnosticPanelOpensFromTheTree(string panelId)
         {
             var application = new FrameApplication().Load();
@@ -116,6 +167,177 @@ namespace Nera.Tests
             {
                 Assert.NotNull(Open(application, window, panelId));
                 Assert.Equal(application.Panels.Single(p => p.Id == panelId).Text, window.MessageLabel.Text);
+            }
+        }
+
+        private static Drive.SimulatedDrive Connect(FrameApplication application)
+        {
+            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect"));
+            return application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+        }
+
+        private static void Disconnect(FrameApplication application)
+        {
+            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+        }
+
+        [Fact]
+        public void APowerSupplyTestRunOnTheDriveReportsTheDrivesResult()
+        {
+            var application = new FrameApplication().Load();
+            var drive = Connect(application);
+            drive.GetParameter("SUPD").Value = 0;
+            drive.GetParameter("SUP5").Value = 240;
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var panel = Open(application, window, "SupplyPowerUC");
+                    Find<Button>(panel, "btnTest").PerformClick();
+
+                    Assert.Equal(NeraSketchViewCommon.DiagnosticTestInfo.TestStatus.Fault.ToString(), Find<Label>(panel, "lblPowerSupplyTestResult").Text);
+                    Assert.Equal("24 Volt", Find<Label>(panel, "lbl24VPowerSupplyVal").Text);
+                    Assert.Equal(0x4F4Bu, drive.GetParameter("MODE").Value);
+                }
+            }
+            finally
+            {
+                Disconnect(application);
+            }
+        }
+
+        [Fact]
+        public void ACounterResetReachesTheDriveAndThePanelShowsTheDrivesCounter()
+        {
+            var application = new FrameApplication().Load();
+            var drive = Connect(application);
+            application.SystemDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel")
+                .ChangeFrom(this, CommonDtmShared.Services.CommParameterEnums.PasswordLevel.EXPERT.ToString());
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var panel = Open(application, window, "DriveCounters");
+                    var tac = Find<MimeRa.Services.CommonServiceUC>(panel, "commonServiceUCTAC").txtBoxParamValue;
+                    Assert.Equal("1234", tac.Text);
+
+                    Find<Button>(panel, "tacReset").PerformClick();
+
+                    Assert.Equal(0u, drive.GetParameter("TAC").Value);
+                    Assert.Equal("0", tac.Text);
+                }
+            }
+            finally
+            {
+                Disconnect(application);
+            }
+        }
+
+        [Fact]
+        public void ADriveReportStoredOnThePcWritesAFileWithTheDrivesReference()
+        {
+            var application = new FrameApplication().Load();
+            application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_Reference").ChangeFrom(this, "ATV630D11N4");
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "NeraDriveReport.xls");
+            System.IO.File.Delete(file);
+            DD.FM.Architecture.DialogBoxAnswers.Provider = (id, data) => id == "MessageDialogBox" ? (object)DD.FM.MsgBt.Ok : null;
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var tab = Open(application, window, "MntReportTabPage");
+                    var save = typeof(MimeRa.Services.DriveReportsControls.MntReportTabPage).GetField("page1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+                    var clicked = (MulticastDelegate)typeof(MimeRa.Services.DriveReportsControls.MntReportSave).GetField("ReportButtonActionClicked", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(save);
+                    clicked.DynamicInvoke("StorePC", file);
+                }
+                Assert.Contains("ATV630D11N4", System.IO.File.ReadAllText(file));
+            }
+            finally
+            {
+                DD.FM.Architecture.DialogBoxAnswers.Provider = null;
+            }
+        }
+
+        [Fact]
+        public void APresetIniExportedImportsBackWithTheSameValues()
+        {
+            var application = new FrameApplication().Load();
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "NeraPreset.ini");
+            System.IO.File.Delete(file);
+            object Choose(GUILibraryInterfaces.DialogBox.FileDialogSettings settings)
+            {
+                settings.SelectedFile = file;
+                return new object[] { (int)GUILibraryInterfaces.DialogBox.DialogBoxResult.COMMAND_SELECT_FILE, settings };
+            }
+            DD.FM.Architecture.DialogBoxAnswers.Provider = (id, data) => id == "MessageDialogBox" ? DD.FM.MsgBt.Ok
+                : id.EndsWith("FileDialog") ? Choose((GUILibraryInterfaces.DialogBox.FileDialogSettings)data[0]) : null;
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var panel = Open(application, window, "PresetSettingPg2");
+                    var hmi = application.GuiManager.GetPanelData("PresetSettingPg2").HMIPresenter;
+                    hmi.SendRequestsSync(new UIMessagesLibrary.UISpecificMessages.PerformActionRqst("PresetSettingPg2") { ActionId = "UpdatePresetParam", Arguments = new object[] { new System.Collections.Generic.List<string> { "ACC" }, true } });
+                    var acc = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#ACC|ATB#Conf0Value");
+                    acc.ChangeFrom(this, (ushort)45);
+                    Find<Button>(panel, "SupplyCtlBtn").PerformClick();
+                    Application.DoEvents();
+
+                    Find<Button>(panel, "btnExport").PerformClick();
+                    acc.ChangeFrom(this, (ushort)10);
+                    Find<Button>(panel, "btnImport").PerformClick();
+
+                    Assert.Equal("[Preset]\r\nACC=45\r\n", System.IO.File.ReadAllText(file));
+                    Assert.Equal("45", acc.AsString());
+                }
+            }
+            finally
+            {
+                DD.FM.Architecture.DialogBoxAnswers.Provider = null;
+            }
+        }
+
+        [Fact]
+        public void TheDiagnosticParametersShowTheDrivesThermalSensors()
+        {
+            var application = new FrameApplication().Load();
+            Connect(application);
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var panel = Open(application, window, "DiagnosticParametersPanel");
+                    Assert.Equal("45%", Find<Label>(panel, "lblTSU1").Text);
+                    Assert.Equal("Sensor Not Applicable", Find<Label>(panel, "lblTSV1").Text);
+                }
+            }
+            finally
+            {
+                Disconnect(application);
+            }
+        }
+
+        [Fact]
+        public void TheAlarmHistoryListsTheAlarmsOfTheDrivesHistoryFile()
+        {
+            var application = new FrameApplication().Load();
+            Connect(application);
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    Open(application, window, "AlarmHistory");
+                    var presenter = application.GuiManager.GetPanelData("AlarmHistory").Presenter;
+                    var response = presenter.TreatCurrentRequest(new UIMessagesLibrary.UISpecificMessages.PerformActionRqst("AlarmHistory") { ActionId = "UploadAlarmHistory" });
+
+                    var alarm = Assert.Single(Assert.IsType<System.Collections.Generic.List<DiagnosticCommon.AlarmInfo>>(((UIMessagesLibrary.UISpecificMessages.PerformActionRspExt)response).Result));
+                    Assert.Equal("01/12/2026", alarm.Date);
+                    Assert.Equal("10:15:00", alarm.TimeStamp);
+                }
+            }
+            finally
+            {
+                Disconnect(application);
             }
         }
 

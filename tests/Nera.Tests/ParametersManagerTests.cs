@@ -109,6 +109,62 @@ namespace Nera.Tests
             Assert.Equal("3", port.TransformRealValueToDisplayedValue(acc, "30"));
             Assert.Equal("35", port.TransformDisplayedValueToRealValue(acc, "3.5"));
             Assert.Equal("Second_0_1", port.GetParameterUnitId(ram.GetParameter("ACC")));
+            Assert.Equal(1, Brick.GetEnumIdsAndPossibleValues(ram.GetParameter("TCC").GetAttribute("Value"))["3C"]);
+        }
+
+        [Fact]
+        public void EthernetFactorySettingsRestoreThePortsAndTheOptionBoardsAddresses()
+        {
+            var port = (IDtmParametersManagerPort)Drive.ParametersManager;
+            Drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#IC01|ATB#Value").ChangeFromString(this, "192", true);
+            Drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#IC11|ATB#Value").ChangeFromString(this, "10", true);
+            port.ExecuteEthernetFCS();
+            Assert.Equal("0", Value("IC01"));
+            Assert.Equal("10", Value("IC11"));   // the option board's only with an EtherNet/IP board in slot A
+
+            application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#NERAOB1_Current|PRM#NERAOB1_Identification|ATB#NERAOB1_Name")
+                .ChangeFromString(this, "EtherNet/IP - ModbusTCP");
+            Brick.BaseHandlerManager.DtmFactorySettingHandler.ExecuteAdvancedEthernetFCS();
+            Assert.Equal("0", Value("IC11"));
+        }
+
+        [Fact]
+        public void OemFactorySettingsRestoreTheValuesTheOemCustomized()
+        {
+            var acc = Drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#ACC|ATB#Value");
+            acc.ChangeFromString(this, "55", true);
+            ((IDtmParametersManagerPort)Drive.ParametersManager).CustomizeOemFactorySettings();
+            acc.ChangeFromString(this, "77", true);
+
+            Brick.BaseHandlerManager.DtmFactorySettingHandler.ExecuteOemFactorySettings();
+            Assert.Equal("55", Value("ACC"));
+            Assert.Equal(55, Brick.ActiveGP.ps3Interpreter.GetParameterCurrentValue("ACC"));
+        }
+
+        private const string NewDrive = "MDL#Topology|CFG#System_New|CFG#Drive_New|PRM#Drive_Identification|ATB#Drive_";
+
+        [Fact]
+        public void AnAppliedTopologyCopiesTheDrivesIdentificationIntoRam()
+        {
+            application.SystemDevice.ParametersManager.GetAttribute(NewDrive + "NCV").ChangeFromString(this, "42");
+            application.SystemDevice.ParametersManager.GetAttribute(NewDrive + "O1CG").ChangeFromString(this, "7");
+
+            application.SystemDevice.ApplyTopology(false);
+            Assert.Equal("42", Value("NCV"));
+            Assert.Equal("7", Value("O1CG"));
+            Assert.Equal(42, Brick.ActiveGP.ps3Interpreter.GetParameterCurrentValue("NCV"));
+            Assert.False(Brick.modifyTopologyInProgress);
+        }
+
+        [Fact]
+        public void TheIdentificationHandlerCopiesTheDrivesIdentificationIntoRam()
+        {
+            application.SystemDevice.ParametersManager.GetAttribute(NewDrive + "VCAL").ChangeFromString(this, "5");
+            application.SystemDevice.ParametersManager.GetAttribute(NewDrive + "SFE1").ChangeFromString(this, "3");
+
+            Brick.BaseHandlerManager.DtmIdentificationParameterHandler.UpdateIdentificationParameters();
+            Assert.Equal("5", Value("VCAL"));
+            Assert.Equal("3", Value("SFE1"));
         }
     }
 }

@@ -26,6 +26,11 @@ namespace Nera.Tests
             return (T)root.Controls.Find(name, true).Single();
         }
 
+        private static System.Collections.Generic.IEnumerable<Control> All(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
         private static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { System.EventArgs.Empty });
@@ -57,19 +62,26 @@ namespace Nera.Tests
             screen.Controls.OfType<DialogBoxCommandBar>().Single().buttonOK.PerformClick();
         }
 
-        /// <summary>The dialog box 001's "HMI personalisation" shows, opened by its id through the GUI manager on this thread.</summary>
+        /// <summary>Menu "HMI personalisation" (001's service) shows the dialog box; the user's edits run on its thread until it closes.</summary>
         private void RunDialog(System.Action<Control> user)
         {
-            using (var form = new Form())
+            var service = (ArchitectureLayer.Services.AsynchronousService)application.FindDevice("DEV#Drive#DeviceModule.DD.Device").GetService("FunctionPersonalisationId");
+            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "HMI personalisation"));
+            var screen = WaitFor(() => Application.OpenForms.Cast<Form>().SelectMany(All).OfType<NeraPersonalisationScreen>().FirstOrDefault());
+            screen.Invoke((System.Action)(() =>
             {
-                var screen = application.GuiManager.OpenPanel(DialogId);
-                Assert.IsAssignableFrom<NeraPersonalisationScreen>(screen);
-                screen.Dock = DockStyle.Fill;
-                form.Controls.Add(screen);
-                form.Show();
-                user(screen);
-                application.GuiManager.ReleasePanel(DialogId);
-            }
+                try { user(screen); }
+                finally { screen.FindForm().Close(); }
+            }));
+            WaitFor(() => service.IsRunning ? null : service);
+        }
+
+        private static T WaitFor<T>(System.Func<T> found) where T : class
+        {
+            T result = null;
+            for (int i = 0; i < 200 && (result = found()) == null; i++) System.Threading.Thread.Sleep(50);
+            Assert.NotNull(result);
+            return result;
         }
 
         [Fact]
@@ -120,6 +132,38 @@ namespace Nera.Tests
 
                 Assert.Equal(new[] { true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, false }, added.ToArray());
             });
+        }
+
+        [Fact]
+        public void TheAlarmParameterDialogSavesTheParametersCheckedInIt()
+        {
+            var service = (ArchitectureLayer.Services.AsynchronousService)application.FindDevice("DEV#Drive#DeviceModule.DD.Device").GetService("ConfigureAlarmParameterService");
+            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Configure alarm parameters"));
+            var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Alarm parameters"));
+            box.Invoke((System.Action)(() =>
+            {
+                // Offered checked: the first parameters of the default menu; the user leaves only HSP checked.
+                var nodes = All(box).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()).ToList();
+                Assert.Equal(new[] { "ACC", "DEC", "HSP", "LSP" }, nodes.Where(n => n.Checked).Select(n => (string)n.Tag));
+                nodes.ForEach(n => n.Checked = (string)n.Tag == "HSP");
+                All(box).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            }));
+            WaitFor(() => service.IsRunning ? null : service);
+
+            Assert.Equal(new[] { "HSP" }, Model.GetGroup("DiagnosticCurrentAlarmParameters").GetParameters().Select(p => p.Id));
+            Assert.Empty(Model.GetGroup("DiagnosticCurrentFaultParameters").GetParameters());
+        }
+
+        [Fact]
+        public void TheApmCustomTabOfAnApmDriveFallsBackToThePanelBuilderTabWithoutTheServiceLevel()
+        {
+            application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_New|CFG#Drive_New|PRM#Drive_Identification|ATB#Drive_Family").ChangeFrom(this, "APMStandard");
+
+            Assert.Equal(new object[] { true }, application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "APM custom tab")));
+
+            var tabs = DeviceView.TabsPanel.EnableTabService.Of(application.Kernel);
+            Assert.Equal("PanelBuilderTab", tabs.ActiveTab("DEV#Drive$DEV#MCE"));
+            Assert.Null(tabs.ActiveTab("DEV#Drive$DEV#APMSEModule"));
         }
 
         [Fact]

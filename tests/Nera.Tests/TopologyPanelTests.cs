@@ -51,12 +51,31 @@ namespace Nera.Tests
         }
 
         [Fact]
-        public void ExportTopologyWritesTheCurrentDrivesReferenceToTheChosenTextFile()
+        public void ApplyingATopologyLoadsTheDriveModuleOfItsVgpWithTheServicesModule()
+        {
+            var application = new FrameApplication().Load();
+            var topology = application.Kernel.ElementsProvider.GetElement<ParametersManagerBrick>("NERA#SystemDeviceModule#SystemDeviceModule.CD.ParameterModel");
+            const string drive = "MDL#Topology|CFG#System_Temp|CFG#Drive_Temp|PRM#Drive_Identification|ATB#";
+            topology.GetAttribute(drive + "Drive_VGP").ChangeFromString(this, "17");
+            topology.GetAttribute(drive + "Drive_Family").ChangeFromString(this, "Standard");
+
+            application.SystemDevice.ApplyTopology(false);
+
+            Assert.Equal("data\\Drive.V18", topology.GetAttribute("MDL#Topology|CFG#System_Current|CFG#Drive_Current|ATB#DeviceModuleToLoad").AsString());
+            var loaded = (System.Collections.Generic.Dictionary<string, string>)application.SystemDevice.LastTopologyUpdate[1];
+            Assert.Equal("data\\Drive.V18", loaded["DEV#Drive"]);
+            Assert.Equal("data\\DriveServicesModule", loaded["DEV#Drive$DEV#Services"]);
+        }
+
+        [Theory]
+        [InlineData(".txt")]
+        [InlineData(".xls")]
+        public void ExportTopologyWritesTheCurrentDrivesReferenceToTheChosenTextOrExcelFile(string extension)
         {
             var application = new FrameApplication().Load();
             var topology = application.Kernel.ElementsProvider.GetElement<ParametersManagerBrick>("NERA#SystemDeviceModule#SystemDeviceModule.CD.ParameterModel");
             topology.GetAttribute("MDL#Topology|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_Reference").ChangeFromString(this, "ATV630U15N4");
-            var file = Path.Combine(Path.GetTempPath(), "nera-topology-" + System.Guid.NewGuid().ToString("N") + ".txt");
+            var file = Path.Combine(Path.GetTempPath(), "nera-topology-" + System.Guid.NewGuid().ToString("N") + extension);
             DialogBoxAnswers.Provider = (id, data) => id == "SaveFileDialog" ? new object[] { 1, new FileDialogSettings(id, "", "", "", false) { SelectedFile = file } }
                 : id == "MessageDialogBox" ? (object)DD.FM.MsgBt.Yes : null;
             try

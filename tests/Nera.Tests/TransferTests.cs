@@ -11,8 +11,6 @@ namespace Nera.Tests
 {
     public class TransferTests : System.IDisposable
     {
-        /// <summary>Left at the deadline: the password is asked and accepted (ProtectionUnlock answers true), yet UploadDriveV1 never reaches LoadFromDevice and the run answers false (to trace).</summary>
-        private const string Pending = "Upload from a locked drive answers false after the unlock: to trace";
         private const string HspPath = "MDL#DeviceParameters|CFG#RAM|PRM#HSP|ATB#Value";
         private readonly FrameApplication application = new FrameApplication().Load();
         private readonly System.Collections.Concurrent.ConcurrentQueue<string> asked = new System.Collections.Concurrent.ConcurrentQueue<string>();
@@ -63,7 +61,7 @@ namespace Nera.Tests
             }
         }
 
-        [Fact(Skip = "The upload reads the model's RAM|O1CT, which the data lacks; adding it breaks the brick's other paths: to trace")]
+        [Fact]
         public void AConfigurationChangedOnTheDriveUploadsIntoTheModel()
         {
             Drive.GetParameter("HSP").Value = 555;
@@ -83,7 +81,7 @@ namespace Nera.Tests
             Assert.Equal(455u, Drive.GetParameter("HSP").Value);
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void AnUploadFromALockedDriveAsksForItsPassword()
         {
             Drive.SetPassword("1234", true);

@@ -6,11 +6,11 @@ using DD.SysDev.Architecture;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations;
 using ParametersManager.Valorizations.Attributes;
-using ParametersManager.Valorizations.Elements;
 using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Parameters;
 using ParametersManager.Valorizations.Configurations;
 using DD.ProtMgr.Architecture;
+using NeraDeviceServicesV1.Common;
 
 namespace JalteMex.Connect
 {

@@ -20,7 +20,8 @@ namespace JalteMex.Download
     /// "DownloadDevice": the drive's download, which 025's NeraDownloadProduct ("DownloadSystem") runs on each
     /// sub-device and reads { succeeded } from. The reverse of UploadDriveV1: the operation check
     /// ("CheckOperationAllowed" "Download"), the drive's password when it is locked, then each configuration file
-    /// of the model (its encoder's content) as a "/Custom/Conf0/&lt;file&gt;.cfg" record of Conf.pck, zipped and
+    /// of the model (its encoder's content) as a "/Custom/Conf0/&lt;file&gt;.cfg" record of Conf.pck ("/Custom/ConfCmn/" for the
+    /// files common to every configuration), zipped and
     /// written to User:/Drive/Conf/ConfPackage.cfg.
     /// </summary>
     [DefaultServiceAttribute(true)]
@@ -31,6 +32,12 @@ namespace JalteMex.Download
         private const string CheckOperationAllowedServiceId = "CheckOperationAllowed";
         private const string DownloadOperation = "Download";
         private const string ConfFolder = "/Custom/Conf0/";
+
+        /// <summary>The files common to every configuration, kept in "/Custom/ConfCmn/" (as UploadDriveV1 and the export name them).</summary>
+        private static readonly string[] confCommonFiles =
+        {
+            "CfgCommonNotFactVar", "CfgCommonPrm", "CfgParametersProtectionVar", "CfgHmiConfigurationsNameVar", "CfgBaseNotFactVar",
+        };
 
         private readonly IDeviceBrick deviceBrick;
         private readonly IDeviceBrick systemDeviceBrick;
@@ -146,7 +153,7 @@ namespace JalteMex.Download
                 {
                     continue;
                 }
-                byte[] fileName = Encoding.ASCII.GetBytes(ConfFolder + fileKey + ".cfg");
+                byte[] fileName = Encoding.ASCII.GetBytes((Array.IndexOf(confCommonFiles, fileKey) >= 0 ? "/Custom/ConfCmn/" : ConfFolder) + fileKey + ".cfg");
                 byte[] lengthOfFile = BitConverter.GetBytes((uint)fileData.Length);
                 Array.Reverse(lengthOfFile);
                 pck.WriteByte((byte)fileName.Length);

@@ -2,7 +2,6 @@
 
 using ArchitectureLayer.Architecture;
 using ArchitectureLayer.Services;
-using CommonDtmShared.CommonDtmSystemBrick;
 using DD.FM;
 using DD.FM.Architecture;
 using DD.SysDev.Architecture;
@@ -17,7 +16,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using DiagnosisEnums = NERADeviceServicesV1.Enums.DiagnosisEnums;
 
 #endregion
 

@@ -2,9 +2,9 @@
 using ArchitectureLayer.Architecture;
 using ArchitectureLayer.Services;
 using Atv61Interpreter;
-using CommonDtmShared.CommonDtmSystemBrick;
 using CommonDtmShared.DeviceConversion.ConversionSummary;
 using DD.FM;
+using DD.FM.Architecture;
 using Newtonsoft.Json;
 using ElviLia.TopologyPanel;
 using NERADeviceServicesV1.DeviceConversion;
@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.IO;
 using DD.SysDev.System;
 using CommonDtmShared.DeviceConversion;
-using NERADeviceServicesV1.Enums;
 using Convert = System.Convert;
 using ConversionResult = CommonDtmShared.DeviceConversion.ConversionSummary.ConversionResult;
 #endregion

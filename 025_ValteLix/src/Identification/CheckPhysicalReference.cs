@@ -14,7 +14,6 @@ using DD.SysDev.Architecture;
 using CommonDtmShared;
 
 using ValteLix.Properties;
-using ParametersManager.ParameterTemplates;
 using ArchitectureLayer.Architecture;
 using DriveTransportServices;
 

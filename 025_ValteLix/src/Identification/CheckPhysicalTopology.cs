@@ -6,7 +6,6 @@ using System.Globalization;
 using ArchitectureLayer.Services;
 using DD.FM;
 using DD.FM.Architecture;
-using DD.FM.Architecture.Components;
 using DD.SysDev.Architecture;
 using DD.SysDev.System;
 using DriveTransportServices.DriveTransportTypes;

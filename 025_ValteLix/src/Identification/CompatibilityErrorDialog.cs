@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DD.Kernel.PanelContent;
 using ParametersManager.Valorizations.Attributes;
 using ValteLix.Properties;
 using System.Drawing;

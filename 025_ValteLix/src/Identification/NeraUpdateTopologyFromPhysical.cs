@@ -23,7 +23,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using ArchitectureLayer.Architecture;
 using CommonDtmShared.PanelBuilder;
-using DriveTransportServices.Services;
 
 namespace ValteLix.Identification
 {

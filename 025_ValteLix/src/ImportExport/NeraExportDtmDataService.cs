@@ -5,25 +5,17 @@ using ArchitectureLayer.Services;
 using CommonDtmServices.ImportExport;
 using DllCheckSumManager;
 using DD.SysDev.Architecture;
-using Kernel.Realization;
 using NeraChecksumManager;
-using ParametersManager.DatasetsStorage;
 using ParametersManager.Valorizations.Attributes;
-using ParametersManager.Valorizations.Attributes.Extractors;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using CommonDtmComponent;
 using CommonDtmShared;
 using CommonDtmShared.Common;
-using CommonDtmShared.FactorySettings;
+using FactorySettingsOptions = CommonDtmShared.FactorySettings.FactorySettingsOptions;
 using ValteLix.Identification;
-using ParametersManager.Models;
 using CommonParametersManager;
-using CommonParametersManager.Attributes;
-using CommonParametersManager.Parameters;
-using CommonParametersManager.RealizationBases;
-using Kernel.Managers;
 
 namespace ValteLix.ImportExport
 {

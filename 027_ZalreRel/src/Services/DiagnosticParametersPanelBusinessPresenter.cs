@@ -566,6 +566,11 @@ namespace ZalreRel.Services
             _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
             passwordLevel = environment?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
             sizeAttrribute = ramConfiguration?.GetParameter("SIZE")?.GetAttribute("Value");
+            brickPosition = environment?.GetAttribute(DiagnosticParameterInfo.BrickPositionPath);
+            if (brickPosition != null)
+            {
+                brickPosition.ValueChanged += BrickPosAttributeValueChanged;
+            }
             if (_synchronizedAttribute != null)
             {
                 _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
@@ -582,6 +587,10 @@ namespace ZalreRel.Services
             if (sizeAttrribute != null)
             {
                 sizeAttrribute.ValueChanged -= sizeAttrribute_ValueChanged;
+            }
+            if (brickPosition != null)
+            {
+                brickPosition.ValueChanged -= BrickPosAttributeValueChanged;
             }
             if (_synchronizedAttribute != null)
             {

@@ -100,6 +100,11 @@ namespace ZalreRel.Services
             {
                 _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
             }
+            brickPosition = environment?.GetAttribute(DiagnosticParameterInfo.BrickPositionPath);
+            if (brickPosition != null)
+            {
+                brickPosition.ValueChanged += BrickPosAttributeValueChanged;
+            }
             return base.InitializePresenter(id);
         }
 
@@ -115,6 +120,10 @@ namespace ZalreRel.Services
             if (_synchronizedAttribute != null)
             {
                 _synchronizedAttribute.ValueChanged -= SynchronizedAttributeValueChanged;
+            }
+            if (brickPosition != null)
+            {
+                brickPosition.ValueChanged -= BrickPosAttributeValueChanged;
             }
 
             brickInverDatas = null;

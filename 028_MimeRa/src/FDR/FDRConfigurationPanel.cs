@@ -1,4 +1,5 @@
 using CommonDtmPanels.Ethernet.Settings;
+using GUILibraryInterfaces.UIPresenter;
 using System.Windows.Forms;
 
 namespace MimeRa.FDR
@@ -22,6 +23,11 @@ namespace MimeRa.FDR
             else if (this.PanelId == "FDRPanel")
                 this.IsFDRAdvancedPanel = false;
             base.BuildLayout(context);
+        }
+
+        public override HMIPresenter CreateHMIPresenter(string id)
+        {
+            return SketchViewPresenter ?? (SketchViewPresenter = new FDRPanelPresenter(id, this));
         }
     }
 }

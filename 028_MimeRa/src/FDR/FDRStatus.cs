@@ -66,6 +66,11 @@ namespace MimeRa.FDR
             InitializeComponent();
         }
 
+        public override GUILibraryInterfaces.UIPresenter.HMIPresenter CreateHMIPresenter(string id)
+        {
+            return SketchViewPresenter ?? (SketchViewPresenter = new FDRStatusPresenter(id, this));
+        }
+
         /// <summary>
         /// Designer components are released only when disposing is true; the base call always runs.
         /// </summary>

@@ -14,7 +14,7 @@ namespace MimeRa.FDR
     /// Presenter for the device-replacement panel; it forwards model events to the panel and sends
     /// get, set and action requests on its behalf.
     /// </summary>
-    internal class FDRPanelPresenter : SketchViewBasePresenter
+    internal class FDRPanelPresenter : SketchViewBasePresenter, IFdrHMIPresenter
     {
         #region Variables
 

@@ -39,6 +39,18 @@ namespace CommonDtmShared
             return device?.ParametersManager?.GetModel("DeviceParameters")?.GetConfiguration("EtherNetFileRelatedParameters")?.GetParameter(parameterId)?.GetAttributeValue("Value");
         }
 
+        /// <summary>The same, for callers that hold the device by its interface.</summary>
+        public bool ReadDeviceStateParamOffline(DD.SysDev.Architecture.IDeviceBrick device, string attributeId)
+        {
+            return ReadDeviceStateParamOffline(device as DD.SysDev.Architecture.DeviceBrick, attributeId);
+        }
+
+        /// <summary>The same, for callers that hold the device by its interface.</summary>
+        public string GetFilePathForEthernet(DD.SysDev.Architecture.IDeviceBrick device, string parameterId)
+        {
+            return GetFilePathForEthernet(device as DD.SysDev.Architecture.DeviceBrick, parameterId);
+        }
+
         /// <summary>Swaps each pair of bytes (drive words are big-endian): {00,03,01,02} gives {03,00,02,01}.</summary>
         public static byte[] SwapAlternateBytes(byte[] values)
         {

@@ -17,14 +17,15 @@ namespace CommonFmkHmiLib
     {
         private static readonly string[] Settings = { "EnableFDR", "SynchroMode", "SynchroDirection", "TransferConfiguration", "AutomaticSynchroCycle", "FaultBreakDown" };
 
-        private readonly TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, AutoScroll = true };
+        private readonly TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 3 };
         private readonly Dictionary<string, Control> controls = new Dictionary<string, Control>();
         private readonly Dictionary<string, Label> marks = new Dictionary<string, Label>();
-        private readonly Button transferButton = new Button { Text = "Transfer", AutoSize = true };
+        private readonly Button transferButton = new Button { Text = "Transfer", Name = "Transfer", AutoSize = true };
         private bool updating;
 
         public FDRPanel()
         {
+            AutoScroll = true;
             Controls.Add(table);
             transferButton.Click += (sender, e) => ExecuteTransfer();
         }
@@ -51,7 +52,7 @@ namespace CommonFmkHmiLib
             table.Controls.Clear();
             controls.Clear();
             marks.Clear();
-            var infos = (SketchViewPresenter.GetInfo("GetFdrInfo") as IEnumerable<GetInfoRsp>) ?? new GetInfoRsp[0];
+            var infos = ((SketchViewPresenter as IFdrHMIPresenter)?.GetInfo() as IEnumerable<GetInfoRsp>) ?? new GetInfoRsp[0];
             foreach (var info in infos.Where(i => Settings.Contains(i.InfoId)))
             {
                 AddSetting(info.InfoId, info.Value as FDRData);
@@ -84,6 +85,7 @@ namespace CommonFmkHmiLib
                 text.Leave += (sender, e) => SendValue(id, text.Text);
                 control = text;
             }
+            control.Name = id;
             controls[id] = control;
             marks[id] = new Label { AutoSize = true, ForeColor = Color.DarkOrange, Text = data != null && (data.modifiedValue || data.modifiedValueCv) ? "*" : string.Empty };
             table.Controls.Add(new Label { Text = id, AutoSize = true, Anchor = AnchorStyles.Left });
@@ -95,7 +97,7 @@ namespace CommonFmkHmiLib
         {
             if (!updating)
             {
-                (SketchViewPresenter as FdrHMIPresenter)?.UpdateControlValueToModel(id, value);
+                (SketchViewPresenter as IFdrHMIPresenter)?.UpdateControlValueToModel(id, value);
             }
         }
 
@@ -105,7 +107,7 @@ namespace CommonFmkHmiLib
             if (combo != null && combo.SelectedIndex >= 0)
             {
                 transferButton.Enabled = false;
-                (SketchViewPresenter as FdrHMIPresenter)?.ExecuteFdrAction("TransferConfiguration", (uint)combo.SelectedIndex);
+                (SketchViewPresenter as IFdrHMIPresenter)?.ExecuteFdrAction("TransferConfiguration", (uint)combo.SelectedIndex);
             }
         }
 

@@ -9,11 +9,16 @@ using UIMessagesLibrary.UISpecificMessages;
 
 namespace CommonFmkHmiLib
 {
-    public class FdrHMIPresenter : SketchViewBasePresenter
+    public class FdrHMIPresenter : SketchViewBasePresenter, IFdrHMIPresenter
     {
         public FdrHMIPresenter(string panelId, PanelContainer panel)
             : base(panelId, panel)
         {
+        }
+
+        public object GetInfo()
+        {
+            return GetInfo("GetFdrInfo");
         }
 
         public bool UpdateControlValueToModel(string id, object value)

@@ -110,6 +110,42 @@ namespace ZalreRel.Services.DriveAutoTest
              }
         }
 
+        private IAttribute driveFirmWareAtb;
+
+        /// <summary>
+        /// Finds the drive device, the drive's identification (topology), the drive report's fan test group and
+        /// checkbox, and the Environment states; follows the synchronized state, the checkbox and the drive's
+        /// firmware version, which ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            _deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            systemDevice = kernel.ElementsProvider.GetElement<ISystemDevice>(SystemBrickPath);
+            driveIdentParamCurrent = systemDevice?.ParametersManager?.GetElement("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification") as IParameter;
+            var model = _deviceBrick?.ParametersManager?.GetModel(DEVICE_PARAMETERS_MODEL);
+            fanTestGroup = model?.GetGroup("FAN Test");
+            cbCounterAttrib = model?.GetConfiguration("MaintenanceReportCfg")?.GetParameter("CBFANTest")?.GetAttribute("Value");
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            testInProgressAttribute = environment?.GetAttribute(TestInProgress);
+            passwordLevel = environment?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            driveFirmWareAtb = driveIdentParamCurrent?.GetAttribute("Drive_Firmware Version");
+            driveFirmWareAtb_ValueChanged(this, driveFirmWareAtb);
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (cbCounterAttrib != null)
+            {
+                cbCounterAttrib.ValueChanged += cbCounterAttrib_ValueChanged;
+            }
+            if (driveFirmWareAtb != null)
+            {
+                driveFirmWareAtb.ValueChanged += driveFirmWareAtb_ValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
         /// <summary>
         /// Releases the presenter.
         /// </summary>
@@ -125,6 +161,10 @@ namespace ZalreRel.Services.DriveAutoTest
             if (cbCounterAttrib != null)
             {
                 cbCounterAttrib.ValueChanged -= cbCounterAttrib_ValueChanged;
+            }
+            if (driveFirmWareAtb != null)
+            {
+                driveFirmWareAtb.ValueChanged -= driveFirmWareAtb_ValueChanged;
             }
             return base.ReleasePresenter();
         }

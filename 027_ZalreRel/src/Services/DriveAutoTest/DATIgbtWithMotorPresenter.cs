@@ -57,6 +57,46 @@ namespace ZalreRel.Services.DriveAutoTest
         private IAttribute passwordLevel;
 
         /// <summary>
+        /// Finds the drive device, the functions manager (safety pop-ups), the drive report's IGBT test groups
+        /// and checkboxes, and the Environment states; follows the synchronized state and the checkboxes, which
+        /// ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            this.deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            this.functionsManager = kernel.ElementsProvider.GetElement<FunctionsManagerBrick>(kernel.DomainId + "#" + FunctionsManagerBrickPath);
+            var model = this.deviceBrick?.ParametersManager?.GetModel(DEVICE_PARAMETERS_MODEL);
+            this.igbtWOMGroup = model?.GetGroup("AutoTest without Motor");
+            this.igbtWMGroup = model?.GetGroup("AutoTest with Motor");
+            this.igbtMANGroup = model?.GetGroup("Manual Test");
+            this.configMntReport = model?.GetConfiguration("MaintenanceReportCfg");
+            this.cbMotorAttribute = this.configMntReport?.GetParameter("CBWMTest")?.GetAttribute("Value");
+            this.cbWOMAttribute = this.configMntReport?.GetParameter("CBWOMTest")?.GetAttribute("Value");
+            this.cbManulAttribute = this.configMntReport?.GetParameter("CBMANTest")?.GetAttribute("Value");
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            this.synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            this.testInProgressAttribute = environment?.GetAttribute(TestInProgress);
+            this.passwordLevel = environment?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            if (this.synchronizedAttribute != null)
+            {
+                this.synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (this.cbMotorAttribute != null)
+            {
+                this.cbMotorAttribute.ValueChanged += this.cbMotorAttribute_ValueChanged;
+            }
+            if (this.cbWOMAttribute != null)
+            {
+                this.cbWOMAttribute.ValueChanged += this.cbMotorAttribute_ValueChanged;
+            }
+            if (this.cbManulAttribute != null)
+            {
+                this.cbManulAttribute.ValueChanged += this.cbMotorAttribute_ValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Release the presenter.
         /// </summary>
         /// <returns>True if the release succeeds.</returns>
@@ -575,7 +615,7 @@ namespace ZalreRel.Services.DriveAutoTest
 
                     if (this.configMntReport != null)
                     {
-                        var resultIgbtWmComplete = this.configMntReport.GetParameter("IGBT TestResult-WOM").GetAttribute("Value");
+                        var resultIgbtWmComplete = this.configMntReport.GetParameter("IGBT TestResult-WM").GetAttribute("Value");
                         var resultsIgbtWm = binaryResult[0] == '0' ? "OK" : "NOK";
                         resultIgbtWmComplete.ChangeFrom(this, resultsIgbtWm, true);
 

@@ -205,6 +205,60 @@ namespace ZalreRel.Services.DriveAutoTest
         }
 
         /// <summary>
+        /// Finds the drive device, the functions manager (safety pop-ups), its RAM brick counters (PWIC, PWRC,
+        /// BAFC) and size, the drive report's IGBT test groups and checkboxes, and the Environment states
+        /// (synchronized, test in progress, password level, brick position); follows them until ReleasePresenter.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            this._deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            this._functionManager = kernel.ElementsProvider.GetElement<FunctionsManagerBrick>(kernel.DomainId + "#" + FunctionsManagerBrickPath);
+            var model = this._deviceBrick?.ParametersManager?.GetModel(DEVICE_PARAMETERS_MODEL);
+            this.igbtWOMGroup = model?.GetGroup("AutoTest without Motor");
+            this.igbtWMGroup = model?.GetGroup("AutoTest with Motor");
+            this.igbtMANGroup = model?.GetGroup("Manual Test");
+            this.configMntReport = model?.GetConfiguration("MaintenanceReportCfg");
+            this.cbMotorAttribute = this.configMntReport?.GetParameter("CBWMTest")?.GetAttribute("Value");
+            this.cbWOMAttribute = this.configMntReport?.GetParameter("CBWOMTest")?.GetAttribute("Value");
+            this.cbManulAttribute = this.configMntReport?.GetParameter("CBMANTest")?.GetAttribute("Value");
+            this.ramConfiguration = model?.GetConfiguration("RAM");
+            this.pwicParameter = this.ramConfiguration?.GetParameter("PWIC");
+            this.pwrcParameter = this.ramConfiguration?.GetParameter("PWRC");
+            this.bfacParameter = this.ramConfiguration?.GetParameter("BAFC");
+            this.driveSizeAttribute = this.ramConfiguration?.GetParameter("SIZE")?.GetAttribute("Value");
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            this._synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            this.testInProgressAttribute = environment?.GetAttribute(TestInProgress);
+            this.passwordLevel = environment?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            this.brickPosition = environment?.GetAttribute(DiagnosticParameterInfo.BrickPositionPath);
+            if (this._synchronizedAttribute != null)
+            {
+                this._synchronizedAttribute.ValueChanged += this.SynchronizedAttributeValueChanged;
+            }
+            if (this.cbMotorAttribute != null)
+            {
+                this.cbMotorAttribute.ValueChanged += this.cbMotorAttribute_ValueChanged;
+            }
+            if (this.cbWOMAttribute != null)
+            {
+                this.cbWOMAttribute.ValueChanged += this.cbMotorAttribute_ValueChanged;
+            }
+            if (this.cbManulAttribute != null)
+            {
+                this.cbManulAttribute.ValueChanged += this.cbMotorAttribute_ValueChanged;
+            }
+            if (this.driveSizeAttribute != null)
+            {
+                this.driveSizeAttribute.ValueChanged += this.driveSizeAttribute_ValueChanged;
+            }
+            if (this.brickPosition != null)
+            {
+                this.brickPosition.ValueChanged += this.BrickPosAttributeValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Releases the presenter.
         /// </summary>
         /// <returns>
@@ -237,6 +291,11 @@ namespace ZalreRel.Services.DriveAutoTest
             if (this.driveSizeAttribute != null)
             {
                 this.driveSizeAttribute.ValueChanged -= this.driveSizeAttribute_ValueChanged;
+            }
+
+            if (this.brickPosition != null)
+            {
+                this.brickPosition.ValueChanged -= this.BrickPosAttributeValueChanged;
             }
 
             if (this.brickDataInfo != null)

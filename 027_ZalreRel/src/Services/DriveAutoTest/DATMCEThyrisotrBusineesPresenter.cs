@@ -113,6 +113,48 @@ namespace ZalreRel.Services.DriveAutoTest
             return isExpertLevel;
         }
         /// <summary>
+        /// Finds the drive device, its RAM brick counters (PWIC, PWRC, BAFC) and size, the drive's identification
+        /// (topology), the drive report's thyristor test group and checkbox, and the Environment states
+        /// (synchronized, test in progress, password level, brick position); follows them until ReleasePresenter.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            _deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            systemDevice = kernel.ElementsProvider.GetElement<ISystemDevice>(SystemBrickPath);
+            driveIdentParam = systemDevice?.ParametersManager?.GetElement("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification") as IParameter;
+            var model = _deviceBrick?.ParametersManager?.GetModel(DEVICE_PARAMETERS_MODEL);
+            thyristorGroup = model?.GetGroup("Thyristor Test");
+            cbCounterAttrib = model?.GetConfiguration("MaintenanceReportCfg")?.GetParameter("CBTHYTest")?.GetAttribute("Value");
+            ramConfiguration = model?.GetConfiguration("RAM");
+            pwicParameter = ramConfiguration?.GetParameter("PWIC");
+            pwrcParameter = ramConfiguration?.GetParameter("PWRC");
+            bfacParameter = ramConfiguration?.GetParameter("BAFC");
+            driveSizeAttribute = ramConfiguration?.GetParameter("SIZE")?.GetAttribute("Value");
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            testInProgressAttribute = environment?.GetAttribute(TestInProgress);
+            passwordLevel = environment?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            brickPosition = environment?.GetAttribute(DiagnosticParameterInfo.BrickPositionPath);
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (cbCounterAttrib != null)
+            {
+                cbCounterAttrib.ValueChanged += cbCounterAttrib_ValueChanged;
+            }
+            if (driveSizeAttribute != null)
+            {
+                driveSizeAttribute.ValueChanged += driveSizeAttribute_ValueChanged;
+            }
+            if (brickPosition != null)
+            {
+                brickPosition.ValueChanged += BrickPosAttributeValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Handlers are detached here so the released presenter stops reacting to attribute
         /// changes.
         /// </summary>
@@ -125,6 +167,14 @@ namespace ZalreRel.Services.DriveAutoTest
             if (_synchronizedAttribute != null)
             {
                 _synchronizedAttribute.ValueChanged -= SynchronizedAttributeValueChanged;
+            }
+            if (driveSizeAttribute != null)
+            {
+                driveSizeAttribute.ValueChanged -= driveSizeAttribute_ValueChanged;
+            }
+            if (brickPosition != null)
+            {
+                brickPosition.ValueChanged -= BrickPosAttributeValueChanged;
             }
             return base.ReleasePresenter();
         }

@@ -98,6 +98,56 @@ namespace ZalreRel.Services.DriveAutoTest
                 currentFirmwareVersion= attribute.AsString();
             }
         }
+        private IAttribute driveFirmWareAtb;
+
+        /// <summary>
+        /// Finds the drive device, its RAM brick counters (PWIC, PWRC, BAFC) and size, the drive's identification
+        /// (topology), the drive report's fan test group and checkbox, and the Environment states (synchronized,
+        /// test in progress, password level, brick position); follows them until ReleasePresenter.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            _deviceBrick = kernel.ElementsProvider.GetElement<DD.SysDev.Architecture.IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            systemDevice = kernel.ElementsProvider.GetElement<DD.SysDev.Architecture.ISystemDevice>(SystemBrickPath);
+            driveIdentParamCurrent = systemDevice?.ParametersManager?.GetElement("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification") as ParametersManager.Valorizations.Parameters.IParameter;
+            var model = _deviceBrick?.ParametersManager?.GetModel(DEVICE_PARAMETERS_MODEL);
+            fanTestGroup = model?.GetGroup("FAN Test");
+            cbCounterAttrib = model?.GetConfiguration("MaintenanceReportCfg")?.GetParameter("CBFANTest")?.GetAttribute("Value");
+            _ramConfiguration = model?.GetConfiguration("RAM");
+            pwicParameter = _ramConfiguration?.GetParameter("PWIC");
+            pwrcParameter = _ramConfiguration?.GetParameter("PWRC");
+            bfacParameter = _ramConfiguration?.GetParameter("BAFC");
+            sizeAttrribute = _ramConfiguration?.GetParameter("SIZE")?.GetAttribute("Value");
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            testInProgressAttribute = environment?.GetAttribute(TestInProgress);
+            passwordLevel = environment?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            brickPosition = environment?.GetAttribute(DiagnosticParameterInfo.BrickPositionPath);
+            driveFirmWareAtb = driveIdentParamCurrent?.GetAttribute("Drive_Firmware Version");
+            driveFirmWareAtb_ValueChanged(this, driveFirmWareAtb);
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (cbCounterAttrib != null)
+            {
+                cbCounterAttrib.ValueChanged += cbCounterAttrib_ValueChanged;
+            }
+            if (sizeAttrribute != null)
+            {
+                sizeAttrribute.ValueChanged += sizeAttrribute_ValueChanged;
+            }
+            if (brickPosition != null)
+            {
+                brickPosition.ValueChanged += BrickPosAttributeValueChanged;
+            }
+            if (driveFirmWareAtb != null)
+            {
+                driveFirmWareAtb.ValueChanged += driveFirmWareAtb_ValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
         /// <summary>
         /// Unhooks the handlers this presenter added, so the attributes do not keep it alive or
         /// call it after release.
@@ -119,6 +169,14 @@ namespace ZalreRel.Services.DriveAutoTest
             if (sizeAttrribute != null)
             {
                 sizeAttrribute.ValueChanged -= sizeAttrribute_ValueChanged;
+            }
+            if (brickPosition != null)
+            {
+                brickPosition.ValueChanged -= BrickPosAttributeValueChanged;
+            }
+            if (driveFirmWareAtb != null)
+            {
+                driveFirmWareAtb.ValueChanged -= driveFirmWareAtb_ValueChanged;
             }
             return base.ReleasePresenter();
         }

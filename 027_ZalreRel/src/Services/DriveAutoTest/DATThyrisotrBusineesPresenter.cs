@@ -88,6 +88,34 @@ namespace ZalreRel.Services.DriveAutoTest
         }
 
         /// <summary>
+        /// Finds the drive device, the drive's identification (topology), the drive report's thyristor test group
+        /// and checkbox, and the Environment states; follows the synchronized state and the checkbox, which
+        /// ReleasePresenter stops.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            _deviceBrick = kernel.ElementsProvider.GetElement<IDeviceBrick>(kernel.DomainId + "#" + DeviceBrickPath);
+            systemDevice = kernel.ElementsProvider.GetElement<ISystemDevice>(SystemBrickPath);
+            driveIdentParam = systemDevice?.ParametersManager?.GetElement("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification") as IParameter;
+            var model = _deviceBrick?.ParametersManager?.GetModel(DEVICE_PARAMETERS_MODEL);
+            thyristorGroup = model?.GetGroup("Thyristor Test");
+            cbCounterAttrib = model?.GetConfiguration("MaintenanceReportCfg")?.GetParameter("CBTHYTest")?.GetAttribute("Value");
+            var environment = kernel.ElementsProvider.GetElement<global::ParametersManager.Architecture.ParametersManagerBrick>(kernel.DomainId + EnvironmentModuleElementId);
+            _synchronizedAttribute = environment?.GetAttribute(SynchronizedPath);
+            testInProgressAttribute = environment?.GetAttribute(TestInProgress);
+            passwordLevel = environment?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#ServicePasswordLevel|ATB#ServiceExpertLevel");
+            if (_synchronizedAttribute != null)
+            {
+                _synchronizedAttribute.ValueChanged += SynchronizedAttributeValueChanged;
+            }
+            if (cbCounterAttrib != null)
+            {
+                cbCounterAttrib.ValueChanged += cbCounterAttrib_ValueChanged;
+            }
+            return base.InitializePresenter(id);
+        }
+
+        /// <summary>
         /// Method to unsubscribe from attribute changes and release the presenter.
         /// </summary>
         /// <returns></returns>

@@ -43,7 +43,8 @@ namespace MimeRa.ParameterList.Ethernet
         {
             panelId = "ProtocolsDriveProfilesPanel";
             BackColor = Color.White;
-            var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true, Padding = new Padding(10) };
+            AutoScroll = true;
+            var table = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, Padding = new Padding(10) };
             AddRow(table, "Current communication", lblCurrentCom, null);
             AddRow(table, "Protocol", cbProtocol, "DriveProtocol");
             AddRow(table, "EtherNet/IP profile", cbEthernetProfile, "CIO2");

@@ -33,6 +33,11 @@ namespace ElviLia.TopologyPanel
 
         public string CountryStandard { get; set; }
 
+        /// <summary>The firmware chosen with the reference (the device conversion's topology dialog box); tables saved
+        /// without it read it as null.</summary>
+        [field: System.Runtime.Serialization.OptionalField]
+        public string FirmwareVersion { get; set; }
+
         public object Clone()
         {
             return MemberwiseClone();

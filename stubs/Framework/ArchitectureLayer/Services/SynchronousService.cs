@@ -8,6 +8,12 @@ namespace ArchitectureLayer.Services
         {
         }
 
+        /// <summary>A service whose owner the code names as an architecture element (a device).</summary>
+        protected SynchronousService(string serviceId, ArchitectureLayer.Architecture.IArchitectureElement serviceOwner)
+            : this(serviceId, serviceOwner as IServiceOwner)
+        {
+        }
+
         public virtual bool BeforeExecute(params object[] arguments)
         {
             return BeforeExecute();

@@ -20,6 +20,9 @@ namespace GUILibraryInterfaces.DialogBox
 
         public string Title { get; set; }
 
+        /// <summary>Whether the dialog's window shows its title bar.</summary>
+        public bool ShowTitleBar { get; set; } = true;
+
         public IKernel Kernel { get; private set; }
 
         public virtual void SetKernel(IKernel kernel)

@@ -139,5 +139,10 @@ namespace DD.SysDev.Architecture
         {
             (GetService(serviceId) as AsynchronousService)?.Stop();
         }
+
+        public bool IsServiceRunning(string serviceId)
+        {
+            return (GetService(serviceId) as AsynchronousService)?.IsRunning == true;
+        }
     }
 }

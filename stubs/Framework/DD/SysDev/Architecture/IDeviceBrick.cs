@@ -40,5 +40,8 @@ namespace DD.SysDev.Architecture
         bool ExecuteAsynchronousDeviceService(string serviceId, IAsynchronousServiceLauncher launcher, params object[] arguments);
 
         void StopAsynchronousDeviceService(string serviceId);
+
+        /// <summary>True while the device's asynchronous service of that id runs.</summary>
+        bool IsServiceRunning(string serviceId);
     }
 }

@@ -33,6 +33,10 @@ namespace DD.SysDev.Architecture
         /// </summary>
         public void ApplyTopology(bool askConfirmation)
         {
+            // The DTM's topology services, when it has them: the device module of each place of the system
+            // ("GetDevicesModulesToLoad"), then the modules to unload and load ("TopologyService").
+            RunTopologyService("GetDevicesModulesToLoad");
+            RunTopologyService("TopologyService");
             var temp = ParametersManager?.GetModel("Topology")?.GetConfiguration("System_Temp");
             if (temp != null)
             {
@@ -40,6 +44,33 @@ namespace DD.SysDev.Architecture
             }
             IsTopologyInitialized = true;
             NotifyTopologyApplied();
+        }
+
+        /// <summary>The modules each place of the system was last given ("TopologyService": { unloaded, loaded }).</summary>
+        public object[] LastTopologyUpdate { get; private set; }
+
+        private void RunTopologyService(string serviceId)
+        {
+            if (!SynchronousServiceExists(serviceId) || !InitSynchronousDeviceService(serviceId))
+            {
+                return;
+            }
+            try
+            {
+                var result = ExecuteSynchronousDeviceService(serviceId);
+                if (serviceId == "TopologyService")
+                {
+                    LastTopologyUpdate = result;
+                }
+            }
+            catch (global::System.Exception exception)
+            {
+                Kernel?.ServicesManager?.NotifyError(ArchitectureLayer.Services.ErrorLevel.Error, serviceId + ": " + exception.Message);
+            }
+            finally
+            {
+                EndSynchronousDeviceService(serviceId);
+            }
         }
 
         private void CopyTopology(ParametersManager.Valorizations.Configurations.IConfiguration configuration)
@@ -51,9 +82,46 @@ namespace DD.SysDev.Architecture
                     ParametersManager.GetAttribute(attribute.Path.Replace("_Temp", "_Current"))?.ChangeFromString(this, attribute.AsString());
                 }
             }
+            // The configuration's own attributes (the device module it loads, "DeviceModuleToLoad").
+            var element = configuration as ParametersManager.ValorizationsImpl.Element;
+            if (element != null)
+            {
+                foreach (var attribute in global::System.Linq.Enumerable.OfType<ParametersManager.Valorizations.Attributes.IAttribute>(element.Children))
+                {
+                    ParametersManager.GetAttribute(attribute.Path.Replace("_Temp", "_Current"))?.ChangeFromString(this, attribute.AsString());
+                }
+            }
             foreach (var inner in configuration.GetConfigurations())
             {
                 CopyTopology(inner);
+            }
+        }
+
+        /// <summary>
+        /// Starts an edit of the topology: the topology being edited ("System_Temp") takes the applied one's values
+        /// ("System_Current", each attribute copied to the same place with "_Current" read as "_Temp").
+        /// </summary>
+        public void PrepareForEditTopology(bool editing)
+        {
+            var current = ParametersManager?.GetModel("Topology")?.GetConfiguration("System_Current");
+            if (editing && current != null)
+            {
+                CopyToTemp(current);
+            }
+        }
+
+        private void CopyToTemp(ParametersManager.Valorizations.Configurations.IConfiguration configuration)
+        {
+            foreach (var parameter in configuration.GetParameters())
+            {
+                foreach (var attribute in parameter.GetAttributes().Values)
+                {
+                    ParametersManager.GetAttribute(attribute.Path.Replace("_Current", "_Temp"))?.ChangeFromString(this, attribute.AsString());
+                }
+            }
+            foreach (var inner in configuration.GetConfigurations())
+            {
+                CopyToTemp(inner);
             }
         }
 

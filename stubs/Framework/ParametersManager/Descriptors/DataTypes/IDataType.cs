@@ -4,7 +4,7 @@ using System;
 
 namespace ParametersManager.Descriptors.DataTypes
 {
-    public interface IDataType
+    public interface IDataType : ParametersManager.GeneratedTypes.Attributes.DataTypeId
     {
         string Name { get; }
 

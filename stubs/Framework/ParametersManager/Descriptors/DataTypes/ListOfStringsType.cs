@@ -30,6 +30,12 @@ namespace ParametersManager.Descriptors.DataTypes
             return value is IEnumerable<string> items ? string.Join(";", items) : base.Format(value);
         }
 
+        /// <summary>A list has no range: any list is valid.</summary>
+        public override bool IsInRange(object value)
+        {
+            return true;
+        }
+
         public override byte[] GetBytes(object value)
         {
             return System.Text.Encoding.UTF8.GetBytes(Format(value));
