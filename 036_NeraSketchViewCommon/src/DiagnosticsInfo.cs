@@ -82,25 +82,26 @@ namespace NeraSketchViewCommon
             CHECK = 3,
             [Description("State_OPEN")]
             OPEN = 4,
-            // Other spellings the presenters use; the same meaning has the same value.
+            // Other spellings the presenters use, each its own value: the screens and the drive report show a
+            // result by its name (ToString), and each presenter compares with the spelling it sets.
             [Description("State_NotLaunched")]
-            Ok = OK,
+            Ok = 5,
             [Description("State_NotLaunched")]
-            Pass = OK,
+            Pass = 6,
             [Description("State_NotLaunched")]
-            Passed = OK,
+            Passed = 7,
             [Description("State_NOK")]
-            Fail = NOK,
+            Fail = 8,
             [Description("State_NOK")]
-            Failed = NOK,
+            Failed = 9,
             [Description("State_NOK")]
-            FAILED = NOK,
+            FAILED = 10,
             [Description("State_NOK")]
-            Fault = NOK,
+            Fault = 11,
             [Description("State_NOK")]
-            OutOfRange = NOK,
+            OutOfRange = 12,
             [Description("State_OPEN")]
-            ThyristorOpen = OPEN,
+            ThyristorOpen = 13,
         }
     }
 

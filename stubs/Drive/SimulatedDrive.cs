@@ -87,6 +87,9 @@ namespace Drive
         /// <summary>False when the drive does not answer (powered off, cable pulled).</summary>
         public bool Reachable { get; set; } = true;
 
+        /// <summary>The drive's I/O (logic and analog inputs and outputs), reported in its I/O status objects.</summary>
+        public DriveIO IO { get; } = new DriveIO();
+
         /// <summary>Loads the drive's parameters, objects, files and password from its description.</summary>
         public static SimulatedDrive Load(string path)
         {
@@ -120,6 +123,7 @@ namespace Drive
                     : System.Text.Encoding.UTF8.GetBytes(xml.Value);
             }
             drive.configurationPackage = ConfigurationPackage.Load(root);
+            drive.IO.Load(root);
             var protection = root.Element("Protection");
             if (protection != null && !string.IsNullOrEmpty((string)protection.Attribute("password")))
             {
@@ -353,6 +357,7 @@ namespace Drive
                 byte[] value = null;
                 if (id == StatusObjectId) value = StatusObject();
                 else if (id == ConfigurationObjectId) value = ConfigurationObject();
+                else if (IO.Reports(id)) value = IO.StatusObject(id);
                 else if (objects.TryGetValue(id, out var stored)) value = (byte[])stored.Clone();
                 return new ReadObjectResult
                 {

@@ -53,6 +53,8 @@ static const param_desc descriptions[] = {
     { "O1CG", T_NUMERIC, 0, 0, 65535, 0, 0, "", {0}, {0}, 0 },
     { "O2CT", T_NUMERIC, 0, 0, 65535, 0, 0, "", {0}, {0}, 0 },
     { "O2CG", T_NUMERIC, 0, 0, 65535, 0, 0, "", {0}, {0}, 0 },
+    /* The last alarm (LALR): its enumeration gives the alarm codes of the drive's alarm history. */
+    { "LALR", T_ENUM, 0, 0, 5, 0, 0, "", { "LALR#NOA", "LALR#THA", "LALR#TSA", "LALR#FTA", "LALR#DRYA", "LALR#PFMA" }, {0, 1, 2, 3, 4, 5}, 6 },
 };
 
 #define PARAM_COUNT ((int)(sizeof(descriptions) / sizeof(descriptions[0])))

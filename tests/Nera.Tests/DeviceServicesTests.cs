@@ -218,6 +218,36 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void TheOperateServiceShowsTheDrivesIOStates()
+        {
+            var application = new FrameApplication().Load();
+            var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            var simulated = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            drive.ProtocolsManager.Connect();
+            ((ArchitectureLayer.Services.AsynchronousServiceLoop)drive.GetService("OperateMonitoringService")).ChangeWaitTime(100);
+            var ram = "MDL#DeviceParameters|CFG#RAM|PRM#";
+            var ai1 = drive.ParametersManager.GetAttribute(ram + "AI1A|ATB#AnalogValue");
+            try
+            {
+                Assert.Equal(new object[] { true }, application.Run(application.Menu.SelectMany(m => m.Items).Single(i => i.Text == "Monitor the I/O")));
+                Assert.Equal("0V", WaitFor(ai1, "0V"));
+                Assert.False(drive.ParametersManager.GetAttribute(ram + "L1H|ATB#Activated").AsBoolean());
+
+                // Input L1 goes high and AI1 reads 5.7 V: L1 assigned at high level (forward) is active, not at low level.
+                simulated.IO.Set("L1", 1);
+                simulated.IO.Set("AI1", 57);
+                Assert.Equal("5.7V", WaitFor(ai1, "5.7V"));
+                Assert.True(drive.ParametersManager.GetAttribute(ram + "L1H|ATB#Activated").AsBoolean());
+                Assert.False(drive.ParametersManager.GetAttribute(ram + "L1L|ATB#Activated").AsBoolean());
+                Assert.Equal("Forward(LIFRD)", drive.ParametersManager.GetAttribute(ram + "L1H|ATB#AssignedValues").AsString());
+            }
+            finally
+            {
+                drive.StopAsynchronousDeviceService("OperateMonitoringService");
+            }
+        }
+
+        [Fact]
         public void EthernetDiagnosticsShowTheDiagnosticsFileOfTheNodeTheUserShows()
         {
             var application = new FrameApplication().Load();

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DD.FM;
 using DD.FM.Architecture;
@@ -120,6 +121,145 @@ namespace Nera.Tests
             Assert.Equal("ATV630U15N4", Topology(drive + "Drive_Reference"));
             Assert.Equal("V4.5IEXX", Topology(drive + "Drive_Firmware Version"));
             Assert.Equal("4A", Topology(drive + "Drive_Nominal Current"));
+        }
+
+        /// <summary>An ATV61's saved parameters (configurations RAM, Conf0..2) and topology, as the conversion receives them.</summary>
+        private static object[] Atv61Configuration()
+        {
+            var parameters = ParametersManager.ValorizationsImpl.ModelLoader.Load(System.Xml.Linq.XElement.Parse(
+                "<Model id='DeviceParameters'>" + string.Concat(new[] { "RAM", "Conf0", "Conf1", "Conf2" }.Select((c, i) =>
+                "<Configuration id='" + c + "'><Parameter id='ACC'><Attribute id='Value' type='UInt16' value='" + (i == 3 ? 10000 : 50 + 10 * i) + "'/></Parameter>" +
+                "<Parameter id='LSP'><Attribute id='Value' type='UInt16' value='20'/></Parameter>" +
+                "<Parameter id='HSP'><Attribute id='Value' type='UInt16' value='5000'/></Parameter>" +
+                "<Parameter id='XYZ'><Attribute id='Value' type='UInt16' value='1'/></Parameter></Configuration>")) + "</Model>"));
+            var topology = ParametersManager.ValorizationsImpl.ModelLoader.Load(System.Xml.Linq.XElement.Parse(
+                "<Model id='Topology'><Configuration id='Drive_Current'><Parameter id='Drive_Identification'>" +
+                "<Attribute id='Drive_Reference' type='String' value='ATV61HU15N4'/></Parameter></Configuration></Model>"));
+            return new object[]
+            {
+                new System.Collections.Generic.List<DD.SysDev.System.DeviceSavedPMStructure> { new DD.SysDev.System.DeviceSavedPMStructure { Model = parameters, ModelId = "DeviceParameters", DeviceId = "ATV61#DEV#Drive" } },
+                new System.Collections.Generic.List<DD.SysDev.System.DeviceSavedPMStructure> { new DD.SysDev.System.DeviceSavedPMStructure { Model = topology } }
+            };
+        }
+
+        private string Ram(string parameter, string attribute = "Value")
+        {
+            return application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM").GetParameter(parameter).GetAttributeValue(attribute);
+        }
+
+        [Fact]
+        public void ConvertingAnAtv61StopsAtItsLibrariesHashCheckAndTheSummaryShowsNothingConverted()
+        {
+            var pms = Atv61Configuration();
+            string warning = null;
+            CommonDtmShared.DeviceConversion.SummaryScreenInputs summary = null;
+            DialogBoxAnswers.Provider = (id, data) => id == "DeviceConversionSummary" ? new object[] { (summary = (CommonDtmShared.DeviceConversion.SummaryScreenInputs)data[0]) != null } : null;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title);
+                    if (box != null)
+                    {
+                        warning = box.Text;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    application.SystemDevice.ExecuteSynchronousDeviceService("DeviceConversion.SystemConvert", "ATV61", null, null, pms[0], pms[1]);
+                }
+                finally
+                {
+                    DialogBoxAnswers.Provider = null;
+                }
+            }
+
+            Assert.Equal("Warning", warning);
+            Assert.Equal(0, summary.TotalConversion);
+            Assert.Empty(summary.FailedConversionData);
+            Assert.Equal("30", Ram("ACC"));
+        }
+
+        /// <summary>The ATV61's parameter model as its libraries would give it once they passed their hash check: units and decimals.</summary>
+        private class Atv61Model : Atv61Interpreter.IPs2InterpreterAtv61
+        {
+            private readonly System.Collections.Generic.Dictionary<string, int> values = new System.Collections.Generic.Dictionary<string, int>();
+            public bool InitializePam(string table, string dll, System.Collections.Generic.Dictionary<string, ushort> values) { return true; }
+            public bool EnableConsistency() { return true; }
+            public bool DisableConsistency() { return true; }
+            public string GetParameterUnitId(string mnemo) { return mnemo == "LSP" ? "Hz" : string.Empty; }
+            public bool GetParameterUnitId(string mnemo, out string unit) { unit = GetParameterUnitId(mnemo); return IsParameterExists(mnemo); }
+            public bool SetParameterCurrentValue(string mnemo, int value) { values[mnemo] = value; return true; }
+            public System.Collections.Generic.Dictionary<int, string> GetParameterPossibleValues(string mnemo) { return null; }
+            public void UpdateParametersProperties() { }
+            public string TransformRealValueToDisplayedValue(string mnemo, int value) { return (value / 10m).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture); }
+            public bool IsParameterExists(string mnemo) { return mnemo == "ACC" || mnemo == "LSP" || mnemo == "HSP" || mnemo == "XYZ"; }
+            public void FinalizePam() { }
+            public uint GetParameterNumberOfDecimal(string mnemo) { return mnemo == "HSP" ? 2u : 1u; }
+            public int GetNumericalParameterDefaultValue(string mnemo) { return 0; }
+            public int GetParameterCurrentValue(string mnemo) { return values.TryGetValue(mnemo, out var value) ? value : 0; }
+        }
+
+        [Fact]
+        public void AnAtv61ConfigurationConvertsIntoTheDrivesModelAndTheSummaryReportListsWhatFailed()
+        {
+            // Behind the ATV61 libraries' hash check (InstantiateConfigurationGp): the conversion's steps that follow it.
+            var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            var pms = Atv61Configuration();
+            var source = ((System.Collections.Generic.List<DD.SysDev.System.DeviceSavedPMStructure>)pms[0])[0].Model;
+            var sources = new[] { "Conf0", "Conf1", "Conf2" }.Select(source.GetConfiguration).ToList();
+            var atv61 = new Atv61Interpreter.Atv61ParametersManager(application.Kernel, null);
+            typeof(Atv61Interpreter.Atv61ParametersManager).GetField("_ps3Interpreter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(atv61, new Atv61Model());
+            var conversion = (NeraDeviceServicesV1.DeviceConversion.DeviceModelConversion.NeraDeviceConversionModel)System.Activator.CreateInstance(
+                typeof(NeraDeviceServicesV1.DeviceConversion.ConversionDriveService).Assembly.GetType("NeraDeviceServicesV1.DeviceConversion.DeviceModelConversion.DeviceParameterConversion"),
+                BindingFlags.Instance | BindingFlags.Public, null, new object[] { drive, "ATV6xx", application.Kernel }, null);
+            var type = conversion.GetType();
+            System.Action<string, object> set = (name, value) => type.GetProperty(name).SetValue(conversion, value);
+            System.Action<string, object[]> step = (name, args) => type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(conversion, args);
+            set("ParametersConvertedWithScaled", new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>>());
+            set("ParametersManagerPort", drive.ParametersManager);
+            set("Atv61ParametersManager", atv61);
+            conversion.DiscontinuedParametersLongLabel = new System.Collections.Generic.Dictionary<string, string> { { "XYZ", "Discontinued function" } };
+            ((System.Collections.Generic.List<ParametersManager.Valorizations.Configurations.IConfiguration>)type.GetField("_SourceConfList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(conversion)).AddRange(sources);
+            var ram = drive.ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM");
+            step("GetNonModifiedParameters", new object[] { sources, ram });
+            step("PreTreatmentConversion", new object[] { sources, ram });
+            step("ConvertDefaultConfiguration", new object[] { ram, sources[0].GetParameters() });
+            step("InitializeDefaultConfigParameterSummary", new object[] { ram });
+
+            // The default configuration is in RAM, the first and second extra ones in their slots.
+            Assert.Equal("60", Ram("ACC"));
+            Assert.Equal("70", Ram("ACC", "CusConf1Value"));
+            Assert.Equal("70", Ram("ACC", "CusConf2Value")); // Conf2's 1000.0 s is beyond the drive's range: it keeps the value it had
+            Assert.Equal(CommonDtmShared.DeviceConversion.FailureRemarkOptions.OutOfRange, conversion.FailedConf2ConversionList.Single(f => f.ParameterCode == "ACC").FailureReason);
+            Assert.Equal("0", Ram("LSP")); // its unit differs from the ATV61's: not converted
+            Assert.Equal("500", Ram("HSP")); // 50.00 Hz on the ATV61 (two decimals), 50.0 Hz on the drive
+            var failed = conversion.FailedConversionList;
+            Assert.Equal("Discontinued function", failed.Single(f => f.ParameterCode == "XYZ").LongLabel);
+            Assert.Equal(CommonDtmShared.DeviceConversion.FailureRemarkOptions.NonConvertableOptions, failed.First(f => f.ParameterCode == "LSP").FailureReason);
+
+            var failures = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<CommonDtmShared.DeviceConversion.FailedConversionData>>
+            {
+                { "CusConf0Value", failed }, { "CusConf1Value", conversion.FailedConf1ConversionList }, { "CusConf2Value", conversion.FailedConf2ConversionList }
+            };
+            var report = (CommonDtmShared.DeviceConversion.ConversionSummary.ConfigurationReport)drive.ExecuteSynchronousDeviceService("ConversionSummaryReportService",
+                new NERADeviceServicesV1.DeviceConversion.NeraSummaryReport
+                {
+                    DevicePmStructureList = (System.Collections.Generic.IList<DD.SysDev.System.DeviceSavedPMStructure>)pms[0],
+                    TopologyPmStructureList = (System.Collections.Generic.IList<DD.SysDev.System.DeviceSavedPMStructure>)pms[1],
+                    FailedConversionList = failures, DiscontinuedParameters = failures, SourceCurrentRating = "4A",
+                    NonModifiedParametersdict = conversion.NonModifiedParametersList, TargetParameters = conversion.TargetParameters,
+                    ConvertedParametersWhithScaled = conversion.ParametersConvertedWithScaled
+                }, atv61)[0];
+
+            var groups = report.Configurations["Configuration0"];
+            var ramps = groups.Single(g => g.GroupId == "Ramps").Parameters;
+            Assert.Equal(CommonDtmShared.DeviceConversion.FailureRemarkOptions.NoRemarks, ramps.Single(p => p.Code == "ACC").Remarks);
+            Assert.Equal(CommonDtmShared.DeviceConversion.FailureRemarkOptions.NoConvertedValue, groups.Single(g => g.GroupId == "Speeds").Parameters.Single(p => p.Code == "LSP").Remarks);
+            Assert.Contains(groups.Single(g => g.GroupId == "Discontinued").DiscontinuedParameters, f => f.ParameterCode == "XYZ");
+            Assert.Equal("ATV61HU15N4", report.HeaderSourceConfiguration["Commercial reference : {0}"]);
         }
 
         [Fact]

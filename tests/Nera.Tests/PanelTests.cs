@@ -56,7 +56,7 @@ namespace Nera.Tests
             using (var window = new MainForm(application))
             {
                 var drym = Find<SketchviewUserControl>(Open(application, window, "DryRunningUC"), "slslSketchViewUserControl");
-                Assert.Equal("2", drym.Value.ToString());
+                Assert.Equal("Power", drym.Value.ToString());
             }
         }
 
@@ -160,12 +160,18 @@ namespace Nera.Tests
         [InlineData("FanMceTestControl")]
         [InlineData("ThyristorMCE")]
         [InlineData("IGBTWithMotorMCE")]
+        [InlineData("IGBTWithMotorUC")]
+        [InlineData("IGBTWithoutMotorUC")]
+        [InlineData("MultiMeterMCEControl")]
+        [InlineData("LEDsUC")]
+        [InlineData("PresetSettingPg1")]
         public void DiagnosticPanelOpensFromTheTree(string panelId)
         {
             var application = new FrameApplication().Load();
             using (var window = new MainForm(application))
             {
-                Assert.NotNull(Open(application, window, panelId));
+                var panel = Open(application, window, panelId);
+                Assert.Contains(panel.Controls.Cast<Control>(), c => c.Visible && c.Width > 0 && c.Height > 0);
                 Assert.Equal(application.Panels.Single(p => p.Id == panelId).Text, window.MessageLabel.Text);
             }
         }
@@ -237,7 +243,7 @@ namespace Nera.Tests
         public void ADriveReportStoredOnThePcWritesAFileWithTheDrivesReference()
         {
             var application = new FrameApplication().Load();
-            application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_Reference").ChangeFrom(this, "ATV630D11N4");
+            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Identify the drive"));
             var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "NeraDriveReport.xls");
             System.IO.File.Delete(file);
             DD.FM.Architecture.DialogBoxAnswers.Provider = (id, data) => id == "MessageDialogBox" ? (object)DD.FM.MsgBt.Ok : null;
@@ -250,7 +256,10 @@ namespace Nera.Tests
                     var clicked = (MulticastDelegate)typeof(MimeRa.Services.DriveReportsControls.MntReportSave).GetField("ReportButtonActionClicked", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(save);
                     clicked.DynamicInvoke("StorePC", file);
                 }
-                Assert.Contains("ATV630D11N4", System.IO.File.ReadAllText(file));
+                // The reference and serial number the drive identified itself with.
+                var report = System.IO.File.ReadAllText(file);
+                Assert.Contains(">ATV630U15N4<", report);
+                Assert.Contains(">8B1234567890AB<", report);
             }
             finally
             {
@@ -333,6 +342,115 @@ namespace Nera.Tests
                     var alarm = Assert.Single(Assert.IsType<System.Collections.Generic.List<DiagnosticCommon.AlarmInfo>>(((UIMessagesLibrary.UISpecificMessages.PerformActionRspExt)response).Result));
                     Assert.Equal("01/12/2026", alarm.Date);
                     Assert.Equal("10:15:00", alarm.TimeStamp);
+                    // Logged value 0 from a firmware outside the presenter's list is LALR's value 1.
+                    Assert.Equal("THA", alarm.Code);
+                    Assert.Equal("Drive thermal state alarm", alarm.LongLabel);
+                }
+            }
+            finally
+            {
+                Disconnect(application);
+            }
+        }
+
+        /// <summary>Answers the message boxes (Yes to a question, else OK) and keeps their texts.</summary>
+        private static System.Collections.Generic.List<string> AnswerMessages()
+        {
+            var messages = new System.Collections.Generic.List<string>();
+            DD.FM.Architecture.DialogBoxAnswers.Provider = (id, data) =>
+            {
+                if (id != "MessageDialogBox")
+                {
+                    return null;
+                }
+                messages.AddRange((System.Collections.Generic.IEnumerable<string>)data[1]);
+                return ((DD.FM.MsgConf)data[0]).buttonsList == DD.FM.MsgStyle.YesNoCancel ? DD.FM.MsgBt.Yes : DD.FM.MsgBt.Ok;
+            };
+            return messages;
+        }
+
+        [Fact]
+        public void ServiceCommentsSentToTheDriveComeBackFromIt()
+        {
+            var application = new FrameApplication().Load();
+            var drive = Connect(application);
+            var messages = AnswerMessages();
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var panel = Open(application, window, "ServiceComments");
+                    var text = Find<RichTextBox>(panel, "richTextBox1");
+                    text.Text = "Fan replaced";
+                    Find<Button>(panel, "btnDownload").PerformClick();
+                    Assert.Equal("Fan replaced", System.Text.Encoding.UTF8.GetString(drive.GetFile("Service:/Maintenance.txt")));
+
+                    text.Text = string.Empty;
+                    Find<Button>(panel, "btnUpload").PerformClick();
+                    Application.DoEvents();
+                    Assert.Equal("Fan replaced", text.Text);
+                    Assert.Equal(2, messages.Count);
+                }
+            }
+            finally
+            {
+                DD.FM.Architecture.DialogBoxAnswers.Provider = null;
+                Disconnect(application);
+            }
+        }
+
+        [Fact]
+        public void ADriveIdentificationChangeWritesTheNewReferenceToTheDrive()
+        {
+            var application = new FrameApplication().Load();
+            var drive = Connect(application);
+            var messages = AnswerMessages();
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var panel = Open(application, window, "DriveIdentificationChange");
+                    Find<Label>(panel, "lblpostreference").Text = "ATV630D11N4";
+                    Find<Button>(panel, "btnApply").PerformClick();
+
+                    Assert.Equal(new uint[] { 0x3633, 0x3044, 0x3131, 0x4E34, 0 }, new[] { "PCNB", "PCNC", "PCND", "PCNE", "PCNF" }.Select(m => drive.GetParameter(m).Value));
+                    Assert.Equal(0x4F4Bu, drive.GetParameter("MODE").Value);
+                    Assert.Equal("ATV630D11N4", application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_Reference").AsString());
+                    Assert.Contains("successfully stored", messages.Last());
+                }
+            }
+            finally
+            {
+                DD.FM.Architecture.DialogBoxAnswers.Provider = null;
+                Disconnect(application);
+            }
+        }
+
+        [Fact]
+        public void AFanTestRunOnTheDriveReportsTheDrivesResult()
+        {
+            var application = new FrameApplication().Load();
+            var drive = Connect(application);
+            drive.GetParameter("DFAN").Value = 0x4;
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var panel = Open(application, window, "FanTestControl");
+                    var test = Find<Button>(panel, "btnTest");
+                    test.PerformClick();
+                    // The presenter's own wait for the fan to reach speed: 10 s.
+                    for (var i = 0; i < 1200 && !test.Enabled; i++)
+                    {
+                        System.Threading.Thread.Sleep(50);
+                        Application.DoEvents();
+                    }
+
+                    Assert.Equal("FAILED", Find<Label>(panel, "lblFanRunningTestResult").Text);
+                    Assert.Equal("OK", Find<Label>(panel, "lblFanStoppedTestResult").Text);
+                    Assert.Equal("OK", Find<Label>(panel, "lblFanTestResultVal").Text);
+                    Assert.StartsWith("2900", Find<Label>(panel, "lblFanSpeedVal").Text);
+                    Assert.Equal(0x4F4Bu, drive.GetParameter("MODE").Value);
                 }
             }
             finally

@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Linq;
 using CommonDtmPanels.Common;
 
 namespace MimeRa.PumpProtection
@@ -12,6 +14,20 @@ namespace MimeRa.PumpProtection
     {
         /// <summary>Raised when the page is left, to go back to the home page.</summary>
         public event CancelEventHandler PageCancelled;
+
+        /// <summary>
+        /// The home page builds a page's layout before it docks it, so the page's values arrive
+        /// before it has a handle and its mode-dependent settings skip them: they are set again
+        /// once the page is shown.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            foreach (var controlInfo in controlsInfo.Values.Where(c => c.Value != null).ToList())
+            {
+                SetControlValue(controlInfo);
+            }
+        }
 
         /// <summary>Leaves the page: raises PageCancelled, with Cancel set as given.</summary>
         public void PageCancelledMeth(bool cancel)

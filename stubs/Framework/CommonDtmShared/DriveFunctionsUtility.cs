@@ -46,6 +46,12 @@ namespace CommonDtmShared
         }
 
         /// <summary>The same, for callers that hold the device by its interface.</summary>
+        public void UpdateDeviceStateParamOffline(DD.SysDev.Architecture.IDeviceBrick device, string attributeId)
+        {
+            UpdateDeviceStateParamOffline(device as DD.SysDev.Architecture.DeviceBrick, attributeId);
+        }
+
+        /// <summary>The same, for callers that hold the device by its interface.</summary>
         public string GetFilePathForEthernet(DD.SysDev.Architecture.IDeviceBrick device, string parameterId)
         {
             return GetFilePathForEthernet(device as DD.SysDev.Architecture.DeviceBrick, parameterId);

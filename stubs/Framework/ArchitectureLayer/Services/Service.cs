@@ -18,6 +18,9 @@ namespace ArchitectureLayer.Services
 
         public IServiceOwner Owner { get; }
 
+        /// <summary>The kernel the service runs in (the same as the field).</summary>
+        public IKernel Kernel { get { return kernel; } }
+
         public virtual void SetKernel(IKernel newKernel)
         {
             kernel = newKernel;

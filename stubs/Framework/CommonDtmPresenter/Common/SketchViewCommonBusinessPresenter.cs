@@ -95,9 +95,15 @@ namespace CommonDtmPresenter.Common
             }
         }
 
-        /// <summary>A panel's own action (none by default).</summary>
+        /// <summary>A panel's own action (none by default); "ShowDialog" with a panel id shows that panel as a dialog box.</summary>
         public virtual PerformActionRspExt ExecuteAction(string actionId, object arguments)
         {
+            var dialogId = actionId == "ShowDialog" ? arguments as string : null;
+            if (dialogId != null)
+            {
+                var shown = (DriveDevice as DD.SysDev.Architecture.DeviceBrick)?.FunctionManager?.DisplayComplexDialogBox(dialogId);
+                return new PerformActionRspExt(panelId) { ActionId = actionId, Success = shown != null, Result = shown };
+            }
             return new PerformActionRspExt(panelId) { ActionId = actionId, Success = false };
         }
 

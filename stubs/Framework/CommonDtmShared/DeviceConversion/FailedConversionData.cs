@@ -7,5 +7,14 @@ namespace CommonDtmShared.DeviceConversion
         public string ParameterCode { get; set; }
 
         public string LongLabel { get; set; }
+
+        public string SourceValue { get; set; }
+
+        public string TargetValue { get; set; }
+
+        /// <summary>The text shown for the failure.</summary>
+        public string FailureRemark { get; set; }
+
+        public FailureRemarkOptions FailureReason { get; set; }
     }
 }

@@ -2,12 +2,8 @@
 // button and title.
 namespace DD.FM
 {
-    public class MsgConf
+    public struct MsgConf
     {
-        public MsgConf()
-        {
-        }
-
         public MsgConf(MsgIco iconType, MsgStyle buttonsList, MsgBt defaultResultButton, string title)
         {
             this.iconType = iconType;

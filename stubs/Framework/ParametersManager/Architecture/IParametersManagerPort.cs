@@ -6,7 +6,7 @@ using ParametersManager.Valorizations.Model;
 
 namespace ParametersManager.Architecture
 {
-    public interface IParametersManagerPort
+    public interface IParametersManagerPort : ArchitectureLayer.GeneratedArchitecture.CommonPorts.IFunctionalPort
     {
         string Id { get; }
 

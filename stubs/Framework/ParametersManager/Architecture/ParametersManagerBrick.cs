@@ -21,6 +21,9 @@ namespace ParametersManager.Architecture
     {
         private readonly List<ModelElement> models = new List<ModelElement>();
 
+        /// <summary>The brick is its own port's owner when used as a port.</summary>
+        ArchitectureLayer.Architecture.IArchitectureElement ArchitectureLayer.GeneratedArchitecture.CommonPorts.IFunctionalPort.Owner { get { return this; } }
+
         /// <summary>For subclasses created without their context: <see cref="Initialize"/> loads them.</summary>
         public ParametersManagerBrick()
             : base(null, null)

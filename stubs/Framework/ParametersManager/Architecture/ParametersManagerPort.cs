@@ -20,6 +20,9 @@ namespace ParametersManager.Architecture
 
         public IArchitectureElement PortOwner { get; }
 
+        /// <summary>The port's owner, as a functional port.</summary>
+        IArchitectureElement ArchitectureLayer.GeneratedArchitecture.CommonPorts.IFunctionalPort.Owner { get { return PortOwner; } }
+
         public string Id { get { return ParametersManagerBrick.Id; } }
 
         public string PMId { get { return ParametersManagerBrick.Id; } }

@@ -10,7 +10,7 @@ namespace DD.FM.Architecture
     {
         public MessageDialogBox(MsgConf configuration, IList<string> messages)
         {
-            Text = configuration?.title ?? string.Empty;
+            Text = configuration.title ?? string.Empty;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = false;
@@ -20,20 +20,20 @@ namespace DD.FM.Architecture
             Result = MsgBt.None;
 
             var layout = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Dock = DockStyle.Fill, Padding = new Padding(12) };
-            var icon = new PictureBox { Image = IconOf(configuration?.iconType ?? MsgIco.Information).ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize };
+            var icon = new PictureBox { Image = IconOf(configuration.iconType).ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize };
             layout.Controls.Add(icon);
             foreach (var message in messages ?? new List<string>())
             {
                 layout.Controls.Add(new Label { Text = message, AutoSize = true, MaximumSize = new Size(480, 0) });
             }
             var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
-            foreach (var button in ButtonsOf(configuration?.buttonsList ?? MsgStyle.Ok))
+            foreach (var button in ButtonsOf(configuration.buttonsList))
             {
                 var control = new Button { Text = button.Value, AutoSize = true };
                 var answer = button.Key;
                 control.Click += (s, e) => { Result = answer; DialogResult = DialogResult.OK; };
                 buttons.Controls.Add(control);
-                if (configuration != null && answer == configuration.defaultResultButton)
+                if (answer == configuration.defaultResultButton)
                 {
                     AcceptButton = control;
                 }

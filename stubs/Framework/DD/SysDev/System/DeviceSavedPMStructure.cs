@@ -7,5 +7,11 @@ namespace DD.SysDev.System
     public class DeviceSavedPMStructure
     {
         public IModel Model { get; set; }
+
+        /// <summary>The id of the saved model (e.g. "DeviceParameters").</summary>
+        public string ModelId { get; set; }
+
+        /// <summary>The id of the source device that held it (e.g. "ATV61#DEV#Drive").</summary>
+        public string DeviceId { get; set; }
     }
 }

@@ -1,0 +1,76 @@
+using System.Linq;
+using System.Windows.Forms;
+using Frame;
+using Xunit;
+
+namespace Nera.Tests
+{
+    public class DiagnosticsSummaryTests
+    {
+        private const string DeviceId = "DEV#Drive#DeviceModule.DD.Device";
+
+        private static MainForm Open(FrameApplication application, string panelId)
+        {
+            var window = new MainForm(application);
+            window.Show();
+            window.ShowPanel(application.Panels.Single(p => p.Id == panelId));
+            Application.DoEvents();
+            Assert.NotNull(window.CurrentPanel);
+            return window;
+        }
+
+        private static string Row(MainForm window, string id)
+        {
+            var values = window.CurrentPanel.Controls.Find("Values", true).OfType<ListView>().Single();
+            return values.Items[id].SubItems[1].Text;
+        }
+
+        [Fact]
+        public void TheDiagnosticsSummaryShowsTheLastAlarmAndFollowsTheDrivesState()
+        {
+            var application = new FrameApplication().Load();
+            var model = application.FindDevice(DeviceId).ParametersManager;
+            model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#LALR|ATB#Value").ChangeFrom(this, (ushort)4);
+
+            using (var window = Open(application, "DiagnosticsSummaryPanel"))
+            {
+                Assert.Equal("Dry running alarm [DRYA]", Row(window, "LastAlarm"));
+                // Offline the drive state shows "---" until the state changes.
+                Assert.Equal("---", Row(window, "DriveState"));
+
+                var state = model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#HMIS|ATB#Value");
+                state.ChangeFrom(this, (ushort)3);
+                Application.DoEvents();
+                Assert.Equal(state.AsDisplayedValue(), Row(window, "DriveState"));
+            }
+        }
+
+        [Fact]
+        public void TheOperatePanelOpenedFromTheTreeBuildsItsPresentersOperateModel()
+        {
+            var application = new FrameApplication().Load();
+            using (Open(application, "OperatePanel"))
+            {
+                var presenter = Assert.IsType<CalbeNor.Operate.DrarovoOperateBusinessPresenter>(application.GuiManager.GetPanelData("OperatePanel").Presenter);
+                Assert.Same(presenter, Assert.IsType<CalbeNor.Operate.DrarovoOperateModel>(presenter.Model).Presenter);
+            }
+        }
+
+        [Fact]
+        public void TheAlarmGroupSettingsDialogFollowsWhetherTheMotorRuns()
+        {
+            var application = new FrameApplication().Load();
+            var running = application.SystemDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#States|CFG#DeviceStates|PRM#MotorRunning|ATB#value");
+            running.ChangeFrom(this, true);
+            using (var window = Open(application, "AlarmGrpSettingsDialog"))
+            {
+                var motorRunning = window.CurrentPanel.Controls.Find("MotorRunning", true).OfType<CheckBox>().Single();
+                Assert.True(motorRunning.Checked);
+
+                running.ChangeFrom(this, false);
+                Application.DoEvents();
+                Assert.False(motorRunning.Checked);
+            }
+        }
+    }
+}
