@@ -113,12 +113,13 @@ namespace Nera.Tests
 
         /// <summary>Exports the project to <paramref name="package"/>: the export writes Conf.pck, MANIFEST.MF and
         /// PrdConfigPackCompat.cfg, then stops at minizip's hash check; while its warning is shown the test packs those
-        /// files itself (as minizip -j would). The file dialogs choose the package, message boxes are answered OK.</summary>
+        /// files itself (as minizip -j would). The file dialogs choose the package, message boxes are answered OK, other boxes as before.</summary>
         private void Export(string package)
         {
+            var before = DialogBoxAnswers.Provider;
             DialogBoxAnswers.Provider = (id, data) =>
             {
-                if (!id.EndsWith("FileDialog")) return id == "MessageDialogBox" ? (object)MsgBt.Ok : null;
+                if (!id.EndsWith("FileDialog")) return id == "MessageDialogBox" ? (object)MsgBt.Ok : before?.Invoke(id, data);
                 ((FileDialogSettings)data[0]).SelectedFile = id == "SaveFileDialog" ? package + ".export" : package;
                 return new object[] { 1, data[0] };
             };
@@ -183,6 +184,54 @@ namespace Nera.Tests
             Assert.Equal(66u, drive.GetParameter("ACC").Value);
             application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
             File.Delete(package);
+        }
+
+        /// <summary>Exports the project with the identification words NCV and VCAL of a standard drive (PWT 4), then has the frame
+        /// import the package as the DTM's data ("SetDataFromImport"); the topology's reference then.</summary>
+        private string ImportAsDtmData(int ncv, int vcal)
+        {
+            Ram.GetParameter("NCV").GetAttribute("Value").ChangeFrom(this, ncv);
+            Ram.GetParameter("VCAL").GetAttribute("Value").ChangeFrom(this, vcal);
+            Ram.GetParameter("PWT").GetAttribute("Value").ChangeFrom(this, 4);
+            var package = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+            Export(package);
+            application.SystemDevice.ExecuteSynchronousDeviceService("SetDataFromImport", File.ReadAllBytes(package));
+            File.Delete(package);
+            return application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_Reference").AsString();
+        }
+
+        /// <summary>The package's calibre 11 and voltage 4 fit two references of its family: the user chooses one in the dialog box.</summary>
+        [Fact]
+        public void ImportingDtmDataOfAnAmbiguousReferenceTakesTheOneChosenInTheDialogBox()
+        {
+            string[] offered = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<ElviLia.ImportConfigurationPanel.SelectReferenceForImport>()).FirstOrDefault();
+                    if (dialog == null) return;
+                    timer.Stop();
+                    var references = (ComboBox)dialog.Controls.Find("cmbReference", true).Single();
+                    offered = references.Items.Cast<System.Collections.Generic.KeyValuePair<string, ElviLia.TopologyPanel.ReferenceInfo>>().Select(r => r.Key).ToArray();
+                    references.SelectedIndex = 1;   // as the user picks it: the combo box then raises SelectionChangeCommitted
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(references, new object[] { EventArgs.Empty });
+                    dialog.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Button>()).Single(b => b.Text == "Apply").PerformClick();
+                };
+                timer.Start();
+                Assert.Equal("ATV650D11N4", ImportAsDtmData(11, 4));
+            }
+            Assert.Equal(new[] { "ATV630D11N4", "ATV650D11N4" }, offered);
+        }
+
+        /// <summary>Calibre 3 stands in the table for two voltages: the package's voltage 3 leaves one reference, taken without asking.</summary>
+        [Fact]
+        public void ImportingDtmDataOfAUniqueReferenceTakesItWithoutTheDialogBox()
+        {
+            var asked = false;
+            DialogBoxAnswers.Provider = (id, data) => (asked |= id == "SelectReferenceForImportDialog") ? new object[] { new object[] { true, null, "" } } : null;
+            Assert.Equal("ATV630U07M3", ImportAsDtmData(3, 3));
+            Assert.False(asked);
         }
 
         [Fact]

@@ -38,6 +38,15 @@ namespace ElviLia.TopologyPanel
         [field: System.Runtime.Serialization.OptionalField]
         public string FirmwareVersion { get; set; }
 
+        /// <summary>The drive's calibre code (identification word NCV) for this reference; tables saved without it read it as
+        /// null.</summary>
+        [field: System.Runtime.Serialization.OptionalField]
+        public string NCV { get; set; }
+
+        /// <summary>The drive's voltage code (identification word VCAL) for this reference; null as for NCV.</summary>
+        [field: System.Runtime.Serialization.OptionalField]
+        public string VCAL { get; set; }
+
         public object Clone()
         {
             return MemberwiseClone();
