@@ -268,5 +268,21 @@ namespace Nera.Tests
                 drive.EndSynchronousDeviceService("EthernetDiagnosticsServiceLauncher");
             }
         }
+
+        [Fact]
+        public void TheFramesControlParametersSetTheEmbeddedEthernetAddressesAndTheDeviceName()
+        {
+            var application = new FrameApplication().Load();
+            var xml = "<ControlParameters><ParameterGroup id='EthernetParameters'><Parameter id='IPAddress' value='192.168.10.20'/>"
+                + "<Parameter id='GatewayAddress' value='192.168.10.1'/><Parameter id='Subnet' value='255.255.255.0'/>"
+                + "<Parameter id='DHCPEnabled' value='false'/><Parameter id='DeviceName' value='PUMP1'/></ParameterGroup></ControlParameters>";
+            Assert.Equal(new object[] { true }, application.Kernel.ServicesManager.ExecuteInternalService("SetCurrentControlParameters", xml));
+
+            var ram = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM");
+            Assert.Equal(new[] { "192", "168", "10", "20" }, new[] { "IC01", "IC02", "IC03", "IC04" }.Select(id => ram.GetParameter(id).GetAttributeValue("Value")));
+            Assert.Equal("255", ram.GetParameter("IM01").GetAttributeValue("Value"));
+            var environment = application.Kernel.ElementsProvider.GetElement<ParametersManagerBrick>("NERA#SystemDeviceModule#SystemDeviceModule.CD.ExtraData.ParameterModel");
+            Assert.Equal("PUMP1", ((IAttribute)environment.GetElement("MDL#Environment|CFG#ProjectInformation|ATB#DeviceName")).AsString());
+        }
     }
 }

@@ -72,5 +72,21 @@ namespace Nera.Tests
                 Assert.False(motorRunning.Checked);
             }
         }
+
+        [Fact]
+        public void AnAlarmAssignedToAGroupInTheSettingsWritesTheGroupsDefinitionWord()
+        {
+            var application = new FrameApplication().Load();
+            var group3 = application.FindDevice(DeviceId).ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#A3C0|ATB#Value");
+            group3.ChangeFrom(this, (ushort)1); // the first alarm (bit 0) is in group 3 already
+            using (var window = Open(application, "AlarmGrpSettingsDialog"))
+            {
+                var dialog = window.CurrentPanel.GetHMIPresenter("AlarmGrpSettingsDialog");
+                // The second alarm (row 1, bit 1) joins group 3 (column 4).
+                dialog.SetInfo("UpdateGridTable", new ZenvaRio.AlarmGrpSetting { Rowno = 1, Columnno = 4, ValofCell = true });
+                dialog.SetInfo("UpdateParamModel", null);
+                Assert.Equal("3", group3.AsString());
+            }
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using GUIDeviceLibrary.SketchView;
 using ParametersManager.Valorizations.Attributes;
 using UIMessagesLibrary.UISpecificMessages;
@@ -34,6 +35,32 @@ namespace CalbeNor.Diagnostics
             }
             gridTable.Columns.Add("RowPathIdentifier", typeof(string));
             gridTable.Columns.Add("AlarmParameterId", typeof(string));
+        }
+
+        /// <summary>
+        /// Loads one row per parameter of the model's "AlarmGroups" configuration (an alarm: its
+        /// LongLabel, BitNo and Group1..5RelatedParam attributes); the alarm is in group n when bit
+        /// BitNo of group n's related parameter is set.
+        /// </summary>
+        public override bool InitializePresenter(string id)
+        {
+            bool success = base.InitializePresenter(id);
+            var port = Device?.ParametersManager;
+            foreach (var parameter in DeviceModel?.GetConfiguration("AlarmGroups")?.GetParameters() ?? new ParametersManager.Valorizations.Parameters.IParameter[0])
+            {
+                string[] related = Enumerable.Range(1, 5).Select(group => parameter.GetAttributeValue("Group" + group + "RelatedParam")).ToArray();
+                string bitNo = parameter.GetAttributeValue("BitNo");
+                bool[] inGroup = related.Select(path => port?.GetAttribute(path ?? "") is IAttribute word && long.TryParse(word.AsString(), out long value)
+                    && int.TryParse(bitNo, out int bit) && (value & (1L << bit)) != 0).ToArray();
+                AddAlarm(new AlarmGroup
+                {
+                    Code = parameter.Id, LongLabel = parameter.GetAttributeValue("LongLabel"), BitNo = bitNo,
+                    RowPathIdentifier = parameter.Path, AlarmParameterId = parameter.Id,
+                    Group1RelatedParam = related[0], Group2RelatedParam = related[1], Group3RelatedParam = related[2], Group4RelatedParam = related[3], Group5RelatedParam = related[4],
+                    Group1Value = inGroup[0], Group2Value = inGroup[1], Group3Value = inGroup[2], Group4Value = inGroup[3], Group5Value = inGroup[4],
+                });
+            }
+            return success;
         }
 
         /// <summary>The grid rows, one per alarm.</summary>

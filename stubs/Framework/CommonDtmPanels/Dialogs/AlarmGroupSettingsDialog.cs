@@ -1,5 +1,6 @@
 // Stand-in for the maker's DTM framework: the alarm group settings dialog box: whether the motor runs (its business presenter's
-// "MotorRunning" answer, asked when the dialog is built, and its "MotorRunning" events), while the alarms' groups are set.
+// "MotorRunning" answer, asked when the dialog is built, and its "MotorRunning" events), while the alarms' groups are set in
+// the grid panel "AlarmSettingsPanel" it holds.
 using System.Windows.Forms;
 using GUILibraryInterfaces.DialogBox;
 using GUILibraryInterfaces.UIPresenter;
@@ -9,6 +10,8 @@ namespace CommonDtmPanels.Dialogs
     public class AlarmGroupSettingsDialog : PSDialogBoxGeneric
     {
         private const string MotorRunningInfoId = "MotorRunning";
+
+        private const string AlarmSettingsPanelId = "AlarmSettingsPanel";
 
         private readonly CheckBox motorRunning = new CheckBox { Name = "MotorRunning", Text = "Motor running", Enabled = false, Dock = DockStyle.Top };
 
@@ -33,6 +36,14 @@ namespace CommonDtmPanels.Dialogs
         public override void BuildLayout(string context)
         {
             base.BuildLayout(context);
+            var grid = GetPanel(AlarmSettingsPanelId);
+            if (grid != null && grid.Parent != this)
+            {
+                grid.Dock = DockStyle.Fill;
+                Controls.Add(grid);
+                grid.BringToFront();
+                grid.BuildLayout(context);
+            }
             ShowMotorRunning(CreateHMIPresenter(panelId).GetInfo(MotorRunningInfoId));
         }
 
