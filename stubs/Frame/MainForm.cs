@@ -205,15 +205,21 @@ namespace Frame
             ConnectionLabel.Text = application.IsConnected ? "Connected" : "Offline";
         }
 
+        private readonly System.Threading.Thread uiThread = System.Threading.Thread.CurrentThread;
+
         private void ShowMessage(string message)
         {
             if (IsDisposed || Disposing)
             {
                 return;
             }
-            if (InvokeRequired)
+            // A service's thread reaches the status strip through the window's own thread only.
+            if (InvokeRequired || System.Threading.Thread.CurrentThread != uiThread)
             {
-                BeginInvoke(new Action(() => ShowMessage(message)));
+                if (IsHandleCreated)
+                {
+                    BeginInvoke(new Action(() => ShowMessage(message)));
+                }
                 return;
             }
             MessageLabel.Text = message;
