@@ -283,6 +283,16 @@ namespace Frame
                     Kernel.DtmMode = KernelInterfaces.Architecture.DtmMode.Offline;
                 }
             }
+            if (entry.Mode == "Apply")
+            {
+                // As the DTM's own pages do after the global apply: once applied, the DTM is no longer editing.
+                var applied = RunService(entry, launcher);
+                if (applied != null && applied.Length > 0 && applied[0] is bool && (bool)applied[0])
+                {
+                    SystemDevice.ExtraDataParametersManager?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#IsEditing")?.ChangeFrom(this, false);
+                }
+                return applied;
+            }
             return RunService(entry, launcher);
         }
 

@@ -145,6 +145,8 @@ namespace Nera.Tests
             Export(package);
             Ram.GetParameter("ACC").GetAttribute("Value").ChangeFrom(this, 30);
             Ram.GetParameter("HSP").GetAttribute("Value").ChangeFrom(this, 500);
+            // Pending edits refuse an import until they are applied or cancelled.
+            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Apply changes"));
 
             RunFunction("Import configuration file", "ImportService", null);
 
@@ -205,20 +207,22 @@ namespace Nera.Tests
         public void ImportingDtmDataOfAnAmbiguousReferenceTakesTheOneChosenInTheDialogBox()
         {
             string[] offered = null;
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            var picked = 0;
+            // The dialog box runs its own message loop: the choice is made on its thread, as the user's would be.
+            using (new System.Threading.Timer(state =>
             {
-                timer.Tick += (sender, e) =>
+                var dialog = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<ElviLia.ImportConfigurationPanel.SelectReferenceForImport>()).FirstOrDefault();
+                if (dialog == null || !dialog.IsHandleCreated || Interlocked.Exchange(ref picked, 1) == 1) return;
+                dialog.BeginInvoke((Action)(() =>
                 {
-                    var dialog = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<ElviLia.ImportConfigurationPanel.SelectReferenceForImport>()).FirstOrDefault();
-                    if (dialog == null) return;
-                    timer.Stop();
                     var references = (ComboBox)dialog.Controls.Find("cmbReference", true).Single();
                     offered = references.Items.Cast<System.Collections.Generic.KeyValuePair<string, ElviLia.TopologyPanel.ReferenceInfo>>().Select(r => r.Key).ToArray();
                     references.SelectedIndex = 1;   // as the user picks it: the combo box then raises SelectionChangeCommitted
                     typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(references, new object[] { EventArgs.Empty });
                     dialog.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Button>()).Single(b => b.Text == "Apply").PerformClick();
-                };
-                timer.Start();
+                }));
+            }, null, 50, 50))
+            {
                 Assert.Equal("ATV650D11N4", ImportAsDtmData(11, 4));
             }
             Assert.Equal(new[] { "ATV630D11N4", "ATV650D11N4" }, offered);

@@ -32,26 +32,26 @@ namespace Nera.Tests
         /// closed with its <paramref name="button"/>, or its window's close.</summary>
         private object[] Identify(System.Func<Control> dialog, string button = null)
         {
-            using (var timer = new Timer { Interval = 50 })
+            var handled = 0;
+            // The dialog box runs its own message loop: it is read and closed on its thread, as the user would.
+            using (new System.Threading.Timer(state =>
             {
-                timer.Tick += (sender, e) =>
+                var found = dialog();
+                if (found == null || !found.IsHandleCreated || System.Threading.Interlocked.Exchange(ref handled, 1) == 1) return;
+                found.BeginInvoke((System.Action)(() =>
                 {
-                    var found = dialog();
-                    if (found != null)
+                    shown = All(found).GroupBy(c => c.Name).ToDictionary(g => g.Key, g => g.First().Text);
+                    if (button != null)
                     {
-                        timer.Stop();
-                        shown = All(found).GroupBy(c => c.Name).ToDictionary(g => g.Key, g => g.First().Text);
-                        if (button != null)
-                        {
-                            ((Button)found.Controls.Find(button, true).Single()).PerformClick();
-                        }
-                        else
-                        {
-                            found.FindForm().Close();
-                        }
+                        ((Button)found.Controls.Find(button, true).Single()).PerformClick();
                     }
-                };
-                timer.Start();
+                    else
+                    {
+                        found.FindForm().Close();
+                    }
+                }));
+            }, null, 50, 50))
+            {
                 return Identify();
             }
         }
@@ -154,18 +154,19 @@ namespace Nera.Tests
             string warning = null;
             CommonDtmShared.DeviceConversion.SummaryScreenInputs summary = null;
             DialogBoxAnswers.Provider = (id, data) => id == "DeviceConversionSummary" ? new object[] { (summary = (CommonDtmShared.DeviceConversion.SummaryScreenInputs)data[0]) != null } : null;
-            using (var timer = new Timer { Interval = 50 })
+            using (new System.Threading.Timer(state =>
             {
-                timer.Tick += (sender, e) =>
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title);
+                if (box != null && box.IsHandleCreated)
                 {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title);
-                    if (box != null)
+                    box.BeginInvoke((System.Action)(() =>
                     {
                         warning = box.Text;
                         box.Close();
-                    }
-                };
-                timer.Start();
+                    }));
+                }
+            }, null, 50, 50))
+            {
                 try
                 {
                     application.SystemDevice.ExecuteSynchronousDeviceService("DeviceConversion.SystemConvert", "ATV61", null, null, pms[0], pms[1]);

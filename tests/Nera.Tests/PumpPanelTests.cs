@@ -184,7 +184,7 @@ namespace Nera.Tests
                 delay.Value = "12";
                 Validate(delay);
                 Assert.Equal("0", Value(application, "DRYD").PersistedValueAsString());
-                run(NeraSketchViewCommon.MessageIds.Actions.GlobalActions.Apply);
+                Assert.True(((PerformActionRspExt)run(NeraSketchViewCommon.MessageIds.Actions.GlobalActions.Apply).Result).Success);
                 Assert.Equal("12", Value(application, "DRYD").PersistedValueAsString());
 
                 delay.Value = "15";

@@ -41,6 +41,11 @@ namespace ParametersManager.Services
             : base(ServiceId, serviceOwner)
         {
             owner = serviceOwner;
+            // Each change of an attribute of the owner's (and sub-devices') parameter models reaches OnAttributeValueChanged.
+            foreach (var attribute in ParameterPorts().SelectMany(p => p.GetModels()).SelectMany(m => m.GetConfigurations()).SelectMany(ParametersManagerBrick.AttributesOf))
+            {
+                attribute.ValueChanged += (sender, changed) => OnAttributeValueChanged(sender, changed, false);
+            }
         }
 
         public bool DelayNotificationsToContainer { get; set; }
@@ -361,9 +366,9 @@ namespace ParametersManager.Services
             return true;
         }
 
+        /// <summary>Editing (IsEditing) stays set: the caller of the apply clears it.</summary>
         protected virtual bool OnAfterApplyActionRequest()
         {
-            ManageBlockedMode(null);
             return true;
         }
 
@@ -398,6 +403,11 @@ namespace ParametersManager.Services
         /// <summary>A change of one of the owner's parameter attributes.</summary>
         protected virtual void OnAttributeValueChanged(object sender, IAttribute relatedAttribute, bool persistedValueChanged)
         {
+            // Out of direct mode an edit is pending until applied or cancelled (in direct mode the DTM says which are).
+            if (dtmMode != "DIRECT_MODE" && !persistedValueChanged)
+            {
+                ManageBlockedMode(relatedAttribute);
+            }
             if (DelayNotificationsToContainer)
             {
                 valueChangedWhenNotificationDelayed = true;
