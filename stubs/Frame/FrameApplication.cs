@@ -130,8 +130,21 @@ namespace Frame
             }
             // The new project's topology is applied: the devices' bricks that follow it set up.
             SystemDevice?.NotifyTopologyApplied();
+            // The project as opened is its saved state: no edit is pending.
+            if (SystemDevice != null)
+            {
+                var ports = new IDeviceBrick[] { SystemDevice }.Concat(SystemDevice.SubDevices.Values).Select(d => d.ParametersManager).Where(p => p != null).Distinct();
+                foreach (var attribute in ports.SelectMany(p => p.GetModels()).SelectMany(m => m.GetConfigurations()).SelectMany(ParametersManager.Architecture.ParametersManagerBrick.AttributesOf))
+                {
+                    attribute.ApplyChanges();
+                }
+                SystemDevice.ExtraDataParametersManager?.GetAttribute(IsEditingPath)?.ChangeFrom(this, false);
+            }
             return this;
         }
+
+        /// <summary>The Environment's state saying the DTM holds pending edits.</summary>
+        private const string IsEditingPath = "MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#IsEditing";
 
         private void LoadDevice(XElement xml, SystemDeviceBrick parent)
         {
@@ -289,7 +302,7 @@ namespace Frame
                 var applied = RunService(entry, launcher);
                 if (applied != null && applied.Length > 0 && applied[0] is bool && (bool)applied[0])
                 {
-                    SystemDevice.ExtraDataParametersManager?.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#IsEditing")?.ChangeFrom(this, false);
+                    SystemDevice.ExtraDataParametersManager?.GetAttribute(IsEditingPath)?.ChangeFrom(this, false);
                 }
                 return applied;
             }

@@ -180,6 +180,8 @@ namespace Nera.Tests
                     new PerformActionRqst("HomePagePumpProtectionPanel") { ActionId = "ExecuteGlobalAction", Arguments = action });
                 Find<Button>(home, "btnDryRunning").PerformClick();
                 var delay = Find<SketchviewUserControl>(home, "drydsketchviewUserControl5");
+                // The project as opened holds no edit: there is nothing to apply.
+                Assert.False(((PerformActionRspExt)run(NeraSketchViewCommon.MessageIds.Actions.GlobalActions.Apply).Result).Success);
 
                 delay.Value = "12";
                 Validate(delay);

@@ -104,16 +104,11 @@ namespace ParametersManager.Architecture
                     LoadingData(data);
                 }
             }
-            // What was loaded (with the DTM's pretreatments) is the project as saved: no modification is pending.
-            foreach (var attribute in GetModels().SelectMany(m => m.GetConfigurations()).SelectMany(AttributesOf))
-            {
-                attribute.ApplyChanges();
-            }
             IsLoaded = true;
         }
 
         /// <summary>The attributes of a configuration's parameters and of its inner configurations.</summary>
-        internal static IEnumerable<IAttribute> AttributesOf(ParametersManager.Valorizations.Configurations.IConfiguration configuration)
+        public static IEnumerable<IAttribute> AttributesOf(ParametersManager.Valorizations.Configurations.IConfiguration configuration)
         {
             return configuration.GetParameters().SelectMany(p => p.GetAttributes().Values).Concat(configuration.GetConfigurations().SelectMany(AttributesOf));
         }

@@ -403,8 +403,9 @@ namespace ParametersManager.Services
         /// <summary>A change of one of the owner's parameter attributes.</summary>
         protected virtual void OnAttributeValueChanged(object sender, IAttribute relatedAttribute, bool persistedValueChanged)
         {
-            // Out of direct mode an edit is pending until applied or cancelled (in direct mode the DTM says which are).
-            if (dtmMode != "DIRECT_MODE" && !persistedValueChanged)
+            // In the project (offline) an edit is pending until applied or cancelled; online it goes to the drive
+            // (in direct mode the DTM says which are pending).
+            if (dtmMode == "OFFLINE_MODE" && !persistedValueChanged)
             {
                 ManageBlockedMode(relatedAttribute);
             }
