@@ -173,7 +173,9 @@ namespace Nera.Tests
             {
                 Assert.Equal(new object[] { true }, drive.ExecuteSynchronousDeviceService("DiagnosticServiceLauncher"));
                 Assert.Equal("127.0.0.1", WaitFor(ipAddress, "127.0.0.1"));
-                Assert.NotEqual("0", drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#DiagBasicNetworkData|PRM#MbMsgReceived|ATB#Value").AsString());
+                var received = drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#DiagBasicNetworkData|PRM#MbMsgReceived|ATB#Value");
+                for (int i = 0; i < 100 && received.AsString() == "0"; i++) Thread.Sleep(50);
+                Assert.NotEqual("0", received.AsString());
             }
             finally
             {
@@ -260,8 +262,8 @@ namespace Nera.Tests
             {
                 Assert.Equal(new object[] { true }, drive.ExecuteSynchronousDeviceService("EthernetDiagnosticsServiceLauncher"));
                 Assert.Equal("127.0.0.1", WaitFor(drive.ParametersManager.GetAttribute(data + "DiagIpAddress|ATB#Value"), "127.0.0.1"));
-                Assert.Equal("00-80-F4-00-00-01", drive.ParametersManager.GetAttribute(data + "DiagMacAddress|ATB#Value").AsString());
-                Assert.Equal("1000", drive.ParametersManager.GetAttribute(data + "DiagEtherRecOk|ATB#Value").AsString());
+                Assert.Equal("00-80-F4-00-00-01", WaitFor(drive.ParametersManager.GetAttribute(data + "DiagMacAddress|ATB#Value"), "00-80-F4-00-00-01"));
+                Assert.Equal("1000", WaitFor(drive.ParametersManager.GetAttribute(data + "DiagEtherRecOk|ATB#Value"), "1000"));
             }
             finally
             {

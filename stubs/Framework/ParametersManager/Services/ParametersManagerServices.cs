@@ -442,7 +442,7 @@ namespace ParametersManager.Services
         /// <summary>While modifications are pending, the DTM is editing (Environment's IsEditing).</summary>
         protected virtual void ManageBlockedMode(IAttribute relatedAttribute)
         {
-            ExtraData?.GetAttribute(IsEditingPath)?.ChangeFrom(this, GetListOfModifiedParameters().Count > 0 || modifiedCustomParameters.Count > 0);
+            ExtraData?.GetAttribute(IsEditingPath)?.ChangeFrom(this, (relatedAttribute != null && relatedAttribute.Modified) || modifiedCustomParameters.Count > 0 || GetListOfModifiedParameters().Count > 0);
         }
 
         protected virtual void ManageBlockedMode(ICustomParameter customParameter, string attributeId, bool isModified)
