@@ -438,7 +438,12 @@ namespace Nera.Tests
                 {
                     var panel = Open(application, window, "FanTestControl");
                     var test = Find<Button>(panel, "btnTest");
+                    // Mono's WinForms context posts to the thread that first made one, which another test may have
+                    // been: the panel's worker reports its end through the default context instead.
+                    var context = System.Threading.SynchronizationContext.Current;
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Threading.SynchronizationContext());
                     test.PerformClick();
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                     // The presenter's own wait for the fan to reach speed: 10 s.
                     for (var i = 0; i < 1200 && !test.Enabled; i++)
                     {
