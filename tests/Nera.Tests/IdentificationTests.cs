@@ -36,20 +36,30 @@ namespace Nera.Tests
             // The dialog box runs its own message loop: it is read and closed on its thread, as the user would.
             using (new System.Threading.Timer(state =>
             {
-                var found = dialog();
+                Control found;
+                // The forms change on their own thread meanwhile: a look that meets a change waits for the next tick.
+                try { found = dialog(); }
+                catch (System.InvalidOperationException) { return; }
                 if (found == null || !found.IsHandleCreated || System.Threading.Interlocked.Exchange(ref handled, 1) == 1) return;
-                found.BeginInvoke((System.Action)(() =>
+                try
                 {
-                    shown = All(found).GroupBy(c => c.Name).ToDictionary(g => g.Key, g => g.First().Text);
-                    if (button != null)
+                    found.BeginInvoke((System.Action)(() =>
                     {
-                        ((Button)found.Controls.Find(button, true).Single()).PerformClick();
-                    }
-                    else
-                    {
-                        found.FindForm().Close();
-                    }
-                }));
+                        shown = All(found).GroupBy(c => c.Name).ToDictionary(g => g.Key, g => g.First().Text);
+                        if (button != null)
+                        {
+                            ((Button)found.Controls.Find(button, true).Single()).PerformClick();
+                        }
+                        else
+                        {
+                            found.FindForm().Close();
+                        }
+                    }));
+                }
+                catch (System.InvalidOperationException)
+                {
+                    handled = 0;   // closed meanwhile: the next tick looks again
+                }
             }, null, 50, 50))
             {
                 return Identify();
@@ -156,14 +166,21 @@ namespace Nera.Tests
             DialogBoxAnswers.Provider = (id, data) => id == "DeviceConversionSummary" ? new object[] { (summary = (CommonDtmShared.DeviceConversion.SummaryScreenInputs)data[0]) != null } : null;
             using (new System.Threading.Timer(state =>
             {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title);
-                if (box != null && box.IsHandleCreated)
+                try
                 {
-                    box.BeginInvoke((System.Action)(() =>
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title);
+                    if (box != null && box.IsHandleCreated)
                     {
-                        warning = box.Text;
-                        box.Close();
-                    }));
+                        box.BeginInvoke((System.Action)(() =>
+                        {
+                            warning = box.Text;
+                            box.Close();
+                        }));
+                    }
+                }
+                catch (System.InvalidOperationException)
+                {
+                    // The forms changed (or the box closed) on their own thread meanwhile: the next tick looks again.
                 }
             }, null, 50, 50))
             {
