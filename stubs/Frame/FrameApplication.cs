@@ -10,6 +10,7 @@ using ArchitectureLayer.Architecture;
 using ArchitectureLayer.Services;
 using DD.SysDev.Architecture;
 using Kernel;
+using ParametersManager.Services;
 
 namespace Frame
 {
@@ -131,20 +132,14 @@ namespace Frame
             // The new project's topology is applied: the devices' bricks that follow it set up.
             SystemDevice?.NotifyTopologyApplied();
             // The project as opened is its saved state: no edit is pending.
-            if (SystemDevice != null)
-            {
-                var ports = new IDeviceBrick[] { SystemDevice }.Concat(SystemDevice.SubDevices.Values).Select(d => d.ParametersManager).Where(p => p != null).Distinct();
-                foreach (var attribute in ports.SelectMany(p => p.GetModels()).SelectMany(m => m.GetConfigurations()).SelectMany(ParametersManager.Architecture.ParametersManagerBrick.AttributesOf))
-                {
-                    attribute.ApplyChanges();
-                }
-                SystemDevice.ExtraDataParametersManager?.GetAttribute(IsEditingPath)?.ChangeFrom(this, false);
-            }
+            (SystemDevice?.GetService(ParametersManagerServices.ServiceId) as ParametersManagerServices)?.MarkAsSaved();
             return this;
         }
 
-        /// <summary>The Environment's state saying the DTM holds pending edits.</summary>
-        private const string IsEditingPath = "MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#IsEditing";
+        private static bool Succeeded(object[] result)
+        {
+            return result != null && result.Length > 0 && result[0] is bool && (bool)result[0];
+        }
 
         private void LoadDevice(XElement xml, SystemDeviceBrick parent)
         {
@@ -257,7 +252,7 @@ namespace Frame
                 }
                 finally
                 {
-                    var connected = result != null && result.Length > 0 && result[0] is bool && (bool)result[0];
+                    var connected = Succeeded(result);
                     SetSynchronized(connected);
                     if (!connected)
                     {
@@ -300,9 +295,9 @@ namespace Frame
             {
                 // As the DTM's own pages do after the global apply: once applied, the DTM is no longer editing.
                 var applied = RunService(entry, launcher);
-                if (applied != null && applied.Length > 0 && applied[0] is bool && (bool)applied[0])
+                if (Succeeded(applied))
                 {
-                    SystemDevice.ExtraDataParametersManager?.GetAttribute(IsEditingPath)?.ChangeFrom(this, false);
+                    SystemDevice.ExtraDataParametersManager?.GetAttribute(ParametersManagerServices.IsEditingPath)?.ChangeFrom(this, false);
                 }
                 return applied;
             }

@@ -214,7 +214,7 @@ namespace Frame
                 return;
             }
             // A service's thread reaches the status strip through the window's own thread only.
-            if (InvokeRequired || System.Threading.Thread.CurrentThread != uiThread)
+            if (System.Threading.Thread.CurrentThread != uiThread)
             {
                 if (IsHandleCreated)
                 {

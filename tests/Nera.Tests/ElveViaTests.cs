@@ -207,31 +207,16 @@ namespace Nera.Tests
         public void ImportingDtmDataOfAnAmbiguousReferenceTakesTheOneChosenInTheDialogBox()
         {
             string[] offered = null;
-            var picked = 0;
-            // The dialog box runs its own message loop: the choice is made on its thread, as the user's would be.
-            using (new System.Threading.Timer(state =>
-            {
-                Control dialog;
-                // The forms change on their own thread meanwhile: a look that meets a change waits for the next tick.
-                try { dialog = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<ElviLia.ImportConfigurationPanel.SelectReferenceForImport>()).FirstOrDefault(); }
-                catch (InvalidOperationException) { return; }
-                if (dialog == null || !dialog.IsHandleCreated || Interlocked.Exchange(ref picked, 1) == 1) return;
-                try
+            using (DialogBoxes.ActOnce(
+                () => Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<ElviLia.ImportConfigurationPanel.SelectReferenceForImport>()).FirstOrDefault(),
+                dialog =>
                 {
-                    dialog.BeginInvoke((Action)(() =>
-                    {
-                        var references = (ComboBox)dialog.Controls.Find("cmbReference", true).Single();
-                        offered = references.Items.Cast<System.Collections.Generic.KeyValuePair<string, ElviLia.TopologyPanel.ReferenceInfo>>().Select(r => r.Key).ToArray();
-                        references.SelectedIndex = 1;   // as the user picks it: the combo box then raises SelectionChangeCommitted
-                        typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(references, new object[] { EventArgs.Empty });
-                        dialog.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Button>()).Single(b => b.Text == "Apply").PerformClick();
-                    }));
-                }
-                catch (InvalidOperationException)
-                {
-                    picked = 0;   // closed meanwhile: the next tick looks again
-                }
-            }, null, 50, 50))
+                    var references = (ComboBox)dialog.Controls.Find("cmbReference", true).Single();
+                    offered = references.Items.Cast<System.Collections.Generic.KeyValuePair<string, ElviLia.TopologyPanel.ReferenceInfo>>().Select(r => r.Key).ToArray();
+                    references.SelectedIndex = 1;   // as the user picks it: the combo box then raises SelectionChangeCommitted
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(references, new object[] { EventArgs.Empty });
+                    dialog.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Button>()).Single(b => b.Text == "Apply").PerformClick();
+                }))
             {
                 Assert.Equal("ATV650D11N4", ImportAsDtmData(11, 4));
             }

@@ -32,35 +32,18 @@ namespace Nera.Tests
         /// closed with its <paramref name="button"/>, or its window's close.</summary>
         private object[] Identify(System.Func<Control> dialog, string button = null)
         {
-            var handled = 0;
-            // The dialog box runs its own message loop: it is read and closed on its thread, as the user would.
-            using (new System.Threading.Timer(state =>
+            using (DialogBoxes.ActOnce(dialog, found =>
             {
-                Control found;
-                // The forms change on their own thread meanwhile: a look that meets a change waits for the next tick.
-                try { found = dialog(); }
-                catch (System.InvalidOperationException) { return; }
-                if (found == null || !found.IsHandleCreated || System.Threading.Interlocked.Exchange(ref handled, 1) == 1) return;
-                try
+                shown = All(found).GroupBy(c => c.Name).ToDictionary(g => g.Key, g => g.First().Text);
+                if (button != null)
                 {
-                    found.BeginInvoke((System.Action)(() =>
-                    {
-                        shown = All(found).GroupBy(c => c.Name).ToDictionary(g => g.Key, g => g.First().Text);
-                        if (button != null)
-                        {
-                            ((Button)found.Controls.Find(button, true).Single()).PerformClick();
-                        }
-                        else
-                        {
-                            found.FindForm().Close();
-                        }
-                    }));
+                    ((Button)found.Controls.Find(button, true).Single()).PerformClick();
                 }
-                catch (System.InvalidOperationException)
+                else
                 {
-                    handled = 0;   // closed meanwhile: the next tick looks again
+                    found.FindForm().Close();
                 }
-            }, null, 50, 50))
+            }))
             {
                 return Identify();
             }

@@ -107,12 +107,6 @@ namespace ParametersManager.Architecture
             IsLoaded = true;
         }
 
-        /// <summary>The attributes of a configuration's parameters and of its inner configurations.</summary>
-        public static IEnumerable<IAttribute> AttributesOf(ParametersManager.Valorizations.Configurations.IConfiguration configuration)
-        {
-            return configuration.GetParameters().SelectMany(p => p.GetAttributes().Values).Concat(configuration.GetConfigurations().SelectMany(AttributesOf));
-        }
-
         /// <summary>
         /// Reads the configuration document; the models it names (&lt;Model file="Models/X.xml"/&gt;)
         /// and the saved data (&lt;Data&gt;) are loaded by <see cref="Load"/> after it.

@@ -23,7 +23,8 @@ namespace ParametersManager.Services
         public const string ServiceId = "ParametersManagerServices";
 
         private const string SynchronizedPath = "MDL#Environment|CFG#States|CFG#ApplicativeStates|PRM#Synchronized|ATB#value";
-        private const string IsEditingPath = "MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#IsEditing";
+        /// <summary>The Environment's state saying the DTM holds pending edits.</summary>
+        public const string IsEditingPath = "MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#IsEditing";
         private static readonly string[] AllowModificationPaths =
         {
             "MDL#Environment|CFG#ApplicativeStates|ATB#AllowModification",
@@ -42,10 +43,31 @@ namespace ParametersManager.Services
         {
             owner = serviceOwner;
             // Each change of an attribute of the owner's (and sub-devices') parameter models reaches OnAttributeValueChanged.
-            foreach (var attribute in ParameterPorts().SelectMany(p => p.GetModels()).SelectMany(m => m.GetConfigurations()).SelectMany(ParametersManagerBrick.AttributesOf))
+            foreach (var attribute in Attributes())
             {
                 attribute.ValueChanged += (sender, changed) => OnAttributeValueChanged(sender, changed, false);
             }
+        }
+
+        /// <summary>The current values of the parameter models become the persisted ones: no edit is pending.</summary>
+        public void MarkAsSaved()
+        {
+            foreach (var attribute in Attributes())
+            {
+                attribute.ApplyChanges();
+            }
+            ManageBlockedMode(null);
+        }
+
+        /// <summary>The attributes of the parameter models of the owner device and its sub-devices.</summary>
+        private IEnumerable<IAttribute> Attributes()
+        {
+            return ParameterPorts().SelectMany(p => p.GetModels()).SelectMany(m => m.GetConfigurations()).SelectMany(AttributesOf);
+        }
+
+        private static IEnumerable<IAttribute> AttributesOf(IConfiguration configuration)
+        {
+            return configuration.GetParameters().SelectMany(p => p.GetAttributes().Values).Concat(configuration.GetConfigurations().SelectMany(AttributesOf));
         }
 
         public bool DelayNotificationsToContainer { get; set; }
