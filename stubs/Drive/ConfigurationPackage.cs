@@ -4,7 +4,8 @@
 // is: 0x00 0x01, object id, payload size + 2 and item count (big-endian words), the payload (the
 // parameters' values in the file's order, big-endian, 2 or 4 bytes each), then the CRC-32 of the
 // whole file (CheckCRC.CRC32) in its last 4 bytes. The drive builds the package from its parameters
-// when it is read, and takes the parameters' values from a package written to it.
+// when it is read, and takes the parameters' values from a package written to it; it keeps every other file of a
+// package written to it (Conf.pck records it holds no parameters of, side files) and gives them back in its package.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,6 +28,9 @@ namespace Drive
 
         /// <summary>The package's other files (compatibility, presets), stored as they are.</summary>
         private readonly Dictionary<string, byte[]> sideFiles = new Dictionary<string, byte[]>();
+
+        /// <summary>The Conf.pck files written to the drive that hold none of its parameters, kept as they are, by name.</summary>
+        private readonly Dictionary<string, byte[]> keptFiles = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
 
         public static ConfigurationPackage Load(XElement root)
         {
@@ -63,6 +67,10 @@ namespace Drive
             {
                 WriteRecord(pck, "/" + layout.Item1, EncodeFile(layout.Item2, layout.Item3.Select(parameter).ToArray()));
             }
+            foreach (var kept in keptFiles)
+            {
+                WriteRecord(pck, "/" + kept.Key, kept.Value);
+            }
             using (var zip = new ZipFile())
             using (var output = new MemoryStream())
             {
@@ -84,16 +92,24 @@ namespace Drive
         {
             message = null;
             byte[] pck = null;
+            var side = new Dictionary<string, byte[]>();
+            var kept = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
             try
             {
                 using (var zip = ZipFile.Read(new MemoryStream(data)))
                 {
-                    var entry = zip.Entries.FirstOrDefault(e => e.FileName.EndsWith("Conf.pck", StringComparison.OrdinalIgnoreCase));
-                    if (entry != null)
+                    foreach (var entry in zip.Entries.Where(e => !e.IsDirectory))
                     {
                         var content = new MemoryStream();
                         entry.Extract(content);
-                        pck = content.ToArray();
+                        if (entry.FileName.EndsWith("Conf.pck", StringComparison.OrdinalIgnoreCase))
+                        {
+                            pck = content.ToArray();
+                        }
+                        else
+                        {
+                            side[entry.FileName.StartsWith("Conf/", StringComparison.OrdinalIgnoreCase) ? entry.FileName.Substring(5) : entry.FileName] = content.ToArray();
+                        }
                     }
                 }
             }
@@ -135,10 +151,22 @@ namespace Drive
                     message = "Invalid configuration file " + name;
                     return false;
                 }
+                if (layout == null)
+                {
+                    kept[name] = file;
+                }
             }
             foreach (var change in changes)
             {
                 change.Key.Value = change.Value;
+            }
+            foreach (var file in kept)
+            {
+                keptFiles[file.Key] = file.Value;
+            }
+            foreach (var file in side)
+            {
+                sideFiles[file.Key] = file.Value;
             }
             return true;
         }

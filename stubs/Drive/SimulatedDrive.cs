@@ -17,11 +17,18 @@ namespace Drive
         /// <summary>Status object: status word (bytes 0-3), fault value (4-5), last fault code (6).</summary>
         public const ushort StatusObjectId = 0x0101;
 
-        /// <summary>Configuration object: Cgty (bytes 4-5), Psst (6-7), Ulr (8-9), Dlr (10-11).</summary>
+        /// <summary>Configuration object: the VGP (bytes 0-1, the VGP parameter's value), Cgty (bytes 4-5), Psst (6-7), Ulr (8-9), Dlr (10-11).</summary>
         public const ushort ConfigurationObjectId = 0x0081;
 
-        /// <summary>The current fault's context record, written when the drive trips.</summary>
+        /// <summary>The current fault's context record, written when the drive trips, emptied by a reset.</summary>
         public const ushort CurrentFaultObjectId = 0x1200;
+
+        /// <summary>The fault history's records 1 to F (objects 0x1202 ... 0x121E), the latest first.</summary>
+        public const ushort FaultHistoryObjectId = 0x1202;
+        public const int FaultHistoryLength = 15;
+
+        /// <summary>The current fault code parameter (PS30: 0 when the drive is not in fault).</summary>
+        public const ushort Ps30Address = 7121;
 
         /// <summary>Protection states (Psst): no password, locked, unlocked with a password.</summary>
         public const short NoProtection = 1;
@@ -36,6 +43,7 @@ namespace Drive
         public const ushort SpdAddress = 12004;
         public const ushort RfrAddress = 3202;
         public const ushort FcsAddress = 8001;
+        public const ushort VgpAddress = 3302;
         public static readonly ushort[] PasswordAddresses = { 8051, 8052, 8053 };
 
         /// <summary>
@@ -48,6 +56,32 @@ namespace Drive
         public const uint TestMode = 0x5450;
         public const uint DiagnosticDone = 2;
 
+        /// <summary>
+        /// The autotune: its command TUN (YES starts it, CLR clears its result; back to NO once done) and its state TUS
+        /// (not done, in progress, done). It runs for AutotuneTime ms of the drive's time, HMIS showing TUN meanwhile.
+        /// </summary>
+        public const ushort TunAddress = 9608;
+        public const ushort TusAddress = 9609;
+        public const uint TuneNo = 0;
+        public const uint TuneYes = 1;
+        public const uint TuneClear = 2;
+        public const uint TuneNotDone = 0;
+        public const uint TuneInProgress = 2;
+        public const uint TuneDone = 4;
+        public const int AutotuneTime = 1500;
+
+        /// <summary>
+        /// The FDR: a transfer command written to FDRC (503) sets the state FDRS (490) in progress (bit 0) for FdrTime ms,
+        /// then done (bit 15); a command of no transfer (0) is not a valid action (bit 1).
+        /// </summary>
+        public const ushort FdrcAddress = 503;
+        public const ushort FdrsAddress = 490;
+        public const uint FdrInProgress = 0x0001;
+        public const uint FdrInvalidAction = 0x0002;
+        public const uint FdrDone = 0x8000;
+        public const int FdrTime = 1000;
+
+        private const int HmisTuning = 0;
         private const int HmisReady = 2;
         private const int HmisRunning = 4;
         private const int HmisFault = 23;
@@ -60,8 +94,13 @@ namespace Drive
         private string password = string.Empty;
         private ConfigurationPackage configurationPackage = new ConfigurationPackage();
         private bool previousReset;
+        private int autotuneStart;
+        private bool fdrTransferring;
+        private int fdrStart;
 
         public bool Running { get; private set; }
+
+        public bool Tuning { get; private set; }
 
         public bool Reverse { get; private set; }
 
@@ -121,6 +160,21 @@ namespace Drive
                 drive.files[(string)xml.Attribute("path")] = xml.Attribute("hex") != null
                     ? HexToBytes((string)xml.Attribute("hex"))
                     : System.Text.Encoding.UTF8.GetBytes(xml.Value);
+            }
+            for (int i = 0; i < FaultHistoryLength; i++)
+            {
+                // A history record the description does not give is empty (no fault).
+                var id = (ushort)(FaultHistoryObjectId + 2 * i);
+                if (!drive.objects.ContainsKey(id))
+                {
+                    drive.objects[id] = new byte[90];
+                }
+            }
+            var fault = root.Element("Fault");
+            if (fault != null && ParseNumber((string)fault.Attribute("code") ?? "0") != 0)
+            {
+                // The drive's setting starts it in that fault.
+                drive.Trip((byte)ParseNumber((string)fault.Attribute("code")));
             }
             drive.configurationPackage = ConfigurationPackage.Load(root);
             drive.IO.Load(root);
@@ -200,7 +254,8 @@ namespace Drive
         /// <summary>Brings the state parameters in line with the drive's state.</summary>
         private void Refresh()
         {
-            SetValue(HmisAddress, (uint)(FaultCode != 0 ? HmisFault : Running ? HmisRunning : HmisReady));
+            SetValue(Ps30Address, FaultCode);
+            SetValue(HmisAddress, (uint)(FaultCode != 0 ? HmisFault : Tuning ? HmisTuning : Running ? HmisRunning : HmisReady));
             uint eta = FaultCode != 0 ? 0x0238u : Running ? 0x0237u : 0x0233u;
             if (Reverse) eta |= 0x8000;
             SetValue(EtaAddress, eta);
@@ -211,6 +266,23 @@ namespace Drive
             uint cmd = Running ? 0x000Fu : 0x0007u;
             if (Reverse) cmd |= 0x0800;
             SetValue(CmdAddress, cmd);
+        }
+
+        /// <summary>The drive's time goes on: an autotune that has run its time is done, TUN back to NO; so is an FDR transfer.</summary>
+        private void Advance()
+        {
+            if (Tuning && unchecked(System.Environment.TickCount - autotuneStart) >= AutotuneTime)
+            {
+                Tuning = false;
+                SetValue(TunAddress, TuneNo);
+                SetValue(TusAddress, TuneDone);
+                Refresh();
+            }
+            if (fdrTransferring && unchecked(System.Environment.TickCount - fdrStart) >= FdrTime)
+            {
+                fdrTransferring = false;
+                SetValue(FdrsAddress, FdrDone);
+            }
         }
 
         private void SetValue(ushort address, uint value)
@@ -248,6 +320,7 @@ namespace Drive
         private byte[] ConfigurationObject()
         {
             var value = new byte[12];
+            Put(value, 0, (short)(parameters.TryGetValue(VgpAddress, out var vgp) ? vgp.Value : 0));
             Put(value, 4, ConfigurationType);
             Put(value, 6, ProtectionState);
             Put(value, 8, UploadRight);
@@ -267,6 +340,7 @@ namespace Drive
         {
             lock (sync)
             {
+                Advance();
                 results = addresses.Select(address =>
                 {
                     var found = parameters.TryGetValue(address, out var parameter);
@@ -335,6 +409,26 @@ namespace Drive
                 // A diagnostic command runs its test in test mode only; the results are already the drive's.
                 SetValue(DiasAddress, parameters.TryGetValue(ModeAddress, out var mode) && mode.Value == TestMode ? DiagnosticDone : 0u);
             }
+            if (address == FdrcAddress)
+            {
+                fdrTransferring = value != 0;
+                fdrStart = System.Environment.TickCount;
+                SetValue(FdrsAddress, value != 0 ? FdrInProgress : FdrInvalidAction);
+            }
+            if (address == TunAddress && value == TuneYes)
+            {
+                Tuning = true;
+                autotuneStart = System.Environment.TickCount;
+                SetValue(TusAddress, TuneInProgress);
+                Refresh();
+            }
+            else if (address == TunAddress && value == TuneClear)
+            {
+                Tuning = false;
+                SetValue(TunAddress, TuneNo);
+                SetValue(TusAddress, TuneNotDone);
+                Refresh();
+            }
             return eReadWriteParam.Success;
         }
 
@@ -354,6 +448,7 @@ namespace Drive
         {
             lock (sync)
             {
+                Advance();
                 byte[] value = null;
                 if (id == StatusObjectId) value = StatusObject();
                 else if (id == ConfigurationObjectId) value = ConfigurationObject();
@@ -383,21 +478,26 @@ namespace Drive
         }
 
         /// <summary>
-        /// The command word and speed target the DTM writes every cycle: run starts the motor unless
-        /// the drive is in fault, reverse sets the direction, a reset order clears the fault.
+        /// The command word and speed target the DTM writes every cycle: while the tool holds the command, run starts
+        /// the motor unless the drive is in fault, reverse sets the direction; a reset order clears the fault.
         /// </summary>
         public void WriteCommand(bool run, bool reset, bool reverse, short speed)
         {
             lock (sync)
             {
-                if (reset && !previousReset)
+                if (reset && !previousReset && FaultCode != 0)
                 {
                     FaultCode = 0;
+                    objects[CurrentFaultObjectId] = new byte[90];
                 }
                 previousReset = reset;
-                Reverse = reverse;
-                SpeedTarget = speed;
-                Running = run && FaultCode == 0;
+                // Run, direction and speed come from the command channel, which the tool holds only once it took the command.
+                if (ControlledByTool)
+                {
+                    Reverse = reverse;
+                    SpeedTarget = speed;
+                    Running = run && FaultCode == 0;
+                }
                 Refresh();
             }
         }
@@ -411,6 +511,15 @@ namespace Drive
                 Running = false;
                 Refresh();
                 objects[CurrentFaultObjectId] = FaultRecord();
+                // The fault goes at the head of the history, the older records one place further.
+                for (int i = FaultHistoryLength - 1; i > 0; i--)
+                {
+                    if (objects.TryGetValue((ushort)(FaultHistoryObjectId + 2 * (i - 1)), out var older))
+                    {
+                        objects[(ushort)(FaultHistoryObjectId + 2 * i)] = older;
+                    }
+                }
+                objects[FaultHistoryObjectId] = FaultRecord();
             }
         }
 

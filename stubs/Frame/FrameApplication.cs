@@ -119,6 +119,7 @@ namespace Frame
                     Device = FindDevice((string)item.Attribute("device")),
                     ServiceId = (string)item.Attribute("service"),
                     Mode = (string)item.Attribute("mode"),
+                    Input = (string)item.Attribute("input"),
                     Arguments = item.Elements("Arg").Select(a => (object)a.Value).ToArray(),
                 }));
                 Menu.Add(entry);
@@ -430,6 +431,8 @@ namespace Frame
         public DeviceBrick Device { get; set; }
         public string ServiceId { get; set; }
         public string Mode { get; set; }
+        /// <summary>The model attribute (system device's extra data) the user sets before the entry's service runs.</summary>
+        public string Input { get; set; }
         public object[] Arguments { get; set; } = new object[0];
         public List<MenuEntry> Items { get; } = new List<MenuEntry>();
     }

@@ -229,6 +229,10 @@ namespace Frame
         public object[] RunEntry(MenuEntry entry)
         {
             object[] result;
+            if (entry.Input != null && !ValueInputDialog.SetInput(this, application, entry, ShowMessage))
+            {
+                return null;
+            }
             try
             {
                 result = application.Run(entry, this);
