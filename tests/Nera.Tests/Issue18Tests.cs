@@ -80,8 +80,17 @@ namespace Nera.Tests
                 application.RunCycles();
                 Assert.Equal(300u, Drive.GetParameter("LFR").Value);
 
-                Assert.Null(CommandValue(window, "40000"));
-                Assert.Contains("refused", window.MessageLabel.Text);
+                // Refused: the dialog box stays open and says so; the user cancels.
+                string refusal = null;
+                using (DialogBoxes.ActOnce(() => Application.OpenForms.OfType<ValueInputDialog>().FirstOrDefault(d => d.Error.Text != string.Empty), found =>
+                {
+                    refusal = ((ValueInputDialog)found).Error.Text;
+                    ((Button)found.Controls.Find("Cancel", true).Single()).PerformClick();
+                }))
+                {
+                    Assert.Null(CommandValue(window, "40000"));
+                }
+                Assert.Equal("Value refused: 40000", refusal);
                 application.RunCycles();
                 Assert.Equal(300u, Drive.GetParameter("LFR").Value);
             }
