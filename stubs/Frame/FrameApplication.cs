@@ -183,6 +183,9 @@ namespace Frame
                     HmiClass = (string)panel.Attribute("hmi"),
                     PresenterClass = (string)panel.Attribute("presenter"),
                     InTree = (bool?)panel.Attribute("tree") ?? true,
+                    EditsTopology = (bool?)panel.Attribute("editsTopology") ?? false,
+                    Tab = (string)panel.Attribute("tab") ?? string.Empty,
+                    Node = (string)panel.Attribute("node") ?? string.Empty,
                 });
             }
             foreach (var sub in xml.Elements("Device"))
@@ -235,9 +238,31 @@ namespace Frame
         public GUIManager.Architecture.GUIManagerBrick GuiManager { get; private set; }
 
         /// <summary>A tree entry's panel, with its HMI and business presenters wired and its layout built.</summary>
+        /// <summary>
+        /// As the framework's device view: a panel that edits the topology starts from the applied one (the system's
+        /// PrepareForEditTopology), and the Environment's ActiveTab / ActiveNode say the device view's tab and node the
+        /// user opened (left empty, then set once the panel's presenters follow them).
+        /// </summary>
         public GUILibraryInterfaces.BaseClassContainer.PanelContainer OpenPanel(PanelEntry entry)
         {
-            return GuiManager?.OpenPanel(entry.Id);
+            if (entry.EditsTopology)
+            {
+                SystemDevice?.PrepareForEditTopology(true);
+            }
+            SetActiveView(string.Empty, string.Empty);
+            var panel = GuiManager?.OpenPanel(entry.Id);
+            SetActiveView(entry.Tab, entry.Node);
+            return panel;
+        }
+
+        private const string ActiveTabPath = "MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#ActiveTab";
+
+        private const string ActiveNodePath = "MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#ActiveNode";
+
+        private void SetActiveView(string tab, string node)
+        {
+            SystemDevice?.ExtraDataParametersManager?.GetAttribute(ActiveTabPath)?.ChangeFromString(this, tab);
+            SystemDevice?.ExtraDataParametersManager?.GetAttribute(ActiveNodePath)?.ChangeFromString(this, node);
         }
 
         public object[] Run(MenuEntry entry, IAsynchronousServiceLauncher launcher = null)
@@ -338,7 +363,7 @@ namespace Frame
                 var status = ConnectionStateAttribute;
                 if (status != null)
                 {
-                    return string.Equals(status.AsString(), "CONNECTED", StringComparison.OrdinalIgnoreCase);
+                    return string.Equals(status.AsString(), "ONLINE", StringComparison.OrdinalIgnoreCase);
                 }
                 return Kernel.DtmMode != KernelInterfaces.Architecture.DtmMode.Offline;
             }
@@ -422,6 +447,14 @@ namespace Frame
 
         /// <summary>False for a panel only other panels open (a page, a dialog box): it is not in the tree.</summary>
         public bool InTree { get; set; } = true;
+
+        /// <summary>True for the panel that edits the topology (System_Temp).</summary>
+        public bool EditsTopology { get; set; }
+
+        /// <summary>The device view's tab and tree node this panel stands for (Environment's ActiveTab, ActiveNode).</summary>
+        public string Tab { get; set; } = string.Empty;
+
+        public string Node { get; set; } = string.Empty;
     }
 
     public class MenuEntry

@@ -149,6 +149,17 @@ namespace GUILibraryInterfaces.UIPresenter
             get { return linker ?? (linker = new KernelInterfaces.Linker.DataLinker(kernel, NotificationLinkedDataHasChanged)); }
         }
 
+        /// <summary>While the GUI manager initializes the presenter, its links give their current values once it is done.</summary>
+        internal void HoldLinksCurrentValues()
+        {
+            Linker.HoldCurrentValues();
+        }
+
+        internal void GiveLinksCurrentValues()
+        {
+            linker?.GiveHeldCurrentValues();
+        }
+
         /// <summary>A model element linked with Linker.RegisterLink(objectId, path) has a new value.</summary>
         public virtual void NotificationLinkedDataHasChanged(object objectId, object newValue)
         {

@@ -167,7 +167,15 @@ namespace GUIManager.Architecture
                 data.HMIPresenter.BusinessPresenter = data.Presenter;
                 data.Presenter?.AttachHMIPresenter(data.HMIPresenter);
             }
-            data.Presenter?.InitializePresenter(panelId);
+            data.Presenter?.HoldLinksCurrentValues();
+            try
+            {
+                data.Presenter?.InitializePresenter(panelId);
+            }
+            finally
+            {
+                data.Presenter?.GiveLinksCurrentValues();
+            }
             return data;
         }
 

@@ -1,6 +1,8 @@
 // Stand-in for the maker's DTM framework: links a presenter's objects to model elements. RegisterLink(objectId, path)
-// watches the element at the full path ("<parameters manager id>|MDL#..|..|ATB#..[|PPT#..]") and tells the presenter
-// of each change (NotificationLinkedDataHasChanged(objectId, newValue)); UnRegisterLink stops it.
+// watches the element at the full path ("<parameters manager id>|MDL#..|..|ATB#..[|PPT#..]"), gives the presenter its
+// current value once when the link is made (links made while the presenter is initialized: once it is), then tells it
+// of each change made by another than the presenter itself (NotificationLinkedDataHasChanged(objectId, newValue));
+// UnRegisterLink stops it.
 using System;
 using System.Collections.Generic;
 using ArchitectureLayer.Architecture;
@@ -15,6 +17,9 @@ namespace KernelInterfaces.Linker
         private readonly Action<object, object> notify;
         private readonly Dictionary<object, KeyValuePair<IAttribute, IAttributeValueChangedHandler>> links =
             new Dictionary<object, KeyValuePair<IAttribute, IAttributeValueChangedHandler>>();
+
+        /// <summary>The links made while the current values are held (the presenter being initialized), in order.</summary>
+        private List<object> held;
 
         public DataLinker(IKernel kernel, Action<object, object> notify)
         {
@@ -33,11 +38,53 @@ namespace KernelInterfaces.Linker
             lock (links)
             {
                 UnRegisterLink(objectId);
-                IAttributeValueChangedHandler handler = (sender, changed) => notify(objectId, changed != null ? changed.AsObject() : null);
+                // The presenter (the notification's target) is not called back for its own change.
+                IAttributeValueChangedHandler handler = (sender, changed) =>
+                {
+                    if (sender == null || sender != notify.Target) notify(objectId, changed != null ? changed.AsObject() : null);
+                };
                 attribute.ValueChanged += handler;
                 links[objectId] = new KeyValuePair<IAttribute, IAttributeValueChangedHandler>(attribute, handler);
+                if (held != null)
+                {
+                    held.Remove(objectId);
+                    held.Add(objectId);
+                    return true;
+                }
             }
+            notify(objectId, attribute.AsObject());
             return true;
+        }
+
+        /// <summary>The current values of the links made from now on are given at <see cref="GiveHeldCurrentValues"/>.</summary>
+        public void HoldCurrentValues()
+        {
+            lock (links)
+            {
+                held = held ?? new List<object>();
+            }
+        }
+
+        /// <summary>Gives the current value of each link made while held (and still linked), then links give theirs at once.</summary>
+        public void GiveHeldCurrentValues()
+        {
+            var values = new List<KeyValuePair<object, IAttribute>>();
+            lock (links)
+            {
+                foreach (var objectId in held ?? new List<object>())
+                {
+                    KeyValuePair<IAttribute, IAttributeValueChangedHandler> link;
+                    if (links.TryGetValue(objectId, out link))
+                    {
+                        values.Add(new KeyValuePair<object, IAttribute>(objectId, link.Key));
+                    }
+                }
+                held = null;
+            }
+            foreach (var value in values)
+            {
+                notify(value.Key, value.Value.AsObject());
+            }
         }
 
         public void UnRegisterLink(object objectId)

@@ -2,7 +2,8 @@
 // system device: the DTM's services by id, in the framework's order: "CheckPhysicalReference" (the drive's type,
 // reference and firmware), "CheckPhysicalTopology" (its compatibility data against the project's), then
 // "UpdateTopologyFromPhysical" with both results. When the drive did not match the project, what it reported was
-// written into the topology being edited, which is then applied. Result: { identified }.
+// written into the topology being edited, which is then applied; either way the system's topology then is initialized.
+// Result: { identified }.
 using ArchitectureLayer.Services;
 using DD.SysDev.Architecture;
 
@@ -45,6 +46,11 @@ namespace DD.SysDev.System
             if (success && !response.TopologyMatch)
             {
                 device.ApplyTopology(false);
+            }
+            else if (success)
+            {
+                // The identified drive is the project's topology: it no longer is to be created.
+                device.IsTopologyInitialized = true;
             }
             return new object[] { success };
         }

@@ -81,7 +81,7 @@ namespace ParametersManager.Descriptors.DataTypes
             return base.Parse(text);
         }
 
-        /// <summary>A listed value as text is its code ("YES", "CONNECTED"), as the code compares it.</summary>
+        /// <summary>A listed value as text is its code ("YES", "ONLINE"), as the code compares it.</summary>
         public override string Format(object value)
         {
             var entry = FindByValue(value);
