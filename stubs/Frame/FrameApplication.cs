@@ -119,10 +119,21 @@ namespace Frame
                     Device = FindDevice((string)item.Attribute("device")),
                     ServiceId = (string)item.Attribute("service"),
                     Mode = (string)item.Attribute("mode"),
-                    Arguments = item.Elements("Arg").Select(a => (object)a.Value).ToArray(),
+                    // An argument is text, or of the type it names (type="System.Boolean").
+                    Arguments = item.Elements("Arg").Select(a => a.Attribute("type") == null ? a.Value
+                        : Convert.ChangeType(a.Value, Type.GetType((string)a.Attribute("type"), true), System.Globalization.CultureInfo.InvariantCulture)).ToArray(),
                 }));
                 Menu.Add(entry);
             }
+            // The DTM's help file: a panel's help ("ShowHelp" event) opens it once the DTM's check accepts it.
+            HelpFile = (string)dtm.Element("Help")?.Attribute("file");
+            Kernel.ServicesManager.EventNotified += (s, e) =>
+            {
+                if (e.Id == "ShowHelp")
+                {
+                    ShowHelp(e.Data as string);
+                }
+            };
             // The panels of the tree are made known to the GUI manager, which creates each with its presenters.
             GuiManager = Kernel.ElementsProvider.GetElements<GUIManager.Architecture.GUIManagerBrick>().FirstOrDefault();
             foreach (var panel in Panels)
@@ -134,6 +145,24 @@ namespace Frame
             // The project as opened is its saved state: no edit is pending.
             (SystemDevice?.GetService(ParametersManagerServices.ServiceId) as ParametersManagerServices)?.MarkAsSaved();
             return this;
+        }
+
+        /// <summary>The DTM's help file (in the data folder), as data/Dtm.xml names it.</summary>
+        public string HelpFile { get; private set; }
+
+        /// <summary>
+        /// Shows the help at a topic: the DTM's "ValidateHelpFileService" checks the help file first (it tells the user
+        /// when the file is missing or not valid); a valid one is opened. Result: the check's.
+        /// </summary>
+        public object[] ShowHelp(string topic)
+        {
+            var file = HelpFile == null ? null : DataPath(HelpFile);
+            var valid = RunService(new MenuEntry { ServiceId = "ValidateHelpFileService", Arguments = new object[] { file } }, null);
+            if (Succeeded(valid))
+            {
+                System.Diagnostics.Process.Start(file);
+            }
+            return valid;
         }
 
         private static bool Succeeded(object[] result)

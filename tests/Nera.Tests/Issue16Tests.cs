@@ -92,5 +92,90 @@ namespace Nera.Tests
                 Assert.Equal("00-80-F4-00-00-01", mac.AsString());
             }
         }
+    
+        [Fact]
+        public void TheAtv61ConversionFromTheMenuTakesTheChosenTargetAndStopsAtTheLibrariesHashCheck()
+        {
+            var file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "<Project><Device id='ATV61#DEV#Drive'><Model id='DeviceParameters'>" + string.Concat(new[] { "RAM", "Conf0", "Conf1", "Conf2" }.Select(c =>
+                "<Configuration id='" + c + "'><Parameter id='ACC'><Attribute id='Value' type='UInt16' value='50'/></Parameter></Configuration>")) + "</Model></Device>"
+                + "<Model id='Topology'><Configuration id='Drive_Current'><Parameter id='Drive_Identification'>"
+                + "<Attribute id='Drive_Reference' type='String' value='ATV61HU15N4'/></Parameter></Configuration></Model></Project>");
+            string warning = null;
+            CommonDtmShared.DeviceConversion.SummaryScreenInputs summary = null;
+            DD.FM.Architecture.DialogBoxAnswers.Provider = (id, data) => id == "OpenFileDialog"
+                ? new object[] { 1, new GUILibraryInterfaces.DialogBox.FileDialogSettings(id, "", "", "", false) { SelectedFile = file } }
+                : id == "DeviceConversionSummary" ? new object[] { (summary = (CommonDtmShared.DeviceConversion.SummaryScreenInputs)data[0]) != null } : null;
+            try
+            {
+                using (var window = new MainForm(application))
+                using (DialogBoxes.ActOnce(() => Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<CommonDtmPanels.Dialogs.TopologyConversionDialog>()).FirstOrDefault(),
+                    dialog => ((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick()))
+                using (DialogBoxes.ActOnce(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title),
+                    box => { warning = box.Text; ((Form)box).Close(); }))
+                {
+                    window.RunEntry(Entry("Convert an ATV61 project"));
+                }
+            }
+            finally
+            {
+                DD.FM.Architecture.DialogBoxAnswers.Provider = null;
+                System.IO.File.Delete(file);
+            }
+
+            Assert.Equal("ATV630U15N4", application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_Reference").AsString());
+            Assert.Equal("Warning", warning);
+            Assert.Equal(0, summary.TotalConversion);
+        }
+
+        [Fact]
+        public void TheTopologyPanelsHelpIsCheckedAndTheStandInHelpFileRefused()
+        {
+            string message = null;
+            DD.FM.Architecture.DialogBoxAnswers.Provider = (id, data) =>
+            {
+                message = id == "MessageDialogBox" ? ((System.Collections.Generic.List<string>)data[1])[0] : message;
+                return DD.FM.MsgBt.OK;
+            };
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    window.Show();
+                    window.ShowPanel(application.Panels.Single(p => p.Id == "TopologyPanel"));
+                    Find<Button>(window.CurrentPanel, "psButtonHelp").PerformClick();
+                }
+            }
+            finally
+            {
+                DD.FM.Architecture.DialogBoxAnswers.Provider = null;
+            }
+            Assert.Equal("The help file is not valid.", message);
+        }
+
+        [Fact]
+        public void TheSlowScopeFromTheMenuShowsTheTracesValues()
+        {
+            var simulated = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            simulated.GetParameter("LCR").Value = 42;
+            using (var window = new MainForm(application))
+            {
+                window.RunEntry(Entry("Connect"));
+                var points = (string)window.RunEntry(Entry("Slow scope: motor current"))[0];
+                Assert.StartsWith("0 ms: 42, 100 ms: 42", points);
+            }
+        }
+
+        [Fact]
+        public void ThePrintAndControlParametersEntriesGiveTheDrivesTables()
+        {
+            var drive = (string)application.Run(Entry("Print the drive"))[0];
+            var board = (string)application.Run(Entry("Print the option board"))[0];
+            var control = (string)application.Run(Entry("Control parameters"))[0];
+
+            Assert.Equal("Drive", (string)System.Xml.Linq.XElement.Parse(drive).Attribute("id"));
+            Assert.Contains("ipaddress", board);
+            Assert.Contains("<Parameter id='IPAddress' lockedForChanges='true' value='0.0.0.0'/>", control);
+        }
     }
 }

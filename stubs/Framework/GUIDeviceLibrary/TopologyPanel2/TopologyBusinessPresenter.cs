@@ -1,5 +1,6 @@
 // Stand-in for the maker's DTM framework: the business presenter of a drive's topology panel (its
-// HMI side is HMIDeviceLibrary.TopologyPanel.TopologyHMIPanel); the drive's subclass answers it.
+// HMI side is HMIDeviceLibrary.TopologyPanel.TopologyHMIPanel); the drive's subclass answers it. Its help goes to the
+// frame (the kernel's "ShowHelp" event).
 using DD.SysDev.Architecture;
 using GUILibraryInterfaces.UIPresenter;
 
@@ -19,6 +20,16 @@ namespace GUIDeviceLibrary.TopologyPanel2
             }
             systemDevice = device;
             return base.InitializePresenter(id);
+        }
+
+        /// <summary>The panel's help (its Help button): the frame is asked to show it, the kernel's "ShowHelp" event with the topic.</summary>
+        public override KernelInterfaces.Techno.UiResponseMessage PerformAction(string actionId, object arguments)
+        {
+            if (actionId == HMIDeviceLibrary.TopologyPanel.TopologyHMIPresenter.ShowHelpAction)
+            {
+                kernel?.ServicesManager?.NotifyEvent(actionId, arguments);
+            }
+            return base.PerformAction(actionId, arguments);
         }
 
         /// <summary>
