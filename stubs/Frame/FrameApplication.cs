@@ -120,10 +120,21 @@ namespace Frame
                     ServiceId = (string)item.Attribute("service"),
                     Mode = (string)item.Attribute("mode"),
                     Input = (string)item.Attribute("input"),
-                    Arguments = item.Elements("Arg").Select(a => (object)a.Value).ToArray(),
+                    // An argument is text, or of the type it names (type="System.Boolean").
+                    Arguments = item.Elements("Arg").Select(a => a.Attribute("type") == null ? a.Value
+                        : Convert.ChangeType(a.Value, Type.GetType((string)a.Attribute("type"), true), System.Globalization.CultureInfo.InvariantCulture)).ToArray(),
                 }));
                 Menu.Add(entry);
             }
+            // The DTM's help file: a panel's help ("ShowHelp" event) opens it once the DTM's check accepts it.
+            HelpFile = (string)dtm.Element("Help")?.Attribute("file");
+            Kernel.ServicesManager.EventNotified += (s, e) =>
+            {
+                if (e.Id == "ShowHelp")
+                {
+                    ShowHelp(e.Data as string);
+                }
+            };
             // The panels of the tree are made known to the GUI manager, which creates each with its presenters.
             GuiManager = Kernel.ElementsProvider.GetElements<GUIManager.Architecture.GUIManagerBrick>().FirstOrDefault();
             foreach (var panel in Panels)
@@ -135,6 +146,24 @@ namespace Frame
             // The project as opened is its saved state: no edit is pending.
             (SystemDevice?.GetService(ParametersManagerServices.ServiceId) as ParametersManagerServices)?.MarkAsSaved();
             return this;
+        }
+
+        /// <summary>The DTM's help file (in the data folder), as data/Dtm.xml names it.</summary>
+        public string HelpFile { get; private set; }
+
+        /// <summary>
+        /// Shows the help at a topic: the DTM's "ValidateHelpFileService" checks the help file first (it tells the user
+        /// when the file is missing or not valid); a valid one is opened. Result: the check's.
+        /// </summary>
+        public object[] ShowHelp(string topic)
+        {
+            var file = HelpFile == null ? null : DataPath(HelpFile);
+            var valid = RunService(new MenuEntry { ServiceId = "ValidateHelpFileService", Arguments = new object[] { file } }, null);
+            if (Succeeded(valid))
+            {
+                System.Diagnostics.Process.Start(file);
+            }
+            return valid;
         }
 
         private static bool Succeeded(object[] result)
@@ -184,6 +213,9 @@ namespace Frame
                     HmiClass = (string)panel.Attribute("hmi"),
                     PresenterClass = (string)panel.Attribute("presenter"),
                     InTree = (bool?)panel.Attribute("tree") ?? true,
+                    EditsTopology = (bool?)panel.Attribute("editsTopology") ?? false,
+                    Tab = (string)panel.Attribute("tab") ?? string.Empty,
+                    Node = (string)panel.Attribute("node") ?? string.Empty,
                 });
             }
             foreach (var sub in xml.Elements("Device"))
@@ -236,9 +268,31 @@ namespace Frame
         public GUIManager.Architecture.GUIManagerBrick GuiManager { get; private set; }
 
         /// <summary>A tree entry's panel, with its HMI and business presenters wired and its layout built.</summary>
+        /// <summary>
+        /// As the framework's device view: a panel that edits the topology starts from the applied one (the system's
+        /// PrepareForEditTopology), and the Environment's ActiveTab / ActiveNode say the device view's tab and node the
+        /// user opened (left empty, then set once the panel's presenters follow them).
+        /// </summary>
         public GUILibraryInterfaces.BaseClassContainer.PanelContainer OpenPanel(PanelEntry entry)
         {
-            return GuiManager?.OpenPanel(entry.Id);
+            if (entry.EditsTopology)
+            {
+                SystemDevice?.PrepareForEditTopology(true);
+            }
+            SetActiveView(string.Empty, string.Empty);
+            var panel = GuiManager?.OpenPanel(entry.Id);
+            SetActiveView(entry.Tab, entry.Node);
+            return panel;
+        }
+
+        private const string ActiveTabPath = "MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#ActiveTab";
+
+        private const string ActiveNodePath = "MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#ActiveNode";
+
+        private void SetActiveView(string tab, string node)
+        {
+            SystemDevice?.ExtraDataParametersManager?.GetAttribute(ActiveTabPath)?.ChangeFromString(this, tab);
+            SystemDevice?.ExtraDataParametersManager?.GetAttribute(ActiveNodePath)?.ChangeFromString(this, node);
         }
 
         public object[] Run(MenuEntry entry, IAsynchronousServiceLauncher launcher = null)
@@ -339,7 +393,7 @@ namespace Frame
                 var status = ConnectionStateAttribute;
                 if (status != null)
                 {
-                    return string.Equals(status.AsString(), "CONNECTED", StringComparison.OrdinalIgnoreCase);
+                    return string.Equals(status.AsString(), "ONLINE", StringComparison.OrdinalIgnoreCase);
                 }
                 return Kernel.DtmMode != KernelInterfaces.Architecture.DtmMode.Offline;
             }
@@ -423,6 +477,14 @@ namespace Frame
 
         /// <summary>False for a panel only other panels open (a page, a dialog box): it is not in the tree.</summary>
         public bool InTree { get; set; } = true;
+
+        /// <summary>True for the panel that edits the topology (System_Temp).</summary>
+        public bool EditsTopology { get; set; }
+
+        /// <summary>The device view's tab and tree node this panel stands for (Environment's ActiveTab, ActiveNode).</summary>
+        public string Tab { get; set; } = string.Empty;
+
+        public string Node { get; set; } = string.Empty;
     }
 
     public class MenuEntry
