@@ -42,8 +42,7 @@ namespace ElveVia.Diagnostics
         private readonly IModel _deviceModel = null;
 
         /// <summary>
-        /// Instance fields that are never cleared, so a second ExecuteFunction call on the same
-        /// service appends the full tree again.
+        /// Instance fields, each cleared before it is filled again.
         /// </summary>
         private readonly List<ConfigureParams> _allParameters = new List<ConfigureParams>();
         private readonly List<ConfigureParams> _configureParameters = new List<ConfigureParams>();
@@ -84,6 +83,8 @@ namespace ElveVia.Diagnostics
         {
             if (_deviceModel != null)
             {
+                _allParameters.Clear();
+
                 IGroup group = _deviceModel.GetGroup(FullMenuParamGroup);
                 string groupName = string.Empty;
                 if (group != null)
@@ -140,8 +141,7 @@ namespace ElveVia.Diagnostics
         {
             if (_deviceModel != null)
             {
-                // Cleared before filling, so repeated calls do not accumulate, unlike
-                // _allParameters.
+                // Cleared before filling, so repeated calls do not accumulate.
                 _configureParameters.Clear();
 
                 IGroup group = _deviceModel.GetGroup(ConfiguredParamGroup);

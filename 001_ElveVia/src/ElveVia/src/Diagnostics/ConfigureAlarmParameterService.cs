@@ -41,8 +41,7 @@ namespace ElveVia.src.Diagnostics
         private readonly IModel _deviceModel = null;
 
         /// <summary>
-        /// Instance fields that are never cleared, so a second ExecuteFunction call on the same
-        /// service appends the full tree again.
+        /// Instance fields, each cleared before it is filled again.
         /// </summary>
         private readonly List<ConfigureParams> _allParameters = new List<ConfigureParams>();
         private readonly List<ConfigureParams> _configureParameters = new List<ConfigureParams>();
@@ -82,6 +81,8 @@ namespace ElveVia.src.Diagnostics
         {
             if (_deviceModel != null)
             {
+                _allParameters.Clear();
+
                 IGroup group = _deviceModel.GetGroup(FullMenuParamGroup);
                 string groupName = string.Empty;
                 if (group != null)
