@@ -55,5 +55,39 @@ namespace Nera.Tests
             Assert.True(offered[0] > 0);
             Assert.Equal(offered[0], offered[1]);
         }
+            [Fact]
+        public void TheIgbtTestWithoutMotorRunsOnTheDriveAndShowsItsResult()
+        {
+            application.Run(MenuItems.First(i => i.Text == "Connect"));
+            var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            drive.GetParameter("PWI1").Value = 0x2;
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    window.Show();
+                    window.ShowPanel(application.Panels.Single(p => p.Id == "IGBTWithoutMotorUC"));
+                    System.Windows.Forms.Application.DoEvents();
+                    var button = All(window.CurrentPanel).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "Test without motor");
+                    Assert.True(button.Enabled);
+
+                    button.PerformClick();
+
+                    var report = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters").GetConfiguration("MaintenanceReportCfg");
+                    Assert.Equal("NOK", report.GetParameter("IGBT TestResult-WOM").GetAttribute("Value").AsString());
+                    Assert.Contains(All(window.CurrentPanel).OfType<System.Windows.Forms.Label>(), l => l.Text == NeraSketchViewCommon.DiagnosticTestInfo.DiagnosticTestState.COMPLETED.ToString());
+                    Assert.Equal(0x4F4Bu, drive.GetParameter("MODE").Value);
+                }
+            }
+            finally
+            {
+                application.Run(MenuItems.First(i => i.Text == "Disconnect"));
+            }
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control parent)
+        {
+            return parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
     }
 }
