@@ -131,6 +131,8 @@ namespace Drive
                     var path = args?.FilePath ?? arguments.OfType<string>().FirstOrDefault();
                     return new object[] { Drive.DeleteFile(path) };
                 }
+                case "DeletePresetConfig":
+                    return new object[] { Drive.DeletePresetConfig() };
                 default:
                     return null;
             }

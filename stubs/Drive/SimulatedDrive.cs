@@ -551,6 +551,23 @@ namespace Drive
             }
         }
 
+        /// <summary>The drive's preset set: the file a preset apply downloads.</summary>
+        public const string PresetConfigPath = "Proc:/Drive/Preset/ConfPreset.ini";
+
+        /// <summary>Deletes the drive's preset set (none afterwards, whether there was one or not); refused while locked.</summary>
+        public bool DeletePresetConfig()
+        {
+            lock (sync)
+            {
+                if (IsLocked)
+                {
+                    return false;
+                }
+                files.Remove(Normalize(PresetConfigPath));
+                return true;
+            }
+        }
+
         public byte[] GetFile(string path)
         {
             lock (sync)

@@ -85,6 +85,44 @@ namespace Nera.Tests
             }
         }
 
+        [Fact]
+        public void APresetAppliedOnTheDriveEnablesTheExportOfConfPresetIni()
+        {
+            var target = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".ini");
+            DialogBoxAnswers.Provider = (id, data) =>
+            {
+                if (id == "MessageDialogBox") return DD.FM.MsgBt.Ok;
+                if (id != "SaveFileDialog") return null;
+                ((GUILibraryInterfaces.DialogBox.FileDialogSettings)data[0]).SelectedFile = target;
+                return new object[] { 1, data[0] };
+            };
+            application.Run(MenuItems.First(i => i.Text == "Connect"));
+            var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    window.Show();
+                    window.ShowPanel(application.Panels.Single(p => p.Id == "PresetSettingPg2"));
+                    System.Windows.Forms.Application.DoEvents();
+                    var export = All(window.CurrentPanel).OfType<System.Windows.Forms.Button>().Single(b => b.Name == "btnExport");
+                    Assert.False(export.Enabled);
+
+                    All(window.CurrentPanel).OfType<System.Windows.Forms.Button>().Single(b => b.Name == "SupplyCtlBtn").PerformClick();
+
+                    Assert.Equal("[Preset]\r\nACC=0\r\nDEC=0\r\n", System.Text.Encoding.ASCII.GetString(drive.GetFile(Drive.SimulatedDrive.PresetConfigPath)));
+                    Assert.True(export.Enabled);
+                    export.PerformClick();
+                    Assert.Equal("[Preset]\r\nACC=0\r\nDEC=0\r\n", System.IO.File.ReadAllText(target));
+                }
+            }
+            finally
+            {
+                application.Run(MenuItems.First(i => i.Text == "Disconnect"));
+                System.IO.File.Delete(target);
+            }
+        }
+
         private static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control parent)
         {
             return parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
