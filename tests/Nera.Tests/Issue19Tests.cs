@@ -123,6 +123,60 @@ namespace Nera.Tests
             }
         }
 
+        /// <summary>Once the parameter selection dialog box shows, checks the parameter <paramref name="code"/> in it and clicks OK.</summary>
+        private static IDisposable PickInSelectionDialog(string code)
+        {
+            return DialogBoxes.ActOnce(
+                () => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().SelectMany(All).OfType<CommonDtmPanels.Dialogs.ParameterSelectionDialog>().FirstOrDefault(),
+                dialog =>
+                {
+                    var list = All(dialog).OfType<System.Windows.Forms.CheckedListBox>().Single();
+                    list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(t => t.StartsWith(code + " ", StringComparison.Ordinal)), true);
+                    All(dialog).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "OK").PerformClick();
+                });
+        }
+
+        [Fact]
+        public void AParameterPickedInTheSelectionDialogJoinsTheScannersGridAndTheModel()
+        {
+            const string panelId = "ModbusTcpIpPanelAdv", gridId = "ScannerOutPutGridPanel", currentGroup = "AdvCurrentIOScanOutputParametersGroup";
+            using (var window = new MainForm(application))
+            using (PickInSelectionDialog("DEC"))
+            {
+                window.Show();
+                window.ShowPanel(application.Panels.Single(p => p.Id == panelId));
+                System.Windows.Forms.Application.DoEvents();
+                var grid = (CommonFmkHmiLib.FlatGridPanel.FlatGridPanel)application.GuiManager.GetPanel(gridId);
+                grid.Grid.Rows[0].Selected = true;
+
+                grid.Grid.ContextMenuStrip.Items["Add"].PerformClick();
+
+                Assert.Equal("DEC", grid.Grid.Rows[0].Cells[1].Value);
+                var model = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters");
+                Assert.Contains(model.GetGroup(currentGroup).GetParameters(), p => p.Id == "DEC");
+            }
+        }
+
+        [Fact]
+        public void AParameterPickedInTheSelectionDialogJoinsThePresetGridAndGroup()
+        {
+            using (var window = new MainForm(application))
+            using (PickInSelectionDialog("HSP"))
+            {
+                window.Show();
+                window.ShowPanel(application.Panels.Single(p => p.Id == "PresetSettingPg2"));
+                System.Windows.Forms.Application.DoEvents();
+
+                All(window.CurrentPanel).OfType<System.Windows.Forms.Button>().Single(b => b.Name == "btnAdd").PerformClick();
+                System.Windows.Forms.Application.DoEvents();
+
+                var model = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters");
+                Assert.Equal(new[] { "ACC", "DEC", "HSP" }, model.GetGroup("PresetParameterGroup").GetParameters().Select(p => p.Id));
+                var grid = (CommonFmkHmiLib.HierarchicalGridPanel.GridPanel)application.GuiManager.GetPanel("PS3PresetPanel");
+                Assert.Contains(grid.Grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>(), r => (string)r.Cells["Code"].Value == "HSP");
+            }
+        }
+
         private static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control parent)
         {
             return parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));

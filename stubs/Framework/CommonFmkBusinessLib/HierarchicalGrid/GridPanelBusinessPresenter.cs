@@ -2,7 +2,8 @@
 // source (a group of the drive's "DeviceParameters" model, "GetHierarchyLevelList") it builds one row per group and
 // parameter, with the columns Code, Label, CurrentValue, PresetValue, DefaultValue, MinValue, MaxValue, Unit and
 // CompareValue; the current value cells follow the model ("VALUE_CHANGED" events); a cell the user edits
-// ("CellValueChanged") is written to the model after the safety check (GetSafetyDialogResult), except in bulk update mode.
+// ("CellValueChanged") is written to the model after the safety check (GetSafetyDialogResult), except in bulk update mode;
+// a parameter added to or removed from the group shown has the panel build its rows again ("ROWS_CHANGED").
 using System.Collections.Generic;
 using System.Linq;
 using CommonFmkBusinessLib.ExtPSGridGrouping.Model;
@@ -27,6 +28,9 @@ namespace CommonFmkBusinessLib.HierarchicalGrid
 
         private readonly Dictionary<string, IParameter> rowParameters = new Dictionary<string, IParameter>();
         private readonly List<CellElement> cells = new List<CellElement>();
+
+        /// <summary>The group the grid shows, followed for its parameters added or removed.</summary>
+        private IGroup shownGroup;
 
         /// <summary>The parameter model the grid's data sources are groups of.</summary>
         protected IModel dataSourcePM
@@ -83,6 +87,7 @@ namespace CommonFmkBusinessLib.HierarchicalGrid
 
         public override bool ReleasePresenter()
         {
+            Follow(null);
             ClearRows();
             return base.ReleasePresenter();
         }
@@ -108,7 +113,28 @@ namespace CommonFmkBusinessLib.HierarchicalGrid
             {
                 AddRows(group, 0, rows);
             }
+            Follow(group);
             return rows;
+        }
+
+        private void Follow(IGroup group)
+        {
+            if (shownGroup != null)
+            {
+                shownGroup.OnParameterAdded -= OnGroupChanged;
+                shownGroup.OnParameterRemoved -= OnGroupChanged;
+            }
+            shownGroup = group;
+            if (shownGroup != null)
+            {
+                shownGroup.OnParameterAdded += OnGroupChanged;
+                shownGroup.OnParameterRemoved += OnGroupChanged;
+            }
+        }
+
+        private void OnGroupChanged(IGroup group, IParameter parameter)
+        {
+            NotifyHMIEventOccured(new UiEventMessage[] { new HMIEventMessage(panelId, "ROWS_CHANGED", group.Id) }, false);
         }
 
         private void AddRows(IGroup group, int level, List<RowInfo> rows)

@@ -2,8 +2,8 @@
 // DATA_SOURCE_DATASET (a LinkSetting: the group shown), POPULATE_GRID (asks its business presenter for the rows,
 // "GetHierarchyLevelList"), SEARCH (text, (direction, column): selects the next row whose column holds the text; the result
 // in LAST_SEARCH_SUCCESSFULL), ShowColumn, SetColumnHeader; the business presenter's events update cells (VALUE_CHANGED,
-// DISPLAYED_..._VALUE_CHANGED), rows (Visibility_Changed, READONLY_CHANGED); a current value the user edits goes to the
-// business presenter ("CellValueChanged").
+// DISPLAYED_..._VALUE_CHANGED), rows (Visibility_Changed, READONLY_CHANGED; ROWS_CHANGED: built again); a current value
+// the user edits goes to the business presenter ("CellValueChanged").
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -193,6 +193,9 @@ namespace CommonFmkHmiLib.HierarchicalGridPanel
                     {
                         hidden.Visible = !(args[1] as bool? ?? false);
                     }
+                    break;
+                case "ROWS_CHANGED":
+                    Populate((properties["DATA_SOURCE_DATASET"] as LinkSetting)?.DataSourceId ?? value as string);
                     break;
                 case "READONLY_CHANGED":
                     var readOnly = args != null && args.Length > 1 ? RowOf(args[0] as string) : null;
