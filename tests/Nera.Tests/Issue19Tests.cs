@@ -110,10 +110,10 @@ namespace Nera.Tests
 
                     All(window.CurrentPanel).OfType<System.Windows.Forms.Button>().Single(b => b.Name == "SupplyCtlBtn").PerformClick();
 
-                    Assert.Equal("[Preset]\r\nACC=0\r\nDEC=0\r\n", System.Text.Encoding.ASCII.GetString(drive.GetFile(Drive.SimulatedDrive.PresetConfigPath)));
+                    Assert.Equal("[Preset]\r\nDEC=0\r\n", System.Text.Encoding.ASCII.GetString(drive.GetFile(Drive.SimulatedDrive.PresetConfigPath)));
                     Assert.True(export.Enabled);
                     export.PerformClick();
-                    Assert.Equal("[Preset]\r\nACC=0\r\nDEC=0\r\n", System.IO.File.ReadAllText(target));
+                    Assert.Equal("[Preset]\r\nDEC=0\r\n", System.IO.File.ReadAllText(target));
                 }
             }
             finally
@@ -171,9 +171,43 @@ namespace Nera.Tests
                 System.Windows.Forms.Application.DoEvents();
 
                 var model = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters");
-                Assert.Equal(new[] { "ACC", "DEC", "HSP" }, model.GetGroup("PresetParameterGroup").GetParameters().Select(p => p.Id));
+                Assert.Equal(new[] { "DEC", "HSP" }, model.GetGroup("PresetParameterGroup").GetParameters().Select(p => p.Id));
                 var grid = (CommonFmkHmiLib.HierarchicalGridPanel.GridPanel)application.GuiManager.GetPanel("PS3PresetPanel");
                 Assert.Contains(grid.Grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>(), r => (string)r.Cells["Code"].Value == "HSP");
+            }
+        }
+
+        [Fact]
+        public void TheDiagnosticPanelsShowTheDrivesValues()
+        {
+            application.Run(MenuItems.First(i => i.Text == "Connect"));
+            var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            drive.GetParameter("FSPD").Value = 2950;
+            drive.GetParameter("LALR").Value = 4;
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    window.Show();
+                    window.ShowPanel(application.Panels.Single(p => p.Id == "DiagnosticParametersPanel"));
+                    System.Windows.Forms.Application.DoEvents();
+                    Assert.Equal("2950", window.CurrentPanel.Controls.Find("label20", true).Single().Text);
+                    Assert.Equal("241", window.CurrentPanel.Controls.Find("SUP1Lbl", true).Single().Text);
+
+                    window.ShowPanel(application.Panels.Single(p => p.Id == "DiagnosticsSummaryPanel"));
+                    var values = window.CurrentPanel.Controls.Find("Values", true).OfType<System.Windows.Forms.ListView>().Single();
+                    for (int i = 0; i < 100 && values.Items["LastAlarm"]?.SubItems[1].Text != "Dry running alarm [DRYA]"; i++)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+                    Assert.Equal("Dry running alarm [DRYA]", values.Items["LastAlarm"].SubItems[1].Text);
+                    Assert.Equal("42", values.Items["NumberOfMotorStarts"].SubItems[1].Text);
+                }
+            }
+            finally
+            {
+                application.Run(MenuItems.First(i => i.Text == "Disconnect"));
             }
         }
 
