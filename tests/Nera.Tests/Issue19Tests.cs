@@ -93,6 +93,9 @@ namespace Nera.Tests
             {
                 if (id == "MessageDialogBox") return DD.FM.MsgBt.Ok;
                 if (id != "SaveFileDialog") return null;
+                using (new System.Windows.Forms.SaveFileDialog { Filter = ((GUILibraryInterfaces.DialogBox.FileDialogSettings)data[0]).Filter })
+                {
+                }
                 ((GUILibraryInterfaces.DialogBox.FileDialogSettings)data[0]).SelectedFile = target;
                 return new object[] { 1, data[0] };
             };
