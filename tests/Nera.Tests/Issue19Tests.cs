@@ -199,7 +199,7 @@ namespace Nera.Tests
 
                     window.ShowPanel(application.Panels.Single(p => p.Id == "DiagnosticsSummaryPanel"));
                     var values = window.CurrentPanel.Controls.Find("Values", true).OfType<System.Windows.Forms.ListView>().Single();
-                    for (int i = 0; i < 100 && values.Items["LastAlarm"]?.SubItems[1].Text != "Dry running alarm [DRYA]"; i++)
+                    for (int i = 0; i < 100 && (values.Items["LastAlarm"]?.SubItems[1].Text != "Dry running alarm [DRYA]" || values.Items["NumberOfMotorStarts"]?.SubItems[1].Text != "42"); i++)
                     {
                         System.Windows.Forms.Application.DoEvents();
                         Thread.Sleep(50);
