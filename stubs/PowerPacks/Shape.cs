@@ -23,7 +23,7 @@ namespace Microsoft.VisualBasic.PowerPacks
         public bool Visible
         {
             get { return visible; }
-            set { visible = value; Parent?.Invalidate(); }
+            set { visible = value; Parent?.Redraw(); }
         }
 
         public event EventHandler Click;

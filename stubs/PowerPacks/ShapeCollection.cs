@@ -22,7 +22,7 @@ namespace Microsoft.VisualBasic.PowerPacks
         {
             shapes.Add(shape);
             shape.Parent = owner;
-            owner.Invalidate();
+            owner.Redraw();
         }
 
         public void AddRange(Shape[] items)
@@ -38,7 +38,7 @@ namespace Microsoft.VisualBasic.PowerPacks
             if (shapes.Remove(shape))
             {
                 shape.Parent = null;
-                owner.Invalidate();
+                owner.Redraw();
             }
         }
 

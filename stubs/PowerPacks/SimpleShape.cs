@@ -12,13 +12,13 @@ namespace Microsoft.VisualBasic.PowerPacks
         public Point Location
         {
             get { return bounds.Location; }
-            set { bounds.Location = value; Parent?.Invalidate(); }
+            set { bounds.Location = value; Parent?.Redraw(); }
         }
 
         public Size Size
         {
             get { return bounds.Size; }
-            set { bounds.Size = value; Parent?.Invalidate(); }
+            set { bounds.Size = value; Parent?.Redraw(); }
         }
 
         public int Left { get { return bounds.X; } set { Location = new Point(value, bounds.Y); } }
