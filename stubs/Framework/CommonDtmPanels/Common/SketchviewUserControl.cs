@@ -395,7 +395,9 @@ namespace CommonDtmPanels.Common
             var labelPart = (int)Math.Max(0, Math.Min(labelWidth, Width - 40));
             label.SetBounds(0, 0, labelPart, Height);
             var valueWidth = (int)Math.Max(20, Math.Min(valueControlWidth, Math.Max(20, Width - labelPart - modifiedMark.Width)));
-            valueControl.SetBounds(labelPart, 0, valueWidth, Math.Min(Height, valueControl is Label ? Height : valueControl.PreferredSize.Height));
+            // An up-down's preferred size is its border alone under Mono (4 px): it asks for PreferredHeight.
+            var upDown = valueControl as UpDownBase;
+            valueControl.SetBounds(labelPart, 0, valueWidth, Math.Min(Height, valueControl is Label ? Height : upDown != null ? upDown.PreferredHeight : valueControl.PreferredSize.Height));
             modifiedMark.SetBounds(labelPart + valueWidth, 0, modifiedMark.Width, Height);
             UpdateModifiedMark();
         }
