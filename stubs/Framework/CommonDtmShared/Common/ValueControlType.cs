@@ -41,7 +41,8 @@ namespace CommonDtmShared.Common
 
         ENUM = 8,
         EnumDropdown = ENUM,
-        ENoCombo = ENUM,
+        // A number typed in a box, no list (the VND-OL booster settings).
+        ENoCombo = 31,
 
         COMBOBOX_CONTROL_AUTOCOMPLETE = 9,
         AssignmentComboBox = 10,
