@@ -14,17 +14,17 @@ namespace Nera.Tests
     {
         private const string Ram = "MDL#DeviceParameters|CFG#RAM|PRM#";
 
-        private static T Find<T>(Control parent, string name) where T : Control
+        internal static T Find<T>(Control parent, string name) where T : Control
         {
             return parent.Controls.Find(name, true).OfType<T>().Single();
         }
 
-        private static ParametersManager.Valorizations.Attributes.IAttribute Value(FrameApplication application, string code)
+        internal static ParametersManager.Valorizations.Attributes.IAttribute Value(FrameApplication application, string code)
         {
             return application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetAttribute(Ram + code + "|ATB#Value");
         }
 
-        private static Control Open(FrameApplication application, MainForm window, string panelId)
+        internal static Control Open(FrameApplication application, MainForm window, string panelId)
         {
             window.Show();
             window.ShowPanel(application.Panels.Single(p => p.Id == panelId));
@@ -32,12 +32,12 @@ namespace Nera.Tests
             return window.CurrentPanel;
         }
 
-        private static void Validate(Control control)
+        internal static void Validate(Control control)
         {
             typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
-        private static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done)
         {
             for (var i = 0; i < 100 && !done(); i++)
             {
