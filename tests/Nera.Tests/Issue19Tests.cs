@@ -72,6 +72,29 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void TheLevelAndBoosterControlDisplaysLoadTheViewOfMpsa()
+        {
+            var application = new FrameApplication().Load();
+            Value(application, "MPSA").ChangeFrom(this, "NVSD");
+            using (var window = new MainForm(application))
+            {
+                var panel = Open(application, window, "LevelControlDisplayBasePanel");
+                var container = (Panel)panel.Controls.Find("panelContainer", true).First();
+                WaitFor(() => container.Controls.Count > 0);
+                Assert.IsType<MimeRa.Diagnostic.LevelControlNVSDDisplay>(container.Controls.Cast<Control>().Single());
+
+                Value(application, "MPSA").ChangeFrom(this, "VNDOL");
+                WaitFor(() => container.Controls.Cast<Control>().Any(c => c is MimeRa.Diagnostic.LevelControlDisplayNDOL));
+                Assert.IsType<MimeRa.Diagnostic.LevelControlDisplayNDOL>(container.Controls.Cast<Control>().Single());
+
+                Value(application, "MPSA").ChangeFrom(this, "NVSDR");
+                container = (Panel)Open(application, window, "BoosterControlDisplayBasePanel").Controls.Find("panelContainer", true).First();
+                WaitFor(() => container.Controls.Count > 0);
+                Assert.IsType<MimeRa.Diagnostic.BoosterControlDisplayV2>(container.Controls.Cast<Control>().Single());
+            }
+        }
+
+        [Fact]
         public void BoosterVndolTakesANumberInItsSettingsAndRefusesOneOutOfRange()
         {
             var application = new FrameApplication().Load();
