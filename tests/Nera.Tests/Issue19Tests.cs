@@ -72,6 +72,18 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void TheMultiDriveMasterShowsTheRowsOfTheModelsMethodWhenOpened()
+        {
+            var application = new FrameApplication().Load();
+            using (var window = new MainForm(application))
+            {
+                var panel = Open(application, window, "BoosterControlSettingNvsdMaster");
+                Assert.True(Find<RadioButton>(panel, "rdSpeed").Visible);
+                Assert.False(Find<RadioButton>(panel, "rdEnergyOptimized").Visible);
+            }
+        }
+
+        [Fact]
         public void TheLevelAndBoosterControlDisplaysLoadTheViewOfMpsa()
         {
             var application = new FrameApplication().Load();

@@ -84,14 +84,17 @@ namespace Nera.Tests
         public void TheBoosterMasterSettingsOpenTheFlowSensorDialog()
         {
             var application = new FrameApplication().Load();
-            Value(application, "FS1A").ChangeFrom(this, "AI1");
+            Value(application, "BCM").ChangeFrom(this, "YES");
+            Value(application, "MPST").ChangeFrom(this, "AMC");
             string shown = null;
             DD.FM.Architecture.DialogBoxAnswers.Provider = (id, data) => { shown = id; return new object[] { 1 }; };
             try
             {
                 using (var window = new MainForm(application))
                 {
-                    Find<Button>(Open(application, window, "BoosterControlSettingNvsdMaster"), "btnConfigureFS1A").PerformClick();
+                    var panel = Open(application, window, "BoosterControlSettingNvsdMaster");
+                    Value(application, "FS1A").ChangeFrom(this, "AI1");
+                    Find<Button>(panel, "btnConfigureFS1A").PerformClick();
                     Assert.Equal("FS1AConfigurationControlDialog", shown);
                 }
             }

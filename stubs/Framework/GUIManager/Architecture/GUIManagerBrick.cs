@@ -65,6 +65,12 @@ namespace GUIManager.Architecture
         public PanelContainer OpenPanel(string panelId, string context = "")
         {
             var panel = GetPanel(panelId);
+            // The panel gets its window first, as a shown panel has one: the panels act on the values their layout
+            // brings only once they have a window.
+            if (panel != null && !panel.IsHandleCreated)
+            {
+                panel.CreateControl();
+            }
             panel?.BuildLayout(context);
             return panel;
         }

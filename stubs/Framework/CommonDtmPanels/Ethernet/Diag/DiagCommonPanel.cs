@@ -48,33 +48,17 @@ namespace CommonDtmPanels.Ethernet.Diag
                 }
                 userControls = new Dictionary<string, DtmTextControl>();
                 Collect(Controls);
-                SendControls();
+                var infos = userControls.Values.Select(c => new DiagControlInfo
+                {
+                    Id = c.Name,
+                    ConfigurationName = c.ConfigurationName,
+                    ParameterName = c.ParameterName,
+                    AttributeName = c.AttributeName,
+                    FullPath = c.FullPath,
+                }).ToList();
+                presenter.SetInfo("Initialize", infos);
                 layoutBuilt = true;
             }
-        }
-
-        /// <summary>The values sent while the layout was built reached a panel without a window (a panel acts on them
-        /// once it has one): they are sent again when it gets one.</summary>
-        protected override void OnHandleCreated(System.EventArgs e)
-        {
-            base.OnHandleCreated(e);
-            if (layoutBuilt && presenter != null)
-            {
-                SendControls();
-            }
-        }
-
-        private void SendControls()
-        {
-            var infos = userControls.Values.Select(c => new DiagControlInfo
-            {
-                Id = c.Name,
-                ConfigurationName = c.ConfigurationName,
-                ParameterName = c.ParameterName,
-                AttributeName = c.AttributeName,
-                FullPath = c.FullPath,
-            }).ToList();
-            presenter.SetInfo("Initialize", infos);
         }
 
         public override void DestroyLayout()
