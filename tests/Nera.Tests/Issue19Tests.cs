@@ -107,6 +107,25 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void TheMultiDriveLevelControlsFlowSensorButtonFollowsAdvancedLcst()
+        {
+            var application = new FrameApplication().Load();
+            using (var window = new MainForm(application))
+            {
+                var panel = Open(application, window, "LevelControlHMIPanel2");
+                Find<TabControl>(panel, "tabControl1").SelectedIndex = 1;
+                var button = Find<Button>(panel, "btnConfigureFS1A");
+                Value(application, "LCST").ChangeFrom(this, "ADV");
+                Value(application, "FS1A").ChangeFrom(this, "AI1");
+                WaitFor(() => button.Visible);
+                Assert.True(button.Visible);
+                Value(application, "LCST").ChangeFrom(this, "BASIC");
+                WaitFor(() => !button.Visible);
+                Assert.False(Find<SketchviewUserControl>(panel, "FS1ASketchviewUserControl").Visible);
+            }
+        }
+
+        [Fact]
         public void BoosterVndolTakesANumberInItsSettingsAndRefusesOneOutOfRange()
         {
             var application = new FrameApplication().Load();
@@ -137,6 +156,10 @@ namespace Nera.Tests
                 Find<RadioButton>(panel, "T1_NOK").PerformClick();
                 Assert.Equal("NotPassed", result("T1Res"));
                 Assert.Equal("NotPassed", result("MultimeterTestRes"));
+
+                Open(application, window, "MultiMeterMCEControl").Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<Button>().First(b => b.Text == "All OK").PerformClick();
+                Assert.Equal("Passed", result("T1Res"));
+                Assert.Equal("Passed", result("MultimeterTestRes"));
             }
         }
     }

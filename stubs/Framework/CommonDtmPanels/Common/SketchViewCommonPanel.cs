@@ -253,6 +253,12 @@ namespace CommonDtmPanels.Common
             {
                 control.EnumItems = controlInfo.EnumItems;
             }
+            // A list bound to a parameter that has no enumeration (a number) is a box the number is typed in.
+            if ((control.ValueControlType == ValueControlType.ENUM || control.ValueControlType == ValueControlType.ComboBox)
+                && (controlInfo.EnumItems == null || controlInfo.EnumItems.Count == 0))
+            {
+                control.ValueControlType = ValueControlType.TextBox;
+            }
             control.Value = controlInfo.Value;
             control.ValueControlEnabled = controlInfo.ValueControlEnabled && AllowModification;
             control.Modified = controlInfo.ModifiedCv || controlInfo.Modified;

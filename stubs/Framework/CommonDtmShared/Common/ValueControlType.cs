@@ -41,8 +41,7 @@ namespace CommonDtmShared.Common
 
         ENUM = 8,
         EnumDropdown = ENUM,
-        // A number typed in a box, no list (the VND-OL booster settings).
-        ENoCombo = 31,
+        ENoCombo = ENUM,
 
         COMBOBOX_CONTROL_AUTOCOMPLETE = 9,
         AssignmentComboBox = 10,
