@@ -163,12 +163,12 @@ namespace GaldeTra
                                                 bytesInHex[k] = actualFileData[j];
                                             }
 
-                                            // The image is big-endian. Bytes are reversed only
+                                            // The image is big-endian; a number's bytes are reversed only
                                             // when the value length equals the table size; e.g.
                                             // image bytes 0x01 0x02 for a 2-byte ushort become
                                             // 0x02 0x01, which a little-endian BitConverter reads
                                             // as 0x0102.
-                                            if (valueBytes.Length == sizeInByte && BitConverter.IsLittleEndian)
+                                            if (valueBytes.Length == sizeInByte && BitConverter.IsLittleEndian && !(attribute.DataType is StringType))
                                             {
                                                 Array.Reverse(bytesInHex);
                                             }
@@ -203,7 +203,7 @@ namespace GaldeTra
 
             if (attBytes.Length == byteSize)
             {
-                if (BitConverter.IsLittleEndian)
+                if (BitConverter.IsLittleEndian && !(attribute.DataType is StringType))
                 {
                    // Reverses the array that AsBytes returned, in place.
                    Array.Reverse(attBytes);
@@ -215,7 +215,7 @@ namespace GaldeTra
             {
                 outputs = new byte[byteSize];
 
-                if (BitConverter.IsLittleEndian)
+                if (BitConverter.IsLittleEndian && !(attribute.DataType is StringType))
                 {
                     // On a little-endian host, reads the value backwards from index byteSize - 1
                     // to take its low byteSize bytes as big-endian; e.g. a 4-byte value with

@@ -228,6 +228,7 @@ namespace Nera.Tests
                 Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#M001|ATB#Value", "1234", "0"),                // 012
                 Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#PCD|ATB#Value", "7", "0"),                    // 023
                 Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#LastModifiedParam1|ATB#Value", "3104", "0"),  // 017
+                Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#Conf1Name|ATB#Value", "Pumps", "Configuration 01"), // 019 (16 bytes: the name, then zeros)
             };
             foreach (var value in values)
             {
@@ -242,7 +243,7 @@ namespace Nera.Tests
             Assert.Equal(new object[] { true }, RunToEnd("Upload from the drive"));
             foreach (var value in values)
             {
-                Assert.Equal(value.Item2, model.GetAttribute(value.Item1).AsString());
+                Assert.Equal(value.Item2, model.GetAttribute(value.Item1).AsString().TrimEnd('\0'));
             }
         }
 
