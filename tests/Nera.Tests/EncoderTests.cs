@@ -130,7 +130,7 @@ namespace Nera.Tests
             var file = Model.GetFileContent("CfgHmiConfigurationsNameVar", "V1", "");
 
             AssertHeaderAndCrc(file, 64, 4416, 4);
-            Assert.Equal(Enumerable.Reverse(Encoding.UTF8.GetBytes("Pump station 01A")), file.Skip(8 + 16).Take(16));
+            Assert.Equal(Encoding.UTF8.GetBytes("Pump station 01A"), file.Skip(8 + 16).Take(16));
             Set("Conf1Name", "Another name 16c");
             Assert.True(Model.SetFileContent("CfgHmiConfigurationsNameVar", "V1", file, "Custom/Conf0", ""));
             Assert.Equal(new[] { "Configuration 00", "Pump station 01A", "Configuration 03" }, new[] { Get("Conf0Name"), Get("Conf1Name"), Get("Conf3Name") });
