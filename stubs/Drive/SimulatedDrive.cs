@@ -415,6 +415,10 @@ namespace Drive
                 fdrStart = System.Environment.TickCount;
                 SetValue(FdrsAddress, value != 0 ? FdrInProgress : FdrInvalidAction);
             }
+            if (parameter.Mnemonic == FastScope.CommandMnemonic && value == FastScope.SingleCommand)
+            {
+                new FastScope(this).Start();
+            }
             if (address == TunAddress && value == TuneYes)
             {
                 Tuning = true;
