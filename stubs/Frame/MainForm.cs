@@ -56,7 +56,8 @@ namespace Frame
             Status = new StatusStrip();
             ConnectionLabel = new ToolStripStatusLabel();
             MessageLabel = new ToolStripStatusLabel { Spring = true, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
-            Status.Items.AddRange(new ToolStripItem[] { ConnectionLabel, MessageLabel });
+            EventLabel = new ToolStripStatusLabel();
+            Status.Items.AddRange(new ToolStripItem[] { ConnectionLabel, MessageLabel, EventLabel });
 
             Controls.Add(Workspace);
             Controls.Add(Tree);
@@ -65,7 +66,8 @@ namespace Frame
             MainMenuStrip = MainMenu;
 
             EventHandler<ServiceEventArgs> onError = (s, e) => ShowMessage(e.Level + ": " + e.Data);
-            EventHandler<ServiceEventArgs> onEvent = (s, e) => ShowMessage(e.Id);
+            // The kernel's events have their own place: a menu entry's result stays readable.
+            EventHandler<ServiceEventArgs> onEvent = (s, e) => ShowMessage(e.Id, EventLabel);
             application.Kernel.ServicesManager.ErrorNotified += onError;
             application.Kernel.ServicesManager.EventNotified += onEvent;
             // A closed window no longer shows the kernel's messages (services may still run).
@@ -162,6 +164,9 @@ namespace Frame
 
         public ToolStripStatusLabel MessageLabel { get; }
 
+        /// <summary>The last event of the kernel (a parameter or data set changed, ...).</summary>
+        public ToolStripStatusLabel EventLabel { get; }
+
         /// <summary>The panel shown in the workspace.</summary>
         public GUILibraryInterfaces.BaseClassContainer.PanelContainer CurrentPanel { get; private set; }
 
@@ -207,7 +212,7 @@ namespace Frame
 
         private readonly System.Threading.Thread uiThread = System.Threading.Thread.CurrentThread;
 
-        private void ShowMessage(string message)
+        private void ShowMessage(string message, ToolStripStatusLabel label = null)
         {
             if (IsDisposed || Disposing)
             {
@@ -218,11 +223,11 @@ namespace Frame
             {
                 if (IsHandleCreated)
                 {
-                    BeginInvoke(new Action(() => ShowMessage(message)));
+                    BeginInvoke(new Action(() => ShowMessage(message, label)));
                 }
                 return;
             }
-            MessageLabel.Text = message;
+            (label ?? MessageLabel).Text = message;
             RefreshConnectionState();
         }
 
@@ -238,8 +243,114 @@ namespace Frame
                 ShowMessage(entry.Text + ": " + exception.Message);
                 return null;
             }
-            ShowMessage(entry.Text + ": " + (result == null ? "no result" : string.Join(", ", result.Select(r => r?.ToString() ?? "null"))));
+            ShowMessage(entry.Text + ": " + (result == null ? "no result" : string.Join(", ", result.Select(r => IsPlain(r) ? r?.ToString() ?? "null" : r.GetType().Name))));
+            if (result != null && !result.All(IsPlain))
+            {
+                ShowResult(entry.Text, string.Join(Environment.NewLine, result.Select(r => Describe(r, string.Empty, 0))));
+            }
             return result;
+        }
+
+        /// <summary>A value its text tells in full (a number, a text, a state).</summary>
+        private static bool IsPlain(object value)
+        {
+            return value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum || value is decimal || value is DateTime;
+        }
+
+        /// <summary>What a result holds, line by line: its items, or its properties and fields (name = value), indented by depth.</summary>
+        public static string Describe(object value, string name, int depth)
+        {
+            var indent = new string(' ', depth * 2) + (string.IsNullOrEmpty(name) ? string.Empty : name + " = ");
+            if (IsPlain(value))
+            {
+                return indent + (value?.ToString() ?? "null");
+            }
+            if (depth > 5)
+            {
+                return indent + value;
+            }
+            var type = value.GetType();
+            var lines = new System.Collections.Generic.List<string> { indent + type.Name };
+            if (value is System.Collections.IEnumerable items)
+            {
+                var index = 0;
+                lines[0] = indent + items.Cast<object>().Count() + " items";
+                lines.AddRange(items.Cast<object>().Select(item => Describe(item, "[" + index++ + "]", depth + 1)));
+            }
+            else if (type.GetMethod("ToString", Type.EmptyTypes).DeclaringType != typeof(object) && type.GetMethod("ToString", Type.EmptyTypes).DeclaringType != typeof(ValueType))
+            {
+                lines[0] = indent + value;
+            }
+            else
+            {
+                lines.AddRange(type.GetProperties().Where(p => p.GetIndexParameters().Length == 0).Select(p => Describe(Read(() => p.GetValue(value)), p.Name, depth + 1)));
+                lines.AddRange(type.GetFields().Select(f => Describe(f.GetValue(value), f.Name, depth + 1)));
+            }
+            return string.Join(Environment.NewLine, lines);
+        }
+
+        private static object Read(Func<object> get)
+        {
+            try
+            {
+                return get();
+            }
+            catch (Exception exception)
+            {
+                return (exception.InnerException ?? exception).Message;
+            }
+        }
+
+        /// <summary>The window that shows what the last result of a menu entry holds.</summary>
+        public Form ResultWindow { get; private set; }
+
+        private void ShowResult(string title, string text)
+        {
+            if (ResultWindow == null || ResultWindow.IsDisposed)
+            {
+                ResultWindow = new Form { Width = 600, Height = 500, StartPosition = FormStartPosition.CenterParent, ShowInTaskbar = false };
+                ResultWindow.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9) });
+                ResultWindow.Show(this);
+            }
+            ResultWindow.Text = title;
+            ResultWindow.Controls[0].Text = text;
+            ResultWindow.Activate();
+        }
+
+        private bool reportingException;
+
+        /// <summary>
+        /// An exception nothing caught (in an event of a window, or on a thread): reported on the status strip and in a message
+        /// box, and the frame goes on. One message box at a time: the exceptions meanwhile go to the status strip only.
+        /// </summary>
+        public void ReportException(Exception exception)
+        {
+            if (exception == null || IsDisposed || Disposing)
+            {
+                return;
+            }
+            if (System.Threading.Thread.CurrentThread != uiThread)
+            {
+                if (IsHandleCreated)
+                {
+                    BeginInvoke(new Action(() => ReportException(exception)));
+                }
+                return;
+            }
+            ShowMessage("Error: " + exception.GetType().Name + ": " + exception.Message);
+            if (reportingException)
+            {
+                return;
+            }
+            reportingException = true;
+            try
+            {
+                MessageBox.Show(this, exception.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                reportingException = false;
+            }
         }
 
         /// <summary>The parameter list of each device with a parameter model: a menu and a tree entry.</summary>

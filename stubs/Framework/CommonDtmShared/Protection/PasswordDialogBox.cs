@@ -35,6 +35,10 @@ namespace CommonDtmShared.Protection
         /// <summary>Asks the user; the entered password, null when cancelled (an answer that is not a string).</summary>
         public static string Ask(string error)
         {
+            if (GUIManager.Common.WindowThread.InvokeRequired)
+            {
+                return GUIManager.Common.WindowThread.Run(() => Ask(error));
+            }
             if (DialogBoxAnswers.TryAnswer(DialogId, new object[] { error }, out var answer))
             {
                 return answer as string;

@@ -1,7 +1,7 @@
 // Stand-in for the maker's DTM framework: the GUI manager brick: it knows the DTM's panels (id, HMI panel class, business
 // presenter class, from data/Dtm.xml), creates a panel with its HMI presenter and business presenter, wires them,
 // initializes the business presenter, builds the panel's layout, and releases them; it shows a panel as a modal dialog
-// box (each panel is offered to the functions manager's DisplayComplexDialogBox).
+// box (each panel is offered to the functions manager's DisplayComplexDialogBox), on the frame's window thread.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -102,6 +102,10 @@ namespace GUIManager.Architecture
         /// </summary>
         public object[] ShowDialogBox(string panelId, bool border, params object[] userData)
         {
+            if (WindowThread.InvokeRequired)
+            {
+                return WindowThread.Run(() => ShowDialogBox(panelId, border, userData));
+            }
             var data = CreatePanel(panelId, false);
             if (data == null)
             {

@@ -1,7 +1,7 @@
 // Stand-in for the maker's DTM framework: a device's functions manager: shows the DTM's
 // message boxes and complex dialog boxes (panels shown in a dialog, by panel id) and enables or
 // disables the DTM's functions (menu entries) by id. A complex dialog box is a panel the GUI
-// manager shows in a dialog window.
+// manager shows in a dialog window. What it shows runs on the frame's window thread.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,6 +48,10 @@ namespace DD.FM.Architecture
 
         public MsgBt DisplayMessageDialogBox(MsgConf configuration, List<string> messages)
         {
+            if (GUIManager.Common.WindowThread.InvokeRequired)
+            {
+                return GUIManager.Common.WindowThread.Run(() => DisplayMessageDialogBox(configuration, messages));
+            }
             if (DialogBoxAnswers.TryAnswer("MessageDialogBox", new object[] { configuration, messages }, out var answer))
             {
                 return (MsgBt)answer;
@@ -62,6 +66,10 @@ namespace DD.FM.Architecture
         /// <summary>Shows a file dialog: { 1 (OK) or 2 (cancel), the settings with the chosen file }.</summary>
         public object[] DisplayFileDialogBox(GUILibraryInterfaces.DialogBox.FileDialogSettings settings)
         {
+            if (GUIManager.Common.WindowThread.InvokeRequired)
+            {
+                return GUIManager.Common.WindowThread.Run(() => DisplayFileDialogBox(settings));
+            }
             if (DialogBoxAnswers.TryAnswer(settings.DialogType, new object[] { settings }, out var answer))
             {
                 return answer as object[] ?? new[] { answer, settings };

@@ -23,9 +23,10 @@ namespace DD.SysDev.Device
 
         protected bool FunctionResult { get; private set; }
 
+        /// <summary>The function runs on the frame's window thread (it shows its dialog and message boxes); the service's thread waits.</summary>
         protected override void OnRun(params object[] arguments)
         {
-            FunctionResult = ExecuteFunction();
+            FunctionResult = GUIManager.Common.WindowThread.Run(ExecuteFunction);
         }
 
         public override object[] AfterRun(bool interupted, params object[] arguments)

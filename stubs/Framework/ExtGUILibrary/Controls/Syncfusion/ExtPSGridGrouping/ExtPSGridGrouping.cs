@@ -1,7 +1,7 @@
 // Stand-in for the maker's ExtGUILibrary grid (a Syncfusion grouping grid bound to a parameter model): a plain
 // DataGridView listing the parameters of a model's data set (a group of the model, else all its parameters), one row
 // per parameter, a column per attribute shown, rows kept only where the column filters match; it follows the changes
-// of the listed attributes.
+// of the listed attributes, on the grid's own thread.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -26,6 +26,7 @@ namespace ExtGUILibrary.Controls.Syncfusion.ExtPSGridGrouping
         private Dictionary<string, string> filters = new Dictionary<string, string>();
         private IParametersManagerPort port;
         private string modelId;
+        private readonly System.Threading.Thread ownerThread = System.Threading.Thread.CurrentThread;
 
         public ExtPSGridGrouping()
         {
@@ -129,11 +130,18 @@ namespace ExtGUILibrary.Controls.Syncfusion.ExtPSGridGrouping
 
         private void OnValueChanged(object sender, IAttribute attribute)
         {
-            if (InvokeRequired)
+            // A change on another thread rebuilds the grid on its own thread, once its window exists (its creation rebuilds it).
+            if (System.Threading.Thread.CurrentThread != ownerThread)
             {
                 if (IsHandleCreated) BeginInvoke((MethodInvoker)Rebuild);
                 return;
             }
+            Rebuild();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
             Rebuild();
         }
 

@@ -1,0 +1,174 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DD.FM.Architecture;
+using Frame;
+using GUILibraryInterfaces.DialogBox;
+using NeraDriveFunctionsPanels.Personalisation;
+using Xunit;
+
+namespace Nera.Tests
+{
+    public class Issue16Tests
+    {
+        /// <summary>The program's start (Program.Main, its message loop on a thread of its own); the test acts on its window, then closes it.</summary>
+        private static void Start(Action<MainForm> test)
+        {
+            var program = new Thread(Program.Main) { IsBackground = true };
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            var window = WaitFor(() => Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.IsHandleCreated && f.Visible));
+            try
+            {
+                test(window);
+                Assert.True(program.IsAlive);
+            }
+            finally
+            {
+                window.BeginInvoke((Action)window.Close);
+                Assert.True(program.Join(20000));
+            }
+        }
+
+        private static T WaitFor<T>(Func<T> found) where T : class
+        {
+            T result = null;
+            for (int i = 0; i < 400 && (result = Look(found)) == null; i++) Thread.Sleep(50);
+            Assert.NotNull(result);
+            return result;
+        }
+
+        /// <summary>The forms change on their thread meanwhile: a look that meets a change looks again.</summary>
+        private static T Look<T>(Func<T> found) where T : class
+        {
+            try { return found(); }
+            catch (InvalidOperationException) { return null; }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        private static void Click(MainForm window, string text)
+        {
+            window.BeginInvoke((Action)(() => window.MainMenu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                .First(i => i.Text == text).PerformClick()));
+        }
+
+        /// <summary>Whether a form runs on the window's thread (asked on the window's thread).</summary>
+        private static bool OnWindowThread(MainForm window, Form form)
+        {
+            return (bool)window.Invoke((Func<bool>)(() => !form.InvokeRequired));
+        }
+
+        [Fact]
+        public void TheFunctionsDialogBoxesAndTheirMessageBoxesRunOnTheMainWindowsThread()
+        {
+            var target = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+            Thread saveDialogThread = null;
+            DialogBoxAnswers.Provider = (id, data) =>
+            {
+                if (id != "SaveFileDialog") return null;
+                saveDialogThread = Thread.CurrentThread;
+                ((FileDialogSettings)data[0]).SelectedFile = target;
+                return new object[] { 1, data[0] };
+            };
+            try
+            {
+                Start(window =>
+                {
+                    Click(window, "HMI personalisation");
+                    var screen = WaitFor(() => Application.OpenForms.Cast<Form>().SelectMany(All).OfType<NeraPersonalisationScreen>().FirstOrDefault(s => s.IsHandleCreated)).FindForm();
+                    Assert.True(OnWindowThread(window, screen));
+                    window.Invoke((Action)screen.Close);
+
+                    // The export: its Save dialog, then 001's own warning (minizip's hash check) on the window's thread.
+                    Click(window, "Export configuration file");
+                    var warning = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title && f.IsHandleCreated));
+                    Assert.True(OnWindowThread(window, warning));
+                    Assert.Same(window.Invoke((Func<Thread>)(() => Thread.CurrentThread)), saveDialogThread);
+                    window.Invoke((Action)warning.Close);
+                    WaitFor(() => ((string)window.Invoke((Func<string>)(() => window.MessageLabel.Text))).StartsWith("ExportService: ") ? window : null);
+                });
+            }
+            finally
+            {
+                DialogBoxAnswers.Provider = null;
+            }
+            Assert.False(System.IO.File.Exists(target));
+        }
+
+        [Fact]
+        public void AnExceptionInAPanelsEventIsReportedAndTheFrameGoesOn()
+        {
+            Start(window =>
+            {
+                window.Invoke((Action)(() =>
+                {
+                    window.Tree.SelectedNode = window.Tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
+                        .First(n => n.Text == "Level control display (single drive)");
+                    var shown = 0;
+                    window.CurrentPanel.Paint += (s, e) =>
+                    {
+                        if (shown++ == 0) throw new ArgumentOutOfRangeException("index", "a fault in the panel's event");
+                    };
+                    window.CurrentPanel.Invalidate();
+                }));
+                var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Error" && f.IsHandleCreated));
+                Assert.Contains("a fault in the panel's event", (string)window.Invoke((Func<string>)(() => window.MessageLabel.Text)));
+                window.Invoke((Action)box.Close);
+                Assert.Equal("Level control display (single drive)", (string)window.Invoke((Func<string>)(() => window.Tree.SelectedNode.Text)));
+            });
+        }
+
+        [Fact]
+        public void WhileConnectedAMenuEntrysResultStaysWhileTheKernelsEventsArrive()
+        {
+            var application = new FrameApplication().Load();
+            var entries = application.Menu.SelectMany(m => m.Items).ToList();
+            using (var window = new MainForm(application))
+            {
+                window.Show();
+                try
+                {
+                    window.RunEntry(entries.First(i => i.Text == "Connect"));
+                    window.RunEntry(entries.First(i => i.Text == "Modbus TCP process channels"));
+                    var result = window.MessageLabel.Text;
+                    window.EventLabel.Text = string.Empty;
+                    for (int i = 0; i < 100 && window.EventLabel.Text == string.Empty; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+
+                    Assert.StartsWith("Modbus TCP process channels: ", result);
+                    Assert.NotEqual(string.Empty, window.EventLabel.Text);
+                    Assert.Equal(result, window.MessageLabel.Text);
+                }
+                finally
+                {
+                    window.RunEntry(entries.First(i => i.Text == "Disconnect"));
+                }
+            }
+        }
+
+        [Fact]
+        public void TheEtherNetIpProcessChannelsShowWhatTheyHold()
+        {
+            var application = new FrameApplication().Load();
+            using (var window = new MainForm(application))
+            {
+                window.Show();
+                var result = window.RunEntry(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "EtherNet/IP process channels"));
+
+                Assert.IsType<DD.SysGer.Configurator.EtherNetProcessChannelInfo>(result.Single());
+                var text = window.ResultWindow.Controls[0].Text;
+                Assert.Contains("Name = ATV6XX_OUTPUT_CHANNEL", text);
+                Assert.Contains("Direction = input", text);
+                Assert.Contains("ConnectionNameString = ", text);
+            }
+        }
+    }
+}
