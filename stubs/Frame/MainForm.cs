@@ -337,7 +337,7 @@ namespace Frame
                 }
                 return;
             }
-            ShowMessage("Error: " + exception.GetType().Name + ": " + exception.Message);
+            ShowMessage("Error: " + exception.GetType().Name + ": " + exception.Message.Replace(Environment.NewLine, " "));
             if (reportingException)
             {
                 return;

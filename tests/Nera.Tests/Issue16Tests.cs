@@ -101,6 +101,32 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void TheOnlineCompareGridChangesItsRowsOnItsOwnThreadOnly()
+        {
+            var application = new FrameApplication().Load();
+            using (var window = new MainForm(application))
+            {
+                var panel = application.OpenPanel(application.Panels.First(p => p.Id == "OnlineCompare"));
+                var view = panel.Controls.OfType<ExtGUILibrary.Controls.Syncfusion.ExtPSGridGrouping.ExtPSGridGrouping>().Single().Controls.OfType<DataGridView>().Single();
+                var threads = new System.Collections.Concurrent.ConcurrentBag<Thread>();
+                view.RowsAdded += (s, e) => threads.Add(Thread.CurrentThread);
+                view.RowsRemoved += (s, e) => threads.Add(Thread.CurrentThread);
+
+                // The compare service marks ACC different on its thread while the panel's window does not exist yet; the window then opens.
+                var acc = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM").GetParameter("ACC");
+                var compare = new Thread(() => acc.GetAttribute("IsDifferentFromValue").ChangeFrom(this, true));
+                compare.Start();
+                Assert.True(compare.Join(5000));
+                window.Show();
+                window.ShowPanel(application.Panels.First(p => p.Id == "OnlineCompare"));
+                Application.DoEvents();
+
+                Assert.NotEmpty(threads);
+                Assert.All(threads, t => Assert.Same(Thread.CurrentThread, t));
+            }
+        }
+
+        [Fact]
         public void AnExceptionInAPanelsEventIsReportedAndTheFrameGoesOn()
         {
             Start(window =>
