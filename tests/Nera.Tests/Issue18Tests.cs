@@ -249,22 +249,10 @@ namespace Nera.Tests
 
         private object[] RunToEnd(string text)
         {
-            var launcher = new Launcher();
+            var launcher = new TransferTests.Launcher();
             application.Run(Entry(text), launcher);
             Assert.True(launcher.Finished.Wait(30000));
             return launcher.Result;
-        }
-
-        private class Launcher : ArchitectureLayer.Services.IAsynchronousServiceLauncher
-        {
-            public readonly System.Threading.ManualResetEventSlim Finished = new System.Threading.ManualResetEventSlim();
-            public object[] Result;
-
-            public void NotifyAsynchronousServiceExecutionFinished(string serviceId, ArchitectureLayer.Services.IServiceOwner ownerService, object[] result)
-            {
-                Result = result;
-                Finished.Set();
-            }
         }
 
         [Fact]

@@ -49,7 +49,7 @@ namespace Nera.Tests
             return launcher.Result;
         }
 
-        private class Launcher : ArchitectureLayer.Services.IAsynchronousServiceLauncher
+        internal class Launcher : ArchitectureLayer.Services.IAsynchronousServiceLauncher
         {
             public readonly System.Threading.ManualResetEventSlim Finished = new System.Threading.ManualResetEventSlim();
             public object[] Result;
