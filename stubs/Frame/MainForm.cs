@@ -243,79 +243,22 @@ namespace Frame
                 ShowMessage(entry.Text + ": " + exception.Message);
                 return null;
             }
-            ShowMessage(entry.Text + ": " + (result == null ? "no result" : string.Join(", ", result.Select(r => IsPlain(r) ? r?.ToString() ?? "null" : r.GetType().Name))));
-            if (result != null && !result.All(IsPlain))
+            ShowMessage(entry.Text + ": " + (result == null ? "no result" : string.Join(", ", result.Select(r => ResultWindow.IsPlain(r) ? r?.ToString() ?? "null" : r.GetType().Name))));
+            if (result != null && !result.All(ResultWindow.IsPlain))
             {
-                ShowResult(entry.Text, string.Join(Environment.NewLine, result.Select(r => Describe(r, string.Empty, 0))));
+                if (Results == null || Results.IsDisposed)
+                {
+                    Results = new ResultWindow();
+                    Results.Show(this);
+                }
+                Results.ShowResult(entry.Text, result);
+                Results.Activate();
             }
             return result;
         }
 
-        /// <summary>A value its text tells in full (a number, a text, a state).</summary>
-        private static bool IsPlain(object value)
-        {
-            return value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum || value is decimal || value is DateTime;
-        }
-
-        /// <summary>What a result holds, line by line: its items, or its properties and fields (name = value), indented by depth.</summary>
-        public static string Describe(object value, string name, int depth)
-        {
-            var indent = new string(' ', depth * 2) + (string.IsNullOrEmpty(name) ? string.Empty : name + " = ");
-            if (IsPlain(value))
-            {
-                return indent + (value?.ToString() ?? "null");
-            }
-            if (depth > 5)
-            {
-                return indent + value;
-            }
-            var type = value.GetType();
-            var lines = new System.Collections.Generic.List<string> { indent + type.Name };
-            if (value is System.Collections.IEnumerable items)
-            {
-                var index = 0;
-                lines[0] = indent + items.Cast<object>().Count() + " items";
-                lines.AddRange(items.Cast<object>().Select(item => Describe(item, "[" + index++ + "]", depth + 1)));
-            }
-            else if (type.GetMethod("ToString", Type.EmptyTypes).DeclaringType != typeof(object) && type.GetMethod("ToString", Type.EmptyTypes).DeclaringType != typeof(ValueType))
-            {
-                lines[0] = indent + value;
-            }
-            else
-            {
-                lines.AddRange(type.GetProperties().Where(p => p.GetIndexParameters().Length == 0).Select(p => Describe(Read(() => p.GetValue(value)), p.Name, depth + 1)));
-                lines.AddRange(type.GetFields().Select(f => Describe(f.GetValue(value), f.Name, depth + 1)));
-            }
-            return string.Join(Environment.NewLine, lines);
-        }
-
-        private static object Read(Func<object> get)
-        {
-            try
-            {
-                return get();
-            }
-            catch (Exception exception)
-            {
-                return (exception.InnerException ?? exception).Message;
-            }
-        }
-
-        /// <summary>The window that shows what the last result of a menu entry holds.</summary>
-        public Form ResultWindow { get; private set; }
-
-        private void ShowResult(string title, string text)
-        {
-            if (ResultWindow == null || ResultWindow.IsDisposed)
-            {
-                ResultWindow = new Form { Width = 600, Height = 500, StartPosition = FormStartPosition.CenterParent, ShowInTaskbar = false };
-                ResultWindow.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9) });
-                ResultWindow.Show(this);
-            }
-            ResultWindow.Text = title;
-            ResultWindow.Controls[0].Text = text;
-            ResultWindow.Activate();
-        }
+        /// <summary>The window that shows what the last result of a menu entry holds, when it is not a plain value.</summary>
+        public ResultWindow Results { get; private set; }
 
         private bool reportingException;
 
@@ -343,14 +286,18 @@ namespace Frame
                 return;
             }
             reportingException = true;
-            try
+            // The box shows once the event that failed has ended.
+            BeginInvoke(new Action(() =>
             {
-                MessageBox.Show(this, exception.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            finally
-            {
-                reportingException = false;
-            }
+                try
+                {
+                    MessageBox.Show(this, exception.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    reportingException = false;
+                }
+            }));
         }
 
         /// <summary>The parameter list of each device with a parameter model: a menu and a tree entry.</summary>

@@ -131,16 +131,14 @@ namespace Nera.Tests
         {
             Start(window =>
             {
-                window.Invoke((Action)(() =>
+                // A fault in the panel's text box when it takes the focus (its window's message).
+                window.BeginInvoke((Action)(() =>
                 {
                     window.Tree.SelectedNode = window.Tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
                         .First(n => n.Text == "Level control display (single drive)");
-                    var shown = 0;
-                    window.CurrentPanel.Paint += (s, e) =>
-                    {
-                        if (shown++ == 0) throw new ArgumentOutOfRangeException("index", "a fault in the panel's event");
-                    };
-                    window.CurrentPanel.Invalidate();
+                    var box = All(window.CurrentPanel).OfType<TextBox>().First(t => t.Visible && t.Enabled);
+                    box.GotFocus += (s, e) => throw new ArgumentOutOfRangeException("index", "a fault in the panel's event");
+                    box.Focus();
                 }));
                 var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Error" && f.IsHandleCreated));
                 Assert.Contains("a fault in the panel's event", (string)window.Invoke((Func<string>)(() => window.MessageLabel.Text)));
@@ -190,7 +188,7 @@ namespace Nera.Tests
                 var result = window.RunEntry(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "EtherNet/IP process channels"));
 
                 Assert.IsType<DD.SysGer.Configurator.EtherNetProcessChannelInfo>(result.Single());
-                var text = window.ResultWindow.Controls[0].Text;
+                var text = window.Results.Content;
                 Assert.Contains("Name = ATV6XX_OUTPUT_CHANNEL", text);
                 Assert.Contains("Direction = input", text);
                 Assert.Contains("ConnectionNameString = ", text);
