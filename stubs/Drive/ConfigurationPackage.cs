@@ -55,6 +55,18 @@ namespace Drive
             return string.Equals((path ?? string.Empty).Replace('\\', '/'), PackagePath, StringComparison.OrdinalIgnoreCase);
         }
 
+        /// <summary>Whether a configuration file of the package holds the parameter (a configuration parameter).</summary>
+        public bool Holds(string mnemonic)
+        {
+            return layouts.Any(l => l.Item3.Contains(mnemonic, StringComparer.OrdinalIgnoreCase));
+        }
+
+        /// <summary>The configuration's signature: the CRC-32 of its configuration files as the drive builds them.</summary>
+        public byte[] Signature(Func<string, DriveParameter> parameter)
+        {
+            return CheckCRC.CRC32.ComputeCRC(layouts.SelectMany(l => EncodeFile(l.Item2, l.Item3.Select(parameter).ToArray())).Concat(new byte[4]).ToArray());
+        }
+
         /// <summary>The package zip, built from the drive's current values.</summary>
         public byte[] Build(Func<string, DriveParameter> parameter)
         {

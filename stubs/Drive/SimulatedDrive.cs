@@ -326,9 +326,14 @@ namespace Drive
                 return eReadWriteParam.ValueOutOfRange;
             }
             parameter.Value = value;
+            if (configurationPackage.Holds(parameter.Mnemonic))
+            {
+                ConfigurationChanged(SavedCounter);
+            }
             if (address == FcsAddress && (value & 1) != 0)
             {
                 RestoreFactorySettings();
+                ConfigurationChanged(ResetCounter);
             }
             if (address == DiacAddress)
             {
@@ -336,6 +341,29 @@ namespace Drive
                 SetValue(DiasAddress, parameters.TryGetValue(ModeAddress, out var mode) && mode.Value == TestMode ? DiagnosticDone : 0u);
             }
             return eReadWriteParam.Success;
+        }
+
+        /// <summary>The configuration counters (object 2465: reset, loaded, saved, big-endian words at these offsets) and signature (2466).</summary>
+        public const ushort CountersObjectId = 2465;
+        public const ushort SignatureObjectId = 2466;
+        private const int ResetCounter = 0;
+        private const int LoadedCounter = 2;
+        private const int SavedCounter = 4;
+
+        /// <summary>A change of the drive's configuration, as a drive counts it: the counter at <paramref name="counter"/>
+        /// goes up by one and the configuration is signed anew (the CRC-32 of its configuration files).</summary>
+        private void ConfigurationChanged(int counter)
+        {
+            if (objects.TryGetValue(CountersObjectId, out var counters) && counters.Length >= counter + 2)
+            {
+                var count = (ushort)(((counters[counter] << 8) | counters[counter + 1]) + 1);
+                counters[counter] = (byte)(count >> 8);
+                counters[counter + 1] = (byte)count;
+            }
+            if (objects.ContainsKey(SignatureObjectId))
+            {
+                objects[SignatureObjectId] = configurationPackage.Signature(GetParameter);
+            }
         }
 
         /// <summary>The factory settings command: every parameter back to its factory value, fault cleared.</summary>
@@ -536,9 +564,15 @@ namespace Drive
                 }
                 if (configurationPackage.IsPackage(path))
                 {
-                    return configurationPackage.Apply(data ?? new byte[0], GetParameter, out message);
+                    var applied = configurationPackage.Apply(data ?? new byte[0], GetParameter, out message);
+                    if (applied)
+                    {
+                        ConfigurationChanged(LoadedCounter);
+                    }
+                    return applied;
                 }
                 files[Normalize(path)] = (byte[])(data ?? new byte[0]).Clone();
+                ConfigurationChanged(LoadedCounter);
                 return true;
             }
         }

@@ -287,6 +287,7 @@ namespace Frame
             }
             ClearParameterList();
             ParameterList = new ParameterListView(device.ParametersManager);
+            ParameterList.WriteThrough = () => application.IsConnected ? device : null;
             ParameterList.ValueEdited += (id, accepted) => ShowMessage(id + (accepted ? ": value changed" : ": value refused"));
             // The list's business presenter (the "ParameterList" panel of data/Dtm.xml) learns the tree node the user selects:
             // the last level of the selected row's group.

@@ -1,10 +1,12 @@
 // Stand-in for the frame application (a host program): the maker's parameter-list panel in its
-// plainest form: a grid of a device's parameter groups and parameters, whose values the user edits.
+// plainest form: a grid of a device's parameter groups and parameters, whose values the user edits (written to the drive
+// at once while connected, as the panels' binding does) and whose values it follows.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ParametersManager.Architecture;
+using ParametersManager.Valorizations;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Parameters;
@@ -15,6 +17,7 @@ namespace Frame
     {
         private readonly IParametersManagerPort port;
         private readonly List<IExtendedAttribute> rows = new List<IExtendedAttribute>();
+        private readonly IAttributeValueChangedHandler onValueChanged;
         private bool filling;
 
         public ParameterListView(IParametersManagerPort port)
@@ -45,7 +48,47 @@ namespace Frame
                 }
             };
             Controls.Add(Grid);
+            onValueChanged = (s, a) => FollowValue(a as IExtendedAttribute);
+            Disposed += (s, e) => rows.ForEach(r => r.ValueChanged -= onValueChanged);
             Fill();
+        }
+
+        /// <summary>The device a value taken while connected goes to at once (its "WriteSynchronizedParameter"), or null.</summary>
+        public Func<DD.SysDev.Architecture.IDeviceBrick> WriteThrough { get; set; }
+
+        /// <summary>A value changed in the model (upload, monitoring, consistency) shows in its row, on the window's thread.</summary>
+        private void FollowValue(IExtendedAttribute attribute)
+        {
+            if (IsDisposed)
+            {
+                return;
+            }
+            if (InvokeRequired)
+            {
+                if (IsHandleCreated)
+                {
+                    BeginInvoke(new Action(() => FollowValue(attribute)));
+                }
+                return;
+            }
+            if (!filling)
+            {
+                filling = true;
+                try
+                {
+                    for (int row = 0; row < rows.Count; row++)
+                    {
+                        if (rows[row] == attribute)
+                        {
+                            Grid.Rows[row].Cells["Value"].Value = attribute.AsString();
+                        }
+                    }
+                }
+                finally
+                {
+                    filling = false;
+                }
+            }
         }
 
         public DataGridView Grid { get; }
@@ -60,6 +103,7 @@ namespace Frame
             try
             {
                 Grid.Rows.Clear();
+                rows.ForEach(r => r.ValueChanged -= onValueChanged);
                 rows.Clear();
                 foreach (var model in port.GetModels())
                 {
@@ -85,6 +129,7 @@ namespace Frame
                     continue;
                 }
                 rows.Add(value);
+                value.ValueChanged += onValueChanged;
                 Grid.Rows.Add(name, parameter.Id, value.AsString(), Unit(parameter, value));
             }
             foreach (var sub in group.GetGroups())
@@ -103,6 +148,13 @@ namespace Frame
         {
             var attribute = rows[row];
             var accepted = attribute.ChangeFromString(this, text, true) && attribute.AsString() == text;
+            var device = accepted ? WriteThrough?.Invoke() : null;
+            var parameter = (attribute as IElement)?.Parent as IParameter;
+            if (device != null && parameter != null && device.SynchronousServiceExists(CommonDtmPresenter.Common.ParameterControlsBinding.WriteServiceId))
+            {
+                var result = device.ExecuteSynchronousDeviceService(CommonDtmPresenter.Common.ParameterControlsBinding.WriteServiceId, parameter);
+                accepted = result != null && result.Length > 0 && result[0] is bool && (bool)result[0];
+            }
             var id = Convert.ToString(Grid.Rows[row].Cells["Parameter"].Value);
             Refresh();
             ValueEdited?.Invoke(id, accepted);

@@ -134,7 +134,6 @@ static void apply_rules(pam_instance *p, const int *before_values, const int *be
         }
     }
     for (i = 0; i < PARAM_COUNT; i++) {
-        if (i == written) continue;
         range_of(p, i, &min, &max);
         if (p->values[i] != before_values[i] || min != before_min[i] || max != before_max[i])
             append(p->modified, descriptions[i].mnemo);

@@ -146,12 +146,13 @@ namespace Nera.Tests
         [Fact]
         public void AnAppliedTopologyCopiesTheDrivesIdentificationIntoRam()
         {
-            application.SystemDevice.ParametersManager.GetAttribute(NewDrive + "NCV").ChangeFromString(this, "42");
-            application.SystemDevice.ParametersManager.GetAttribute(NewDrive + "O1CG").ChangeFromString(this, "7");
+            // The topology being edited (as the identification and the import write it) becomes the new one when applied.
+            application.SystemDevice.ParametersManager.GetAttribute(NewDrive.Replace("_New", "_Temp") + "NCV").ChangeFromString(this, "42");
+            application.SystemDevice.ParametersManager.GetAttribute(NewDrive.Replace("_New", "_Temp") + "VGP").ChangeFromString(this, "7");
 
             application.SystemDevice.ApplyTopology(false);
             Assert.Equal("42", Value("NCV"));
-            Assert.Equal("7", Value("O1CG"));
+            Assert.Equal("7", Value("VGP"));
             Assert.Equal(42, Brick.ActiveGP.ps3Interpreter.GetParameterCurrentValue("NCV"));
             Assert.False(Brick.modifyTopologyInProgress);
         }

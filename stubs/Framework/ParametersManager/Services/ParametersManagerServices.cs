@@ -43,9 +43,19 @@ namespace ParametersManager.Services
         {
             owner = serviceOwner;
             // Each change of an attribute of the owner's (and sub-devices') parameter models reaches OnAttributeValueChanged.
+            // Online the project follows the drive: a change (an upload, the monitoring, a value written to the drive) is
+            // the persisted value at once, not a pending edit.
             foreach (var attribute in Attributes())
             {
-                attribute.ValueChanged += (sender, changed) => OnAttributeValueChanged(sender, changed, false);
+                attribute.ValueChanged += (sender, changed) =>
+                {
+                    var persisted = dtmMode == "ONLINE_MODE";
+                    if (persisted)
+                    {
+                        changed.ApplyChanges();
+                    }
+                    OnAttributeValueChanged(sender, changed, persisted);
+                };
             }
         }
 

@@ -29,15 +29,21 @@ namespace DD.SysDev.Architecture
 
         /// <summary>
         /// Applies the topology being edited (the Topology model's "System_Temp" configuration): each of its attributes is
-        /// copied to the same place under "System_Current" ("_Temp" read as "_Current"), then the topology counts as applied.
+        /// copied to the same place under "System_New" ("_Temp" read as "_New": the new topology, which the topology services and
+        /// the parameters manager read) and, once the topology services ran, under "System_Current" ("_Temp" read as "_Current"),
+        /// then the topology counts as applied.
         /// </summary>
         public void ApplyTopology(bool askConfirmation)
         {
+            var temp = ParametersManager?.GetModel("Topology")?.GetConfiguration("System_Temp");
+            if (temp != null)
+            {
+                CopyTopology(temp, "_New");
+            }
             // The DTM's topology services, when it has them: the device module of each place of the system
             // ("GetDevicesModulesToLoad"), then the modules to unload and load ("TopologyService").
             RunTopologyService("GetDevicesModulesToLoad");
             RunTopologyService("TopologyService");
-            var temp = ParametersManager?.GetModel("Topology")?.GetConfiguration("System_Temp");
             if (temp != null)
             {
                 CopyTopology(temp);
@@ -73,13 +79,13 @@ namespace DD.SysDev.Architecture
             }
         }
 
-        private void CopyTopology(ParametersManager.Valorizations.Configurations.IConfiguration configuration)
+        private void CopyTopology(ParametersManager.Valorizations.Configurations.IConfiguration configuration, string to = "_Current")
         {
             foreach (var parameter in configuration.GetParameters())
             {
                 foreach (var attribute in parameter.GetAttributes().Values)
                 {
-                    ParametersManager.GetAttribute(attribute.Path.Replace("_Temp", "_Current"))?.ChangeFromString(this, attribute.AsString());
+                    ParametersManager.GetAttribute(attribute.Path.Replace("_Temp", to))?.ChangeFromString(this, attribute.AsString());
                 }
             }
             // The configuration's own attributes (the device module it loads, "DeviceModuleToLoad").
@@ -88,12 +94,12 @@ namespace DD.SysDev.Architecture
             {
                 foreach (var attribute in global::System.Linq.Enumerable.OfType<ParametersManager.Valorizations.Attributes.IAttribute>(element.Children))
                 {
-                    ParametersManager.GetAttribute(attribute.Path.Replace("_Temp", "_Current"))?.ChangeFromString(this, attribute.AsString());
+                    ParametersManager.GetAttribute(attribute.Path.Replace("_Temp", to))?.ChangeFromString(this, attribute.AsString());
                 }
             }
             foreach (var inner in configuration.GetConfigurations())
             {
-                CopyTopology(inner);
+                CopyTopology(inner, to);
             }
         }
 

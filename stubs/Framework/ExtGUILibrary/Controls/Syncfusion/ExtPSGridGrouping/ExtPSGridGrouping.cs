@@ -147,8 +147,24 @@ namespace ExtGUILibrary.Controls.Syncfusion.ExtPSGridGrouping
             }
             foreach (var parameter in parameters.Where(Matches))
             {
-                view.Rows.Add(new object[] { parameter.Id }.Concat(ShownAttributes.Select(a => (object)parameter.GetAttribute(a)?.AsDisplayedValue())).ToArray());
+                view.Rows.Add(new object[] { parameter.Id }.Concat(ShownAttributes.Select(a => (object)Displayed(parameter.GetAttribute(a)))).ToArray());
             }
+        }
+
+        /// <summary>An attribute's displayed value; the Value as the DTM displays it ("ParametersManagerServices", as the compare
+        /// value is shown), when the kernel is known.</summary>
+        private string Displayed(IAttribute attribute)
+        {
+            if (attribute != null && attribute.Id == "Value" && Kernel?.ServicesManager != null)
+            {
+                var shown = Kernel.ServicesManager.ExecuteInternalService("ParametersManagerServices",
+                    ParametersManager.Services.PMServicesType.GetDisplayModeValueFromRawValue, attribute, attribute.AsString());
+                if (shown != null && shown.Length > 0 && shown[0] is string text)
+                {
+                    return text;
+                }
+            }
+            return attribute?.AsDisplayedValue();
         }
 
         protected override void Dispose(bool disposing)
