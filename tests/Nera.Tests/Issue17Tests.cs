@@ -191,7 +191,7 @@ namespace Nera.Tests
             using (var window = new MainForm(application))
             {
                 var list = window.ShowParameterList(Device);
-                var row = list.Grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Group"].Value).EndsWith("/Ethernet"));
+                var row = list.Grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Group"].Value) == "Ethernet");
                 Assert.Equal("IM00", row.Cells["Parameter"].Value);
                 list.Grid.CurrentCell = row.Cells["Parameter"];
                 Assert.Contains("MessageDialogBox", shown);
