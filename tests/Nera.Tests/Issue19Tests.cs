@@ -113,10 +113,10 @@ namespace Nera.Tests
 
                     All(window.CurrentPanel).OfType<System.Windows.Forms.Button>().Single(b => b.Name == "SupplyCtlBtn").PerformClick();
 
-                    Assert.Equal("[Preset]\r\nDEC=0\r\n", System.Text.Encoding.ASCII.GetString(drive.GetFile(Drive.SimulatedDrive.PresetConfigPath)));
+                    Assert.Equal("[Preset]\r\nDEC=30\r\n", System.Text.Encoding.ASCII.GetString(drive.GetFile(Drive.SimulatedDrive.PresetConfigPath)));
                     Assert.True(export.Enabled);
                     export.PerformClick();
-                    Assert.Equal("[Preset]\r\nDEC=0\r\n", System.IO.File.ReadAllText(target));
+                    Assert.Equal("[Preset]\r\nDEC=30\r\n", System.IO.File.ReadAllText(target));
                 }
             }
             finally

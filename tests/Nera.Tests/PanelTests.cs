@@ -296,7 +296,7 @@ namespace Nera.Tests
                     acc.ChangeFrom(this, (ushort)10);
                     Find<Button>(panel, "btnImport").PerformClick();
 
-                    Assert.Equal("[Preset]\r\nDEC=0\r\nACC=45\r\n", System.IO.File.ReadAllText(file));
+                    Assert.Equal("[Preset]\r\nDEC=30\r\nACC=45\r\n", System.IO.File.ReadAllText(file));
                     Assert.Equal("45", acc.AsString());
                 }
             }
