@@ -53,8 +53,11 @@ namespace Nera.Tests
 
         private static void Click(MainForm window, string text)
         {
-            window.BeginInvoke((Action)(() => window.MainMenu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
-                .First(i => i.Text == text).PerformClick()));
+            var item = (ToolStripMenuItem)window.Invoke((Func<ToolStripMenuItem>)(() => window.MainMenu.Items.OfType<ToolStripMenuItem>()
+                .SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).First(i => i.Text == text)));
+            // The entries follow the DTM's functions, which the drive's state enables a moment after the start.
+            WaitFor(() => (bool)window.Invoke((Func<bool>)(() => item.Enabled)) ? item : null);
+            window.BeginInvoke((Action)item.PerformClick);
         }
 
         /// <summary>Whether a form runs on the window's thread (asked on the window's thread).</summary>
