@@ -234,17 +234,42 @@ namespace Nera.Tests
             {
                 Assert.True(model.GetAttribute(value.Item1).ChangeFromString(this, value.Item2));
             }
+            SetPolicy("Option", "MinimumLength", "12"); // 037 (the option card's IPCL file)
+            SetPolicy("Dpac", "MinimumLength", "10");   // 006
             Assert.Equal(new object[] { true }, RunToEnd("Download to the drive"));
 
             foreach (var value in values)
             {
                 model.GetAttribute(value.Item1).ChangeFromString(this, value.Item3);
             }
+            SetPolicy("Option", "MinimumLength", "8");
+            SetPolicy("Dpac", "MinimumLength", "8");
             Assert.Equal(new object[] { true }, RunToEnd("Upload from the drive"));
             foreach (var value in values)
             {
                 Assert.Equal(value.Item2, model.GetAttribute(value.Item1).AsString().TrimEnd('\0'));
             }
+            Assert.Equal(new[] { "12", "10" }, new[] { SetPolicy("Option", null, null).GetAttribute("MinimumLength").AsString(), SetPolicy("Dpac", null, null).GetAttribute("MinimumLength").AsString() });
+
+            // 005: a Profinet V2 board's file, whose encoder gives the password history 1.
+            application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#NERAOB1_Current|PRM#NERAOB1_Identification|ATB#NERAOB1_Name").ChangeFromString(this, "Profinet (VW3A3647)");
+            Assert.Equal(new object[] { true }, RunToEnd("Download to the drive"));
+            SetPolicy("Option", "PasswordHistory", "5");
+            Assert.Equal(new object[] { true }, RunToEnd("Upload from the drive"));
+            Assert.Equal("1", SetPolicy("Option", null, null).GetAttribute("PasswordHistory").AsString());
+        }
+
+        /// <summary>Sets and applies an attribute of the security policy (none when <paramref name="attribute"/> is null); returns the policy.</summary>
+        private CommonParameterTemplates.CALSecurityPolicyParameters SetPolicy(string which, string attribute, string value)
+        {
+            var policy = (CommonParameterTemplates.CALSecurityPolicyParameters)application.FindDevice(DeviceId).ParametersManager
+                .GetElement("MDL#DeviceParameters|CFG#SecurityPolicyConfiguration|PRM#SecurityPolicyPrm" + which);
+            if (attribute != null)
+            {
+                policy.SetAttributeValue(attribute, value);
+                policy.ApplyAttributeChanges();
+            }
+            return policy;
         }
 
         private object[] RunToEnd(string text)

@@ -11,8 +11,10 @@ using ParametersManager.Valorizations.Model;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Security;
 using System.Text;
+using ValteLix.Identification;
 
 namespace JalteMex.Download
 {
@@ -21,7 +23,8 @@ namespace JalteMex.Download
     /// sub-device and reads { succeeded } from. The reverse of UploadDriveV1: the operation check
     /// ("CheckOperationAllowed" "Download"), the drive's password when it is locked, then each configuration file
     /// of the model (its encoder's content) as a "/Custom/Conf0/&lt;file&gt;.cfg" record of Conf.pck ("/Custom/ConfCmn/" for the
-    /// files common to every configuration), zipped and
+    /// files common to every configuration), and each security policy file in the "/Security/..." folder UploadDriveV1
+    /// reads it from, zipped and
     /// written to User:/Drive/Conf/ConfPackage.cfg.
     /// </summary>
     [DefaultServiceAttribute(true)]
@@ -37,6 +40,14 @@ namespace JalteMex.Download
         private static readonly string[] confCommonFiles =
         {
             "CfgCommonNotFactVar", "CfgCommonPrm", "CfgParametersProtectionVar", "CfgHmiConfigurationsNameVar", "CfgBaseNotFactVar",
+        };
+
+        /// <summary>The security policy files and the "/Security/&lt;slot&gt;/&lt;board&gt;/&lt;protocol&gt;/" folders UploadDriveV1 reads them from.</summary>
+        private static readonly Dictionary<string, string> securityFolders = new Dictionary<string, string>
+        {
+            { "SecurityPolicyFileEncoderAdvEthOption", "/Security/A/ADV/IPCL/" },
+            { "SecurityPolicyFileEncoderForDpac", "/Security/A/ADV/UAP0/" },
+            { "SecurityPolicyFileEncoderForProfinetV2", "/Security/A/PNT2/PNT2/" },
         };
 
         private readonly IDeviceBrick deviceBrick;
@@ -142,9 +153,11 @@ namespace JalteMex.Download
         private byte[] BuildConfPackage()
         {
             var pck = new MemoryStream();
-            foreach (string fileKey in confFilesInOrderOfValRank)
+            foreach (string fileKey in confFilesInOrderOfValRank.Concat(securityFolders.Keys))
             {
-                if (!dictionaryOfFileNamesAndTheirVersion.ContainsKey(fileKey))
+                // The Profinet V2 file only for a Profinet V2 board, the one UploadDriveV1 reads it for.
+                if (!dictionaryOfFileNamesAndTheirVersion.ContainsKey(fileKey) ||
+                    (fileKey == "SecurityPolicyFileEncoderForProfinetV2" && !new ProfinetCompatiblityHandler(systemDeviceBrick).IsProfinetV2BoardUsed()))
                 {
                     continue;
                 }
@@ -153,7 +166,7 @@ namespace JalteMex.Download
                 {
                     continue;
                 }
-                byte[] fileName = Encoding.ASCII.GetBytes((Array.IndexOf(confCommonFiles, fileKey) >= 0 ? "/Custom/ConfCmn/" : ConfFolder) + fileKey + ".cfg");
+                byte[] fileName = Encoding.ASCII.GetBytes((securityFolders.ContainsKey(fileKey) ? securityFolders[fileKey] : Array.IndexOf(confCommonFiles, fileKey) >= 0 ? "/Custom/ConfCmn/" : ConfFolder) + fileKey + ".cfg");
                 byte[] lengthOfFile = BitConverter.GetBytes((uint)fileData.Length);
                 Array.Reverse(lengthOfFile);
                 pck.WriteByte((byte)fileName.Length);
