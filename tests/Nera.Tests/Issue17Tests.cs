@@ -79,13 +79,15 @@ namespace Nera.Tests
         public void AnIdentifiedAndAppliedTopologyHoldsTheDrivesIdentificationInRam()
         {
             Assert.Equal("3", Ram("SIZE").AsString());   // the model's size, as the topology says
+            Drive.GetParameter("VGP").Value = 7;          // the drive's VGP, other than the project's
             Assert.Equal(new object[] { true }, Run("Identify the drive"));
-            var vgp = application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_VGP").AsString();
 
             // Applied as the topology panel does: the applied topology edited, then applied.
             application.SystemDevice.PrepareForEditTopology(true);
             application.SystemDevice.ApplyTopology(false);
-            Assert.Equal(string.IsNullOrEmpty(vgp) ? "0" : vgp, Ram("VGP").AsString());
+            Assert.Equal("5", Ram("NCV").AsString());      // ATV630U15N4: 1.5 kW
+            Assert.Equal("4", Ram("VCAL").AsString());     // N4
+            Assert.Equal("7", Ram("VGP").AsString());
             Assert.Equal("3", Ram("SIZE").AsString());
         }
 
