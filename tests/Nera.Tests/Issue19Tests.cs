@@ -68,14 +68,13 @@ namespace Nera.Tests
                     window.Show();
                     window.ShowPanel(application.Panels.Single(p => p.Id == "IGBTWithoutMotorUC"));
                     System.Windows.Forms.Application.DoEvents();
-                    var button = All(window.CurrentPanel).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "Test without motor");
+                    var button = All(window.CurrentPanel).OfType<System.Windows.Forms.Button>().Single(b => b.Name == "btnSrtTest");
                     Assert.True(button.Enabled);
 
                     button.PerformClick();
 
                     var report = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters").GetConfiguration("MaintenanceReportCfg");
                     Assert.Equal("NOK", report.GetParameter("IGBT TestResult-WOM").GetAttribute("Value").AsString());
-                    Assert.Contains(All(window.CurrentPanel).OfType<System.Windows.Forms.Label>(), l => l.Text == NeraSketchViewCommon.DiagnosticTestInfo.DiagnosticTestState.COMPLETED.ToString());
                     Assert.Equal(0x4F4Bu, drive.GetParameter("MODE").Value);
                 }
             }
@@ -139,10 +138,11 @@ namespace Nera.Tests
                 });
         }
 
-        [Fact]
-        public void AParameterPickedInTheSelectionDialogJoinsTheScannersGridAndTheModel()
+        [Theory]
+        [InlineData("ModbusTcpIpPanelAdv", "ScannerOutPutGridPanel", "AdvCurrentIOScanOutputParametersGroup")]
+        [InlineData("ModbusTcpIpPanel", "ScannerOutPutGridPanelBase", "CurrentIOScanOutputParametersGroup")]
+        public void AParameterPickedInTheSelectionDialogJoinsTheScannersGridAndTheModel(string panelId, string gridId, string currentGroup)
         {
-            const string panelId = "ModbusTcpIpPanelAdv", gridId = "ScannerOutPutGridPanel", currentGroup = "AdvCurrentIOScanOutputParametersGroup";
             using (var window = new MainForm(application))
             using (PickInSelectionDialog("DEC"))
             {

@@ -317,6 +317,12 @@ namespace ZalreRel.Services.DriveAutoTest
             // through response.Result.
             PerformActionRspExt response = new PerformActionRspExt(this.panelId) { Success = true };
 
+            // The IGBT panel without motor (IgbtWoMotorTestsInfo) starts the test without motor.
+            if (arguments is IgbtWoMotorTestsInfo testsWithoutMotor && !testsWithoutMotor.IsStop)
+            {
+                actionId = "LaunchAutoTestIGBTWithoutMotor";
+            }
+
             if (actionId == "LaunchTestAction")
             {
                 // Manual single-switch test. It uses the same mode bracket, but the command is
