@@ -8,6 +8,7 @@ using Frame;
 using GUILibraryInterfaces.DialogBox;
 using ParametersManager.Architecture;
 using Xunit;
+using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
@@ -17,11 +18,6 @@ namespace Nera.Tests
 
         /// <summary>The texts of the controls of the dialog box shown, by control name.</summary>
         private System.Collections.Generic.Dictionary<string, string> shown;
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
 
         private object[] Identify()
         {

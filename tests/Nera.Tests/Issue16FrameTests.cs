@@ -7,6 +7,7 @@ using Frame;
 using GUILibraryInterfaces.DialogBox;
 using NeraDriveFunctionsPanels.Personalisation;
 using Xunit;
+using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
@@ -44,11 +45,6 @@ namespace Nera.Tests
         {
             try { return found(); }
             catch (InvalidOperationException) { return null; }
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control root)
-        {
-            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         private static void Click(MainForm window, string text)

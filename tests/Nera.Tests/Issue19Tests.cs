@@ -6,6 +6,7 @@ using ArchitectureLayer.Services;
 using DD.FM.Architecture;
 using Frame;
 using Xunit;
+using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
@@ -212,11 +213,6 @@ namespace Nera.Tests
             {
                 application.Run(MenuItems.First(i => i.Text == "Disconnect"));
             }
-        }
-
-        private static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control parent)
-        {
-            return parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
     }
 }

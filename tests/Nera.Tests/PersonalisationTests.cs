@@ -7,6 +7,7 @@ using GUILibraryInterfaces.DialogBox;
 using NeraDriveFunctionsPanels.Personalisation;
 using ParametersManager.Valorizations.Model;
 using Xunit;
+using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
@@ -24,11 +25,6 @@ namespace Nera.Tests
         private static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control root)
-        {
-            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         private static void Click(Control control)

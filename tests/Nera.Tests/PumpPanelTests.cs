@@ -19,6 +19,12 @@ namespace Nera.Tests
             return parent.Controls.Find(name, true).OfType<T>().Single();
         }
 
+        /// <summary>Every control under the root, at any depth.</summary>
+        internal static IEnumerable<Control> All(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
         internal static ParametersManager.Valorizations.Attributes.IAttribute Value(FrameApplication application, string code)
         {
             return application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetAttribute(Ram + code + "|ATB#Value");
