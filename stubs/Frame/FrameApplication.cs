@@ -166,7 +166,8 @@ namespace Frame
             return valid;
         }
 
-        private static bool Succeeded(object[] result)
+        /// <summary>Whether a service's result says it succeeded: { true, ... }.</summary>
+        internal static bool Succeeded(object[] result)
         {
             return result != null && result.Length > 0 && result[0] is bool && (bool)result[0];
         }
@@ -267,11 +268,11 @@ namespace Frame
         /// <summary>The GUI manager (the first GUIManagerBrick data/Dtm.xml creates).</summary>
         public GUIManager.Architecture.GUIManagerBrick GuiManager { get; private set; }
 
-        /// <summary>A tree entry's panel, with its HMI and business presenters wired and its layout built.</summary>
         /// <summary>
-        /// As the framework's device view: a panel that edits the topology starts from the applied one (the system's
-        /// PrepareForEditTopology), and the Environment's ActiveTab / ActiveNode say the device view's tab and node the
-        /// user opened (left empty, then set once the panel's presenters follow them).
+        /// A tree entry's panel, with its HMI and business presenters wired and its layout built. As the framework's device
+        /// view: a panel that edits the topology starts from the applied one (the system's PrepareForEditTopology), and the
+        /// Environment's ActiveTab / ActiveNode say the device view's tab and node the user opened (left empty, then set once
+        /// the panel's presenters follow them).
         /// </summary>
         public GUILibraryInterfaces.BaseClassContainer.PanelContainer OpenPanel(PanelEntry entry)
         {

@@ -153,7 +153,7 @@ namespace Frame
             if (device != null && parameter != null && device.SynchronousServiceExists(CommonDtmPresenter.Common.ParameterControlsBinding.WriteServiceId))
             {
                 var result = device.ExecuteSynchronousDeviceService(CommonDtmPresenter.Common.ParameterControlsBinding.WriteServiceId, parameter);
-                accepted = result != null && result.Length > 0 && result[0] is bool && (bool)result[0];
+                accepted = FrameApplication.Succeeded(result);
             }
             var id = Convert.ToString(Grid.Rows[row].Cells["Parameter"].Value);
             Refresh();

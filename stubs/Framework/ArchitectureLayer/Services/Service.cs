@@ -25,5 +25,11 @@ namespace ArchitectureLayer.Services
         {
             kernel = newKernel;
         }
+
+        /// <summary>Whether a service's or communication service's result says it succeeded: { true, ... }.</summary>
+        protected static bool Succeeded(object[] result)
+        {
+            return result != null && result.Length > 0 && result[0] is bool && (bool)result[0];
+        }
     }
 }

@@ -45,7 +45,7 @@ namespace CommonDtmShared.Services
             }
             var values = new Hashtable { { TunAddress, new WriteParamArgs { type = eType.Word, value = command } } };
             var written = protocols.ExecuteCommunicationService("WriteParamsNonCons", values);
-            if (written == null || written.Length == 0 || !(written[0] is bool) || !(bool)written[0])
+            if (!Succeeded(written))
             {
                 return;
             }

@@ -112,8 +112,8 @@ namespace DD.SysDev.Scope
                 { Address("FSPT"), Word(rate * 1000) },
                 { Address("FSNP"), Word(Math.Max(1, Math.Round(duration / rate))) },
             };
-            return Written(protocols.ExecuteCommunicationService("WriteParamsNonCons", settings))
-                && Written(protocols.ExecuteCommunicationService("WriteParamsNonCons", new Hashtable { { Address("FCMD"), Word(1) } }));
+            return Succeeded(protocols.ExecuteCommunicationService("WriteParamsNonCons", settings))
+                && Succeeded(protocols.ExecuteCommunicationService("WriteParamsNonCons", new Hashtable { { Address("FCMD"), Word(1) } }));
         }
 
         private ushort Address(string parameter)
@@ -124,11 +124,6 @@ namespace DD.SysDev.Scope
         private static WriteParamArgs Word(object value)
         {
             return new WriteParamArgs { type = eType.Word, value = Convert.ToUInt32(value, CultureInfo.InvariantCulture) };
-        }
-
-        private static bool Written(object[] result)
-        {
-            return result != null && result.Length > 0 && result[0] is bool && (bool)result[0];
         }
     }
 }

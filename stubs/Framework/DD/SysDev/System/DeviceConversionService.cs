@@ -67,11 +67,6 @@ namespace DD.SysDev.System
             }
         }
 
-        private static bool Succeeded(object[] result)
-        {
-            return result != null && result.Length > 0 && result[0] is bool && (bool)result[0];
-        }
-
         private object[] Run(string serviceId, params object[] arguments)
         {
             if (!systemDevice.SynchronousServiceExists(serviceId) || !systemDevice.InitSynchronousDeviceService(serviceId, arguments))

@@ -42,7 +42,7 @@ namespace DD.SysDev.System
                 return new object[] { false };
             }
             var updated = Run(device, "UpdateTopologyFromPhysical", new object[] { reference[0], response });
-            var success = updated != null && updated.Length > 0 && updated[0] is bool && (bool)updated[0];
+            var success = Succeeded(updated);
             if (success && !response.TopologyMatch)
             {
                 device.ApplyTopology(false);
