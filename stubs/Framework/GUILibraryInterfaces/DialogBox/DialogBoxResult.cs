@@ -8,7 +8,7 @@ namespace GUILibraryInterfaces.DialogBox
         OK = 1,
         COMMAND_SELECT_FILE = OK,
         Ok = OK,
-        BTN_YES = 2,
+        BTN_YES = OK,
         Continue = 3,
         Ignore = 4,
         Help = 5,

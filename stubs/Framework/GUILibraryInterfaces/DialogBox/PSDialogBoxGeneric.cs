@@ -12,10 +12,11 @@ namespace GUILibraryInterfaces.DialogBox
 
         public PSDialogBoxGeneric()
         {
-            Result = new object[1];
+            Result = new object[2];
         }
 
-        /// <summary>The dialog's answer: an object[] whose first element the dialog sets.</summary>
+        /// <summary>The dialog's answer: an object[] whose first element the dialog sets (the button it was closed with), the
+        /// second what it gives back with it, if anything.</summary>
         public object[] Result { get; set; }
 
         public string Title { get; set; }
