@@ -30,6 +30,9 @@ namespace Drive
         /// <summary>The current fault code parameter (PS30: 0 when the drive is not in fault).</summary>
         public const ushort Ps30Address = 7121;
 
+        /// <summary>The last fault (LFT): the fault code of the fault history's latest record, kept after a reset.</summary>
+        public const ushort LftAddress = 13781;
+
         /// <summary>Protection states (Psst): no password, locked, unlocked with a password.</summary>
         public const short NoProtection = 1;
         public const short Locked = 2;
@@ -255,6 +258,7 @@ namespace Drive
         private void Refresh()
         {
             SetValue(Ps30Address, FaultCode);
+            SetValue(LftAddress, objects.TryGetValue(FaultHistoryObjectId, out var last) && last.Length > 0 ? last[0] : 0u);
             SetValue(HmisAddress, (uint)(FaultCode != 0 ? HmisFault : Tuning ? HmisTuning : Running ? HmisRunning : HmisReady));
             uint eta = FaultCode != 0 ? 0x0238u : Running ? 0x0237u : 0x0233u;
             if (Reverse) eta |= 0x8000;
@@ -552,6 +556,7 @@ namespace Drive
                     }
                 }
                 objects[FaultHistoryObjectId] = FaultRecord();
+                Refresh();
             }
         }
 

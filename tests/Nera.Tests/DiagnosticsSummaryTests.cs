@@ -19,7 +19,7 @@ namespace Nera.Tests
             return window;
         }
 
-        private static string Row(MainForm window, string id)
+        internal static string Row(MainForm window, string id)
         {
             var values = window.CurrentPanel.Controls.Find("Values", true).OfType<ListView>().Single();
             return values.Items[id].SubItems[1].Text;

@@ -46,5 +46,27 @@ namespace Nera.Tests
             Assert.True(forward.AsBoolean());
             Assert.Equal("V4.5IEXX", firmware.AsString());   // the latest the DTM supports, not the drive's V9.7
         }
+
+        [Fact]
+        public void TheDiagnosticsSummaryShowsTheDrivesLastFaultInFaultAndAfterReset()
+        {
+            using (var window = new MainForm(application))
+            {
+                Run("Connect");
+                Drive.Trip(16);
+                Open(application, window, "DiagnosticsSummaryPanel");
+                WaitFor(() => DiagnosticsSummaryTests.Row(window, "LastFault").StartsWith("OHF [OHF]"));
+                Assert.StartsWith("OHF [OHF]", DiagnosticsSummaryTests.Row(window, "LastFault"));
+                var inFault = DiagnosticsSummaryTests.Row(window, "DriveState");
+
+                Run("Reset");
+                application.RunCycles();
+                Assert.Equal(0, Drive.FaultCode);
+                WaitFor(() => DiagnosticsSummaryTests.Row(window, "DriveState") != inFault);
+                Assert.NotEqual(inFault, DiagnosticsSummaryTests.Row(window, "DriveState"));
+                Assert.StartsWith("OHF [OHF]", DiagnosticsSummaryTests.Row(window, "LastFault"));
+                Run("Disconnect");
+            }
+        }
     }
 }
