@@ -12,11 +12,11 @@ namespace GUILibraryInterfaces.DialogBox
 
         public PSDialogBoxGeneric()
         {
-            Result = new object[2];
+            Result = new object[] { (int)DialogBoxResult.Cancel, null };
         }
 
-        /// <summary>The dialog's answer: an object[] whose first element the dialog sets (the button it was closed with), the
-        /// second what it gives back with it, if anything.</summary>
+        /// <summary>The dialog's answer: an object[] whose first element the dialog sets (the button it was closed with; Cancel,
+        /// 0, for a window closed without one), the second what it gives back with it, if anything.</summary>
         public object[] Result { get; set; }
 
         public string Title { get; set; }
