@@ -79,7 +79,7 @@ namespace Nera.Tests
             grid.GetHMIPresenter("PS3PresetPanel").SendRequestsSync(new SetInfoRqst("PS3PresetPanel") { InfoId = "CellValueChanged", Value = change });
             var presenter = (GUIDeviceLibrary.SketchView.SketchViewBaseBusinessPresenter)application.GuiManager.GetPanelData("PS3PresetPanel").Presenter;
             var value = presenter.DeviceModel.GetConfiguration("RAM").GetParameter("ACC").GetAttribute("Value");
-            Assert.Equal("45", value.AsDisplayedValue());
+            Assert.Equal("450", value.AsString());
             application.GuiManager.ReleasePanel("PS3PresetPanel");
         }
 

@@ -2,7 +2,8 @@
 // source (a group of the drive's "DeviceParameters" model, "GetHierarchyLevelList") it builds one row per group and
 // parameter, with the columns Code, Label, CurrentValue, PresetValue, DefaultValue, MinValue, MaxValue, Unit and
 // CompareValue; the current value cells follow the model ("VALUE_CHANGED" events); a cell the user edits
-// ("CellValueChanged") is written to the model after the safety check (GetSafetyDialogResult), except in bulk update mode;
+// ("CellValueChanged") is written to the model after the safety check (GetSafetyDialogResult), except in bulk update mode,
+// through the kernel's "ParametersManagerServices" (read back in the unit it is shown with);
 // a parameter added to or removed from the group shown has the panel build its rows again ("ROWS_CHANGED").
 using System.Collections.Generic;
 using System.Linq;
@@ -12,6 +13,7 @@ using GUIDeviceLibrary.SketchView;
 using GUILibraryInterfaces.DataObjects.Common;
 using GUILibraryInterfaces.DataObjects.ExtPSGridGrouplingModel;
 using KernelInterfaces.Techno;
+using ParametersManager.Services;
 using ParametersManager.Valorizations.Groups;
 using ParametersManager.Valorizations.Model;
 using ParametersManager.Valorizations.Parameters;
@@ -197,7 +199,9 @@ namespace CommonFmkBusinessLib.HierarchicalGrid
             NotifyHMIEventOccured(new UiEventMessage[] { new HMIEventMessage(panelId, "VALUE_CHANGED", args) }, false);
         }
 
-        /// <summary>Writes a current value the user edited; the model's value goes back to the panel.</summary>
+        /// <summary>Writes a current value the user edited, read back through the kernel's value conversions
+        /// ("ParametersManagerServices", which the DTM gives its parameters' units), as the grid shows it; the model's value
+        /// goes back to the panel.</summary>
         private bool ChangeCellValue(CellValueChangedEventArgs change)
         {
             IParameter parameter;
@@ -209,10 +213,10 @@ namespace CommonFmkBusinessLib.HierarchicalGrid
             var code = (parameter as DeviceParameter)?.Mnemo ?? parameter.Id;
             var accepted = attribute != null && !IsBulkUpdate && !rowsInformation[change.RowId].CellElements.Any(c => c.ReadOnly)
                 && GetSafetyDialogResult(code)
-                && attribute.ChangeFromDisplayedString(this, System.Convert.ToString(change.EditModeValue));
+                && kernel.ServicesManager.ExecuteInternalService(ParametersManagerServices.ServiceId, PMServicesType.SetVisualString, attribute, System.Convert.ToString(change.EditModeValue))?.FirstOrDefault() as bool? == true;
             if (!accepted)
             {
-                var value = attribute?.AsDisplayedValue();
+                var value = (parameter as DeviceParameter)?.DisplayedValue ?? attribute?.AsDisplayedValue();
                 NotifyHMIEventOccured(new UiEventMessage[] { new HMIEventMessage(panelId, "VALUE_CHANGED", new CellValueChangedEventArgs(change.RowId, change.ColumnId, value, value, false)) }, false);
             }
             return accepted;
