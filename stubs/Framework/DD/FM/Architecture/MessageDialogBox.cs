@@ -19,14 +19,15 @@ namespace DD.FM.Architecture
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
             Result = MsgBt.None;
 
-            var layout = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Dock = DockStyle.Fill, Padding = new Padding(12) };
+            // One column, the buttons in one row: a flow that wraps sets them past the box's width.
+            var layout = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, Dock = DockStyle.Fill, Padding = new Padding(12) };
             var icon = new PictureBox { Image = IconOf(configuration.iconType).ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize };
             layout.Controls.Add(icon);
             foreach (var message in messages ?? new List<string>())
             {
                 layout.Controls.Add(new Label { Text = message, AutoSize = true, MaximumSize = new Size(480, 0) });
             }
-            var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+            var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, WrapContents = false, AutoSize = true };
             foreach (var button in ButtonsOf(configuration.buttonsList))
             {
                 var control = new Button { Text = button.Value, AutoSize = true };
