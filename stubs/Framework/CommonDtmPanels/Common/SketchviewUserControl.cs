@@ -394,7 +394,9 @@ namespace CommonDtmPanels.Common
             if (valueControl == null) return;
             var labelPart = (int)Math.Max(0, Math.Min(labelWidth, Width - 40));
             label.SetBounds(0, 0, labelPart, Height);
-            var valueWidth = (int)Math.Max(20, Math.Min(valueControlWidth, Math.Max(20, Width - labelPart - modifiedMark.Width)));
+            // A value control its designer gives no width (0) takes the room right of the label.
+            var room = Math.Max(20, Width - labelPart - modifiedMark.Width);
+            var valueWidth = (int)Math.Max(20, valueControlWidth > 0 ? Math.Min(valueControlWidth, room) : room);
             // An up-down's preferred size is its border alone under Mono (4 px): it asks for PreferredHeight.
             var upDown = valueControl as UpDownBase;
             valueControl.SetBounds(labelPart, 0, valueWidth, Math.Min(Height, valueControl is Label ? Height : upDown != null ? upDown.PreferredHeight : valueControl.PreferredSize.Height));
