@@ -126,15 +126,18 @@ namespace Nera.Tests
             }
         }
 
-        /// <summary>Once the parameter selection dialog box shows, checks the parameter <paramref name="code"/> in it and clicks OK.</summary>
-        private static IDisposable PickInSelectionDialog(string code)
+        /// <summary>Once the parameter selection dialog box shows, checks the parameters <paramref name="codes"/> in it and clicks OK.</summary>
+        internal static IDisposable PickInSelectionDialog(params string[] codes)
         {
             return DialogBoxes.ActOnce(
                 () => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().SelectMany(All).OfType<CommonDtmPanels.Dialogs.ParameterSelectionDialog>().FirstOrDefault(),
                 dialog =>
                 {
                     var list = All(dialog).OfType<System.Windows.Forms.CheckedListBox>().Single();
-                    list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(t => t.StartsWith(code + " ", StringComparison.Ordinal)), true);
+                    foreach (var code in codes)
+                    {
+                        list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(t => t.StartsWith(code + " ", StringComparison.Ordinal)), true);
+                    }
                     All(dialog).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "OK").PerformClick();
                 });
         }
