@@ -74,8 +74,8 @@ namespace ElviLia.TopologyPanel
             this.grpBox3phase.Controls.AddRange(new Control[] { this.radioBtn3phaseO1, this.radioBtn3phaseO2, this.radioBtn3phaseO3, this.radioBtn3phaseO4, this.radioBtn3phaseO5, this.radioBtn3phaseO6 });
 
             this.lblPower = new Label { Name = "lblPower", AutoSize = true, Location = new Point(8, 142), Text = "Nominal power" };
-            this.rdBtnKW = new RadioButton { Name = "rdBtnKW", Text = "kW", AutoSize = true, Location = new Point(110, 140), Checked = true };
-            this.rdBtnHP = new RadioButton { Name = "rdBtnHP", Text = "HP", AutoSize = true, Location = new Point(160, 140) };
+            this.rdBtnKW = new RadioButton { Name = "rdBtnKW", Text = "kW", Size = new Size(48, 24), Location = new Point(110, 140), Checked = true };
+            this.rdBtnHP = new RadioButton { Name = "rdBtnHP", Text = "HP", Size = new Size(48, 24), Location = new Point(160, 140) };
             this.rdBtnKW.CheckedChanged += this.ToggleDisplayKWtoHP;
             this.cmbBoxPower = this.FilterCombo("cmbBoxPower", "Power", new Point(210, 138));
             this.cmbBoxPower.SelectionChangeCommitted += this.SetFilterForPower;
@@ -168,7 +168,7 @@ namespace ElviLia.TopologyPanel
             panel.BorderStyle = BorderStyle.FixedSingle;
             radioButton.Name = "radioBtn" + name;
             radioButton.Tag = family;
-            radioButton.AutoSize = true;
+            radioButton.Size = new Size(18, 20);
             radioButton.Location = new Point(4, 6);
             radioButton.Click += this.ActionOnMouseClickOverFamily;
             label.Name = "lbl" + name;
