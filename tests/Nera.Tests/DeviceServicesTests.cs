@@ -83,7 +83,7 @@ namespace Nera.Tests
             simulated.Trip(16);
 
             Assert.Equal(new object[] { true }, drive.ExecuteSynchronousDeviceService("FaultContextData", "PS30", "FLT"));
-            Assert.Equal("16", drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#DP0|ATB#Value").AsString());
+            Assert.Equal("OHF", drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#DP0|ATB#Value").AsString());
             Assert.Equal(simulated.GetParameter("HMIS").Value.ToString(), drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#HS0|ATB#Value").AsString());
             Assert.Equal(simulated.GetParameter("ETA").Value.ToString(), drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#EP0|ATB#Value").AsString());
         }

@@ -151,12 +151,12 @@ namespace Nera.Tests
             var environment = application.SystemDevice.ExtraDataParametersManager;
             var model = application.FindDevice(DeviceId).ParametersManager;
             WaitFor(() => environment.GetAttribute("MDL#Environment|CFG#DeviceStates|PRM#InFault|ATB#value").AsBoolean()
-                && model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#DP0|ATB#Value").AsString() == "16");
+                && model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#DP0|ATB#Value").AsString() == "OHF");
             Assert.True(environment.GetAttribute("MDL#Environment|CFG#DeviceStates|PRM#InFault|ATB#value").AsBoolean());
             Assert.Equal("OHF", environment.GetAttribute("MDL#Environment|CFG#DeviceStates|PRM#CurrentFault|ATB#value").AsString());
-            Assert.Equal("16", model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#DP0|ATB#Value").AsString());
+            Assert.Equal("OHF", model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#DP0|ATB#Value").AsString());
             // The fault history's latest record is this fault.
-            Assert.Equal("16", model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#DP1|ATB#Value").AsString());
+            Assert.Equal("OHF", model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#DP1|ATB#Value").AsString());
 
             Run("Reset");
             application.RunCycles();

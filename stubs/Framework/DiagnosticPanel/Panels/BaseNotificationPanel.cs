@@ -16,6 +16,14 @@ namespace DiagnosticPanel.Panels
         public BaseNotificationPanel()
         {
             Controls.Add(notificationArea);
+            // The notifications stay as wide as the list when it is resized (e.g. once the panel is shown in its place).
+            notificationArea.Resize += (sender, e) =>
+            {
+                foreach (Control control in notificationArea.Controls)
+                {
+                    control.Width = System.Math.Max(100, notificationArea.ClientSize.Width - 25);
+                }
+            };
         }
 
         public string Header { get; set; }
