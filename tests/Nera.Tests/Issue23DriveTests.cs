@@ -55,8 +55,8 @@ namespace Nera.Tests
                 Run("Connect");
                 Drive.Trip(16);
                 Open(application, window, "DiagnosticsSummaryPanel");
-                WaitFor(() => DiagnosticsSummaryTests.Row(window, "LastFault").StartsWith("OHF [OHF]"));
-                Assert.StartsWith("OHF [OHF]", DiagnosticsSummaryTests.Row(window, "LastFault"));
+                WaitFor(() => DiagnosticsSummaryTests.Row(window, "LastFault").StartsWith("Drive overheating [OHF]"));
+                Assert.StartsWith("Drive overheating [OHF]", DiagnosticsSummaryTests.Row(window, "LastFault"));
                 var inFault = DiagnosticsSummaryTests.Row(window, "DriveState");
 
                 Run("Reset");
@@ -64,7 +64,7 @@ namespace Nera.Tests
                 Assert.Equal(0, Drive.FaultCode);
                 WaitFor(() => DiagnosticsSummaryTests.Row(window, "DriveState") != inFault);
                 Assert.NotEqual(inFault, DiagnosticsSummaryTests.Row(window, "DriveState"));
-                Assert.StartsWith("OHF [OHF]", DiagnosticsSummaryTests.Row(window, "LastFault"));
+                Assert.StartsWith("Drive overheating [OHF]", DiagnosticsSummaryTests.Row(window, "LastFault"));
                 Run("Disconnect");
             }
         }
