@@ -16,7 +16,17 @@ namespace Nera.Tests
 {
     public class ElveViaTests : IDisposable
     {
-        private readonly FrameApplication application = new FrameApplication().Load();
+        private readonly FrameApplication application;
+
+        public ElveViaTests() : this(new FrameApplication().Load())
+        {
+        }
+
+        /// <summary>The helpers (Export) on another test's program.</summary>
+        internal ElveViaTests(FrameApplication application)
+        {
+            this.application = application;
+        }
 
         public void Dispose()
         {
@@ -114,7 +124,7 @@ namespace Nera.Tests
         /// <summary>Exports the project to <paramref name="package"/>: the export writes Conf.pck, MANIFEST.MF and
         /// PrdConfigPackCompat.cfg, then stops at minizip's hash check; while its warning is shown the test packs those
         /// files itself (as minizip -j would). The file dialogs choose the package, message boxes are answered OK, other boxes as before.</summary>
-        private void Export(string package)
+        internal void Export(string package)
         {
             var before = DialogBoxAnswers.Provider;
             DialogBoxAnswers.Provider = (id, data) =>

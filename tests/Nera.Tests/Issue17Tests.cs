@@ -128,19 +128,22 @@ namespace Nera.Tests
         [Fact]
         public void AnImportLeavesNoPendingEditSoTheNextImportRuns()
         {
-            var asked = new System.Collections.Generic.List<string>();
-            DialogBoxAnswers.Provider = (id, data) =>
+            // Two packages exported by the program, each imported after the edits it was exported from are cancelled:
+            // the first import leaves nothing pending (its values stay after Cancel changes), so the second runs.
+            foreach (var values in new[] { new[] { "111", "333" }, new[] { "55", "444" } })
             {
-                asked.Add(id);
-                return id.EndsWith("FileDialog") ? new object[] { 0, data[0] } : (object)DD.FM.MsgBt.Ok;
-            };
-            for (int i = 0; i < 2; i++)
-            {
+                var package = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+                Ram("ACC").ChangeFromString(this, values[0]);
+                Ram("HSP").ChangeFromString(this, values[1]);
+                new ElveViaTests(application).Export(package);   // its file dialogs then choose this package
+                Run("Cancel changes");
                 Run("Import configuration file");
                 var service = (ArchitectureLayer.Services.AsynchronousService)Device.GetService("ImportService");
                 WaitUntil(() => !service.IsRunning);
+                System.IO.File.Delete(package);
+                Assert.Equal(values, new[] { Ram("ACC").AsString(), Ram("HSP").AsString() });
+                Assert.False(application.SystemDevice.ExtraDataParametersManager.GetAttribute(ParametersManager.Services.ParametersManagerServices.IsEditingPath).AsBoolean());
             }
-            Assert.Equal(new[] { "OpenFileDialog", "OpenFileDialog" }, asked.ToArray());
         }
 
         [Fact]

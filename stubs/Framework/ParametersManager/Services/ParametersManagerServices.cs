@@ -44,12 +44,14 @@ namespace ParametersManager.Services
             owner = serviceOwner;
             // Each change of an attribute of the owner's (and sub-devices') parameter models reaches OnAttributeValueChanged.
             // Online the project follows the drive: a change (an upload, the monitoring, a value written to the drive) is
-            // the persisted value at once, not a pending edit.
+            // the persisted value at once, not a pending edit. So is a file's content read into the model (an imported
+            // package: its file encoder's changes) and what the parameters manager derives from values not pending.
             foreach (var attribute in Attributes())
             {
                 attribute.ValueChanged += (sender, changed) =>
                 {
-                    var persisted = dtmMode == "ONLINE_MODE";
+                    var persisted = dtmMode == "ONLINE_MODE" || sender is Valorizations.Files.FileEncoder
+                        || (sender is Architecture.ParametersManagerBrick && (changed.Parent as IParameter)?.GetAttribute("Value")?.Modified == false);
                     if (persisted)
                     {
                         changed.ApplyChanges();
