@@ -65,10 +65,11 @@ namespace Drive
             return layouts.Any(l => l.Item3.Contains(mnemonic, StringComparer.OrdinalIgnoreCase));
         }
 
-        /// <summary>The configuration's signature: the CRC-32 of its configuration files as the drive builds them.</summary>
+        /// <summary>The configuration's signature: the CRC-32 of the CRCs of its configuration files as the drive builds them
+        /// (over whole files, each ending in its own CRC, a CRC-32 would not change with their content).</summary>
         public byte[] Signature(Func<string, DriveParameter> parameter)
         {
-            return CheckCRC.CRC32.ComputeCRC(layouts.SelectMany(l => EncodeFile(l.Item2, l.Item3.Select(parameter).ToArray())).Concat(new byte[4]).ToArray());
+            return CheckCRC.CRC32.ComputeCRC(layouts.SelectMany(l => CheckCRC.CRC32.ComputeCRC(EncodeFile(l.Item2, l.Item3.Select(parameter).ToArray()))).Concat(new byte[4]).ToArray());
         }
 
         /// <summary>The package zip, built from the drive's current values.</summary>

@@ -449,7 +449,7 @@ namespace Drive
         private const int SavedCounter = 4;
 
         /// <summary>A change of the drive's configuration, as a drive counts it: the counter at <paramref name="counter"/>
-        /// goes up by one and the configuration is signed anew (the CRC-32 of its configuration files).</summary>
+        /// goes up by one and the configuration is signed anew (the CRC-32 of its configuration files' CRCs).</summary>
         private void ConfigurationChanged(int counter)
         {
             if (objects.TryGetValue(CountersObjectId, out var counters) && counters.Length >= counter + 2)

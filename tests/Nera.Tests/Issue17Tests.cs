@@ -177,14 +177,20 @@ namespace Nera.Tests
                 Assert.Equal("5.5", view.Rows[0].Cells["Value"].Value);
                 Assert.Equal("3", view.Rows[0].Cells["CompareValue"].Value);
 
-                // The drive's configuration changes: the drive reads as out of sync and Compare compares again.
-                Drive.WriteParameters(new[] { new System.Collections.Generic.KeyValuePair<ushort, DriveTransportServices.DriveTransportTypes.WriteParamArgs>(
-                    Drive.GetParameter("DEC").Address, new DriveTransportServices.DriveTransportTypes.WriteParamArgs { value = 66 }) }, out _);
-                WaitUntil(() => compare.Enabled);
-                Assert.True(compare.Enabled);
-                compare.PerformClick();
-                WaitUntil(() => grid.RowIds.Count == 2 && compare.Visible);
-                Assert.Equal(new[] { "ACC", "DEC" }, grid.RowIds);
+                // Each change of the drive's configuration: the drive reads as out of sync and Compare compares again.
+                var written = new[] { Tuple.Create("ACC", 55, ""), Tuple.Create("DEC", 66, "DEC"), Tuple.Create("HSP", 444, "DEC HSP") };
+                foreach (var change in written)
+                {
+                    WaitUntil(() => !compare.Enabled);   // in sync with the drive since the last compare
+                    Assert.False(compare.Enabled, change.Item1);
+                    Drive.WriteParameters(new[] { new System.Collections.Generic.KeyValuePair<ushort, DriveTransportServices.DriveTransportTypes.WriteParamArgs>(
+                        Drive.GetParameter(change.Item1).Address, new DriveTransportServices.DriveTransportTypes.WriteParamArgs { value = change.Item2 }) }, out _);
+                    WaitUntil(() => compare.Enabled);
+                    Assert.True(compare.Enabled, change.Item1);
+                    compare.PerformClick();
+                    WaitUntil(() => string.Join(" ", grid.RowIds) == change.Item3 && compare.Visible);
+                    Assert.Equal(change.Item3, string.Join(" ", grid.RowIds));
+                }
             }
         }
 
