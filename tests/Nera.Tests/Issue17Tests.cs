@@ -128,19 +128,22 @@ namespace Nera.Tests
         [Fact]
         public void AnImportLeavesNoPendingEditSoTheNextImportRuns()
         {
-            var asked = new System.Collections.Generic.List<string>();
-            DialogBoxAnswers.Provider = (id, data) =>
+            // Two packages exported by the program, each imported after the edits it was exported from are cancelled:
+            // the first import leaves nothing pending (its values stay after Cancel changes), so the second runs.
+            foreach (var values in new[] { new[] { "111", "333" }, new[] { "55", "444" } })
             {
-                asked.Add(id);
-                return id.EndsWith("FileDialog") ? new object[] { 0, data[0] } : (object)DD.FM.MsgBt.Ok;
-            };
-            for (int i = 0; i < 2; i++)
-            {
+                var package = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+                Ram("ACC").ChangeFromString(this, values[0]);
+                Ram("HSP").ChangeFromString(this, values[1]);
+                new ElveViaTests(application).Export(package);   // its file dialogs then choose this package
+                Run("Cancel changes");
                 Run("Import configuration file");
                 var service = (ArchitectureLayer.Services.AsynchronousService)Device.GetService("ImportService");
                 WaitUntil(() => !service.IsRunning);
+                System.IO.File.Delete(package);
+                Assert.Equal(values, new[] { Ram("ACC").AsString(), Ram("HSP").AsString() });
+                Assert.False(application.SystemDevice.ExtraDataParametersManager.GetAttribute(ParametersManager.Services.ParametersManagerServices.IsEditingPath).AsBoolean());
             }
-            Assert.Equal(new[] { "OpenFileDialog", "OpenFileDialog" }, asked.ToArray());
         }
 
         [Fact]
@@ -174,14 +177,20 @@ namespace Nera.Tests
                 Assert.Equal("5.5", view.Rows[0].Cells["Value"].Value);
                 Assert.Equal("3", view.Rows[0].Cells["CompareValue"].Value);
 
-                // The drive's configuration changes: the drive reads as out of sync and Compare compares again.
-                Drive.WriteParameters(new[] { new System.Collections.Generic.KeyValuePair<ushort, DriveTransportServices.DriveTransportTypes.WriteParamArgs>(
-                    Drive.GetParameter("DEC").Address, new DriveTransportServices.DriveTransportTypes.WriteParamArgs { value = 66 }) }, out _);
-                WaitUntil(() => compare.Enabled);
-                Assert.True(compare.Enabled);
-                compare.PerformClick();
-                WaitUntil(() => grid.RowIds.Count == 2 && compare.Visible);
-                Assert.Equal(new[] { "ACC", "DEC" }, grid.RowIds);
+                // Each change of the drive's configuration: the drive reads as out of sync and Compare compares again.
+                var written = new[] { Tuple.Create("ACC", 55, ""), Tuple.Create("DEC", 66, "DEC"), Tuple.Create("HSP", 444, "DEC HSP") };
+                foreach (var change in written)
+                {
+                    WaitUntil(() => !compare.Enabled);   // in sync with the drive since the last compare
+                    Assert.False(compare.Enabled, change.Item1);
+                    Drive.WriteParameters(new[] { new System.Collections.Generic.KeyValuePair<ushort, DriveTransportServices.DriveTransportTypes.WriteParamArgs>(
+                        Drive.GetParameter(change.Item1).Address, new DriveTransportServices.DriveTransportTypes.WriteParamArgs { value = change.Item2 }) }, out _);
+                    WaitUntil(() => compare.Enabled);
+                    Assert.True(compare.Enabled, change.Item1);
+                    compare.PerformClick();
+                    WaitUntil(() => string.Join(" ", grid.RowIds) == change.Item3 && compare.Visible);
+                    Assert.Equal(change.Item3, string.Join(" ", grid.RowIds));
+                }
             }
         }
 
