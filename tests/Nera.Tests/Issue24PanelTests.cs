@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Frame;
 using Xunit;
@@ -40,6 +41,13 @@ namespace Nera.Tests
                 Assert.Equal("Test passed", info.Text);
                 Assert.Same(info, At(panel, info));
                 Assert.True(Find<RadioButton>(panel, "T2_OK").Checked);
+
+                var igbt = Open(application, window, "IGBTWithoutMotorUC");
+                foreach (var control in All(igbt).OfType<ButtonBase>())
+                {
+                    Assert.Same(control, At(igbt, control));
+                    Assert.True(igbt.ClientRectangle.Contains(igbt.RectangleToClient(control.RectangleToScreen(control.ClientRectangle))), control.Name);
+                }
             }
         }
 
@@ -74,6 +82,20 @@ namespace Nera.Tests
                         Assert.True(caption.Parent == value.Parent && caption.Right <= value.Left && System.Math.Abs(caption.Top - value.Top) < 8, names[0]);
                     }
                     Assert.DoesNotContain(All(panel).OfType<Label>(), l => l.Text.Replace(" ", "").ToLower().Contains("lbl") || l.Text.StartsWith("Lb "));
+                }
+            }
+        }
+
+        [Fact]
+        public void TheLevelAndBoosterPanelsShowNoDesignerNames()
+        {
+            var application = new FrameApplication().Load();
+            using (var window = new MainForm(application))
+            {
+                foreach (var entry in application.Panels.Where(p => p.Id.StartsWith("LevelControl") || p.Id.StartsWith("BoosterControl")))
+                {
+                    var texts = All(Open(application, window, entry.Id)).Where(c => c is Label || c is GroupBox || c is TabPage || c is ButtonBase).Select(c => c.Text);
+                    Assert.DoesNotContain(texts, t => Regex.IsMatch(t, @"\b[A-Z][a-z]+\d|^(Lbl|Box|Page) |Parameter Value|Label\b"));
                 }
             }
         }
