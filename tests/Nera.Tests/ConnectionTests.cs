@@ -16,18 +16,13 @@ namespace Nera.Tests
         {
             if (application.Kernel.DtmMode != KernelInterfaces.Architecture.DtmMode.Offline)
             {
-                Run("Disconnect");
+                application.Run("Disconnect");
             }
         }
 
         private SimulatedDrive Drive
         {
             get { return application.Kernel.ElementsProvider.GetElement<DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive; }
-        }
-
-        private object[] Run(string text)
-        {
-            return application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == text));
         }
 
         [Fact]
@@ -49,26 +44,26 @@ namespace Nera.Tests
         [Fact]
         public void CommandsReachTheDriveAndItsStatusWordFollows()
         {
-            Run("Connect");
-            Assert.Equal(new object[] { true }, Run("Take command"));
+            application.Run("Connect");
+            Assert.Equal(new object[] { true }, application.Run("Take command"));
             application.SystemDevice.ExtraDataParametersManager
                 .GetAttribute("MDL#Environment|CFG#ATVCommandState|PRM#Command_Value|ATB#command.value").ChangeFrom(this, (short)300);
 
-            Run("Run");
-            Run("Reverse");
+            application.Run("Run");
+            application.Run("Reverse");
             application.RunCycles();
             Assert.True(Drive.Running);
             Assert.Equal(0x14, Drive.StatusWord & 0x14);              // running, in reverse
             Assert.Equal(300u, Drive.GetParameter("SPD").Value);
 
             Drive.Trip(16);
-            Run("Reset");
-            Run("Forward");
+            application.Run("Reset");
+            application.Run("Forward");
             application.RunCycles();
             Assert.Equal(0, Drive.FaultCode);
             Assert.Equal(0x04, Drive.StatusWord & 0x34);              // running forward, no fault
 
-            Run("Stop");
+            application.Run("Stop");
             application.RunCycles();
             Assert.False(Drive.Running);
         }
@@ -78,14 +73,14 @@ namespace Nera.Tests
         {
             var errors = new List<string>();
             application.Kernel.ServicesManager.ErrorNotified += (s, e) => errors.Add(e.Data as string);
-            Run("Connect");
+            application.Run("Connect");
             var running = application.SystemDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#DeviceStates|PRM#MotorRunning|ATB#value");
-            Run("Take command");
-            Run("Run");
+            application.Run("Take command");
+            application.Run("Run");
             // The command cycle writes the run order, the live state reads the drive back.
             for (int i = 0; i < 50 && !running.AsBoolean(); i++) System.Threading.Thread.Sleep(100);
             Assert.True(running.AsBoolean(), string.Join("; ", errors));
-            Run("Stop");
+            application.Run("Stop");
             for (int i = 0; i < 50 && running.AsBoolean(); i++) System.Threading.Thread.Sleep(100);
             Assert.False(running.AsBoolean());
         }
@@ -93,7 +88,7 @@ namespace Nera.Tests
         [Fact]
         public void AValueChangedOnTheDriveWhileConnectedShowsInTheModel()
         {
-            Run("Connect");
+            application.Run("Connect");
             var current = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager
                 .GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#LCR|ATB#Value");
             Drive.GetParameter("LCR").Value = 123;
@@ -105,7 +100,7 @@ namespace Nera.Tests
         [Fact]
         public void TheRegistrationFileOfAnApmDriveGivesItsDeviceStatus()
         {
-            Run("Connect");
+            application.Run("Connect");
             Drive.GetParameter("PWT").Value = (uint)CommonDtmShared.PanelBuilder.APMFamily.APMStandard;
             Drive.DownloadFile("Service:/Registration.txt", System.Text.Encoding.UTF8.GetBytes("DeviceStatus§Black\r\nuniqueCode\r\nDrive A\r\n-\r\nSite B"), out _);
 
@@ -130,7 +125,7 @@ namespace Nera.Tests
             };
             try
             {
-                Assert.Equal(new object[] { true }, Run("Connect"));
+                Assert.Equal(new object[] { true }, application.Run("Connect"));
                 // The live state finds the drive's firmware newer than the project's: the question, then offline.
                 for (int i = 0; i < 50 && application.IsConnected; i++) System.Threading.Thread.Sleep(100);
                 Assert.False(application.IsConnected);
@@ -147,7 +142,7 @@ namespace Nera.Tests
         [Fact]
         public void AnOnlineWriteChangesTheDrivesValue()
         {
-            Run("Connect");
+            application.Run("Connect");
             var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
             var acc = drive.ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM").GetParameter("ACC");
             acc.GetAttribute("Value").ChangeFrom(this, (ushort)55);
@@ -166,13 +161,13 @@ namespace Nera.Tests
             DialogBoxAnswers.Provider = (id, data) => id == CommonDtmShared.Protection.PasswordDialogBox.DialogId ? answers.Dequeue() : null;
             try
             {
-                Assert.Equal(new object[] { false }, Run("Connect"));
+                Assert.Equal(new object[] { false }, application.Run("Connect"));
                 Assert.False(application.IsConnected);
                 Assert.Equal(SimulatedDrive.Locked, Drive.ProtectionState);
 
-                Assert.Equal(new object[] { true }, Run("Connect"));
+                Assert.Equal(new object[] { true }, application.Run("Connect"));
                 Assert.Equal(SimulatedDrive.Unlocked, Drive.ProtectionState);
-                Run("Disconnect");
+                application.Run("Disconnect");
                 Assert.Equal(SimulatedDrive.Locked, Drive.ProtectionState);
             }
             finally

@@ -24,7 +24,7 @@ namespace Nera.Tests
             DialogBoxAnswers.Provider = null;
             if (application.Kernel.DtmMode != KernelInterfaces.Architecture.DtmMode.Offline)
             {
-                Run("Disconnect");
+                application.Run("Disconnect");
             }
         }
 
@@ -36,11 +36,6 @@ namespace Nera.Tests
         private SimulatedDrive Drive
         {
             get { return application.Kernel.ElementsProvider.GetElement<DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive; }
-        }
-
-        private object[] Run(string text)
-        {
-            return application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == text));
         }
 
         private ParametersManager.Valorizations.Attributes.IExtendedAttribute Ram(string parameterId)
@@ -62,14 +57,14 @@ namespace Nera.Tests
         {
             using (var window = new MainForm(application))
             {
-                Assert.Equal(new object[] { true }, Run("Connect"));
+                Assert.Equal(new object[] { true }, application.Run("Connect"));
                 var list = window.ShowParameterList(Device);
 
                 Assert.True(list.SetValue(list.RowOf("ACC"), "45"));
                 Assert.Equal(45u, Drive.GetParameter("ACC").Value);
 
                 Drive.GetParameter("DEC").Value = 66;
-                Assert.Equal(new object[] { true }, Run("Upload from the drive"));
+                Assert.Equal(new object[] { true }, application.Run("Upload from the drive"));
                 WaitUntil(() => Equals("66", list.Grid.Rows[list.RowOf("DEC")].Cells["Value"].Value));
                 Assert.Equal("66", list.Grid.Rows[list.RowOf("DEC")].Cells["Value"].Value);
             }
@@ -80,7 +75,7 @@ namespace Nera.Tests
         {
             Assert.Equal("3", Ram("SIZE").AsString());   // the model's size, as the topology says
             Drive.GetParameter("VGP").Value = 7;          // the drive's VGP, other than the project's
-            Assert.Equal(new object[] { true }, Run("Identify the drive"));
+            Assert.Equal(new object[] { true }, application.Run("Identify the drive"));
 
             // Applied as the topology panel does: the applied topology edited, then applied.
             application.SystemDevice.PrepareForEditTopology(true);
@@ -136,8 +131,8 @@ namespace Nera.Tests
                 Ram("ACC").ChangeFromString(this, values[0]);
                 Ram("HSP").ChangeFromString(this, values[1]);
                 new ElveViaTests(application).Export(package);   // its file dialogs then choose this package
-                Run("Cancel changes");
-                Run("Import configuration file");
+                application.Run("Cancel changes");
+                application.Run("Import configuration file");
                 var service = (ArchitectureLayer.Services.AsynchronousService)Device.GetService("ImportService");
                 WaitUntil(() => !service.IsRunning);
                 System.IO.File.Delete(package);
@@ -149,13 +144,13 @@ namespace Nera.Tests
         [Fact]
         public void CancelChangesAfterAnUploadKeepsTheDrivesValues()
         {
-            Assert.Equal(new object[] { true }, Run("Connect"));
+            Assert.Equal(new object[] { true }, application.Run("Connect"));
             Drive.GetParameter("ACC").Value = 77;
-            Assert.Equal(new object[] { true }, Run("Upload from the drive"));
+            Assert.Equal(new object[] { true }, application.Run("Upload from the drive"));
             var upload = (ArchitectureLayer.Services.AsynchronousService)application.SystemDevice.GetService("RefreshConfigurationSystem");
             WaitUntil(() => !upload.IsRunning && Ram("ACC").AsString() == "77");
 
-            Run("Cancel changes");
+            application.Run("Cancel changes");
             Assert.Equal("77", Ram("ACC").AsString());
         }
 
@@ -165,7 +160,7 @@ namespace Nera.Tests
             using (var window = new MainForm(application))
             {
                 window.Show();
-                Assert.Equal(new object[] { true }, Run("Connect"));
+                Assert.Equal(new object[] { true }, application.Run("Connect"));
                 Ram("ACC").ChangeFromString(this, "55", true);
                 window.ShowPanel(application.Panels.First(p => p.Id == "OnlineCompare"));
                 var panel = window.CurrentPanel;

@@ -16,18 +16,13 @@ namespace Nera.Tests
             get { return application.Kernel.ElementsProvider.GetElement<DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive; }
         }
 
-        private object[] Run(string text)
-        {
-            return application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == text));
-        }
-
         /// <summary>Identifies the drive, closing the firmware dialog with its <paramref name="button"/> as the user would.</summary>
         private object[] Identify(string button)
         {
             using (DialogBoxes.ActOnce(() => Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<ValteLix.Identification.CompatibilityErrorDialog>()).FirstOrDefault(),
                 dialog => ((Button)dialog.Controls.Find(button, true).Single()).PerformClick()))
             {
-                return Run("Identify the drive");
+                return application.Run("Identify the drive");
             }
         }
 
@@ -52,20 +47,20 @@ namespace Nera.Tests
         {
             using (var window = new MainForm(application))
             {
-                Run("Connect");
+                application.Run("Connect");
                 Drive.Trip(16);
                 Open(application, window, "DiagnosticsSummaryPanel");
                 WaitFor(() => DiagnosticsSummaryTests.Row(window, "LastFault").StartsWith("Drive overheating [OHF]"));
                 Assert.StartsWith("Drive overheating [OHF]", DiagnosticsSummaryTests.Row(window, "LastFault"));
                 var inFault = DiagnosticsSummaryTests.Row(window, "DriveState");
 
-                Run("Reset");
+                application.Run("Reset");
                 application.RunCycles();
                 Assert.Equal(0, Drive.FaultCode);
                 WaitFor(() => DiagnosticsSummaryTests.Row(window, "DriveState") != inFault);
                 Assert.NotEqual(inFault, DiagnosticsSummaryTests.Row(window, "DriveState"));
                 Assert.StartsWith("Drive overheating [OHF]", DiagnosticsSummaryTests.Row(window, "LastFault"));
-                Run("Disconnect");
+                application.Run("Disconnect");
             }
         }
     }

@@ -17,19 +17,14 @@ namespace Nera.Tests
         {
             if (application.Kernel.DtmMode != KernelInterfaces.Architecture.DtmMode.Offline)
             {
-                Run("Disconnect");
+                application.Run("Disconnect");
             }
-        }
-
-        private object[] Run(string text)
-        {
-            return application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == text));
         }
 
         [Fact]
         public void AfterIdentifyingTheDriveTheTopologyPanelShowsItsNominalPowerAndFamiliesUncovered()
         {
-            Assert.Equal(new object[] { true }, Run("Identify the drive"));
+            Assert.Equal(new object[] { true }, application.Run("Identify the drive"));
             using (var window = new MainForm(application))
             {
                 var panel = Open(application, window, "TopologyPanel");
@@ -48,10 +43,10 @@ namespace Nera.Tests
             using (var window = new MainForm(application))
             {
                 drive.Trip(16);
-                Assert.Equal(new object[] { true }, Run("Connect"));
+                Assert.Equal(new object[] { true }, application.Run("Connect"));
                 WaitFor(() => Value(application, "DP0").AsString() == "OHF");
-                Run("Take command");
-                Run("Reset");
+                application.Run("Take command");
+                application.Run("Reset");
                 WaitFor(() => drive.FaultCode == 0);
                 Assert.Equal(0, drive.FaultCode);
                 drive.Trip(9);
