@@ -33,6 +33,9 @@ namespace Drive
         /// <summary>The last fault (LFT): the fault code of the fault history's latest record, kept after a reset.</summary>
         public const ushort LftAddress = 13781;
 
+        /// <summary>The last fault (DP0): the fault code of the current fault's record (record 0), emptied by a reset.</summary>
+        public const ushort Dp0Address = 7200;
+
         /// <summary>Protection states (Psst): no password, locked, unlocked with a password.</summary>
         public const short NoProtection = 1;
         public const short Locked = 2;
@@ -259,6 +262,7 @@ namespace Drive
         {
             SetValue(Ps30Address, FaultCode);
             SetValue(LftAddress, objects.TryGetValue(FaultHistoryObjectId, out var last) && last.Length > 0 ? last[0] : 0u);
+            SetValue(Dp0Address, objects.TryGetValue(CurrentFaultObjectId, out var record0) && record0.Length > 0 ? record0[0] : 0u);
             SetValue(HmisAddress, (uint)(FaultCode != 0 ? HmisFault : Tuning ? HmisTuning : Running ? HmisRunning : HmisReady));
             uint eta = FaultCode != 0 ? 0x0238u : Running ? 0x0237u : 0x0233u;
             if (Reverse) eta |= 0x8000;

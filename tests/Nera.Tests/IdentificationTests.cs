@@ -186,7 +186,7 @@ namespace Nera.Tests
             public bool InitializePam(string table, string dll, System.Collections.Generic.Dictionary<string, ushort> values) { return true; }
             public bool EnableConsistency() { return true; }
             public bool DisableConsistency() { return true; }
-            public string GetParameterUnitId(string mnemo) { return mnemo == "LSP" ? "Hz" : string.Empty; }
+            public string GetParameterUnitId(string mnemo) { return mnemo == "LSP" ? "rpm" : string.Empty; }
             public bool GetParameterUnitId(string mnemo, out string unit) { unit = GetParameterUnitId(mnemo); return IsParameterExists(mnemo); }
             public bool SetParameterCurrentValue(string mnemo, int value) { values[mnemo] = value; return true; }
             public System.Collections.Generic.Dictionary<int, string> GetParameterPossibleValues(string mnemo) { return null; }

@@ -169,8 +169,8 @@ namespace Nera.Tests
                 WaitUntil(() => grid.RowIds.Count > 0 && compare.Visible);
                 Assert.Equal(new[] { "ACC" }, grid.RowIds);
                 var view = grid.Controls.OfType<DataGridView>().Single();
-                Assert.Equal("5.5", view.Rows[0].Cells["Value"].Value);
-                Assert.Equal("3", view.Rows[0].Cells["CompareValue"].Value);
+                Assert.Equal("5.5 s", view.Rows[0].Cells["Value"].Value);
+                Assert.Equal("3 s", view.Rows[0].Cells["CompareValue"].Value);
 
                 // Each change of the drive's configuration: the drive reads as out of sync and Compare compares again.
                 var written = new[] { Tuple.Create("ACC", 55, ""), Tuple.Create("DEC", 66, "DEC"), Tuple.Create("HSP", 444, "DEC HSP") };

@@ -51,7 +51,9 @@ namespace Nera.Tests
                 Type(grid, "ACC", "99999");
 
                 Assert.Equal("450", Value(application, "ACC").AsString());
-                Assert.Equal("45", ((string)grid.CurrentCell.Value).Trim());
+                Assert.Equal("45 s", ((string)grid.CurrentCell.Value).Trim());
+                Assert.Equal(new[] { "ACC Acceleration s", "HSP High speed Hz", "LSP Low speed Hz" }, grid.Rows.Cast<DataGridViewRow>()
+                    .Where(r => r.Index > 1).Select(r => r.Cells["Code"].Value + " " + r.Cells["Label"].Value + " " + r.Cells["Unit"].Value));
                 Find<Button>(panel, "SupplyCtlBtn").PerformClick();
                 Find<Button>(panel, "btnExport").PerformClick();
                 Assert.Equal("[Preset]\r\nDEC=30\r\nACC=450\r\nHSP=500\r\nLSP=0\r\n", System.IO.File.ReadAllText(file));

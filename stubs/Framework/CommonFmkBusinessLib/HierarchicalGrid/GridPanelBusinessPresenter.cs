@@ -169,7 +169,7 @@ namespace CommonFmkBusinessLib.HierarchicalGrid
                 switch (column)
                 {
                     case "Code": value = device?.Mnemo ?? parameter.Id; break;
-                    case "Label": value = device?.LongLabel ?? parameter.GetAttributeValue("Label"); break;
+                    case "Label": value = device?.LongLabel ?? parameter.GetAttributeValue("LongLabel") ?? parameter.GetAttributeValue("Label"); break;
                     case "CurrentValue": value = device?.DisplayedValue ?? valueAttribute?.AsDisplayedValue(); break;
                     case "PresetValue": value = baseDevice?.DisplayedConf0Value; break;
                     case "DefaultValue": value = device?.DisplayedFactoryValue; break;
