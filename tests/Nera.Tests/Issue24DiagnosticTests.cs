@@ -60,5 +60,21 @@ namespace Nera.Tests
                 Assert.StartsWith("Probable cause: Drive temperature too high", lines[overheating + 1]);
             }
         }
+
+        [Fact]
+        public void TheExtendedDiagnosticParametersShowTheDrivesFaultAsTheLastFaultAndTheModelKeepsIt()
+        {
+            var drive = application.Kernel.ElementsProvider.GetElement<DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            drive.Trip(16);
+            Assert.Equal(new object[] { true }, application.Run("Connect"));
+            WaitFor(() => Value(application, "DP0").AsString() == "OHF");
+            using (var window = new MainForm(application))
+            {
+                var last = Find<Label>(Open(application, window, "DiagnosticParameterPanelExtended"), "lblDP0");
+                WaitFor(() => last.Text == "Drive overheating");
+                Assert.Equal("Drive overheating", last.Text);
+                Assert.Equal("OHF", Value(application, "DP0").AsString());
+            }
+        }
     }
 }
