@@ -83,13 +83,19 @@ namespace Nera.Tests
                     Assert.True(OnWindowThread(window, screen));
                     window.Invoke((Action)screen.Close);
 
-                    // The export: its Save dialog, then 001's own warning (minizip's hash check) on the window's thread.
+                    // The export: its Save dialog, then 001's own warning (minizip's hash check) on the window's thread; its end
+                    // shows in the status strip (a later message may replace it at once, so each change is seen).
+                    var exported = new ManualResetEventSlim();
+                    window.Invoke((Action)(() => window.MessageLabel.TextChanged += (s, e) =>
+                    {
+                        if (window.MessageLabel.Text.StartsWith("ExportService: ")) exported.Set();
+                    }));
                     Click(window, "Export configuration file");
                     var warning = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title && f.IsHandleCreated));
                     Assert.True(OnWindowThread(window, warning));
                     Assert.Same(window.Invoke((Func<Thread>)(() => Thread.CurrentThread)), saveDialogThread);
                     window.Invoke((Action)warning.Close);
-                    WaitFor(() => ((string)window.Invoke((Func<string>)(() => window.MessageLabel.Text))).StartsWith("ExportService: ") ? window : null);
+                    Assert.True(exported.Wait(20000));
                 });
             }
             finally
