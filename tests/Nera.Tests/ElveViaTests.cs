@@ -41,7 +41,7 @@ namespace Nera.Tests
         /// <summary>Runs a menu entry's function and waits for its end, closing the warning box titled <paramref name="warningTitle"/>; true when that box was shown.</summary>
         private bool RunFunction(string text, string serviceId, string warningTitle, Action whileWarned = null)
         {
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == text));
+            application.Run(text);
             var service = (AsynchronousService)Drive.GetService(serviceId);
             var warned = false;
             for (int i = 0; i < 600 && service.IsRunning; i++)
@@ -156,7 +156,7 @@ namespace Nera.Tests
             Ram.GetParameter("ACC").GetAttribute("Value").ChangeFrom(this, 30);
             Ram.GetParameter("HSP").GetAttribute("Value").ChangeFrom(this, 500);
             // Pending edits refuse an import until they are applied or cancelled.
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Apply changes"));
+            application.Run("Apply changes");
 
             RunFunction("Import configuration file", "ImportService", null);
 
@@ -187,14 +187,14 @@ namespace Nera.Tests
             var package = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
             Export(package);
             var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect"));
+            application.Run("Connect");
             var provider = DialogBoxAnswers.Provider;
             DialogBoxAnswers.Provider = (id, data) => id == "MessageDialogBox" ? MsgBt.Yes : id == "ImportStatusDialog" ? new object[0] : provider(id, data);
 
             RunFunction("Import configuration file", "ImportService", null);
 
             Assert.Equal(66u, drive.GetParameter("ACC").Value);
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+            application.Run("Disconnect");
             File.Delete(package);
         }
 

@@ -17,7 +17,7 @@ namespace Nera.Tests
         {
             if (application.IsConnected)
             {
-                application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+                application.Run("Disconnect");
             }
         }
 
@@ -51,7 +51,7 @@ namespace Nera.Tests
         public void TheTransferButtonAsksTheDriveOverModbusTcpAndWaitsForItsFdrState()
         {
             var drive = application.Kernel.ElementsProvider.GetElement<DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect"));
+            application.Run("Connect");
             using (var window = Open("FDRPanel"))
             {
                 var transfer = (ComboBox)window.CurrentPanel.Controls.Find("TransferConfiguration", true).Single();

@@ -47,7 +47,7 @@ namespace Nera.Tests
         [Fact]
         public void APresenterWriteWithTheDriveAsOwnerChangesTheDrivesValue()
         {
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect"));
+            application.Run("Connect");
             try
             {
                 var drive = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
@@ -60,7 +60,7 @@ namespace Nera.Tests
             }
             finally
             {
-                application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+                application.Run("Disconnect");
             }
         }
 

@@ -21,7 +21,7 @@ namespace Nera.Tests
 
         private object[] Identify()
         {
-            return application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Identify the drive"));
+            return application.Run("Identify the drive");
         }
 
         /// <summary>Identifies the drive; the texts of the dialog box <paramref name="dialog"/> finds are kept in <see cref="shown"/> and it is
@@ -64,7 +64,7 @@ namespace Nera.Tests
             Assert.Equal("380...480V/ThreePhase", Topology(drive + "Drive_Supply Voltage"));
 
             // The device's print shows the identified drive in its topology table.
-            var table = (string)application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Print the topology"))[0];
+            var table = (string)application.Run("Print the topology")[0];
             Assert.Contains("<td>ATV630U15N4</td>", table);
             Assert.Contains("<td>8B1234567890AB</td>", table);
         }

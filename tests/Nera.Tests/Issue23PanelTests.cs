@@ -17,14 +17,14 @@ namespace Nera.Tests
             var drive = application.Kernel.ElementsProvider.GetElement<DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
             using (var window = new MainForm(application))
             {
-                Assert.Equal(new object[] { true }, application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect")));
+                Assert.Equal(new object[] { true }, application.Run("Connect"));
                 var panel = Open(application, window, "MotorControlHMIPanel");
                 Find<RadioButton>(panel, "rdo2").Checked = true;
                 var ufr = Find<SketchviewUserControl>(panel, "ufrSketchViewUserControl");
                 ufr.Value = "18";
                 Validate(ufr);
                 Assert.Equal(18u, drive.GetParameter("UFR").Value);
-                application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+                application.Run("Disconnect");
             }
         }
     }

@@ -178,13 +178,13 @@ namespace Nera.Tests
 
         private static Drive.SimulatedDrive Connect(FrameApplication application)
         {
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect"));
+            application.Run("Connect");
             return application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
         }
 
         private static void Disconnect(FrameApplication application)
         {
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+            application.Run("Disconnect");
         }
 
         [Fact]
@@ -243,7 +243,7 @@ namespace Nera.Tests
         public void ADriveReportStoredOnThePcWritesAFileWithTheDrivesReference()
         {
             var application = new FrameApplication().Load();
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Identify the drive"));
+            application.Run("Identify the drive");
             var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "NeraDriveReport.xls");
             System.IO.File.Delete(file);
             DD.FM.Architecture.DialogBoxAnswers.Provider = (id, data) => id == "MessageDialogBox" ? (object)DD.FM.MsgBt.Ok : null;

@@ -62,7 +62,7 @@ namespace Nera.Tests
         private void RunDialog(System.Action<Control> user)
         {
             var service = (ArchitectureLayer.Services.AsynchronousService)application.FindDevice("DEV#Drive#DeviceModule.DD.Device").GetService("FunctionPersonalisationId");
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "HMI personalisation"));
+            application.Run("HMI personalisation");
             var screen = WaitFor(() => Application.OpenForms.Cast<Form>().SelectMany(All).OfType<NeraPersonalisationScreen>().FirstOrDefault());
             screen.Invoke((System.Action)(() =>
             {
@@ -93,7 +93,7 @@ namespace Nera.Tests
         [Fact]
         public void ConnectedTheDriveHoldsBothFilesThatDecodeBackToTheChoices()
         {
-            Assert.Equal(new object[] { true }, application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect")));
+            Assert.Equal(new object[] { true }, application.Run("Connect"));
             var drive = application.Kernel.ElementsProvider.GetElement<DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
             try
             {
@@ -113,7 +113,7 @@ namespace Nera.Tests
             }
             finally
             {
-                application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+                application.Run("Disconnect");
             }
         }
 
@@ -134,7 +134,7 @@ namespace Nera.Tests
         public void TheAlarmParameterDialogSavesTheParametersCheckedInIt()
         {
             var service = (ArchitectureLayer.Services.AsynchronousService)application.FindDevice("DEV#Drive#DeviceModule.DD.Device").GetService("ConfigureAlarmParameterService");
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Configure alarm parameters"));
+            application.Run("Configure alarm parameters");
             var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Alarm parameters"));
             box.Invoke((System.Action)(() =>
             {
@@ -155,7 +155,7 @@ namespace Nera.Tests
         {
             application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_New|CFG#Drive_New|PRM#Drive_Identification|ATB#Drive_Family").ChangeFrom(this, "APMStandard");
 
-            Assert.Equal(new object[] { true }, application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "APM custom tab")));
+            Assert.Equal(new object[] { true }, application.Run("APM custom tab"));
 
             var tabs = DeviceView.TabsPanel.EnableTabService.Of(application.Kernel);
             Assert.Equal("PanelBuilderTab", tabs.ActiveTab("DEV#Drive$DEV#MCE"));

@@ -114,7 +114,7 @@ namespace Nera.Tests
         public void TheBoosterControlDisplayTracesTheDrivesPressureAndPumps()
         {
             var application = new FrameApplication().Load();
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect"));
+            application.Run("Connect");
             var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
             drive.GetParameter("MPAN").Value = 2;
             try
@@ -130,7 +130,7 @@ namespace Nera.Tests
             }
             finally
             {
-                application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+                application.Run("Disconnect");
             }
         }
 
@@ -159,7 +159,7 @@ namespace Nera.Tests
         public void ADryRunningSettingChangedOnlineIsWrittenToTheDrive()
         {
             var application = new FrameApplication().Load();
-            application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Connect"));
+            application.Run("Connect");
             var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
             try
             {
@@ -173,7 +173,7 @@ namespace Nera.Tests
             }
             finally
             {
-                application.Run(application.Menu.SelectMany(m => m.Items).First(i => i.Text == "Disconnect"));
+                application.Run("Disconnect");
             }
         }
 
