@@ -136,13 +136,20 @@ namespace Nera.Tests
         {
             Start(window =>
             {
-                // A fault in the panel's text box when it takes the focus (its window's message).
+                // A fault in the panel's text box when it takes the focus (its window's message), once: the focus comes back to
+                // the box when the Error box closes.
                 window.BeginInvoke((Action)(() =>
                 {
                     window.Tree.SelectedNode = window.Tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
                         .First(n => n.Text == "Level control display (single drive)");
                     var box = All(window.CurrentPanel).OfType<TextBox>().First(t => t.Visible && t.Enabled);
-                    box.GotFocus += (s, e) => throw new ArgumentOutOfRangeException("index", "a fault in the panel's event");
+                    EventHandler fault = null;
+                    fault = (s, e) =>
+                    {
+                        box.GotFocus -= fault;
+                        throw new ArgumentOutOfRangeException("index", "a fault in the panel's event");
+                    };
+                    box.GotFocus += fault;
                     box.Focus();
                 }));
                 var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Error" && f.IsHandleCreated));

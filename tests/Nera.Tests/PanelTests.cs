@@ -335,16 +335,18 @@ namespace Nera.Tests
             {
                 using (var window = new MainForm(application))
                 {
-                    Open(application, window, "AlarmHistory");
-                    var presenter = application.GuiManager.GetPanelData("AlarmHistory").Presenter;
-                    var response = presenter.TreatCurrentRequest(new UIMessagesLibrary.UISpecificMessages.PerformActionRqst("AlarmHistory") { ActionId = "UploadAlarmHistory" });
+                    // The panel's one upload, sent when it opens: its answer is what the panel shows.
+                    var panel = Open(application, window, "AlarmHistory");
+                    DiagnosticCommon.ConstantsPanel.CurrentAlarmControl alarm = null;
+                    for (int i = 0; i < 400 && (alarm = PumpPanelTests.All(panel).OfType<DiagnosticCommon.ConstantsPanel.CurrentAlarmControl>().SingleOrDefault()) == null; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
 
-                    var alarm = Assert.Single(Assert.IsType<System.Collections.Generic.List<DiagnosticCommon.AlarmInfo>>(((UIMessagesLibrary.UISpecificMessages.PerformActionRspExt)response).Result));
-                    Assert.Equal("01/12/2026", alarm.Date);
-                    Assert.Equal("10:15:00", alarm.TimeStamp);
+                    Assert.NotNull(alarm);
                     // Logged value 0 from a firmware outside the presenter's list is LALR's value 1.
-                    Assert.Equal("THA", alarm.Code);
-                    Assert.Equal("Drive thermal state alarm", alarm.LongLabel);
+                    Assert.Equal(new[] { "Drive thermal state alarm", "THA", "01/12/2026 10:15:00" }, alarm.Controls.Cast<Control>().Select(c => c.Text));
                 }
             }
             finally
