@@ -125,11 +125,7 @@ namespace Nera.Tests
                 using (var window = new MainForm(application))
                 {
                     var chart = Find<MyChart>(Open(application, window, "PumpCharacteristic"), "chart1");
-                    for (var i = 0; i < 100 && chart.GetSeries("HQ1") == null; i++)
-                    {
-                        System.Threading.Thread.Sleep(50);
-                        Application.DoEvents();
-                    }
+                    PumpPanelTests.WaitFor(() => chart.GetSeries("HQ1") != null);
                     Assert.Equal(3, chart.GetSeries("HQ1").Points.Count);
                     Assert.Equal("m3/h", chart.XAxisTitle);
                 }
@@ -337,13 +333,10 @@ namespace Nera.Tests
                 {
                     // The panel's one upload, sent when it opens: its answer is what the panel shows.
                     var panel = Open(application, window, "AlarmHistory");
-                    DiagnosticCommon.ConstantsPanel.CurrentAlarmControl alarm = null;
-                    for (int i = 0; i < 400 && (alarm = PumpPanelTests.All(panel).OfType<DiagnosticCommon.ConstantsPanel.CurrentAlarmControl>().SingleOrDefault()) == null; i++)
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(50);
-                    }
+                    Func<DiagnosticCommon.ConstantsPanel.CurrentAlarmControl> shown = () => PumpPanelTests.All(panel).OfType<DiagnosticCommon.ConstantsPanel.CurrentAlarmControl>().SingleOrDefault();
+                    PumpPanelTests.WaitFor(() => shown() != null);
 
+                    var alarm = shown();
                     Assert.NotNull(alarm);
                     // Logged value 0 from a firmware outside the presenter's list is LALR's value 1.
                     Assert.Equal(new[] { "Drive thermal state alarm", "THA", "01/12/2026 10:15:00" }, alarm.Controls.Cast<Control>().Select(c => c.Text));
