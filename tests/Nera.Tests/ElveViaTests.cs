@@ -46,7 +46,7 @@ namespace Nera.Tests
             var warned = false;
             for (int i = 0; i < 600 && service.IsRunning; i++)
             {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == warningTitle);
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == warningTitle && f.Visible);
                 if (box != null)
                 {
                     if (!warned) whileWarned?.Invoke();
@@ -269,7 +269,7 @@ namespace Nera.Tests
             for (int i = 0; i < 600 && box == null && !run.IsCompleted; i++)
             {
                 Thread.Sleep(50);
-                box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title);
+                box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title && f.Visible);
             }
             Assert.NotNull(box);
             box.BeginInvoke((Action)box.Close);

@@ -148,7 +148,7 @@ namespace Nera.Tests
                 try
                 {
                     var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title);
-                    if (box != null && box.IsHandleCreated)
+                    if (box != null && box.Visible)
                     {
                         box.BeginInvoke((System.Action)(() =>
                         {

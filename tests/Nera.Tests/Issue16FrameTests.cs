@@ -56,6 +56,14 @@ namespace Nera.Tests
             window.BeginInvoke((Action)item.PerformClick);
         }
 
+        /// <summary>Closes a dialog box as its user does, then waits for its modal loop to end (the box's window goes then):
+        /// the window closed inside that loop would not end the program's loop.</summary>
+        private static void Close(MainForm window, Form box)
+        {
+            window.Invoke((Action)box.Close);
+            WaitFor(() => box.IsHandleCreated ? null : box);
+        }
+
         /// <summary>Whether a form runs on the window's thread (asked on the window's thread).</summary>
         private static bool OnWindowThread(MainForm window, Form form)
         {
@@ -79,9 +87,9 @@ namespace Nera.Tests
                 Start(window =>
                 {
                     Click(window, "HMI personalisation");
-                    var screen = WaitFor(() => Application.OpenForms.Cast<Form>().SelectMany(All).OfType<NeraPersonalisationScreen>().FirstOrDefault(s => s.IsHandleCreated)).FindForm();
+                    var screen = WaitFor(() => Application.OpenForms.Cast<Form>().SelectMany(All).OfType<NeraPersonalisationScreen>().FirstOrDefault(s => s.Visible)).FindForm();
                     Assert.True(OnWindowThread(window, screen));
-                    window.Invoke((Action)screen.Close);
+                    Close(window, screen);
 
                     // The export: its Save dialog, then 001's own warning (minizip's hash check) on the window's thread; its end
                     // shows in the status strip (a later message may replace it at once, so each change is seen).
@@ -91,10 +99,10 @@ namespace Nera.Tests
                         if (window.MessageLabel.Text.StartsWith("ExportService: ")) exported.Set();
                     }));
                     Click(window, "Export configuration file");
-                    var warning = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title && f.IsHandleCreated));
+                    var warning = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == CommonDtmShared.Common.Utilities.Warning_Title && f.Visible));
                     Assert.True(OnWindowThread(window, warning));
                     Assert.Same(window.Invoke((Func<Thread>)(() => Thread.CurrentThread)), saveDialogThread);
-                    window.Invoke((Action)warning.Close);
+                    Close(window, warning);
                     Assert.True(exported.Wait(20000));
                 });
             }
@@ -152,9 +160,9 @@ namespace Nera.Tests
                     box.GotFocus += fault;
                     box.Focus();
                 }));
-                var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Error" && f.IsHandleCreated));
+                var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Error" && f.Visible));
                 Assert.Contains("a fault in the panel's event", (string)window.Invoke((Func<string>)(() => window.MessageLabel.Text)));
-                window.Invoke((Action)box.Close);
+                Close(window, box);
                 Assert.Equal("Level control display (single drive)", (string)window.Invoke((Func<string>)(() => window.Tree.SelectedNode.Text)));
             });
         }

@@ -63,7 +63,7 @@ namespace Nera.Tests
         {
             var service = (ArchitectureLayer.Services.AsynchronousService)application.FindDevice("DEV#Drive#DeviceModule.DD.Device").GetService("FunctionPersonalisationId");
             application.Run("HMI personalisation");
-            var screen = WaitFor(() => Application.OpenForms.Cast<Form>().SelectMany(All).OfType<NeraPersonalisationScreen>().FirstOrDefault());
+            var screen = WaitFor(() => Application.OpenForms.Cast<Form>().SelectMany(All).OfType<NeraPersonalisationScreen>().FirstOrDefault(s => s.Visible));
             screen.Invoke((System.Action)(() =>
             {
                 try { user(screen); }
@@ -135,7 +135,7 @@ namespace Nera.Tests
         {
             var service = (ArchitectureLayer.Services.AsynchronousService)application.FindDevice("DEV#Drive#DeviceModule.DD.Device").GetService("ConfigureAlarmParameterService");
             application.Run("Configure alarm parameters");
-            var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Alarm parameters"));
+            var box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Alarm parameters" && f.Visible));
             box.Invoke((System.Action)(() =>
             {
                 // Offered checked: the first parameters of the default menu; the user leaves only HSP checked.
