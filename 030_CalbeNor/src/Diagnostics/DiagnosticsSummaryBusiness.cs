@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using DD.SysDev.Architecture;
 using GUIDeviceLibrary.SketchView;
 using KernelInterfaces.Techno;
@@ -125,6 +126,7 @@ namespace CalbeNor.Diagnostics
             return success & base.InitializePresenter(id);
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public override bool ReleasePresenter()
         {
             // Removes one subscription per listed attribute, while ReadParameterValueAttribute can
@@ -218,6 +220,7 @@ namespace CalbeNor.Diagnostics
         /// values already in the dictionary (set by earlier calls or by change events) win. The
         /// alarm date and time cases must run before the alarm text is assembled after the loop.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private List<DiagonsticInfo> GetDiagnosticsSummaryInfo()
         {
             List<string> lstParameterId = new List<string> { LAST_DETECTED_ALARM,
@@ -687,8 +690,11 @@ namespace CalbeNor.Diagnostics
         /// <summary>
         /// Called by the parameter manager whenever a watched value changes. It also calls itself
         /// for "PS30". It overwrites the matching summary entries by key, then always pushes the
-        /// whole summary to the panel, even for parameter ids it does not handle.
+        /// whole summary to the panel, even for parameter ids it does not handle. The values change on the
+        /// threads that read the drive (states, monitoring): the summary and its attributes are used by
+        /// one thread at a time.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void AttributeOnValueChanged(object sender, IAttribute attribute)
         {
             string paramId = attribute.Parent.Id;
