@@ -217,18 +217,23 @@ namespace ElveVia.Compare
         {
             if (!string.IsNullOrEmpty(serviceId) && serviceId.Equals("OnlineRefreshCompareService"))
             {
-                // The reset runs only when called off the UI thread; a call made on the UI thread
-                // leaves the progress bar and label showing and Compare hidden.
+                // The reset is posted to the UI thread when called off it, and runs directly when
+                // called on the UI thread.
+                MethodInvoker reset = () =>
+                {
+                    RefreshStatusProgressBar.Style = ProgressBarStyle.Blocks;
+                    RefreshStatusProgressBar.Visible = false;
+                    RefreshLabel.Text = string.Empty;
+                    RefreshLabel.Visible = false;
+                    btnCompare.Visible = true;
+                };
                 if (RefreshStatusProgressBar.InvokeRequired)
                 {
-                    RefreshStatusProgressBar.BeginInvoke(new MethodInvoker(() =>
-                    {
-                        RefreshStatusProgressBar.Style = ProgressBarStyle.Blocks;
-                        RefreshStatusProgressBar.Visible = false;
-                        RefreshLabel.Text = string.Empty;
-                        RefreshLabel.Visible = false;
-                        btnCompare.Visible = true;
-                    }));
+                    RefreshStatusProgressBar.BeginInvoke(reset);
+                }
+                else
+                {
+                    reset();
                 }
             }
         }
