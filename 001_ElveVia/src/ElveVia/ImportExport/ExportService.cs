@@ -309,11 +309,8 @@ namespace ElveVia.ImportExport
             IsCustomConf1Exists = driveFunctionsUtility.ReadDeviceStateParamOffline(deviceBrick, "CusConf1Value");
             IsCustomConf2Exists = driveFunctionsUtility.ReadDeviceStateParamOffline(deviceBrick, "CusConf2Value");
             IsCustomConf3Exists = driveFunctionsUtility.ReadDeviceStateParamOffline(deviceBrick, "CusConf3Value");
-            // The OEM flag is only ever set here, never cleared.
-            if (mode == FactorySettingsMode.OEM)
-            {
-                IsOemMode = true;
-            }
+            // The OEM flag is refreshed here on every run.
+            IsOemMode = mode == FactorySettingsMode.OEM;
 
             if (dictionaryOfFileNamesAndTheirVersion != null)
             {
@@ -785,6 +782,8 @@ namespace ElveVia.ImportExport
                             catch (Exception)
                             {
                                 isExportEnabled = false;
+                                SetMessage(Resource.UNABLE_TO_EXPORT, MsgStyle.BT_OK, MsgIco.Info);
+                                return confPackageFile;
                             }
 
                             // The wait loop polls in 5 ms steps until the archiver exits. The
