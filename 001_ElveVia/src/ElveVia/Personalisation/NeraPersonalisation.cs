@@ -65,8 +65,8 @@ namespace ElveVia.Personalisation
 
         protected override bool ExecuteFunction()
         {
-            // The second argument is a placeholder object passed with the dialog title.
-            _functionsManagerBrick.DisplayComplexDialogBox(neraHMIPersonalisationDialogBoxScreenId, new object[] { "Nera HMI Personalization", new object() });
+            // The second argument is the device parameter model passed with the dialog title.
+            _functionsManagerBrick.DisplayComplexDialogBox(neraHMIPersonalisationDialogBoxScreenId, new object[] { "Nera HMI Personalization", _deviceModel });
             // The result is discarded. Because nothing in this class assigns
             // _synchronizedAttribute, this call returns false.
             IsOnline();
