@@ -142,6 +142,7 @@ namespace ElveViaFunctions.PRMFileTransfer
             _isCustomConf1Exists = utility.ReadDeviceStateParamOffline(dtmDeviceBrick, "CusConf1Value");
             _isCustomConf2Exists = utility.ReadDeviceStateParamOffline(dtmDeviceBrick, "CusConf2Value");
             _isCustomConf3Exists = utility.ReadDeviceStateParamOffline(dtmDeviceBrick, "CusConf3Value");
+            _isOemMode = false;
             if (_mode == FactorySettingsMode.Oem)
             {
                 _isOemMode = true;
