@@ -209,9 +209,7 @@ namespace ElveViaFunctions.PRMFileTransfer
         /// <returns>true if succeeded</returns>
         protected override bool ExecuteFunction()
         {
-            // Every failure in building or sending the file is swallowed and the method still
-            // returns true, so callers cannot tell a failed transfer from a successful one by the
-            // return value.
+            // Any exception while building or sending the file makes the method return false.
             try
             {
                 ////Declare the message configuration parameters      
@@ -299,6 +297,7 @@ namespace ElveViaFunctions.PRMFileTransfer
             }
             catch (Exception)
             {
+                return false;
             }
            
             return true;
