@@ -119,9 +119,8 @@ namespace BriveDex.Personalisation
         /// <returns>Returns True if it's the Same Parameter</returns>
         public bool IsSameIdent(string strName)
         {
-            // Compares against m_strIdentName, which starts empty and is never set here, not
-            // against the IdentName property. A null or empty name always gives false.
-            return (m_strIdentName == strName && !string.IsNullOrEmpty(strName));
+            // Compares against the IdentName property. A null or empty name always gives false.
+            return (IdentName == strName && !string.IsNullOrEmpty(strName));
         }
 
         /// <summary>
