@@ -48,7 +48,7 @@ namespace NeraDriveFunctionsPanels.V3.Personalisation
 
         private void buttonHelp_Click(object sender, EventArgs e)
         {
-            _hmiPresenter.ShowHelp(CommandBar.buttonHelp.Tag.ToString());
+            _hmiPresenter.ShowHelp(Convert.ToString(CommandBar.buttonHelp.Tag));
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace NeraDriveFunctionsPanels.V3.Personalisation
 
         protected override void HelpDialog()
         {
-            hmiPresenterV3.ShowHelp(this.Tag.ToString());
+            hmiPresenterV3.ShowHelp(Convert.ToString(this.Tag));
         }
 
         /// <summary> unloads the layout </summary>
