@@ -83,8 +83,8 @@ namespace Atv61Interpreter
 
         /// <summary>
         /// Writes each configuration value into the model with consistency checks off, then turns
-        /// them back on and refreshes properties; any exception skips the rest, possibly leaving
-        /// consistency disabled.
+        /// them back on and refreshes properties; any exception skips the remaining values, after
+        /// which consistency is turned back on.
         /// </summary>
         public void UpdateGpBasedOnConfiguration(IList<IParameter> parameters)
         {
@@ -137,7 +137,8 @@ namespace Atv61Interpreter
             }
             catch (Exception)
             {
-                // ignored
+                _ps3Interpreter?.EnableConsistency();
+                _ps3Interpreter?.UpdateParametersProperties();
             }
 
         }
@@ -354,9 +355,9 @@ namespace Atv61Interpreter
                 }
                 // C1CT is the exception: it is added only when present and non-empty, so the model
                 // can tell it was not supplied.
-                if(attr != null && s=="C1CT")
+                if(s=="C1CT")
                 {
-                    if (!string.IsNullOrEmpty(attr.AsString()))
+                    if (attr != null && !string.IsNullOrEmpty(attr.AsString()))
                     {
                         returnedList.Add(s, value);
                     }
