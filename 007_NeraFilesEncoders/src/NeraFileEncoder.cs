@@ -102,8 +102,7 @@ namespace NeraFilesEncoders
         protected virtual byte[] GetEncodedData(IList<FileContentElement> fileContentElements, ushort fileSize, int startingIndex, string confName)
         {
             // The buffer is sized by the declared file size, not by the encoded parameters. If the
-            // values overflow it, the empty catch returns the bytes written so far, with the
-            // remaining bytes left as zero.
+            // values overflow it, or encoding fails otherwise, no data is returned.
             byte[] fileData = new byte[fileSize];
             int index = 0;
             try
@@ -139,6 +138,8 @@ namespace NeraFilesEncoders
                             if (isValidTypeForEncoding)
                             {
                                 byte[] data = GetAttributeValue(attribute, confName, is32BitParam);
+                                if (data == null)
+                                    data = new byte[is32BitParam ? 4 : 2];
                                 if (data != null)
                                 {
                                     // GetAttributeValue returns bytes in reverse order and they
@@ -168,6 +169,7 @@ namespace NeraFilesEncoders
             }
             catch (Exception)
             {
+                fileData = null;
             }
             return fileData;
         }
