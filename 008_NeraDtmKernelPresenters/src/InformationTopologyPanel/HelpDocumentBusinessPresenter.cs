@@ -199,7 +199,10 @@ namespace NeraDtmKernelPresenters.InformationTopologyPanel
                             bool copyStatus = CopyHelpFileToDtmLocation(arguments[1] as string, arguments[0] as string);
                             response.Result = copyStatus;
                             // Once user clicks add button in DPM page, open pdf file in browser for verification
-                            Process.Start(arguments[1].ToString());
+                            if (copyStatus)
+                            {
+                                Process.Start(arguments[1].ToString());
+                            }
                         }
                         break;
                 }
