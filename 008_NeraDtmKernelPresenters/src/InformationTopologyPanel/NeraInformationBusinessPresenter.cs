@@ -671,8 +671,8 @@ namespace NeraDtmKernelPresenters.InformationTopologyPanel
                     {
                         // The same handler serves both the device status and the unique code
                         // attributes, so a change to either re-sends registration status.
-                        // ReleasePresenter detaches only the unique code subscription, leaving
-                        // this one and the sync subscription attached.
+                        // ReleasePresenter detaches this one, the unique code and the sync
+                        // subscriptions.
                         this.deviceStatusAttribute.ValueChanged += this.DevStatAttributeValueChanged;
                     }
 
@@ -716,11 +716,6 @@ namespace NeraDtmKernelPresenters.InformationTopologyPanel
                 }
             }
 
-            // Links are registered before deviceFamily is read further down, so IsMCEDrive() sees
-            // a null family here and returns true. The power-unit serial and version links are
-            // therefore registered for every drive at this point.
-            LinkInformationTopologyInterface(true);
-
             if (this.systemDevice != null && this.systemDevice.ParametersManager != null)
             {
                 // System topology current reference and displayed reference;
@@ -752,6 +747,10 @@ namespace NeraDtmKernelPresenters.InformationTopologyPanel
                 }
             }
 
+            // Links are registered after deviceFamily is read above, so the power-unit serial and
+            // version links are registered only when IsMCEDrive() is true, as in the unregister branch.
+            LinkInformationTopologyInterface(true);
+
             if (this.parametersManager != null)
             {
                 IAttribute isStateEnabled = this.parametersManager.GetAttribute(enabledStateOfDeviceVisualizeButtonAttributePath);
@@ -777,30 +776,30 @@ namespace NeraDtmKernelPresenters.InformationTopologyPanel
                     IAttribute deviceBitmap = this.parametersManager.GetAttribute(BitmapPath);
                     if (deviceBitmap != null)
                     {
-                        // deviceFamily is dereferenced here without a null check. IsMCEDrive
-                        // returns true when it is null, so a drive whose family attribute is
-                        // missing reaches this call.
-                        if (this.deviceFamily.AsString().Equals("MCECompact"))
+                        // IsMCEDrive returns true when deviceFamily is null, so a drive whose
+                        // family attribute is missing reaches this point and keeps the default.
+                        string family = this.deviceFamily != null ? this.deviceFamily.AsString() : string.Empty;
+                        if (family.Equals("MCECompact"))
                         {
                             bitmapPath = "Bitmaps\\ATV6xx\\ATV660.gif";
                         }
-                        else if (this.deviceFamily.AsString().Equals("MCELHD"))
+                        else if (family.Equals("MCELHD"))
                         {
                             bitmapPath = "Bitmaps\\ATV6xx\\ATV680.gif";
                         }
-                        else if (this.deviceFamily.AsString().Equals("FSP"))
+                        else if (family.Equals("FSP"))
                         {
                             bitmapPath = "Bitmaps\\ATV6xx\\FSP.gif";
                         }
-                        else if (this.deviceFamily.AsString().Equals("APMStandard"))
+                        else if (family.Equals("APMStandard"))
                         {
                             bitmapPath = "Bitmaps\\ATV6xx\\stdAPM.png";
                         }
-                        else if (this.deviceFamily.AsString().Equals("APMLowHarmonic"))
+                        else if (family.Equals("APMLowHarmonic"))
                         {
                             bitmapPath = "Bitmaps\\ATV6xx\\apmLh.png";
                         }
-                        else if (this.deviceFamily.AsString().Equals("APMLStandard"))
+                        else if (family.Equals("APMLStandard"))
                         {
                             bitmapPath = "Bitmaps\\ATV6xx\\stdAPM.png";
                         }
@@ -878,6 +877,16 @@ namespace NeraDtmKernelPresenters.InformationTopologyPanel
             if (this.unique4digitAttribute != null)
             {
                 this.unique4digitAttribute.ValueChanged -= this.DevStatAttributeValueChanged;
+            }
+
+            if (this.deviceStatusAttribute != null)
+            {
+                this.deviceStatusAttribute.ValueChanged -= this.DevStatAttributeValueChanged;
+            }
+
+            if (this.syncAttribute != null)
+            {
+                this.syncAttribute.ValueChanged -= this.SyncAttribute_ValueChanged;
             }
 
             return true;
