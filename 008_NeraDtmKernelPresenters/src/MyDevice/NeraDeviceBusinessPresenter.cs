@@ -295,8 +295,8 @@ namespace NeraDtmKernelPresenters.MyDevice
         }
 
         /// <summary>
-        /// Returns true once the characteristics block has been written, even if SaveAs fails with
-        /// an IOException. A workbook with only the structure block returns false.
+        /// Returns true once the characteristics block has been written and the workbook has been
+        /// saved. A workbook with only the structure block returns false.
         /// </summary>
         private bool WriteToExcel(string filePath, NeraTopologyInformation topologyInfo)
         {
@@ -397,6 +397,12 @@ namespace NeraDtmKernelPresenters.MyDevice
                 catch (IOException)
                 {
                     //File is used by another process.
+                    result = false;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    //Folder or file cannot be written.
+                    result = false;
                 }
 
                 workbook.Close();
