@@ -92,7 +92,7 @@ namespace EtherNet
             IConfiguration servTCPConfig = GetConfiguration();
 
             // With no configuration, the control bytes go back unchanged and the cycle bytes are
-            // written in their reversed order without the swap.
+            // swapped back to the order they were read in.
             if (servTCPConfig != null)
             {
                 IParameter enableFdrParam = servTCPConfig.GetParameter("EnableFDR");
@@ -201,10 +201,11 @@ namespace EtherNet
                 // applied.
                 confControlBitArray.CopyTo(controlBytes, 0);
 
-                // The swap runs after the byte order is set. It also applies to the copied bytes
-                // when no new value was parsed.
-                SwapAlternateBytes(synchroCycleTime);
             }
+
+            // The swap runs after the byte order is set. It also applies to the copied bytes
+            // when no new value was parsed.
+            SwapAlternateBytes(synchroCycleTime);
 
             offset = 0;
             // Only the control word and the 2 cycle bytes at offset 130 are overwritten in _data.
