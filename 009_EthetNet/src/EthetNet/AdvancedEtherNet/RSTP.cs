@@ -189,26 +189,26 @@ namespace EthetNet.AdvancedEtherNet
                 Array.Copy(downloadData, 0, Data, currentIndex, downloadData.Length);
                 currentIndex += downloadData.Length;
 
-                // Offsets advance by the length of each value's bytes, so a field that is skipped
-                // shifts every field after it. The layout only holds if each value comes back at
-                // its fixed width: 2 bytes, or 4 bytes for path costs.
+                // Offsets advance by each field's fixed width, 2 bytes or 4 bytes for path costs,
+                // whether or not its value is present; a skipped field keeps its image bytes. A
+                // value must come back at that width to fill its field exactly.
                 if (bridgePriority != null)
                 {
                     Array.Copy(bridgePriority, 0, Data, currentIndex, bridgePriority.Length);
-                    currentIndex += bridgePriority.Length;
                 }
+                currentIndex += 2;
 
                 if (helloTime != null)
                 {
                     Array.Copy(helloTime, 0, Data, currentIndex, helloTime.Length);
-                    currentIndex += helloTime.Length;
                 }
+                currentIndex += 2;
 
                 if (maxAgeTime != null)
                 {
                     Array.Copy(maxAgeTime, 0, Data, currentIndex, maxAgeTime.Length);
-                    currentIndex += maxAgeTime.Length;
                 }
+                currentIndex += 2;
 
                 // These three steps skip the 6 reserved bytes at offsets 8 through 13.
                 currentIndex += 2;
@@ -219,14 +219,14 @@ namespace EthetNet.AdvancedEtherNet
                 if (port1Priority != null)
                 {
                     Array.Copy(port1Priority, 0, Data, currentIndex, port1Priority.Length);
-                    currentIndex += port1Priority.Length;
                 }
+                currentIndex += 2;
 
                 if (port1PathCost != null)
                 {
                     Array.Copy(port1PathCost, 0, Data, currentIndex, port1PathCost.Length);
-                    currentIndex += port1PathCost.Length;
                 }
+                currentIndex += 4;
 
                 if (port1Select != null)
                 {
@@ -237,14 +237,14 @@ namespace EthetNet.AdvancedEtherNet
                 if (port2Priority != null)
                 {
                     Array.Copy(port2Priority, 0, Data, currentIndex, port2Priority.Length);
-                    currentIndex += port2Priority.Length;
                 }
+                currentIndex += 2;
 
                 if (port2PathCost != null)
                 {
                     Array.Copy(port2PathCost, 0, Data, currentIndex, port2PathCost.Length);
-                    currentIndex += port2PathCost.Length;
                 }
+                currentIndex += 4;
 
                 Array.Copy(port2Select, 0, Data, currentIndex, port2Select.Length);
 
