@@ -50,7 +50,10 @@ namespace JalteMex.Common.CompatibilityDialogBoxes
             {
                 base.SetUserData(userData);
                 var message = userData[0] as IList<string>;
-                this.DialogBoxStyle = (DialogBoxUtility.DialogBoxStyle)userData[1];
+                if (userData.Length >= 2)
+                {
+                    this.DialogBoxStyle = (DialogBoxUtility.DialogBoxStyle)userData[1];
+                }
 
                 if (message != null)
                 {
