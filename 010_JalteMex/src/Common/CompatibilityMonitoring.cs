@@ -247,13 +247,13 @@ namespace JalteMex.Common
             if ((GetDriveCompatData(ref driveCompat) == true) && (GetDtmCompatData(ref dtmCompat) == true))
             {
                 // Device model ahead of the drive. Example: drive {VGP 3, VFD 5}, model {VGP 4,
-                // VFD 6}: 4 > 3 and 6 > 3 gives DEVICE_INCONSISTENT. Both model values are
-                // compared against the drive's first value.
-                if ((dtmCompat[0] > driveCompat[0]) && (dtmCompat[1] > driveCompat[0]))
+                // VFD 6}: 4 > 3 and 6 > 5 gives DEVICE_INCONSISTENT. Each model value is
+                // compared against the matching drive value.
+                if ((dtmCompat[0] > driveCompat[0]) && (dtmCompat[1] > driveCompat[1]))
                 {
                     isInconsistent = _DEVICE_INCONSISTENT;
                 }
-                else if ((driveCompat[0] > dtmCompat[0]) && (driveCompat[1] > dtmCompat[0]))
+                else if ((driveCompat[0] > dtmCompat[0]) && (driveCompat[1] > dtmCompat[1]))
                 {
                     isInconsistent = _DRIVE_INCONSISTENT;
                 }
@@ -265,8 +265,8 @@ namespace JalteMex.Common
 
         /// <summary>
         /// Makes up to three attempts for each parameter. A parameter that fails all three is
-        /// stored as 0. Returns true if either parameter was read, so a partial read still counts
-        /// as success.
+        /// stored as 0. Returns true only if both parameters were read; a partial read counts
+        /// as failure.
         /// </summary>
         bool GetDriveCompatData(ref uint[] driveCompatData)
         {
@@ -294,6 +294,7 @@ namespace JalteMex.Common
                 readCount--;
             }
             driveCompatData[0] = paramValue;
+            bool isFirstRead = isRead;
 
             readCount = 3;
             while (readCount > 0)
@@ -314,6 +315,7 @@ namespace JalteMex.Common
                 secondParameter = 0;
                 readCount--;
             }
+            isRead = isFirstRead && (readCount > 0);
             driveCompatData[1] = secondParameter;
             return isRead;
         }
