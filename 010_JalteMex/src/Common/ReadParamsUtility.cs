@@ -305,7 +305,7 @@ namespace JalteMex.Common
                 {
                     ReadObjectResult[] objectInfo = (ReadObjectResult[])results[1];
 
-                    if (objectInfo != null && objectInfo.Length == 1 && objectInfo[0].value != null)
+                    if (objectInfo != null && objectInfo.Length == 1 && objectInfo[0].value != null && objectInfo[0].value.Length >= 13)
                     {
                         // Byte 0 is the IP mode, then three 4-byte groups: address at 1, mask at
                         // 5, gateway at 9, so the buffer needs at least 13 bytes.
@@ -412,15 +412,20 @@ namespace JalteMex.Common
         {
             string deviceName = string.Empty;
             object[] arguments = { (ushort)0x0006 };               // Device Name
-            // This is called before the timeout check in the device readers, so it always issues a
-            // request when ProtocolsManager is set.
+            // When the link is unavailable or in timeout no request is issued and the name stays
+            // empty.
+            if (deviceBrick.ProtocolsManager == null || deviceBrick.ProtocolsManager.IsInTimeout())
+            {
+                return deviceName;
+            }
+
             object[] results = deviceBrick.ProtocolsManager.ExecuteCommunicationService("ReadObjects", arguments);
             if (results != null && results.Length == 2 && results[0] is bool &&
                 results[1] is ReadObjectResult[])
             {
                 ReadObjectResult[] objectInfo = (ReadObjectResult[])results[1];
 
-                if (objectInfo != null && objectInfo.Length == 1)
+                if (objectInfo != null && objectInfo.Length == 1 && objectInfo[0].value != null)
                 {
                     // Unlike the project variant, NUL padding from the drive is not trimmed here.
                     deviceName = System.Text.Encoding.ASCII.GetString(objectInfo[0].value);
