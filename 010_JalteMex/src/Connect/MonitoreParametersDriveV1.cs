@@ -221,6 +221,7 @@ namespace JalteMex.Connect
 			// The parameters added at start are taken out of the monitoring group again; removing
 			// them after unsubscribing avoids rebuilding the read list during shutdown.
 			RemoveFaultParameterToMonitor();
+            RemoveDiagnosticsSummaryParameterToMonitor();
             RemoveFdrStatusParameters();
             RemoveOtherStateParameters();
         }
@@ -384,13 +385,13 @@ namespace JalteMex.Connect
                     {
                         // The progress flag is set around the read so it covers both the fault
                         // context read and ending the upload service.
-                        _showFaultDataUploadProgress.ChangeFrom(this, true, true);
-                        _deviceBrick.ExecuteSynchronousDeviceService("FaultContextData", attribute.Parent.Id, _hmisValueAttribute.AsString());
+                        _showFaultDataUploadProgress?.ChangeFrom(this, true, true);
+                        _deviceBrick.ExecuteSynchronousDeviceService("FaultContextData", attribute.Parent.Id, _hmisValueAttribute?.AsString());
                         if (_deviceBrick.IsServiceRunning("UploadFaultContextParameters"))
                         {
                             _deviceBrick.EndSynchronousDeviceService("UploadFaultContexParameterServiceManager");
                         }
-                        _showFaultDataUploadProgress.ChangeFrom(this, false, true);
+                        _showFaultDataUploadProgress?.ChangeFrom(this, false, true);
                         // Marks the fault context as read once the service has completed.
                         readFaultContextAttribute?.ChangeFrom(this, true, true);
                     }
