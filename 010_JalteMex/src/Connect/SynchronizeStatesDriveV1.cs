@@ -859,7 +859,7 @@ namespace JalteMex.Connect
 
             // currentParamValues is filled by ReadAndUpdateParameterSwitchingValues. DoExecute
             // calls that before UpdateStatus, and this method must keep running after it.
-            if (currentParamValues.ContainsKey(IL1R_PARAMETER_NAME))
+            if (currentParamValues != null && currentParamValues.ContainsKey(IL1R_PARAMETER_NAME))
             {
                 var StringStatus = Convert.ToString(currentParamValues[IL1R_PARAMETER_NAME], 2).PadLeft(16, '0');
 
