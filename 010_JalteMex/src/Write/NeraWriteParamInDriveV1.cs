@@ -292,9 +292,9 @@ namespace JalteMex.Write
             bool retVal = false;
             Dictionary<ushort, IParameter> indexToParameterDictionary = new Dictionary<ushort, IParameter>();
             List<ushort> indexesWriten = new List<ushort>();
-            // This replaces the caller's list, so the caller's list never receives failures from
-            // this method.
-            parametersFailedToWrite = new List<IParameter>();
+            // Failures are added to the caller's list. Only the entries added by this call are
+            // queued for retry.
+            int failedCountBefore = parametersFailedToWrite.Count;
             if (!device.ProtocolsManager.IsInTimeout())
             {
                 Dictionary<UInt16, WriteParamArgs> writeDictionary = new Dictionary<UInt16, WriteParamArgs>();
@@ -421,9 +421,10 @@ namespace JalteMex.Write
 
                         // Failed parameters are queued for retry and returned without an error
                         // message. The error appears only if the retry also fails at disconnect.
-                        if (parametersFailedToWrite.Count > 0)
+                        if (parametersFailedToWrite.Count > failedCountBefore)
                         {
-                            asyncWriter.WriteParametersToDrive(parametersFailedToWrite);
+                            asyncWriter.WriteParametersToDrive(parametersFailedToWrite.GetRange(failedCountBefore,
+                                parametersFailedToWrite.Count - failedCountBefore));
                             return retVal;
                         }
                         // The configuration counters are updated only when every parameter in the
