@@ -170,6 +170,7 @@ namespace AdvancedEtherNetFileEncoder
                     if (dataByte64 != null)
                     {
                         byte[] fileData = Convert.FromBase64String(dataByte64);
+                        encodedContent = fileData;
                         // Sections are re-encoded only over a stored buffer of exactly the
                         // configured size. Otherwise the result is the stored data as decoded,
                         // with no sections applied, or a zero-filled buffer of that size when
