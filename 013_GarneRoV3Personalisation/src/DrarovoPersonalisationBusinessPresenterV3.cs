@@ -269,13 +269,13 @@ namespace GarneRo.V3.Personalisation
                     if (result != null && result.Length == 1 && result[0].result == eReadWriteObj.RWOBJ_OK)
                     {
                         byte[] values = result[0].value;
-                        if (values.Length > 2)
+                        if (values.Length >= 2)
                         {
                             // Swaps the first two bytes so values[0] is the high byte and
                             // values[1] the low byte before BitConverter reads them on a
                             // little-endian host. For example, bytes 0x01, 0x02 give 0x0102, which
-                            // is 258. Only the first two bytes are used, yet the check above needs
-                            // more than two.
+                            // is 258. Only the first two bytes are used, and the check above needs
+                            // at least two.
                             state = BitConverter.ToUInt16(new byte[] { values[1], values[0] }, 0);
                         }
                     }
