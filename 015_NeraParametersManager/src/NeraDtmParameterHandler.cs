@@ -323,9 +323,10 @@ namespace NeraParametersManager
                                     else
                                     {
                                         devicePara.DisplayedValue = attr.GetDisplayedValueFromCode(value.AsString());
-                                        // The factory display text is taken from the current code,
-                                        // not the default value.
-                                        devicePara.DisplayedFactoryValue = attr.GetDisplayedValueFromCode(value.AsString());
+                                        // The factory display text is the label of the default
+                                        // value's code; a mixed default without one shows its number.
+                                        devicePara.DisplayedFactoryValue = attr.GetDisplayedValueFromCode(attr.GetCodeFromValue(dtmParam.DefaultValue))
+                                            ?? (defVal + " " + unitLabel).TrimEnd();
                                     }
                                 }
                                 else
@@ -379,12 +380,11 @@ namespace NeraParametersManager
 
                                 string shortlabel = Properties.Resources.ResourceManager.GetString(id + "_ShortLabel");
                                 string longlabel = Properties.Resources.ResourceManager.GetString(id + "_LongLabel");
-                                // GetString returns null for a missing resource, and null differs
-                                // from an empty string, so a missing label also overwrites the
-                                // existing one with null.
-                                if (shortlabel != String.Empty) //to ensure that short label is getting updated
+                                // GetString returns null for a missing resource, so a missing or
+                                // empty label keeps the existing one.
+                                if (!string.IsNullOrEmpty(shortlabel)) //to ensure that short label is getting updated
                                     devicePara.ShortLabel = shortlabel;
-                                if (longlabel != String.Empty) //to ensure that long label is updated
+                                if (!string.IsNullOrEmpty(longlabel)) //to ensure that long label is updated
                                     devicePara.LongLabel = longlabel;
                                 
                                 var dms = devicePara.GetAttribute("MutableValue");
