@@ -416,10 +416,9 @@ namespace NeraParametersManager
                             {
                                 bool isMixedEnumAtt = valueAttribute is AbstractMixedAttribute;
                                 
-                                // The label comes from the current Value attribute, not from the
-                                // factory code found above. For a mixed attribute the factory code
-                                // is used only when no label exists.
-                                var displayedValue = valueEnumAttribute.GetDisplayedValueFromCode(valueAttribute.AsString()); 
+                                // The label comes from the factory code found above. For a mixed
+                                // attribute the factory code is used only when no label exists.
+                                var displayedValue = valueEnumAttribute.GetDisplayedValueFromCode(currentFactoryValue); 
                                 if (isMixedEnumAtt && displayedValue == null)
                                 {
                                     deviceParameter.DisplayedFactoryValue = (currentFactoryValue + " " + deviceParameter.UnitLabel).TrimEnd();
