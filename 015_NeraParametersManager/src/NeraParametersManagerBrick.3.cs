@@ -312,6 +312,8 @@ namespace NeraParametersManager
             }
             catch (Exception)
             {
+                bModelIsLoading = false;
+                throw;
             }
         }
 
@@ -623,8 +625,8 @@ namespace NeraParametersManager
             try
             {
                 // The editing-mode handler is detached while the gating-off state is pushed into
-                // the parameters and reattached at the end. If an exception occurs between the two
-                // lines, the catch skips the reattach and the handler stays detached.
+                // the parameters and reattached at the end, even when an exception occurs in
+                // between.
                 editingMode.ValueChanged -= this.editingMode_ValueChanged;
                 bool motorRunStatus = this.motorRunningStatus.AsBoolean();
                 bool currentInjStatus = this.currentDCInjection.AsBoolean();
@@ -644,24 +646,28 @@ namespace NeraParametersManager
                         this.rollingAttrib?.ChangeFrom(this, true, true);
 
                         // LockUI is raised for the whole loop over the mutable parameters and
-                        // lowered after it; if an exception is thrown inside the loop the catch
-                        // below swallows it and LockUI stays true.
+                        // lowered after it, even if an exception is thrown inside the loop.
                         IAttribute lockUIParameter = this.deviceModel?.GetConfiguration("UIManagement")?.GetParameter("LockUI")?.GetAttribute("Value");
                         if (lockUIParameter != null)
                         {
                             lockUIParameter.ChangeFrom(this, true, true);
                         }
 
-                        foreach (IAttribute param in m_MutableParameterList)
+                        try
                         {
-                            // Every mutable parameter receives the same gating-off flag as text,
-                            // "True" or "False", taken from bool.ToString.
-                            param.ChangeFromString(this, gatingOffActivated.ToString());
+                            foreach (IAttribute param in m_MutableParameterList)
+                            {
+                                // Every mutable parameter receives the same gating-off flag as text,
+                                // "True" or "False", taken from bool.ToString.
+                                param.ChangeFromString(this, gatingOffActivated.ToString());
+                            }
                         }
-
-                        if (lockUIParameter != null)
+                        finally
                         {
-                            lockUIParameter.ChangeFrom(this, false, true);
+                            if (lockUIParameter != null)
+                            {
+                                lockUIParameter.ChangeFrom(this, false, true);
+                            }
                         }
 
                         this.currentOperationLabelAttribute?.ChangeFrom(this, String.Empty, true);
@@ -670,12 +676,18 @@ namespace NeraParametersManager
 
                     }
                 }
-                editingMode.ValueChanged += this.editingMode_ValueChanged;
 
 
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (editingMode != null)
+                {
+                    editingMode.ValueChanged += this.editingMode_ValueChanged;
+                }
             }
         }
 
