@@ -493,9 +493,8 @@ namespace NeraParametersManager
                 this.optionBoard2NameAttr_ValueChanged(null, this.optionBoard2NameAttr);
                 // This repeats the handlers' "EtherNet/IP - ModbusTCP" prefix test so that
                 // o1ctValue is set to 20 for the caller. It is set when either board matches, not
-                // only board 1. AsString must not return null here, because StartsWith has no null
-                // guard on this line.
-                if (this.optionBoard1NameAttr.AsString().StartsWith("EtherNet/IP - ModbusTCP") || (this.optionBoard2NameAttr.AsString().StartsWith("EtherNet/IP - ModbusTCP")))
+                // only board 1. A null board name counts as no match.
+                if (this.optionBoard1NameAttr.AsString()?.StartsWith("EtherNet/IP - ModbusTCP") == true || (this.optionBoard2NameAttr.AsString()?.StartsWith("EtherNet/IP - ModbusTCP") == true))
                 {
                     o1ctValue = 20;
                 }
@@ -780,9 +779,11 @@ namespace NeraParametersManager
                         {
                             this.monitoredParameters.Add(parameterId);
                             // Each parameter is subscribed only once, guarded by
-                            // monitoredParameters. A parameter without a Value attribute would
-                            // throw here.
-                            parameter.GetAttribute("Value").ValueChanged += new IAttributeValueChangedHandler(this.monitoredValue_ValueChanged);
+                            // monitoredParameters. A parameter without a Value attribute is not
+                            // subscribed.
+                            var valueAttribute = parameter.GetAttribute("Value");
+                            if (valueAttribute != null)
+                                valueAttribute.ValueChanged += new IAttributeValueChangedHandler(this.monitoredValue_ValueChanged);
                         }
                     }
                 }
