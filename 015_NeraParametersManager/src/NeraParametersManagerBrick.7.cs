@@ -512,7 +512,7 @@ namespace NeraParametersManager
                 {
                     active = this.IsCMD3Active(code);
                 }
-                else if (code.StartsWith("C4", StringComparison.OrdinalIgnoreCase))
+                else if (code.StartsWith("C5", StringComparison.OrdinalIgnoreCase))
                 {
                     active = this.IsCMD4Active(code);
                 }
