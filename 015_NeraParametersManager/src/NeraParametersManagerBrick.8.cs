@@ -60,8 +60,8 @@ namespace NeraParametersManager
                 }
                 else if (IsUpdateDeviceRegistrationNode(subGrp.Id, updateDeviceRegistrationGrpId) && attribApmRegistrationStage != null)
                 {
-                    // Selectability here depends on DeviceStatusAttrib and RegistrationTextAttrib,
-                    // which are dereferenced without a null check.
+                    // Selectability here depends on DeviceStatusAttrib and RegistrationTextAttrib;
+                    // RegistrationTextAttrib is dereferenced without a null check.
                     UpdateDeviceRegistrationAttributes(subGrp);
                 }
             }
@@ -119,8 +119,8 @@ namespace NeraParametersManager
                 // Fix the greying issue - if the device is not factory released - manage tree and greying
                 if (IsNonSelectableSubGroup(subGrp.Id, null, summaryNodeGrpId, startDeviceCreationGrpId, updateDeviceRegistrationGrpId))
                 {
-                    // Passing null as the firmware id makes IsNonSelectableSubGroup always return
-                    // false, so this branch never runs and only the summary branch can apply.
+                    // Passing null as the firmware id re-enables every subgroup other than the
+                    // summary and registration nodes, the firmware update node included.
                     EnableDisableTreeviewNodes(subGrp, true);
                 }
                 else if (IsSummaryNode(subGrp.Id, summaryNodeGrpId))
@@ -195,7 +195,7 @@ namespace NeraParametersManager
                 // Fix the greying issue - if the device is not factory released - manage tree and greying
                 if (IsNonSelectableSubGroup(subGrp.Id, null, summaryNodeGrpId, startDeviceCreationGrpId, updateDeviceRegistrationGrpId))
                 {
-                    // As in unlocked mode, the null firmware id makes this condition always false.
+                    // As in unlocked mode, the null firmware id includes the firmware update node.
                     EnableDisableTreeviewNodes(subGrp, true);
                 }
                 else if (IsSummaryNode(subGrp.Id, summaryNodeGrpId))
@@ -216,9 +216,9 @@ namespace NeraParametersManager
         /// <returns><c>true</c> if subGrp is not selectable, <c>false</c> otherwise.</returns>
         private bool IsNonSelectableSubGroup(string subGrpId, string firmwareUpdateGrgId, string summaryNodeGrpId, string startDeviceCreationGrpId, string updateDeviceRegistrationGrpId)
         {
-            // A null firmware id makes the result false for every subgroup, so callers pass null
-            // to turn this check off.
-            return firmwareUpdateGrgId != null && string.Compare(subGrpId, firmwareUpdateGrgId, StringComparison.Ordinal) != 0 &&
+            // A null firmware id matches no subgroup, so callers pass null to include the
+            // firmware update node.
+            return string.Compare(subGrpId, firmwareUpdateGrgId, StringComparison.Ordinal) != 0 &&
                    string.Compare(subGrpId, summaryNodeGrpId, StringComparison.Ordinal) != 0 &&
                    string.Compare(subGrpId, startDeviceCreationGrpId, StringComparison.Ordinal) != 0 &&
                     string.Compare(subGrpId, updateDeviceRegistrationGrpId, StringComparison.Ordinal) != 0;
@@ -308,7 +308,7 @@ namespace NeraParametersManager
             {
                 // The node becomes selectable only when the device was rated during an update and
                 // a registration text exists; either one alone locks it.
-                bool deviceRated = string.Compare(DeviceStatusAttrib.AsString(), "RatedDuringUpdate", StringComparison.Ordinal) == 0;
+                bool deviceRated = DeviceStatusAttrib != null && string.Compare(DeviceStatusAttrib.AsString(), "RatedDuringUpdate", StringComparison.Ordinal) == 0;
                 bool serialNumberFw = !string.IsNullOrEmpty(RegistrationTextAttrib.AsString());
                 selectable.ChangeFrom(this, deviceRated && serialNumberFw);
             }
