@@ -432,12 +432,13 @@ namespace NeraParametersManager
                 this.DiagnosticEtherFilePath =  this.SetDllPathFromXml(configDocument,DiagnosticEtherFileNodeName);
 
                 // The port is created only after base loading and all three paths have been read;
-                // if an earlier step throws, the catch below leaves parameterManagerPort
-                // unassigned.
+                // if an earlier step throws, the catch below passes the exception on and
+                // parameterManagerPort stays unassigned.
                 this.parameterManagerPort = new NeraParametersManagerPort(this, this);
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
 
@@ -486,8 +487,8 @@ namespace NeraParametersManager
                 DisableConsistency();
                 base.LoadingData(dataElement);
                 
-                // EnableConsistency is reached only when base.LoadingData returns normally; if it
-                // throws, the catch below leaves consistency disabled.
+                // EnableConsistency is reached here only when base.LoadingData returns normally; if it
+                // throws, the catch below enables consistency and passes the exception on.
                 EnableConsistency();
 
                 UpdateBrickParameters(false);
@@ -550,6 +551,8 @@ namespace NeraParametersManager
             }
             catch (System.Exception)
             {
+                EnableConsistency();
+                throw;
             }
         }
 
