@@ -41,8 +41,8 @@ namespace NeraParametersManager
                 bParameterInitialisationInProgress = true; //Avoid collecting parameters values from RAM in MonitoringParametersGroup change events
                 // This stays true until after ActivateParameterSet and
                 // CmdAndRefRelatedParamsUpdate have run. While it is true, UpdateParameter also
-                // refreshes factory values. The early return on a failed GP instantiation leaves
-                // it true.
+                // refreshes factory values. The early return on a failed GP instantiation clears
+                // it first.
                 isInPretreatmentsMode = true;
 
                 // Either configuration is null when deviceModel is null. The block further down
@@ -271,12 +271,14 @@ namespace NeraParametersManager
                         if (ramConfiguration != null)
                         {
                             // A GP is built for the RAM configuration only once. If building it
-                            // fails, the method returns at this point and skips every later step,
-                            // including the step that clears the pretreatment flag.
+                            // fails, the method clears the pretreatment flag and the label, then
+                            // returns at this point and skips every later step.
                             if (!dicoGpByConfId.ContainsKey(ramConfiguration.Id))
                             {
                                 if (!InstanciateConfigurationGp(ramConfiguration, monitoredParameters))
                                 {
+                                    isInPretreatmentsMode = false;
+                                    currentOperationLabelAttribute?.ChangeFrom(this, "", true);
                                     return;
                                 }
                                 neraIdentificationParameterHandler.UpdateIdentificationParameters(false);
@@ -717,8 +719,7 @@ namespace NeraParametersManager
         /// <summary>
         /// Value changes are ignored while the model or its translations are loading. The flag
         /// inside the lock keeps the change handling from running again on the same call path. If
-        /// HandleParameterValueChange throws, the flag stays true, and later changes are skipped
-        /// until something else clears it.
+        /// HandleParameterValueChange throws, the flag is still cleared.
         /// </summary>
         protected virtual void ParameterValueHasChanged(object sender, IAttribute attribute)
         {
@@ -733,8 +734,14 @@ namespace NeraParametersManager
                         if (!gpAccessInProgressNotifNotAllowed)
                         {
                             gpAccessInProgressNotifNotAllowed = true;
-                            HandleParameterValueChange(sender, attribute, ref paramId);
-                            gpAccessInProgressNotifNotAllowed = false;
+                            try
+                            {
+                                HandleParameterValueChange(sender, attribute, ref paramId);
+                            }
+                            finally
+                            {
+                                gpAccessInProgressNotifNotAllowed = false;
+                            }
                         }
                     }
                     // This runs outside the lock and also runs when handling was skipped because
