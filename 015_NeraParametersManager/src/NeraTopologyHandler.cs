@@ -47,7 +47,7 @@ namespace NeraParametersManager
         /// Entry point called after a topology is applied. The steps run in a fixed order.
         /// Identification values are refreshed first, so that the later steps, which read OCCT,
         /// BAFC, APPT and O1CT, see the updated configuration. Any exception stops the remaining
-        /// steps without notice.
+        /// steps and is passed on to the caller.
         /// </summary>
         public override void OnTopologyApplied()
         {
@@ -77,6 +77,7 @@ namespace NeraParametersManager
             }
             catch (Exception)
             {
+                throw;
             }
         }
         #region HelperMethodsOfOnTopologyApplied
@@ -86,9 +87,8 @@ namespace NeraParametersManager
             // flag is simply forced on.
             if(_systemDevice != null && this._systemDevice.IsTopologyInitialized)
             {
-                // Raised for the whole refresh and lowered at line 127. Because OnTopologyApplied
-                // swallows every exception, a throw between these two lines leaves the flag set to
-                // true.
+                // Raised for the whole refresh and lowered at line 127. A throw between these two
+                // lines leaves the flag set to true.
                 this._neraPmBrick.modifyTopologyInProgress = true;                                
             
                // Both comparisons must run before the identification values are rewritten below,
