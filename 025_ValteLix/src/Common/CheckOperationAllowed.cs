@@ -260,8 +260,8 @@ namespace ValteLix.Common
                     string userPassword = null;
                     do
                     {
-                        // A null return from the dialog does not end the loop; only Cancel or a
-                        // successful unlock does.
+                        // A null return from the dialog ends the loop, as do Cancel and a
+                        // successful unlock.
                         var ret = _systemDevice.functionManager?.DisplayComplexDialogBox("EnterPasswordForFCS", errorString, userPassword);
                         if (ret != null)
                         {
@@ -283,6 +283,7 @@ namespace ValteLix.Common
                                 else errorString = Resources.PASSWORD_VALUE_NOT_VALID_ERROR;
                             }
                         }
+                        else break;
                     }
                     while (result != DialogBoxResult.Cancel);
                 }
