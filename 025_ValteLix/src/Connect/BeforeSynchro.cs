@@ -6,7 +6,7 @@ using ValteLix.ServiceHelper;
 namespace ValteLix.Connect
 {
 	/// <summary>
-	/// Runs the drive-level "BeforeConnectedMode" service and, if it returned anything, opens a
+	/// Runs the drive-level "BeforeConnectedMode" service and, if it reported success, opens a
 	/// session and starts the background services.
 	/// </summary>
 	public class BeforeSynchro : SynchronousConnectService
@@ -25,12 +25,15 @@ namespace ValteLix.Connect
 			bool successful = false;
 			var result = DoExecuteOnDevice(arguments);
 			// An empty result from the drive service leaves success false and starts no services.
-			// A non-empty result starts them even when result[0] is false.
+			// A non-empty result starts them only when result[0] is true.
 			if (result != null && result.Length > 0)
 			{
 				// Throws if result[0] is not a bool.
 				successful = (bool)result[0];
-				StartRunningServices();
+				if (successful)
+				{
+					StartRunningServices();
+				}
 			}
 
 			return new object[] { successful };
@@ -39,9 +42,8 @@ namespace ValteLix.Connect
 		private void StartRunningServices()
 		{
 			var ret = _protocolsManager?.ExecuteCommunicationService("OpenSession", null);
-			// Services start only if "OpenSession" returned a bool in its first element, whatever
-			// its value.
-			if (ret != null && ret.Length > 0 && ret[0] is bool && _currentDeviceBrick != null)
+			// Services start only if "OpenSession" returned true in its first element.
+			if (ret != null && ret.Length > 0 && ret[0] is bool && (bool)ret[0] && _currentDeviceBrick != null)
 			{
 				foreach (var serviceId in ServicesConstants.ServicesToStartAndStop)
 				{
