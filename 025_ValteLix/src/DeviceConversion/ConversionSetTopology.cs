@@ -205,7 +205,7 @@ namespace ValteLix.DeviceConversion
         /// </summary>
         private ReferenceInfo GetReferenceObject(string reference)
         {
-            return _refInfoList.FirstOrDefault(x => reference != null && x.Reference == reference.Trim());
+            return _refInfoList?.FirstOrDefault(x => reference != null && x.Reference == reference.Trim());
         }
 
         /// <summary>
