@@ -61,6 +61,11 @@ namespace ValteLix.Download
         /// Represents the system device brick
         /// </summary>
         private SystemDeviceBrick systemDeviceBrick;
+
+        /// <summary>
+        /// Sub-devices whose download service has been initialized
+        /// </summary>
+        private readonly List<IDeviceBrick> initializedDevices = new List<IDeviceBrick>();
         #endregion
 
         #region Constructors
@@ -141,8 +146,8 @@ namespace ValteLix.Download
                 // last device that ran and returned a result; earlier failures are lost.
                 foreach (var subDevice in subDevices)
                 {
-                    // Only the last device visited is remembered, and AfterRun ends the service on
-                    // that one only.
+                    // Every initialized device is remembered, and AfterRun ends the service on
+                    // each of them.
                     currentDevice = subDevice;
                     if (subDevice.SynchronousServiceExists(DownloadDriveServiceId))
                     {
@@ -150,6 +155,7 @@ namespace ValteLix.Download
 
                         if (initialized)
                         {
+                            initializedDevices.Add(subDevice);
                             // The first element of the result is cast to bool; a non-bool value
                             // throws InvalidCastException.
                             var result = (object[])subDevice.ExecuteSynchronousDeviceService(DownloadDriveServiceId, null);
@@ -164,8 +170,9 @@ namespace ValteLix.Download
 
         public override object[] AfterRun(bool interupted, params object[] arguments)
         {
-            if (currentDevice != null)
-                currentDevice.EndSynchronousDeviceService(DownloadDriveServiceId, null);
+            foreach (var device in initializedDevices)
+                device.EndSynchronousDeviceService(DownloadDriveServiceId, null);
+            initializedDevices.Clear();
 
             //display message and return transfer state
             if (TranferSuceeded && systemDeviceBrick != null && !systemDeviceBrick.IsPS3FDT())
