@@ -150,7 +150,7 @@ namespace ValteLix.Identification
                                 // After sorting, the last entry is taken as the latest supported
                                 // firmware. That entry is shown in the dialog and is also the one
                                 // written if the user accepts.
-                                list.Sort();
+                                list.Sort(CompareFirmwareVersions);
                                 if (!list.Contains(tempVersion) && systemDevice.functionManager != null)
                                 {
                                     var latestFw = list[list.Count - 1];
@@ -391,6 +391,22 @@ namespace ValteLix.Identification
             stb.Append(version[3]).Append("IEXX");
 
             return stb.ToString();
+        }
+
+        internal static int CompareFirmwareVersions(string a, string b)
+        {
+            // Compares "V<major>.<minor>..." numerically; other forms fall back to text order.
+            Match ma = Regex.Match(a ?? string.Empty, @"^V(\d+)\.(\d+)");
+            Match mb = Regex.Match(b ?? string.Empty, @"^V(\d+)\.(\d+)");
+            if (ma.Success && mb.Success)
+            {
+                int cmp = long.Parse(ma.Groups[1].Value).CompareTo(long.Parse(mb.Groups[1].Value));
+                if (cmp == 0)
+                    cmp = long.Parse(ma.Groups[2].Value).CompareTo(long.Parse(mb.Groups[2].Value));
+                if (cmp != 0)
+                    return cmp;
+            }
+            return string.Compare(a, b);
         }
 
         bool TestType()
