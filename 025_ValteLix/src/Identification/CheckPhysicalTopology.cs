@@ -194,7 +194,10 @@ namespace ValteLix.Identification
                         if (driveCompatData == null)
                         {
                             this.kernel.ServicesManager.NotifyError(ErrorLevel.Error, "Cannot read Device Compatibility data ");
-                            return new object[] { false, isTopologyNotMatching };
+                            checkTopologyResponse.TopologySupported = false;
+                            checkTopologyResponse.TopologyMatch = false;
+                            checkTopologyResponse.DynamicTopologyUpdateRequired = false;
+                            return new object[] { checkTopologyResponse };
                         }
                         #endregion
 
@@ -239,7 +242,7 @@ namespace ValteLix.Identification
                             }
 
                             // setting current topology as true, Updating the UI 
-                            isTopologyMatching  = isTopologyNotMatching = !showCompatiblilityUserChoice;
+                            isTopologyMatching  = isTopologyNotMatching = !showCompatiblilityUserChoice && !isInCompatibilityDetected;
                             isTopologyRecovered = isTopologyNotMatching;
                             #endregion
 
