@@ -489,9 +489,8 @@ namespace ValteLix.Identification
             {
                 attribute.ChangeFrom(this, driveTopologyInfo.SlotA);
                 // SlotA "135" is the option card code that drives the MLFA1 and EFW1 handling
-                // below. FirmwareVersion is dereferenced without a null check, so it must be set
-                // whenever SlotA is "135".
-                if (driveTopologyInfo.SlotA != null && driveTopologyInfo.SlotA.Equals("135") && driveTopologyInfo.FirmwareVersion.Equals("V1.5IEXX"))
+                // below. A null FirmwareVersion does not match the fixed version check.
+                if (driveTopologyInfo.SlotA != null && driveTopologyInfo.SlotA.Equals("135") && "V1.5IEXX".Equals(driveTopologyInfo.FirmwareVersion))
                 {
                     attribute = _deviceBrick.ParametersManager.GetAttribute(MLFA1_PATH);
                     // GetAttribute is not null-checked here or in the branches below, so
