@@ -419,14 +419,14 @@ namespace ValteLix.ImportExport
                         else if (fileName.Equals("SecurityPolicyFileEncoderAdvEthOption.cfg")
                                 && communicationCardExists
                                 && IsOptionModuleSupportsCAL()
-                                && !efw1Value.Equals(EFW1_VALUE_OF_DEPAC, StringComparison.InvariantCultureIgnoreCase))
+                                && !string.Equals(efw1Value, EFW1_VALUE_OF_DEPAC, StringComparison.InvariantCultureIgnoreCase))
                         {
                             fileName = @"/Security/A/ADV/IPCL/securityPolicy.cfg";
                         }
                         else if (fileName.Equals("SecurityPolicyFileEncoderForDpac.cfg")
                                   && communicationCardExists
                                   && IsOptionModuleSupportsCAL()
-                                  && efw1Value.Equals(EFW1_VALUE_OF_DEPAC, StringComparison.InvariantCultureIgnoreCase))
+                                  && string.Equals(efw1Value, EFW1_VALUE_OF_DEPAC, StringComparison.InvariantCultureIgnoreCase))
                         {
                             fileName = @"/Security/A/ADV/UAP0/securityPolicy.cfg";
                         }
