@@ -238,7 +238,7 @@ namespace ValteLix.ImportExport
                                                 {
                                                     fileNameInPrm = groupNameInPrm = keys[1].Split(new char[] { '.' })[0];
                                                 }
-                                                else if ((keys.Length > 3) && (keys[3].Equals("BAS")) && (keys[5].Equals("Config.eth")))
+                                                else if ((keys.Length > 5) && (keys[3].Equals("BAS")) && (keys[5].Equals("Config.eth")))
                                                 {
                                                     fileNameInPrm = groupNameInPrm = "EthernetEmbV2";
                                                 }
@@ -246,7 +246,7 @@ namespace ValteLix.ImportExport
                                                 {
                                                     ethernetSignature = BitConverter.ToString(kvOfFileNameAndData.Value);
                                                 }
-                                                else if (keys.Length > 3 && (keys[3].Equals("ADV")) && (keys[5].Equals("Config.eth")))
+                                                else if (keys.Length > 5 && (keys[3].Equals("ADV")) && (keys[5].Equals("Config.eth")))
                                                 {
                                                     string IECode = GetOptionEthernetIdentifier();
 
@@ -362,7 +362,7 @@ namespace ValteLix.ImportExport
                         }
 
                         //Prm check compat Values
-                        if (dictionaryOfFileNameAndData != null &&
+                        if (dictionaryOfFileNameAndData != null && UtilityClass != null && _deviceBrick != null &&
                             (dictionaryOfFileNameAndData.ContainsKey("Custom/Conf1/CfgCheckCompatNotFactVar.cfg") ||
                             dictionaryOfFileNameAndData.ContainsKey("Custom/Conf2/CfgCheckCompatNotFactVar.cfg") ||
                      dictionaryOfFileNameAndData.ContainsKey("Custom/Conf3/CfgCheckCompatNotFactVar.cfg")))
@@ -396,7 +396,7 @@ namespace ValteLix.ImportExport
             int index = PANIndex;
             bool isNameDividedInDifferentBytes = false;
             StringBuilder deviceNameSuffix = new StringBuilder();
-            ramConfiguration = _deviceBrick.ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM");
+            ramConfiguration = _deviceBrick != null ? _deviceBrick.ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM") : null;
             try
             {
                 IAttribute deviceNameAttribute = _systemDevice.ExtraDataParametersManager.GetElement("MDL#Environment|CFG#ProjectInformation|ATB#DeviceName") as IAttribute;
