@@ -292,7 +292,7 @@ namespace ValteLix.ServiceHelper
             IAttribute pmAttribute = ParametersManagerBrick?.GetElement("MDL#DeviceParameters|CFG#SNMP|PRM#SystemName|ATB#Value") as IAttribute;
             pmAttribute?.ChangeFrom(this, deviceName);
 
-            IExtendedAttribute lO1ct = GetRamConfiguration()?.GetParameter("O1CT").GetAttribute("Value");
+            IExtendedAttribute lO1ct = GetRamConfiguration()?.GetParameter("O1CT")?.GetAttribute("Value");
             // The advanced SNMP name is written only when O1CT is "ADV".
             if (lO1ct != null && lO1ct.AsString().Equals("ADV"))
             {
