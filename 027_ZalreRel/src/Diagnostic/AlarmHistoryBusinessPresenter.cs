@@ -462,13 +462,13 @@ namespace ZalreRel.Diagnostic
             string domain = kernel.DomainId;
             var deviceBrick = kernel.ElementsProvider.GetElement<DD.SysDev.Architecture.DeviceBrick>(domain + "#DEV#Drive#DeviceModule.DD.Device");
             IAttribute firmwareValueAttribute = deviceBrick.ParentDevice.ParametersManager.GetAttribute(@"MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_Firmware Version");
-            // Once set, the flag is never cleared for the life of the presenter. A missing
+            // The flag follows the firmware reported at each rebuild. A missing
             // firmware attribute leaves the flag unchanged.
-            if (firmwareValueAttribute != null && !firmwareList.Contains(firmwareValueAttribute.AsString()))
+            if (firmwareValueAttribute != null)
             {
                 // For example, a logged value of 4 is looked up as 5 when the firmware is not in
                 // the list.
-                incrementAlarmCodeByOne = true;
+                incrementAlarmCodeByOne = !firmwareList.Contains(firmwareValueAttribute.AsString());
             }
             enumAlrIdsAndValues = _deviceManagerBrick.GetEnumIdsAndPossibleValues(lalrAttribute);
 
