@@ -380,11 +380,10 @@ namespace ZalreRel.Diagnostic
                             int key = 1;
 
                             FaultInfo fault = new FaultInfo();
-                            // Recreated for each fault group, so after the loop these lists hold
-                            // only the last group's attributes, and ReleasePresenter only
-                            // unsubscribes those.
-                            attributeList = new List<IAttribute>();
-                            parameterAttributeList = new List<IAttribute>();
+                            // Created once and shared by all fault groups, so after the loop these
+                            // lists hold every group's attributes for ReleasePresenter.
+                            attributeList = attributeList ?? new List<IAttribute>();
+                            parameterAttributeList = parameterAttributeList ?? new List<IAttribute>();
 
                             IEnumerable<IGroup> faultgroup = group.GetSubgroups();
                             foreach (IGroup subgrp in faultgroup)
