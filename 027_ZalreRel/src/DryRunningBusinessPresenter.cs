@@ -134,7 +134,10 @@ namespace ZalreRel
                     {
                         if (sendToDevice)
                         {
-                            attribute.ApplyChanges();
+                            if (response.Success)
+                            {
+                                attribute.ApplyChanges();
+                            }
                         }
                         else
                         {
