@@ -33,6 +33,7 @@ namespace ZalreRel.FDR
         private const string EnvironmentModuleElementId = "#SystemDeviceModule#SystemDeviceModule.CD.ExtraData.ParameterModel";
         private string connectionId;
         private IAttribute _valueAttrib;
+        private readonly List<IAttribute> _subscribedValueAttribs = new List<IAttribute>();
         private const string DeviceParametersModel = "DeviceParameters";
         private IAttribute _synchronizedAttribute;
         private IAttribute _optionBoard1NameAttr;
@@ -141,12 +142,13 @@ namespace ZalreRel.FDR
                     modifiedAttrib.ValueChanged -= ModifiedCvOnValueChanged;
                 }
             }
-            if (_valueAttrib != null)
+            foreach (IAttribute subscribedAttrib in _subscribedValueAttribs)
             {
-                _valueAttrib.ValueChanged -= CbControlValueChanged;
-                _valueAttrib.ValueChanged -= NumericValueChanged;
-                _valueAttrib.ValueChanged -= EnumValueChanged;
+                subscribedAttrib.ValueChanged -= CbControlValueChanged;
+                subscribedAttrib.ValueChanged -= NumericValueChanged;
+                subscribedAttrib.ValueChanged -= EnumValueChanged;
             }
+            _subscribedValueAttribs.Clear();
 
             return (base.ReleasePresenter());
         }
@@ -625,12 +627,13 @@ namespace ZalreRel.FDR
                 if (attribute != null)
                 {
                     IEnumerableAttribute value = attribute as IEnumerableAttribute;
-                    // _valueAttrib is overwritten by every Get...FromModel call, so
-                    // ReleasePresenter detaches only from the attribute stored last.
+                    // _valueAttrib is overwritten by every Get...FromModel call, so each
+                    // subscribed attribute is also recorded for ReleasePresenter to detach.
                     _valueAttrib = value as IAttribute;
                     if (value != null && _valueAttrib != null)
                     {
                         _valueAttrib.ValueChanged += EnumValueChanged;
+                        _subscribedValueAttribs.Add(_valueAttrib);
 
                         // The displayed values are cast to List<string>. Any other collection type
                         // gives null here.
@@ -857,6 +860,7 @@ namespace ZalreRel.FDR
                 if(_valueAttrib != null)
                 {
                     _valueAttrib.ValueChanged += NumericValueChanged;
+                    _subscribedValueAttribs.Add(_valueAttrib);
                     string currentValue = _valueAttrib.AsDisplayedValue();
                     var modifiedFsAttrib = (IAttribute)(configurationParameter.GetAttribute(ValueAttribute)).GetProperty("ModifiedFS");
                     var modifiedCvAttrib = (IAttribute)(configurationParameter.GetAttribute(ValueAttribute)).GetProperty("ModifiedCV");
@@ -895,6 +899,7 @@ namespace ZalreRel.FDR
                 if(_valueAttrib != null)
                 {
                     _valueAttrib.ValueChanged += CbControlValueChanged;
+                    _subscribedValueAttribs.Add(_valueAttrib);
 
                     bool currentValue = _valueAttrib.AsBoolean();
 
