@@ -120,7 +120,7 @@ namespace ZalreRel
         {
             // The configuration is looked up again on every request so the latest parameter model
             // is used.
-            this.levelControlConfiguration = this.devicePmBrick.GetModel("DeviceParameters").GetConfiguration("LevelControlConfig");
+            this.levelControlConfiguration = this.devicePmBrick?.GetModel("DeviceParameters").GetConfiguration("LevelControlConfig");
 
             if (this.levelControlConfiguration != null)
             {
@@ -133,9 +133,8 @@ namespace ZalreRel
                 }
             }
 
-            // Throws when the parameter or its value attribute could not be found, because the
-            // field is dereferenced without a null check.
-            return this.lcm_monitoringAttrValue.AsDisplayedValue();
+            // Returns null when the parameter or its value attribute could not be found.
+            return this.lcm_monitoringAttrValue?.AsDisplayedValue();
         }
 
         /// <summary>
