@@ -134,9 +134,12 @@ namespace ZalreRel
                     {
                         if (isApply)
                         {
-                            // Local changes are committed even when the device write failed.
-                            // Success is reported separately in result.Success.
-                            attribute.ApplyChanges();
+                            // Local changes are committed only when the device write succeeded.
+                            // Otherwise they stay pending so the write can be retried.
+                            if (result.Success)
+                            {
+                                attribute.ApplyChanges();
+                            }
                         }
                         else
                         {
