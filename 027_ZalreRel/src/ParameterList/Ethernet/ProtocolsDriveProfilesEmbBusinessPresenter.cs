@@ -163,11 +163,11 @@ namespace ZalreRel.ParameterList.Ethernet
                             Value = (object)this.GetFallbackModeList()
                         };
                     }
-                    if ("GetFallbackMode".Equals(getInfoRqst.InfoId))
+                    if ("GetFallbackMode".Equals(getInfoRqst.InfoId) && this.fallbackModeValueAttribute != null)
                     {
                         var protocolProfileInfo = new ProtocolProfileInfo();
-                        // Unlike the other getters, this branch does not null-check
-                        // fallbackModeValueAttribute, so a failed lookup throws here. A non-enum
+                        // Like the other getters, a failed lookup of fallbackModeValueAttribute
+                        // falls through to the base presenter. A non-enum
                         // data type yields an empty displayed value.
                         var enumType = this.fallbackModeValueAttribute.DataType as EnumType<short>;
                         var str = string.Empty;
