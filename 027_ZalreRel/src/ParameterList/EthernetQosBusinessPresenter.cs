@@ -523,7 +523,7 @@ namespace ZalreRel.ParameterList
                 new GetInfoRsp(panelId)
                 {
                     InfoId = "EnableIEEE",
-                    Value = GetControlValueFromModel("EnableQOS")
+                    Value = GetControlValueFromModel("EnableIEEE")
                 }
 
             };
