@@ -240,8 +240,31 @@ namespace ZalreRel.ParameterList
         /// <returns></returns>
         public override bool ReleasePresenter()
         {
-            // Only the profile and protocol handlers are detached. The per-parameter Value
-            // handlers stay subscribed.
+            // The profile, protocol and per-parameter Value handlers are detached.
+            if (this._inPutScanningParameters != null)
+            {
+                foreach (IParameter param in this._inPutScanningParameters)
+                {
+                    IExtendedAttribute valAtt = param.GetAttribute(Value);
+                    if (valAtt != null)
+                    {
+                        valAtt.ValueChanged -= this.valAtt_ValueChangedInPutScanningParameters;
+                    }
+                }
+            }
+
+            if (this._outPutScanningParameters != null)
+            {
+                foreach (IParameter param in this._outPutScanningParameters)
+                {
+                    IExtendedAttribute valAtt = param.GetAttribute(Value);
+                    if (valAtt != null)
+                    {
+                        valAtt.ValueChanged -= this.valAtt_ValueChangedOutPutScanningParameters;
+                    }
+                }
+            }
+
             if (this._modbusTcpioProfileAttribute != null)
             {
                 this._modbusTcpioProfileAttribute.ValueChanged -= this.modbusTCPIOProfileAttribute_ValueChanged;
@@ -514,6 +537,9 @@ namespace ZalreRel.ParameterList
                     break;
                 case "UNCG":
                     selectedProfile = UnitySolutionAssemblyProfile105_106;
+                    break;
+                case "100":
+                    selectedProfile = AssemblyProfile100_101;
                     break;
                 case "Default":
                     selectedProfile = DefaultProfile;
@@ -1554,20 +1580,15 @@ namespace ZalreRel.ParameterList
             // the dictionary is always rebuilt by Clear followed by Add.
             foreach (var item in dictionary)
             {
-                // i is not advanced for the new row alone. Each key takes the value at its own
-                // index, so the new row lands at keyValue's index.
+                // The new row lands at keyValue's index and i is advanced for it, so the current
+                // value of keyValue and every later row move down one index.
                 if (item.Key.Equals(keyValue))
                 {
                     array[i] = (RowData)data;
+                    i++;
                 }
-                else
-                {
-                    // Slots after keyValue still copy their current value into array[i], the same
-                    // index. The shift comes from the new row only replacing, and it is carried by
-                    // the caller's expectation of row layout. Read this with that in mind before
-                    // relying on a one-row shift.
-                    dictionary.TryGetValue(item.Key, out array[i]);
-                }
+
+                dictionary.TryGetValue(item.Key, out array[i]);
 
                 i++;
             }
@@ -2394,10 +2415,10 @@ namespace ZalreRel.ParameterList
                 result = this.DisplayComplexDialogBox(ParameterSelectionDialogId, new object[] { all, grayedOutParams, selectionType, false, multiSelect, dialogTitle });
             }
 
-            if (enable)
+            if (enable && result != null && result.Length != 0)
             {
-                // result is dereferenced here without a null check. If DisplayComplexDialogBox
-                // returns null, for example when there is no function manager, this throws.
+                // A null or empty result, for example when the dialog is cancelled or there is no
+                // function manager, inserts nothing.
                 if (result.Length != 0)
                 {
                     object[] sel = result[0] as object[];
