@@ -212,7 +212,8 @@ namespace ZalreRel.ParameterList
         /// </summary>
         private void optionBoardName_ValueChanged(object sender, IAttribute attribute)
         {
-			if (attribute != null && attribute.AsString()!= null && attribute.AsString().StartsWith("EtherNet/IP - ModbusTCP"))
+			if ((ob1Name != null && ob1Name.AsString() != null && ob1Name.AsString().StartsWith("EtherNet/IP - ModbusTCP")) ||
+			    (ob2Name != null && ob2Name.AsString() != null && ob2Name.AsString().StartsWith("EtherNet/IP - ModbusTCP")))
 			{
                 optionBoardPresent = true;
 			}
@@ -1309,8 +1310,8 @@ namespace ZalreRel.ParameterList
         private void InsertValueInDictionary(string keyValue, object data, ref Dictionary<string, RowData> dictionary)
         {
             // Copies keys and rows into fixed arrays and rebuilds the dictionary in the same key
-            // order, so each key keeps its slot while the row at keyValue is replaced by the new
-            // one. The key array has 32 slots and CopyTo throws if the dictionary holds more than
+            // order, so each key keeps its slot while the new row is placed at keyValue and the
+            // rows from there on move down one slot. The key array has 32 slots and CopyTo throws if the dictionary holds more than
             // 32 keys. If it holds fewer, the rebuild adds null keys, and Dictionary.Add throws on
             // a null key.
             RowData[] rowdataArr = new RowData[33];
@@ -1322,7 +1323,8 @@ namespace ZalreRel.ParameterList
                 if (item.Key.Equals(keyValue))
                 {
                     rowdataArr[i] = (RowData)data;
-
+                    i++;
+                    dictionary.TryGetValue(item.Key, out rowdataArr[i]);
                 }
                 else
                 {
