@@ -161,8 +161,8 @@ namespace ZalreRel.ParameterList
 
         /// <summary>
         /// Runs on every change of the selected node, but shows the dialog only once per presenter
-        /// lifetime and only for the matching title. A null _functionsManagerBrick would throw
-        /// here.
+        /// lifetime and only for the matching title. A null _functionsManagerBrick means no
+        /// dialog is shown.
         /// </summary>
         private void CurrentTreeNodeAttributeChanged(object sender, IAttribute attribute)
         {
@@ -175,7 +175,7 @@ namespace ZalreRel.ParameterList
             if (isNodeVisited == false)
             {
 
-                if ((attribute as StringAttribute) is StringAttribute strAttr && string.Equals(strAttr.Value, Resource.DpacHeader))
+                if (_functionsManagerBrick != null && (attribute as StringAttribute) is StringAttribute strAttr && string.Equals(strAttr.Value, Resource.DpacHeader))
                 {
                     _functionsManagerBrick.DisplayMessageDialogBox(titleConfig, new List<string>() {
                    Resource.Dpac_Ethernet_Node_Message });
