@@ -426,8 +426,8 @@ namespace ZalreRel
 
                     if (attrReadOnly is not null)
                     {
-                        // ValueControlEnabled is taken straight from the ReadOnly property.
-                        controlInfo.ValueControlEnabled = attrReadOnly.AsBoolean();
+                        // ValueControlEnabled is the inverse of the ReadOnly property.
+                        controlInfo.ValueControlEnabled = !attrReadOnly.AsBoolean();
                     }
 
                     var attrModified = attribute.GetProperty(PropertyModifiedfs);
