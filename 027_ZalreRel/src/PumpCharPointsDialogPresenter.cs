@@ -512,7 +512,7 @@ namespace ZalreRel
                     // add parameters as writable
                     if (!"PCS".Equals(kpi4WProperty) && !"PCM".Equals(kpi4WProperty))
                     {
-                        this.writableParameters.Add(kpi4WProperty, valueAttribute);
+                        this.writableParameters[kpi4WProperty] = valueAttribute;
                     }
 
                     var dataType = valueAttribute.DataType;
@@ -696,6 +696,10 @@ namespace ZalreRel
                     if (serviceResults != null)
                     {
                         var result = (bool)serviceResults[0];
+                        if (!result)
+                        {
+                            return false;
+                        }
                     }
                 }
             }
