@@ -306,6 +306,7 @@ namespace ZalreRel
             }
 
             EventInfo info = new EventInfo(this.panelId) { InfoId = "SetActionButtonsVisibility", Value = visibility };
+            this.NotifyHMIEventOccured(new UiEventMessage[] { info });
         }
 
         /// <summary>
