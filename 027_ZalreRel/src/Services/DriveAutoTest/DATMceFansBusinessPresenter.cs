@@ -64,6 +64,7 @@ namespace ZalreRel.Services.DriveAutoTest
         private ParametersManager.Valorizations.Parameters.IParameter pwicParameter;
         private ParametersManager.Valorizations.Parameters.IParameter pwrcParameter;
         private ParametersManager.Valorizations.Parameters.IParameter bfacParameter;
+        private UInt32 fanSpeed;
 
         //DART_22 changes
         private IAttribute brickPosition;
@@ -379,9 +380,8 @@ namespace ZalreRel.Services.DriveAutoTest
         }
 
         /// <summary>
-        /// Casts DiagnosticResult to object[] and indexes [0] and [1], so it only works after
-        /// ReadFanSpeed has filled it. It also assumes every named parameter exists in the fan test
-        /// group.
+        /// Takes the fan speed and the operation time ([0]) that ReadFanSpeed read; both stay empty
+        /// when it did not run. It also assumes every named parameter exists in the fan test group.
         /// </summary>
         private void UpdateResultInModel(NeraSketchViewCommon.DiagnosticsInfo diagInfo)
         {
@@ -399,7 +399,8 @@ namespace ZalreRel.Services.DriveAutoTest
 
                 value = string.Empty;
                 IExtendedAttribute fanSpeedAttribute = fanTestGroup.GetParameter("FAN Speed").GetAttribute("Value") as IExtendedAttribute;
-                value = ((object[])diagInfo.DiagnosticResult)[0].ToString() + "rpm";
+                object[] diagResult = diagInfo.DiagnosticResult as object[];
+                value = diagResult != null ? fanSpeed.ToString() + "rpm" : string.Empty;
                 fanSpeedAttribute.ChangeFrom(this, value, true);
 
                 value = string.Empty;
@@ -409,7 +410,7 @@ namespace ZalreRel.Services.DriveAutoTest
 
                 value = string.Empty;
                 IExtendedAttribute fanOperationTimeAttribute = fanTestGroup.GetParameter("FAN Operation Time").GetAttribute("Value") as IExtendedAttribute;
-                value = ((object[])diagInfo.DiagnosticResult)[1].ToString() + "h";
+                value = diagResult != null ? diagResult[0].ToString() + "h" : string.Empty;
                 fanOperationTimeAttribute.ChangeFrom(this, value, true);
             }
         }
@@ -483,6 +484,7 @@ namespace ZalreRel.Services.DriveAutoTest
             #region Read PowerOn Time
             object[] readArguments = new object[1] { FpbtParmAdd};
             UInt32 powerOn = ReadFromDrive(readArguments);
+            fanSpeed = ReadFromDrive(new object[1] { FspdParmAdd });
             #endregion
 
             #region PBM9.
