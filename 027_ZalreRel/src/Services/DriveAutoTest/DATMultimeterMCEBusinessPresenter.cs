@@ -356,9 +356,12 @@ namespace ZalreRel.Services.DriveAutoTest
         {
             if (this.cbCounterAttrib != null)
             {
-                // Only the CBMultiTest handler is detached here. The SIZE handler stays subscribed
-                // after release.
+                // The CBMultiTest handler is detached here.
                 this.cbCounterAttrib.ValueChanged -= new IAttributeValueChangedHandler(cbCounterAttrib_ValueChanged);
+            }
+            if (this.driveSizeAttribute != null)
+            {
+                this.driveSizeAttribute.ValueChanged -= new IAttributeValueChangedHandler(driveSizeAttribute_ValueChanged);
             }
             return base.ReleasePresenter();
         }
