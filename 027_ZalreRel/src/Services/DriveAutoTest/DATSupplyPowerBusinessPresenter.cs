@@ -146,6 +146,8 @@ namespace ZalreRel.Services.DriveAutoTest
       {
          testInProgressAttribute.ChangeFrom(this, true, false);
          var resp = new PerformActionRspExt(panelId) { Success = true };
+         try
+         {
          //write parameter 1500 = 21584
          var diagInfo = WriteDiagnosticCommand(eType.Sporadic, ModeParmAdd, TpValue);
 
@@ -164,10 +166,14 @@ namespace ZalreRel.Services.DriveAutoTest
          // Read is attempted even after a failure, so a result may carry voltages from a failed
          // run.
          diagInfo = ReadDiagnosticResult(diagInfo);
-         WriteDiagnosticCommand(eType.Sporadic, ModeParmAdd, OkValue);
-
          resp.Result = diagInfo;
-         testInProgressAttribute.ChangeFrom(this, false, false);
+         }
+         finally
+         {
+            WriteDiagnosticCommand(eType.Sporadic, ModeParmAdd, OkValue);
+
+            testInProgressAttribute.ChangeFrom(this, false, false);
+         }
 
          return resp;
       }
