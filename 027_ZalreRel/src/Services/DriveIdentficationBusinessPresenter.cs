@@ -358,9 +358,13 @@ namespace ZalreRel.Services
             bool operationSucess = true;
             try
             {
+                List<ushort> nibbleList = GetReferenceValues(reference);
+                if (nibbleList.Count > mbadreeList.Count)
+                {
+                    return false;
+                }
                 writeParams.Add(1500, new WriteParamArgs { type = eType.UINT, value = TpValue });
                 operationSucess &= WriteDiagnosticCommand(writeParams);
-                List<ushort> nibbleList = GetReferenceValues(reference);
                 if (nibbleList != null)
                 {
                     for (int i = 0; i < nibbleList.Count; i++)
@@ -384,6 +388,8 @@ namespace ZalreRel.Services
             }
             catch (Exception)
             {
+                writeParams.Clear();
+                operationSucess = false;
             }
             return operationSucess;
         }
