@@ -411,17 +411,17 @@ namespace ZalreRel.Services.DriveReports
             data += reportGroupData.Key.ToString(CultureInfo.InvariantCulture) + "\r\n";
             foreach (ReportElement reportElement in reportGroupData.Value.reportElement)
             {
-              if (reportElement.OptionalValue != null)
+              if (!string.IsNullOrEmpty(reportElement.OptionalValue))
               {
                 if (!string.IsNullOrEmpty(reportElement.OptionalValue))
                 {
-                  // An element whose OptionalValue is non-null but empty writes no line at all.
+                  // Only a non-empty OptionalValue adds a third column.
                   data += reportElement.Label + "," + reportElement.Value + "," + reportElement.OptionalValue + "\r\n";
                 }
               }
               else
               {
-                // A null OptionalValue gives a two-column line, for example "Site,Plant A".
+                // A null or empty OptionalValue gives a two-column line, for example "Site,Plant A".
                 data += reportElement.Label + "," + reportElement.Value + "\r\n";
               }
             }
@@ -462,10 +462,16 @@ namespace ZalreRel.Services.DriveReports
           // and any other extension is reported as a failure.
           if (extension.ToLower() == ".xls")
           {
-            WriteToExcel(destFilePath, data[0] as Dictionary<int, ReportPageData>);
-            // Excel export counts as successful once WriteToExcel returns, because WriteToExcel
-            // swallows an IOException on save.
-            success = true;
+            try
+            {
+              WriteToExcel(destFilePath, data[0] as Dictionary<int, ReportPageData>);
+              // Excel export counts as successful once WriteToExcel returns without an error.
+              success = true;
+            }
+            catch (IOException)
+            {
+              success = false;
+            }
           }
           else if (extension.ToLower() == ".pdf")
           {
@@ -779,12 +785,13 @@ namespace ZalreRel.Services.DriveReports
         //Save and close the workbook.
         try
         {
-          // A save failure caused by IOException is ignored, so the caller still sees success.
+          // A save failure caused by IOException is passed on to the caller after closing.
           workbook.SaveAs(destFilePath);
         }
         catch (IOException)
         {
-
+          workbook.Close();
+          throw;
         }
         workbook.Close();
         #endregion
@@ -1081,19 +1088,27 @@ namespace ZalreRel.Services.DriveReports
             streamReader.Close();
 
             // Create a new thread for STAThread issue
+            bool pdfCreated = false;
             Thread createPdfThread = new Thread
               (
                 delegate (object temp)
                 {
-                  CreatePdfDoc(reportHtml, destFilePath);
+                  try
+                  {
+                    CreatePdfDoc(reportHtml, destFilePath);
+                    pdfCreated = true;
+                  }
+                  catch (Exception)
+                  {
+                    pdfCreated = false;
+                  }
                 }
               );
             createPdfThread.SetApartmentState(ApartmentState.STA);
             createPdfThread.Start();
             createPdfThread.Join();
-            // Success is set once the thread has finished. Errors inside CreatePdfDoc while saving
-            // are swallowed there and do not reach this flag.
-            success = true;
+            // Success is set once the thread has finished, from the outcome of CreatePdfDoc.
+            success = pdfCreated;
           }
         }
         catch (Exception)
@@ -1124,8 +1139,8 @@ namespace ZalreRel.Services.DriveReports
     {
       // Call HtmlToPdfConverter to convert to Pdf
       PdfDocument doc = null;
-      // A failure while converting is not caught here. On the worker thread it would end the
-      // process rather than be reported.
+      // A failure while converting is not caught here. It reaches the caller on the worker
+      // thread, which reports it as a failure.
       doc = new HtmlToPdfConverter(new PdfSettings(html)).GetDocument();
 
       // Save the file.
@@ -1138,7 +1153,7 @@ namespace ZalreRel.Services.DriveReports
       }
       catch (Exception)
       {
-
+        throw;
       }
     }
 
