@@ -208,9 +208,8 @@ namespace ZalreRel.Services.DriveReports
                         var content = uploadResult[1] as byte[];
                         if (content != null)
                         {
-                            // The file is decoded with the system default code page, while
-                            // DownloadData writes UTF-8, so non-ASCII text may not round-trip.
-                            stringResponse = System.Text.Encoding.Default.GetString(content, 0, content.Length);
+                            // The file is decoded as UTF-8, matching what DownloadData writes.
+                            stringResponse = System.Text.Encoding.UTF8.GetString(content, 0, content.Length);
                         }
                     }
 
@@ -280,9 +279,13 @@ namespace ZalreRel.Services.DriveReports
             {
                 downloadResult = this._protocolsManager.ExecuteCommunicationService("DownloadFile", downloadData);
             }
+            else
+            {
+                message = failureMessage;
+            }
 
-            // The success message stays when no transfer ran or the result has fewer than two
-            // entries; only an explicit non-true status switches to failure.
+            // The failure message is used when no transfer ran; the success message stays when the
+            // result has fewer than two entries, and only an explicit non-true status switches to failure.
             if (downloadResult != null && downloadResult.Length > 1)
             {
                 // An unparseable status leaves commandStatus false and so reports failure.
@@ -373,7 +376,7 @@ namespace ZalreRel.Services.DriveReports
 
             var commandStatus = false;
             // Success text is used unless a reply came back with a false or unparseable status or
-            // no byte content; with no protocol manager or a timeout it still shows success.
+            // no byte content, or when no protocol manager is available or the link is in timeout.
             string message = "Service Comments Uploaded Sucessfully";
             byte[] content = null;
 
@@ -411,6 +414,10 @@ namespace ZalreRel.Services.DriveReports
                         message = Resource.Message_Service_Comments_Upload_failed;
                     }
                 }
+            }
+            else
+            {
+                message = Resource.Message_Service_Comments_Upload_failed;
             }
 
             this.DisplayResultMessage(message);
