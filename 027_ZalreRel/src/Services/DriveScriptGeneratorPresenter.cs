@@ -35,7 +35,7 @@ namespace ZalreRel.Services
         }
 
         /// <summary>
-        /// The control is enabled only for the value "ADV". Any other value, or null, disables it.
+        /// The control is enabled when either option slot reports "ADV"; otherwise it is disabled.
         /// </summary>
         private void O1ctAttribute_ValueChanged(object sender, IAttribute attribute)
         {
@@ -44,7 +44,7 @@ namespace ZalreRel.Services
             {
                 result = true;
             }
-            UpdateOptionControl(result);
+            UpdateOptionControl(result || IsEthernetOptionCardPresent());
         }
 
         public override bool IsOptionPresent()
