@@ -405,6 +405,11 @@ namespace ZalreRel.Services
 			IList<ExtendedErrorHistory> sortedExtendedErrorData = new List<ExtendedErrorHistory>();
 
 			// Max and Min need at least one decoded record.
+			if (extendedErrorData.Count == 0)
+			{
+				return sortedExtendedErrorData;
+			}
+
 			int maxErrorIndex = extendedErrorData.Max(p => p.ErrorIndex);
 
 			int minErrorIndex = extendedErrorData.Min(p => p.ErrorIndex);
@@ -415,8 +420,8 @@ namespace ZalreRel.Services
 			{
 				for (int i = 0; i < extendedErrorData.Count; i++)
 				{
-					// Single throws if two records share an index; this branch has no catch.
-					ExtendedErrorHistory extendedHistory = extendedErrorData.Single(p => p.ErrorIndex == maxErrorIndex);
+					// A missing index gives null and a repeated index gives its first record.
+					ExtendedErrorHistory extendedHistory = extendedErrorData.FirstOrDefault(p => p.ErrorIndex == maxErrorIndex);
 
 					if (extendedHistory != null)
 					{
