@@ -147,7 +147,7 @@ namespace ZalreRel.Services
                 var getInfoIdRequest = request as GetInfoRqst;
                 if (getInfoIdRequest != null)
                 {
-                    if (getInfoIdRequest.InfoId != null)
+                    if (getInfoIdRequest.InfoId != null && getInfoIdRequest.InfoId != "IsPS3FDT")
                     {
                         uiResponseMessage = GetInfoIdValue(getInfoIdRequest.InfoId);
                     }
@@ -164,9 +164,12 @@ namespace ZalreRel.Services
                 if (setInfoIdRequest != null)
                 {
                     uiResponseMessage = SetInfoIdValue(setInfoIdRequest.InfoId, setInfoIdRequest.Value);
-                    // The selected node is stored from every SetInfoRqst, whatever its InfoId.
+                    // The selected node is stored from every SetInfoRqst with a value, whatever its InfoId.
                     // Later table loads follow it.
-                    _currentSelectedNode = setInfoIdRequest.Value.ToString();
+                    if (setInfoIdRequest.Value != null)
+                    {
+                        _currentSelectedNode = setInfoIdRequest.Value.ToString();
+                    }
                 }
             }
 
