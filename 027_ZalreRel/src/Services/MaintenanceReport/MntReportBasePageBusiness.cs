@@ -123,13 +123,23 @@ namespace ZalreRel.Services.MaintenanceReport
             {
                 foreach (var param in _parameters)
                 {
-                    // Only Value handlers are removed here; Date handlers added in GetInitialData
-                    // are not unhooked by this loop.
+                    // Value handlers, and the Date and RAM Value handlers added in GetInitialData,
+                    // are unhooked by this loop.
                     IAttribute valueAttribute = param.GetAttribute(Value);
 
                     if (valueAttribute != null)
                     {
                         valueAttribute.ValueChanged -= this.OnAttributeValueChanged;
+                    }
+                    IAttribute dateAttribute = GetAttributeOfParameterFromConfig(_mntReportConfiguration, param.Id, Date);
+                    if (dateAttribute != null)
+                    {
+                        dateAttribute.ValueChanged -= dateAttr_ValueChanged;
+                    }
+                    IAttribute ramValueAttribute = GetAttributeOfParameterFromConfig(_ramConfiguration, param.Id, Value);
+                    if (ramValueAttribute != null)
+                    {
+                        ramValueAttribute.ValueChanged -= this.OnAttributeValueChanged;
                     }
                 }
                 _parameters.Clear();
@@ -356,8 +366,8 @@ namespace ZalreRel.Services.MaintenanceReport
 
         #region Response Implementation
         /// <summary>
-        /// Writes the edited value, then the date for date-picker controls. The result reflects the
-        /// last write tried, so a successful date write can hide a failed value write. The value is
+        /// Writes the edited value, then the date for date-picker controls. The result is false if
+        /// either write tried fails. The value is
         /// converted with the invariant culture before parsing as a displayed string.
         /// </summary>
         public object WriteEditModeValue(MntReportControlInfo controlInfo, bool forceWrite, bool isWritable)
@@ -375,7 +385,8 @@ namespace ZalreRel.Services.MaintenanceReport
                 if ((dateAttr = GetAttributeOfParameterFromConfig(_mntReportConfiguration, controlInfo.ParameterCode, Date)) != null)
                 {
                     String value = Convert.ToString(controlInfo.OptValue, CultureInfo.InvariantCulture);
-                    isValid = dateAttr.ChangeFromDisplayedString(this, value,true);
+                    bool dateValid = dateAttr.ChangeFromDisplayedString(this, value,true);
+                    isValid = (attribute == null || isValid) && dateValid;
                 }
             }
             return isValid;
