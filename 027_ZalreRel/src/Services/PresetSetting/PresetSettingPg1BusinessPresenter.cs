@@ -503,11 +503,14 @@ namespace ZalreRel.Services.PresetSetting
 
 
                     }
-                    // The order oem, differ, saved, preset must match the offline result and
-                    // whatever reads GetConfigStatus.
-                    results = new object[] { oemActivated, differActivated, savedActivated, presetActivated };
                 }
 
+            }
+            if (results != null)
+            {
+                // The order oem, differ, saved, preset must match the offline result and
+                // whatever reads GetConfigStatus.
+                results = new object[] { oemActivated, differActivated, savedActivated, presetActivated };
             }
             return results;
         }
