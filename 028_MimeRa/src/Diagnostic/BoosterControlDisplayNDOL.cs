@@ -666,18 +666,25 @@ namespace MimeRa.Diagnostic
                     xMax = x.AddMinutes( VISIBLE_RANGE );
                     clearSeria = true;
                 }
+                // Per sample, the lower of the first two values is taken as the low bound and the
+                // higher as the high bound, before any point is plotted.
+                int boundCount = 0;
                 foreach ( KeyValuePair<string, double> pair in traceData.Y )
                 {
-                    // Per sample, the first value is taken as the low bound and the second as the
-                    // high bound; a value of zero counts as not yet set.
-                    if( xcMin.Equals( 0 ) )
+                    if( boundCount == 0 )
                     {
                         xcMin = pair.Value;
-                    }
-                    else if( xcMax.Equals( 0 ) )
-                    {
                         xcMax = pair.Value;
                     }
+                    else if( boundCount == 1 )
+                    {
+                        xcMin = Math.Min( xcMin, pair.Value );
+                        xcMax = Math.Max( xcMax, pair.Value );
+                    }
+                    boundCount++;
+                }
+                foreach ( KeyValuePair<string, double> pair in traceData.Y )
+                {
                     string key = pair.Key;
                     double y = pair.Value;
 
