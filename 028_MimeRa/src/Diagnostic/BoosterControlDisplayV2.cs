@@ -152,7 +152,7 @@ namespace MimeRa.Diagnostic
                     for (int i = 1; i < 12; i++)
                     {
                         int result = (registeredDevNumber >> i) & 1;
-                        if (result == 1)
+                        if (result == 1 && _noOfVsd < PumpStatus.Length)
                         {
                             _noOfVsd++;
                         }
@@ -454,7 +454,7 @@ namespace MimeRa.Diagnostic
 
             // With no pumps counted but a known device id, this drive is shown in the tile for its
             // own id.
-            if (_noOfVsd == 0 && _deviceId > 0)// when VSD is not enabled update local drive information
+            if (_noOfVsd == 0 && _deviceId > 0 && _deviceId <= PumpStatus.Length)// when VSD is not enabled update local drive information
             {
                 uint pumpNumber = _deviceId;
                 if (flowLayoutPanelDrivePump.Controls[(int)pumpNumber - 1] is DrivePump pumpUC)
