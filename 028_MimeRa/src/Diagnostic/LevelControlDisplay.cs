@@ -646,6 +646,11 @@ namespace MimeRa.Diagnostic
                     // The previous sensor drawing is removed before a new one is created. An
                     // unrecognised sensor type leaves the panel empty.
                     pnlDisplaySensor.Controls.Clear();
+                    if (_userCtl != null)
+                    {
+                        _userCtl.Dispose();
+                        _userCtl = null;
+                    }
                     _showSensorCtls = false;
 
 
