@@ -39,9 +39,8 @@ namespace MimeRa.Diagnostic
                             }
 
                         default:
-                            // Any other event hands the whole message array to the shared
-                            // handling, not just this entry.
-                            base.SetMessagesFromExternal(eventMessages);
+                            // Any other event hands only this entry to the shared handling.
+                            base.SetMessagesFromExternal(new[] { eventMessages[i] });
                             break;
                     }
                 }
