@@ -294,7 +294,7 @@ namespace MimeRa.Diagnostic
                     // Only the text before the first space is parsed, which drops any unit. For
                     // example, "2.5 m" gives 2.5. On a failed parse the field is reset to 0 and
                     // the display is not updated.
-                    if (decimal.TryParse(info.Value.ToString(CultureInfo.InvariantCulture).Split(' ')[0], out _lctlParamValue))
+                    if (decimal.TryParse(info.Value.ToString(CultureInfo.InvariantCulture).Split(' ')[0], NumberStyles.Number, CultureInfo.InvariantCulture, out _lctlParamValue))
                         DecodeAndApplyPumpHeight(_lctlParamValue);
                 }
                 else if (info.ParameterName == "LCWS")
@@ -571,7 +571,7 @@ namespace MimeRa.Diagnostic
         /// </summary>
         private void SetDrivePumpInfo()
         {
-            for (var i = 1; i <= _noOfVsd; i++)
+            for (var i = 1; i <= _noOfVsd && i <= 6; i++)
             {
                 var pump = flowLayoutPanelDrivePump.Controls[i - 1] as DrivePump;
                 if (pump != null)
@@ -678,7 +678,7 @@ namespace MimeRa.Diagnostic
             }
 
             //Display local drive
-            if (_noOfVsd == 0)
+            if (_noOfVsd == 0 && _deviceId == 0)
             {
                 uint i = 1;
                 var pump = flowLayoutPanelDrivePump.Controls[(int)i - 1] as DrivePump;
