@@ -864,8 +864,8 @@ namespace MimeRa.Diagnostic
 
             // With a group count of zero and a known device id, only the local drive is shown, in
             // the slot that matches its own id. For example, MGID 3 shows slot 3 with pump number
-            // 3. An id above the slot count would index past the panel's controls.
-            if (_noOfVsd == 0 && _deviceId > 0)
+            // 3. An id above the slot count skips this branch.
+            if (_noOfVsd == 0 && _deviceId > 0 && _deviceId <= 6)
             {
                 uint deviceIndex = (uint)_deviceId;
                 Drive_Pump_NVSD drivePump = flowLayoutPanelDrivePump.Controls[(int)deviceIndex - 1] as Drive_Pump_NVSD;
