@@ -49,6 +49,8 @@ namespace MimeRa.Diagnostic.LevelControlUC
             DriveActualSpeed = _driveActualSpeed;
             SrtCount = _srtCount;
             OperatingTime = _operatingTime;
+            PumpFlow = _pumpFlow;
+            PumpSpeed = _pumpSpeed;
         }
 
         /// <summary>
