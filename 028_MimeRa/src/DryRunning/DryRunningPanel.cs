@@ -61,10 +61,9 @@ namespace MimeRa.DryRunning
             }
             base.SetControlValue(controlInfo);
 
-            // Before the handle exists the fields are not toggled; the base call above still
-            // stores the value, but the enabled state of the mode-dependent fields stays at its
-            // designer setting until a later DRYM update arrives.
-            if (this.IsHandleCreated && controlInfo.ParameterCode == "DRYM")
+            // The fields are toggled whether or not the handle exists yet, so a mode delivered
+            // during initial loading still sets the enabled state of the mode-dependent fields.
+            if (controlInfo.ParameterCode == "DRYM")
             {
 
                 // The raw value is mapped to its enumeration code, so the switch below compares
