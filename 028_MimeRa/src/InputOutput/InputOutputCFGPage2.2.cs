@@ -548,7 +548,7 @@ namespace MimeRa.InputOutput
             this.ASH1sketchviewUserControl.IsAcceptDiscard = false;
             this.ASH1sketchviewUserControl.IsMandatoryField = false;
             this.ASH1sketchviewUserControl.LabelNameOrientation = RightToLeft.No;
-            this.ASH1sketchviewUserControl.LabelText = "ASH1   Scaling AQ1 min  :";
+            this.ASH1sketchviewUserControl.LabelText = "ASH1   Scaling AQ1 max  :";
             this.ASH1sketchviewUserControl.LabelWidth = 305f;
             this.ASH1sketchviewUserControl.LinkedParameterName = "ASH1";
             this.ASH1sketchviewUserControl.Location = new System.Drawing.Point(1, 216);
