@@ -584,6 +584,12 @@ namespace MimeRa.LevelControl
             lcw6SketchViewUserControl.Visible = false;
         }
 
+        private static void DisposeChildControls(Control parent)
+        {
+            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+                parent.Controls[i].Dispose();
+        }
+
         private void DecodeAndApplyLevelControlSensorImage()
         {
             // Each branch clears the panel before adding a new settings control, so only one
@@ -591,6 +597,7 @@ namespace MimeRa.LevelControl
             // leaves the current view as is.
             if (String.Equals(_lcntParamValue, "SW"))
             {
+                DisposeChildControls(pnlSensorType);
                 pnlSensorType.Controls.Clear();
                 pnlSensorType.Controls.Add(new SwitchSensorSettings());
 
@@ -610,6 +617,7 @@ namespace MimeRa.LevelControl
             }
             else if (String.Equals(_lcntParamValue, "LEVEL"))
             {
+                DisposeChildControls(pnlSensorType);
                 pnlSensorType.Controls.Clear();
                 pnlSensorType.Controls.Add(new LevelSensorSettings());
 
@@ -628,6 +636,7 @@ namespace MimeRa.LevelControl
             }
             else if (String.Equals(_lcntParamValue, "PRES"))
             {
+                DisposeChildControls(pnlSensorType);
                 pnlSensorType.Controls.Clear();
                 pnlSensorType.Controls.Add(new PressureSensorSettings());
 
@@ -650,6 +659,7 @@ namespace MimeRa.LevelControl
         {
             if (String.Equals(_lcmParamValue, "NO"))
             {
+                DisposeChildControls(pnlLevelControlMode);
                 pnlLevelControlMode.Controls.Clear();
                 // No flow uses a background image rather than a child control; fill and empty
                 // clear that image so it does not show behind the added control.
@@ -658,12 +668,14 @@ namespace MimeRa.LevelControl
             else if (String.Equals(_lcmParamValue, "FILL"))
             {
                 pnlLevelControlMode.BackgroundImage = null;
+                DisposeChildControls(pnlLevelControlMode);
                 pnlLevelControlMode.Controls.Clear();
                 pnlLevelControlMode.Controls.Add(new LevelControlModeFill());
             }
             else if (String.Equals(_lcmParamValue, "EMPTY"))
             {
                 pnlLevelControlMode.BackgroundImage = null;
+                DisposeChildControls(pnlLevelControlMode);
                 pnlLevelControlMode.Controls.Clear();
                 pnlLevelControlMode.Controls.Add(new LevelControlEmpty());
             }
