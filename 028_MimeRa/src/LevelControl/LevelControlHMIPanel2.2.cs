@@ -140,10 +140,9 @@ namespace MimeRa.LevelControl
 
 
                 // For switch sensors, the sensor-type panel stays visible only for the multi-drive
-                // application types and VNDOL. It throws if the MPSA value is null, because the
-                // last test calls Equals on the value itself.
+                // application types and VNDOL. A null MPSA value is treated like VNDOL.
                 lcstPanel.Visible = "NVSD".Equals(_mpsaPramValue) || "NVSDR".Equals(_mpsaPramValue) ||
-                                    _mpsaPramValue.Equals("VNDOL");
+                                    _mpsaPramValue == null || "VNDOL".Equals(_mpsaPramValue);
 
                 lcpmSketchViewUserControl.Visible = true;
             }
