@@ -226,7 +226,7 @@ namespace MimeRa.LevelControl
             this.rdoSensor_Switch.Enter += this.OnRadioCtrlEnter;
             this.rdoMode_Empty.Enter += this.OnRadioCtrlEnter;
             this.rdoMode_Fill.Enter += this.OnRadioCtrlEnter;
-            this.rdoMode_Empty.Enter += this.OnRadioCtrlEnter;
+            this.rdoMode_No.Enter += this.OnRadioCtrlEnter;
             UpdateBtnFS1AVisibility();
             // The LCSA and FS1A handlers run on Validated, after the user leaves the control.
             this.lcsaSketchViewUserControl.Validated += this.LcsaSketchViewUserControl_Validated;
