@@ -150,10 +150,9 @@ namespace MimeRa.MotorControl
                 {
                     ofiSketchViewUserControl.Value = GetDisplayedValueOfCode(ofiSketchViewUserControl.LinkedParameterName, rdoBtnOfiNo.Tag.ToString());
                     OnSketchviewControl_Validated(ofiSketchViewUserControl, e);
-                    // This undoes the lock set by the OFI "YES" handler. It only runs when the
-                    // stored OFI code actually changes to "NO".
-                    svlPanel.Enabled = true;
                 }
+                // This undoes the lock set by the OFI "YES" handler whenever "NO" is checked.
+                svlPanel.Enabled = true;
             }
         }
         /*---------------------------------------------------------
@@ -169,7 +168,7 @@ namespace MimeRa.MotorControl
             if (radioButton != null && radioButton.Checked)
             {
                 // The same guard as for "NO" applies here. If OFI already holds the "YES" code,
-                // SVL is neither forced off nor locked.
+                // SVL is not forced off, but its panel is locked whenever "YES" is checked.
                 if (!string.Equals(GetCodeOfEnumeration(ofiSketchViewUserControl.LinkedParameterName, ofiSketchViewUserControl.Value.ToString()), rdoBtnOfiYes.Tag.ToString()))
                 {
                     ofiSketchViewUserControl.Value = GetDisplayedValueOfCode(ofiSketchViewUserControl.LinkedParameterName, rdoBtnOfiYes.Tag.ToString());
@@ -179,10 +178,10 @@ namespace MimeRa.MotorControl
                     // locked. OFI "YES" and SVL "YES" are never both left selected by this
                     // handler.
                     rdoBtnSvlNo.Checked = true;
-                    // The SVL panel stays disabled until OFI "NO" is chosen again, which
-                    // re-enables it.
-                    svlPanel.Enabled = false;
                 }
+                // The SVL panel stays disabled until OFI "NO" is chosen again, which
+                // re-enables it.
+                svlPanel.Enabled = false;
             }
         }
         /*---------------------------------------------------------
@@ -228,9 +227,10 @@ namespace MimeRa.MotorControl
 
         private void rdoBtnSvlNo_CheckedChanged(object sender, EventArgs e)
         {
-            // This handler does not look at the Checked state. The code comparison alone decides
+            // Only the button becoming checked acts. The code comparison then decides
             // whether the SVL value is rewritten.
-            if (!string.Equals(GetCodeOfEnumeration(svlSketchViewUserControl.LinkedParameterName, svlSketchViewUserControl.Value.ToString()), rdoBtnSvlNo.Tag.ToString()))
+            RadioButton radioButton = sender as RadioButton;
+            if (radioButton != null && radioButton.Checked && !string.Equals(GetCodeOfEnumeration(svlSketchViewUserControl.LinkedParameterName, svlSketchViewUserControl.Value.ToString()), rdoBtnSvlNo.Tag.ToString()))
             {
                 svlSketchViewUserControl.Value = GetDisplayedValueOfCode(svlSketchViewUserControl.LinkedParameterName, rdoBtnSvlNo.Tag.ToString());
                 OnSketchviewControl_Validated(svlSketchViewUserControl, e);
@@ -240,7 +240,8 @@ namespace MimeRa.MotorControl
         private void rdoBtnSvlYes_CheckedChanged(object sender, EventArgs e)
         {
             // The value is written only when the stored SVL code differs from "YES".
-            if (!string.Equals(GetCodeOfEnumeration(svlSketchViewUserControl.LinkedParameterName, svlSketchViewUserControl.Value.ToString()), rdoBtnSvlYes.Tag.ToString()))
+            RadioButton radioButton = sender as RadioButton;
+            if (radioButton != null && radioButton.Checked && !string.Equals(GetCodeOfEnumeration(svlSketchViewUserControl.LinkedParameterName, svlSketchViewUserControl.Value.ToString()), rdoBtnSvlYes.Tag.ToString()))
             {
                 svlSketchViewUserControl.Value = GetDisplayedValueOfCode(svlSketchViewUserControl.LinkedParameterName, rdoBtnSvlYes.Tag.ToString());
                 OnSketchviewControl_Validated(svlSketchViewUserControl, e);
