@@ -188,9 +188,9 @@ namespace MimeRa.PumpApplications
 
             base.SetControlValue(controlInfo);
 
-            // Updates before the handle exists or with a null value are skipped here.
-            // BoosterPanel_Load replays the cached fields instead.
-            if (this.IsHandleCreated && controlInfo != null && controlInfo.Value != null)
+            // Updates with a null value are skipped here. Values that arrive before the handle
+            // exists are cached too, and BoosterPanel_Load replays the cached fields.
+            if (controlInfo != null && controlInfo.Value != null)
             {
 
                 if (String.Equals(controlInfo.Id, this.bcmSketchViewUserControl.Name))
@@ -481,6 +481,7 @@ namespace MimeRa.PumpApplications
                 this.bdsSketchViewUserControl.Visible = true;
                 this.bcwaSketchViewUserControl.Visible = false;
                 // Cleared first so the panel holds only one diagram at a time.
+                DisposeChildControls(pnlBoosterCondition.Controls);
                 pnlBoosterCondition.Controls.Clear();
                 pnlBoosterCondition.Controls.Add(new MimeRa.Diagnostic.LevelControlUC.Booster_SpeedGraph());
             }
@@ -489,6 +490,7 @@ namespace MimeRa.PumpApplications
                 this.bssSketchViewUserControl.Visible = false;
                 this.bdsSketchViewUserControl.Visible = false;
                 this.bcwaSketchViewUserControl.Visible = true;
+                DisposeChildControls(pnlBoosterCondition.Controls);
                 pnlBoosterCondition.Controls.Clear();
                 pnlBoosterCondition.Controls.Add(new MimeRa.Diagnostic.LevelControlUC.Booster_PresGraph());
             }
@@ -535,19 +537,33 @@ namespace MimeRa.PumpApplications
             {
                 if (("NO").Equals(_mplaParamValue))
                 {
+                    DisposeChildControls(this.pnlLeadPumpAlternation.Controls);
                     this.pnlLeadPumpAlternation.Controls.Clear();
                     this.pnlLeadPumpAlternation.Controls.Add(new MimeRa.Diagnostic.LevelControlUC.FixedLeadPump());
                 }
                 else
                 {
+                    DisposeChildControls(this.pnlLeadPumpAlternation.Controls);
                     this.pnlLeadPumpAlternation.Controls.Clear();
                     this.pnlLeadPumpAlternation.Controls.Add(new MimeRa.Diagnostic.LevelControlUC.VariableLeadPump());
                 }
             }
             else
             {
+                DisposeChildControls(this.pnlLeadPumpAlternation.Controls);
                 this.pnlLeadPumpAlternation.Controls.Clear();
                 this.pnlLeadPumpAlternation.Controls.Add(new MimeRa.Diagnostic.LevelControlUC.NVSD());
+            }
+        }
+
+        /// <summary>
+        /// Disposes every control in the collection.
+        /// </summary>
+        private static void DisposeChildControls(Control.ControlCollection controls)
+        {
+            for (int i = controls.Count - 1; i >= 0; i--)
+            {
+                controls[i].Dispose();
             }
         }
 
@@ -637,8 +653,8 @@ namespace MimeRa.PumpApplications
         }
 
         /// <summary>
-        /// Replays every decode step with the cached values, because SetControlValue skips its work
-        /// before the handle exists. Before any poll the fields are empty, so the default
+        /// Replays every decode step with the cached values, including those cached before the
+        /// handle existed. Before any poll the fields are empty, so the default
         /// (non-NVSD, pressure, no method rows) layout is shown.
         /// </summary>
         private void BoosterPanel_Load(object sender, EventArgs e)
