@@ -249,7 +249,10 @@ namespace MimeRa.PumpApplications
         {
             // The panel is cleared so it holds at most one diagram. A code that matches none of
             // the five leaves it empty.
-            pnlBoosterCondition.Controls.Clear();
+            while (pnlBoosterCondition.Controls.Count > 0)
+            {
+                pnlBoosterCondition.Controls[0].Dispose();
+            }
             if (string.Equals(bsdcParamValue, BsdcEnumLabels.SPD))
             {
                 pnlBoosterCondition.Controls.Add(new Booster_SpeedGraph2());
@@ -276,7 +279,10 @@ namespace MimeRa.PumpApplications
 
             // A method image is added only for SYNC or DMC; any other MPST code leaves this panel
             // empty.
-            pnlBsdmImage.Controls.Clear();
+            while (pnlBsdmImage.Controls.Count > 0)
+            {
+                pnlBsdmImage.Controls[0].Dispose();
+            }
             if (string.Equals(mpstParamValue, "SYNC"))
             {
                 pnlBsdmImage.Controls.Add(new BoosterMethodFeedbackSync());
@@ -393,9 +399,9 @@ namespace MimeRa.PumpApplications
             {
                 UpdateControlChecked(rdoMethodBasicPressure, true);
             }
-            // The enable state is pushed only when it differs, so no update goes through when
-            // nothing changed.
-            if(rdoMethodBasicPressure.Enabled != bsdmValueCtrlEnabled)
+            // The enable state is pushed when it differs, or when the radio reads disabled, since a
+            // disabled parent also makes it read disabled.
+            if(rdoMethodBasicPressure.Enabled != bsdmValueCtrlEnabled || !rdoMethodBasicPressure.Enabled)
             {
                 UpdateControlEnabled(rdoMethodBasicPressure,bsdmValueCtrlEnabled);
             }
