@@ -295,6 +295,8 @@ namespace MimeRa.PumpApplications
 
                 // The panel is cleared before adding, so exactly one graph is shown after each
                 // BSDC update. A new graph instance is created on every update.
+                foreach (Control oldGraph in pnlBoosterCondition.Controls.Cast<Control>().ToList())
+                    oldGraph.Dispose();
                 pnlBoosterCondition.Controls.Clear();
                 pnlBoosterCondition.Controls.Add(new Booster_SpeedGraph());
             }
@@ -304,6 +306,8 @@ namespace MimeRa.PumpApplications
                 this.bdsSketchViewUserControl.Visible = false;
                 this.bcwaSketchViewUserControl.Visible = true;
 
+                foreach (Control oldGraph in pnlBoosterCondition.Controls.Cast<Control>().ToList())
+                    oldGraph.Dispose();
                 pnlBoosterCondition.Controls.Clear();
                 pnlBoosterCondition.Controls.Add(new Booster_PresGraph());
             }
