@@ -24,6 +24,7 @@ namespace MimeRa.src.PumpApplications
         private SketchviewUserControl AIxKHighSketchviewUserControl;
         private SketchviewUserControl CRLxMinSketchViewUserControl;
         private SketchviewUserControl CRHxMaxSketchViewUserControl;
+        private bool typeControlsScaling = true;
 
         #region Constructor
         public FS1ASensorAssignmentControl()
@@ -56,7 +57,7 @@ namespace MimeRa.src.PumpApplications
             base.SetControlValue(controlInfo);
             // Only a change of the type parameter switches between the current limits (CRL/CRH)
             // and the voltage limits (UIL/UIH); other parameter updates leave visibility alone.
-            if (controlInfo != null && string.Equals(controlInfo.Id, AIxTypeSketchviewUserControl.LinkedParameterName))
+            if (typeControlsScaling && controlInfo != null && string.Equals(controlInfo.Id, AIxTypeSketchviewUserControl.LinkedParameterName))
             {
                 UpdateScalingParametersVisibility(AIxTypeSketchviewUserControl.Value.ToString());
             }
@@ -72,6 +73,7 @@ namespace MimeRa.src.PumpApplications
         {
             // An empty, null or unlisted assignment leaves the designer defaults in place, which
             // are linked to AI1.
+            typeControlsScaling = true;
             if (!string.IsNullOrEmpty(fs1aAssignedValue))
             {
                 switch (fs1aAssignedValue)
@@ -179,6 +181,11 @@ namespace MimeRa.src.PumpApplications
 
             // Hide the PIxT Parameters
             AIxTypeSketchviewUserControl.Visible = false;
+            typeControlsScaling = false;
+            UIHxMaxSketchViewUserControl.Visible = true;
+            UILxMinSketchViewUserControl.Visible = true;
+            CRLxMinSketchViewUserControl.Visible = false;
+            CRHxMaxSketchViewUserControl.Visible = false;
 
             // Show the PIx J K Parameters
             AIxJLowSketchViewUserControl.Visible = true;
