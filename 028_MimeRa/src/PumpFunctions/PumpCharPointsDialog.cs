@@ -137,8 +137,11 @@ namespace MimeRa.PumpFunctions
                     return;
                 }
                 // Unknown type or already-built curves: both curves are shown read-only through
-                // disabled tabs. Creating them again here adds duplicate controls to the pages.
-                ShowPhqTab();
+                // disabled tabs. Curves are created here only when none exist yet.
+                if (hqCurve == null && pqCurve == null)
+                {
+                    ShowPhqTab();
+                }
                 tabPage1.Enabled = false;
                 tabPage2.Enabled = false;
             }
