@@ -570,6 +570,7 @@ namespace MimeRa.Services.AutotestControls
             // Set before the worker starts, so the completed handler colours tiles by the test
             // result.
             isTestDone = true;
+            this.FantestResult = null;
             this.btnTest.Image = Properties.Resources.ButtonSelected;
 
             // Disable test button
@@ -676,14 +677,14 @@ namespace MimeRa.Services.AutotestControls
         private void RevereseBricks()
         {
             // Both panels are reversed together, so the inverter and AFE rows keep the same order.
-            // Each copy buffer holds six controls.
-            Array InverterControlArray = Array.CreateInstance(typeof(Control), 6);
+            // Each copy buffer holds all controls of its panel.
+            Array InverterControlArray = Array.CreateInstance(typeof(Control), this.flowLayoutPanel1.Controls.Count);
             this.flowLayoutPanel1.Controls.CopyTo(InverterControlArray, 0);
             this.flowLayoutPanel1.Controls.Clear();
             System.Array.Reverse(InverterControlArray);
             this.flowLayoutPanel1.Controls.AddRange(InverterControlArray as Control[]);
 
-            Array AfeControlArray = Array.CreateInstance(typeof(Control), 6);
+            Array AfeControlArray = Array.CreateInstance(typeof(Control), this.flowLayoutPanel2.Controls.Count);
             this.flowLayoutPanel2.Controls.CopyTo(AfeControlArray, 0);
             this.flowLayoutPanel2.Controls.Clear();
             System.Array.Reverse(AfeControlArray);
