@@ -20,7 +20,7 @@ namespace MimeRa.Services.AutotestControls
         private BackgroundWorker backgroundWorker;
         /// <summary>
         /// Written by the worker thread in DoWork and read on the UI thread in RunWorkerCompleted,
-        /// so it keeps the last result when a run returns nothing usable.
+        /// and is cleared at the start of each run so an earlier result is never shown again.
         /// </summary>
         private DiagnosticsInfo FantestResult;
 
@@ -45,7 +45,7 @@ namespace MimeRa.Services.AutotestControls
         void BackgroundWorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             //end displaying tesing icon and update the test result
-            if (FantestResult != null && FantestResult.DiagnosticResult != null)
+            if (e.Error == null && FantestResult != null && FantestResult.DiagnosticResult != null)
             {
                 // DiagnosticResult is expected to be an object array with speed at index 0 and
                 // operating time at index 1; any other shape throws here.
@@ -70,6 +70,13 @@ namespace MimeRa.Services.AutotestControls
                                                              ? Color.FromArgb(0, 149, 48)
                                                              : Color.FromArgb(177, 0, 67);
             }
+            else
+            {
+                this.lblFanRunningTestResult.Text = string.Empty;
+                this.lblFanStoppedTestResult.Text = string.Empty;
+                this.lblFanTestResultVal.Text = e.Error != null ? e.Error.Message : string.Empty;
+                this.lblFanTestResultVal.ForeColor = Color.FromArgb(177, 0, 67);
+            }
             // The button and report checkbox are re-enabled even when no result arrived, so the
             // operator can run the test again.
             this.pbProgressIcon.Visible = false;
@@ -86,11 +93,12 @@ namespace MimeRa.Services.AutotestControls
         void BackgroundWorkerDoWork(object sender, DoWorkEventArgs e)
         {
             //intiate backend operations
+            FantestResult = null;
             if(fantestUcPresenter != null)
             {
                 object[] tempTestResult = fantestUcPresenter.ExecuteAction();
                 // The presenter always returns a two-slot array whose second slot may be null; a
-                // null result leaves FantestResult unchanged.
+                // null result leaves FantestResult null.
                 if(tempTestResult != null && tempTestResult.Length == 2)
                 {
                     FantestResult = tempTestResult[1] as DiagnosticsInfo;
