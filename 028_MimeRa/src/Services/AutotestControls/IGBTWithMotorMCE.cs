@@ -79,17 +79,19 @@ namespace MimeRa.Services.AutotestControls
             btnWOMUnselect.Enabled = true;
 
             object[] result = null;
-            if ((diagnosticsInfo == null) || (diagnosticsInfo.DiagnosticResult == null))
+            if ((e.Error != null) || (diagnosticsInfo == null) || (diagnosticsInfo.DiagnosticResult == null))
             {
+                ResetTestButton();
                 return;
             }
 
             result = diagnosticsInfo.DiagnosticResult;
 
             // The result is expected to hold the fault mask plus one entry per brick. Any other
-            // length leaves the bricks, the progress icon and the test button as they were.
+            // length leaves the bricks as they were and only resets the progress icon and the test button.
             if (result == null || result.Length != noOfBricks + 1)
             {
+                ResetTestButton();
                 return;
             }
             #region WithMotorBrickTest
@@ -235,6 +237,26 @@ namespace MimeRa.Services.AutotestControls
             this.lblIGBTResultWithoutMotor.Text = Resources.IGBT_TEST_COMPLETED;
         }
 
+        private void ResetTestButton()
+        {
+            if (WithMotor)
+            {
+                this.pbProgressIconMotor.Visible = false;
+                this.btnTestWithMotor.Text = Resources.TEST_NOW;
+                this.btnTestWithMotor.Image = null;
+                this.btnTestWithMotor.Enabled = true;
+                this.lblIGBTResult.Text = string.Empty;
+            }
+            else
+            {
+                this.pbProgressIconWithoutMotor.Visible = false;
+                this.btnTestWithoutMotor.Text = Resources.TEST_NOW;
+                this.btnTestWithoutMotor.Image = null;
+                this.btnTestWithoutMotor.Enabled = true;
+                this.lblIGBTResultWithoutMotor.Text = string.Empty;
+            }
+        }
+
         /// <summary>
         /// Runs on a worker thread. It touches no controls; it only passes the mask for the chosen
         /// mode and the brick count to the presenter. The result is kept in diagnosticsInfo for the
@@ -242,10 +264,12 @@ namespace MimeRa.Services.AutotestControls
         /// </summary>
         private void BackgroundWorkerDoWork(object sender, DoWorkEventArgs e)
         {
+            diagnosticsInfo = null;
             if (_igbtWithMotorUcPresenter != null)
             {
+                bool withMotor = (bool)e.Argument;
                 object[] results = null;
-                if (WithMotor)
+                if (withMotor)
                 {
                     results = new object[] { dpbsWMValue, noOfBricks };
                 }
@@ -255,7 +279,7 @@ namespace MimeRa.Services.AutotestControls
                 }
 
 
-                var res = this._igbtWithMotorUcPresenter.ExecuteAction(WithMotor, results);
+                var res = this._igbtWithMotorUcPresenter.ExecuteAction(withMotor, results);
 
                 // Only a two-element reply is used. Its second element is taken as the
                 // DiagnosticsInfo, and a null result from the "as" cast is dealt with by the
@@ -453,14 +477,18 @@ namespace MimeRa.Services.AutotestControls
 
         private void btnTest_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker.IsBusy)
+            {
+                return;
+            }
             WithMotor = true;
             this.pbProgressIconMotor.Visible = true;
             this.btnTestWithMotor.Text = Resources.TEST_IN_PROGRESS;
             this.btnTestWithMotor.Image = Resources.ButtonSelected;
             this.lblIGBTResult.Text = Resources.TEST_IN_PROGRESS;
             this.btnTestWithMotor.Enabled = false;
-            // The worker receives WithMotor as its argument but reads the field instead. WithMotor
-            // must therefore stay unchanged until DoWork has built its request.
+            // The worker receives WithMotor as its argument and builds its request from that
+            // argument.
             backgroundWorker.RunWorkerAsync(this.WithMotor);
             // The selection buttons stay off during a run, so the mask that is sent is the same
             // one the result is decoded against.
@@ -596,6 +624,10 @@ namespace MimeRa.Services.AutotestControls
 
         private void btnTestWithoutMotor_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker.IsBusy)
+            {
+                return;
+            }
             btnWMSelect.Enabled = false;
             btnWMUnSelect.Enabled = false;
             btnWOMSelect.Enabled = false;
@@ -878,6 +910,7 @@ namespace MimeRa.Services.AutotestControls
         /// </summary>
         private void commonBrickControl1_Click(object sender, EventArgs e)
         {
+            bool testWithMotor = WithMotor;
             WithMotor = false;
             if (sender != null)
             {
@@ -898,12 +931,14 @@ namespace MimeRa.Services.AutotestControls
                     UpdateControl(result);
                 }
             }
+            WithMotor = testWithMotor;
         }
         /// <summary>
         /// The with-motor counterpart. It also shows open-circuit results.
         /// </summary>
         private void CommonBrickWM_Click(object sender, EventArgs e)
         {
+            bool testWithMotor = WithMotor;
             WithMotor = true;
             if (sender != null)
             {
@@ -922,6 +957,7 @@ namespace MimeRa.Services.AutotestControls
 
                 }
             }
+            WithMotor = testWithMotor;
         }
 
         /// <summary>
