@@ -37,10 +37,15 @@ namespace MimeRa.Services.AutotestControls
 
         void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Re-enables the checkbox after a run. If the worker threw an exception, e.Error is
-            // not checked and the previous diagnosticsInfo, if any, is shown again.
+            // Re-enables the checkbox after a run. If the worker threw an exception, its message
+            // is shown in the result labels instead of any previous diagnosticsInfo.
             cbFanReport.Enabled = true;
-            if (diagnosticsInfo != null)
+            if (e.Error != null)
+            {
+                lbl24VResult.Text = lbl13VResult.Text = lbl5VResult.Text = lblPowerSupplyTestResult.Text = lblCustomerSupplyTestResult.Text = e.Error.Message;
+                lbl24VResult.ForeColor = lbl13VResult.ForeColor = lbl5VResult.ForeColor = lblPowerSupplyTestResult.ForeColor = lblCustomerSupplyTestResult.ForeColor = System.Drawing.Color.FromArgb(177, 0, 67);
+            }
+            else if (diagnosticsInfo != null)
             {
                 lbl24VResult.Text = diagnosticsInfo.Status24V.ToString();
                 // Green when the status text is exactly "OK"; any other status is shown in red.
