@@ -43,7 +43,7 @@ namespace MimeRa.Services.AutotestControls
 
         void BackgroundWorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (brickkResult != null)
+            if (e.Error == null && brickkResult != null)
             {
                 // Walks j from noOfBricks down to 1; brick Tag "INV(j-1)" gets the result stored
                 // under key noOfBricks - j + 1, so with 4 bricks INV3 reads key "1" and INV0 reads
@@ -155,11 +155,12 @@ namespace MimeRa.Services.AutotestControls
         {
             if (this.InvokeRequired)
             {
-                // On the marshalled path only the base method runs, so Enabled is not updated from
-                // this call.
+                // On the marshalled path the base method runs and Enabled is updated on the UI
+                // thread.
                 this.Invoke(new MethodInvoker(() =>
                 {
                     base.SetAllowModificationValue(allowModification);
+                    Enabled = AllowModification;
                 }));
 
                 return;
