@@ -53,11 +53,11 @@ namespace MimeRa.Services
                 // Captured once per build and read by btnHelp_Click to choose the expert or
                 // standard help topic; it is not refreshed until DestroyLayout clears isBuilt and
                 // the layout is rebuilt.
-                isExpertlevel = (bool)hmiPresenter.SendPerformActionRequest("IsExpertLevel", "");
+                isExpertlevel = (hmiPresenter.SendPerformActionRequest("IsExpertLevel", "") as bool?) ?? false;
 
                 // The online status gates both the data fetch and the warranty date controls, so
                 // offline the panel keeps its designer values and cannot write a date.
-                bool status = (bool)hmiPresenter.SendPerformActionRequest("GetOnlineStatus", "");
+                bool status = (hmiPresenter.SendPerformActionRequest("GetOnlineStatus", "") as bool?) ?? false;
 
                 if (status)
                 {
@@ -78,7 +78,7 @@ namespace MimeRa.Services
 
                 // The presenter's answer decides whether the V and W sensor rows are shown; the U
                 // row is always visible.
-                bool status1 = (bool)hmiPresenter.SendPerformActionRequest("ThermalSensor", "");
+                bool status1 = (hmiPresenter.SendPerformActionRequest("ThermalSensor", "") as bool?) ?? false;
                 UpdateSensorControls(status1);
 
                 EnableWarrantDatePicker(status);
