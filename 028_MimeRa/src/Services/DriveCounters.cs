@@ -102,6 +102,7 @@ namespace MimeRa.Services
                 this.Invoke(new MethodInvoker(delegate
                 {
                     base.SetAllowModificationValue(allowModification);
+                    this.Enabled = AllowModification;
                 }));
                 return;
             }
@@ -143,6 +144,11 @@ namespace MimeRa.Services
 
         private void SetControlValue(string paramName, object paramValue)
         {
+            if (this.InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(() => { SetControlValue(paramName, paramValue); }));
+                return;
+            }
             // Keys not listed here are ignored. Each value is shown through ToString, so every
             // value in the dictionary must be non-null.
             switch (paramName)
