@@ -87,7 +87,7 @@ namespace MimeRa.Services.DriveReportsControls
             this.sketchviewUserControl16.OptValueControlWidth = 20F;
             this.sketchviewUserControl16.Value = "";
             this.sketchviewUserControl16.ValueControlEnabled = true;
-            this.sketchviewUserControl16.ValueControlType = CommonDtmShared.Common.ValueControlType.NUM_UPDOWN;
+            this.sketchviewUserControl16.ValueControlType = CommonDtmShared.Common.ValueControlType.TEXTBOX;
             this.sketchviewUserControl16.ValueControlWidth = 250F;
             this.sketchviewUserControl16.WTooltipText = "";
             // 
