@@ -60,6 +60,7 @@ namespace MimeRa.Services
                 Invoke((MethodInvoker)(() =>
                 {
                     base.SetAllowModificationValue(allowModification);
+                    Enabled = AllowModification;
                 }));
             }
             else
@@ -514,9 +515,10 @@ namespace MimeRa.Services
                         #endregion
                         #region Row[4]
 
-                        foreach (DataGridViewCell tempCell in dataGridView1.Rows[4].Cells)
+                        for (int tempRow = 3; tempRow <= 5; tempRow++)
+                        foreach (DataGridViewCell tempCell in dataGridView1.Rows[tempRow].Cells)
                         {
-                            // This row only checks for null, so an empty value reaches the sensor
+                            // These rows only check for null, so an empty value reaches the sensor
                             // checks. The first text is matched as a substring and the other two
                             // as whole values.
                             if (tempCell.FormattedValue != null)
