@@ -115,7 +115,7 @@ namespace NERADeviceServicesV1.src.Common
                 object[] connectionParams = _protocolsManager.GetUserConnectionInfoAsObjects();
 
                 // physical parameters
-                var paramsManager = _deviceBrick.ParametersManager;
+                var paramsManager = _deviceBrick?.ParametersManager;
 
                 //Gets the serial link parameters manager               
                 ParametersManager.Valorizations.Configurations.IConfiguration serialLinkCfg = paramsManager?.GetModel("DeviceParameters")?.GetConfiguration("RAM");
