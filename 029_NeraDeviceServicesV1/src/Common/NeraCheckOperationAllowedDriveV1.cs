@@ -73,8 +73,8 @@ namespace NERADeviceServicesV1.Common
             var result = false;
             if (message == SaveRequest)
             {
-                // A save is allowed from here on: every later branch only reports counts and never
-                // resets result to false.
+                // A save is allowed unless the motor-running check below reports the motor running;
+                // the other branches only report counts.
                 result = true;
 
                 // Check operation state
@@ -92,8 +92,8 @@ namespace NERADeviceServicesV1.Common
                     {
                         var scopeState = paramsZpi.GetElement(SCOPE_STATE_RUNNING);
 
-                        // The motor-running result is read and checked for shape, but response is
-                        // never used, so it does not affect the decision.
+                        // The motor-running result is read and checked for shape; a running motor
+                        // disallows the save.
                         if(_deviceBrick != null && _deviceBrick.SynchronousServiceExists(CheckMoorRunningServiceId))
                         {
                             var args = _deviceBrick.ExecuteSynchronousDeviceService(CheckMoorRunningServiceId, new object[] {  });
@@ -110,6 +110,7 @@ namespace NERADeviceServicesV1.Common
                                 {
                                     response = false;
                                 }
+                                result = !response;
                             }
                         }
 
