@@ -320,14 +320,14 @@ namespace NERADeviceServicesV1.Common
             // Embedded ethernet board --- IM00
             dhcpID = "IM00";
 
-            // No Option board with ethernet 
-            ethernetOptionBoardPresent = false;
+            // The ADV option board keeps its ethernet settings
+            ethernetOptionBoardPresent = true;
 
             // Field Bus 'Embedded_FieldBus' and Address Are Current         
             if (embeddedFieldBus != null)
             {
                 // Fieldbus is set to Modbus TCP at the embedded IP. The option-board fieldbus
-                // entries are blanked so the topology shows one Ethernet interface.
+                // entries keep the ADV board values.
                 embeddedFieldBus.ChangeFrom(this, Resources.Modbus_TCP, true);
             }
             if (embeddedFieldBusAddress != null)
@@ -348,21 +348,21 @@ namespace NERADeviceServicesV1.Common
             // Field Bus 'Option_Board' and Address Are Current
             if (ob1FieldBus != null)
             {
-                ob1FieldBus.ChangeFrom(this, string.Empty, true);
+                ob1FieldBus.ChangeFrom(this, Resources.EtherNetIP + "/" + Resources.Modbus_TCP, true);
             }
             if (ob1FieldBusAddress != null)
             {
-                ob1FieldBusAddress.ChangeFrom(this, string.Empty, true);
+                ob1FieldBusAddress.ChangeFrom(this, ethernetParameters["IPAddress"], true);
             }
 
             //Field Bus 'Option_Board' and Address Are New
             if (ob1FieldBus1 != null)
             {
-                ob1FieldBus1.ChangeFrom(this, string.Empty, true);
+                ob1FieldBus1.ChangeFrom(this, Resources.EtherNetIP + "/" + Resources.Modbus_TCP, true);
             }
             if (ob1FieldBusAddress1 != null)
             {
-                ob1FieldBusAddress1.ChangeFrom(this, string.Empty, true);
+                ob1FieldBusAddress1.ChangeFrom(this, ethernetParameters["IPAddress"], true);
             }
 
             WriteIpAddressParameters(ipAddressIDs, ipAddress);
@@ -476,8 +476,7 @@ namespace NERADeviceServicesV1.Common
             // Option board ethernet board --- IM10
             dhcpID = "IM10";
 
-            // Read by UpdateParameterModel. A later embedded write in the same run resets this
-            // flag.
+            // Read by UpdateParameterModel.
             ethernetOptionBoardPresent = true;
 
             //Field Bus 'Option_Board' and Address Are Current
@@ -625,7 +624,7 @@ namespace NERADeviceServicesV1.Common
             ushort[] uintNameArray = new ushort[8];
             byte[] byteNameArray = new byte[16];
 
-            Encoding.ASCII.GetBytes(devName).CopyTo(byteNameArray, 0);
+            Encoding.ASCII.GetBytes(devName, 0, Math.Min(devName.Length, byteNameArray.Length), byteNameArray, 0);
             int index = 0;
 
             for (int i = 0; i < 8; i++)
