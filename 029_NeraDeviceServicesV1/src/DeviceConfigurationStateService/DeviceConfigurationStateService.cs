@@ -145,7 +145,7 @@ namespace NERADeviceServicesV1.DeviceConfigurationStateService
                                 datasetSyncAttribute.ChangeFrom(this, true);
                                 dtmSynchonized.ChangeFromString(this, "NOSYNC");
                             }
-                            else if (!string.IsNullOrEmpty(deviceConfigStateParameters.ConfigSignature) && deviceConfigStateParameters.ConfigSignature.Equals(configSignature))
+                            else if (!string.IsNullOrEmpty(deviceConfigStateParameters.ConfigSignature) && deviceConfigStateParameters.ConfigSignature.Equals(configSignature) && !isEthSignatureDifferentAttribute.AsBoolean())
                             {
                                 if (driveConfigSavedCounter > deviceConfigStateParameters.ConfigSavedCounter)
                                 {
