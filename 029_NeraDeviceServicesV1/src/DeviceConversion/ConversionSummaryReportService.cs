@@ -314,11 +314,14 @@ namespace NeraDeviceServicesV1.DeviceConversion
             {
                 sourceParam = this._sourceConf1.GetParameter(paramCode);
             }
-            else
+            else if (confName == "CusConf0Value")
             {
                 sourceParam = this._sourceConf0.GetParameter(paramCode);
             }
-            sourceParam = _sourceConfiguration.GetParameter(paramCode);
+            else
+            {
+                sourceParam = _sourceConfiguration.GetParameter(paramCode);
+            }
             // confName must be a key of TargetParameters, or the indexer throws. The row's target
             // data is matched by code, and the first match wins.
             var paramTarget = _targetParameters[confName].FirstOrDefault(x => x.Code == paramCode);
