@@ -244,6 +244,7 @@ namespace NeraDeviceServicesV1.DeviceConversion.DeviceModelConversion
             }
             if (targetConf != null)
             {
+                NonModifiedParameters = NonModifiedParametersList[_SourceConfList[0].Id];
                 CheckForNonModified(targetConf, DeviceParameterConstants.Value);
                 ParametersManagerPort.EnableConsistency();
                 FailedConversionList.AddRange(ValidateParametersAfterConversion(targetConf, sourceParams, DeviceParameterConstants.Value, DeviceParameterConstants.Value));
@@ -396,6 +397,7 @@ namespace NeraDeviceServicesV1.DeviceConversion.DeviceModelConversion
 
             if (targetConf != null)
             {
+                NonModifiedParameters = NonModifiedParametersList[sourceConfList[1].Id];
                 CheckForNonModified(targetConf,DeviceParameterConstants.Value);
                 ParametersManagerPort.EnableConsistency();
                 // Validation and the summary are taken while RAM holds the first extra
@@ -446,6 +448,7 @@ namespace NeraDeviceServicesV1.DeviceConversion.DeviceModelConversion
                         }
                     }
                 }
+                NonModifiedParameters = NonModifiedParametersList[sourceConfList[2].Id];
                 CheckForNonModified(targetConf, DeviceParameterConstants.Value);
                 ParametersManagerPort.EnableConsistency();
                 var conf2List = new List<ParameterSummary>();
