@@ -525,7 +525,7 @@ namespace NeraDeviceServicesV1.EtherDiagnostic
                         ushort value;
                         if (ushort.TryParse(paramValue, out value))
                         {
-                            paramEx.GetAttribute("Value").ChangeFrom(this, paramValue, true);
+                            paramEx.GetAttribute("Value").ChangeFrom(this, value, true);
                         }
                     }
                 }
