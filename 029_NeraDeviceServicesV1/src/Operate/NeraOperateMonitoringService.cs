@@ -498,8 +498,8 @@ namespace NERADeviceServicesV1.Operate
             {
                 // updateGroup is only created by the first upload step, so it is null if no step
                 // has run yet.
-                updateGroup.ClearAllParams();
-                updateGroup.Disconnect();
+                updateGroup?.ClearAllParams();
+                updateGroup?.Disconnect();
             }
             // Clearing lets the next BeforeRun rebuild these mappings from the current model
             // groups.
@@ -737,6 +737,8 @@ namespace NERADeviceServicesV1.Operate
             int numContent = Convert.ToInt16(dIOBytes[DIOIndex]);
             for (int i = 0; i < numContent; i++)
             {
+                // Start of the next entry: tag, count, the two-byte codes and the active-level byte.
+                int nextContentIndex = contentIndex + 3 + 2 * dIOBytes[contentIndex + 1];
                 obj = GetAssociatedParameterBasedOnLiType(dIOBytes[contentIndex], typeOfLi);
                 if (obj != null && !string.IsNullOrEmpty(obj.ID))
                 {
@@ -826,6 +828,7 @@ namespace NERADeviceServicesV1.Operate
                         contentIndex++;
                     }
                 }
+                contentIndex = nextContentIndex;
             }
         }
 
@@ -1001,6 +1004,8 @@ namespace NERADeviceServicesV1.Operate
 
             for (int i = 0; i < numContent; i++)
             {
+                // Start of the next entry: tag, count, the two-byte codes and the active-level byte.
+                int nextContentIndex = contentIndex + 3 + 2 * dIOBytes[contentIndex + 1];
                 obj = GetAssociatedParameterBasedOnLiType(dIOBytes[contentIndex], typeOfLi);
                 if (obj != null && !string.IsNullOrEmpty(obj.ID))
                 {
@@ -1091,6 +1096,7 @@ namespace NERADeviceServicesV1.Operate
                         contentIndex++;
                     }
                 }
+                contentIndex = nextContentIndex;
             }
         }
 
