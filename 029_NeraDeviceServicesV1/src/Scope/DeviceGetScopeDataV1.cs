@@ -496,8 +496,11 @@ namespace NERADeviceServicesV1.Scope
 		/// </summary>
 		private void delayTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
-			ReadScopeDataForSlowScope( ParametersType.Channels);
-			ProcessDelayForSlowScope();
+			lock (lockSlowScope)
+			{
+				ReadScopeDataForSlowScope( ParametersType.Channels);
+				ProcessDelayForSlowScope();
+			}
 		}
 
 		private string GetSlowScopeData()
@@ -1498,9 +1501,9 @@ namespace NERADeviceServicesV1.Scope
 		{
 			bool ret = true;
 			string linkWith = null;
-			// The dictionary is indexed as 0..Count-1, so this expects keys without gaps; the
-			// trigger dictionaries are keyed by slot index, not by a packed counter.
-			for (int j = 0; j < triggersConditionsAttrsDic.Count; j++)
+			// The trigger dictionaries are keyed by slot index, not by a packed counter, so the
+			// existing keys are walked in slot order.
+			foreach (int j in triggersConditionsAttrsDic.Keys.OrderBy(slot => slot).ToList())
 			{
 				TriggerConditionAttributes currentTriggerCondition = triggersConditionsAttrsDic[j];
 				if (currentTriggerCondition.SelectedAttr.Value)
@@ -1557,7 +1560,7 @@ namespace NERADeviceServicesV1.Scope
 			{
 				// When the buffer is full, the oldest value of every channel is dropped before the
 				// new set is added, so the buffer always covers the delay time.
-				if (queueOfSampledValues.Count == numberOfSamplesPossibleInDelayTime)
+				if (queueOfSampledValues.Count >= numberOfSamplesPossibleInDelayTime)
 				{
 					// when one sample per each channel is found in queue
 					for (int i = 0; i < channelsParameters.Count; i++)
@@ -1985,7 +1988,10 @@ namespace NERADeviceServicesV1.Scope
 									channelsTraceLinksAttrsDic.Add(j, traceLinkAttrs);
 									channelsParameters.Add(j, channelParam);
 									j++;
-									channelsParametersDecimals?.Add(channelParam, numberDecimal4);
+									if (!channelsParametersDecimals.ContainsKey(channelParam))
+									{
+										channelsParametersDecimals.Add(channelParam, numberDecimal4);
+									}
 									UInt16Attribute modbusAddressAttr = channelParam?.GetAttribute(MODBUS_ADRESS) as UInt16Attribute;
 									if (modbusAddressAttr != null)
 									{
