@@ -250,9 +250,10 @@ namespace NeraDeviceServicesV1.Services
                     }
                     valueSize = valueSize + unitLabelNoOfChars;
 
-                    // The signedness bit is not used, so Num16 is always read as unsigned. For
-                    // example, 0xFFFF gives 65535.
-                    GetParameterInfo(ref paramInfo, num16Val, parameterIsEnum, noOfDecimals, unitLabel.ToString());
+                    // The signedness bit selects how Num16 is read. For example, 0xFFFF gives
+                    // 65535 when unsigned and -1 when signed.
+                    int num16Raw = paramDataType.signedConfig == SignedConfiguration.Signed ? (int)(short)num16Val : num16Val;
+                    GetParameterInfo(ref paramInfo, num16Raw, parameterIsEnum, noOfDecimals, unitLabel.ToString());
                     break;
                 case Type.Num32:
                     // Num32 uses the same layout as Num16 but with a 4-byte big-endian value, so
