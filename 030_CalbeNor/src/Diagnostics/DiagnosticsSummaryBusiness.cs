@@ -129,8 +129,8 @@ namespace CalbeNor.Diagnostics
         [MethodImpl(MethodImplOptions.Synchronized)]
         public override bool ReleasePresenter()
         {
-            // Removes one subscription per listed attribute, while ReadParameterValueAttribute can
-            // add several. Clearing the summary forces the next build to recompute every entry.
+            // Removes the single subscription held on each listed attribute. Clearing the summary
+            // forces the next build to recompute every entry.
             if (attributes != null)
             {
                 foreach (IAttribute attribute in attributes)
@@ -239,7 +239,7 @@ namespace CalbeNor.Diagnostics
             foreach (string paramId in lstParameterId)
             {
                 // The return value is ignored; the call is made only to register the attribute and
-                // hook its change event. Every call adds another handler subscription to the same
+                // hook its change event. Repeated calls keep a single handler subscription per
                 // attribute.
                 ReadParameterValueAttribute(paramId);
             }
@@ -421,6 +421,7 @@ namespace CalbeNor.Diagnostics
                     valueAttribute = param.GetAttribute(VALUE);
                     if (valueAttribute != null)
                     {
+                        valueAttribute.ValueChanged -= AttributeOnValueChanged;
                         valueAttribute.ValueChanged += AttributeOnValueChanged;
 
                         if (attributes != null && !attributes.Contains(valueAttribute))
@@ -703,8 +704,8 @@ namespace CalbeNor.Diagnostics
             switch (paramId)
             {
                 // A change of "PS30" triggers a refresh of the last fault entry by handling the
-                // fault attribute as if it had changed. Looking that attribute up subscribes the
-                // handler again each time.
+                // fault attribute as if it had changed. Looking that attribute up keeps a single
+                // handler subscription.
                 case "PS30":
                     {
                         var faultValueAttribute = ReadParameterValueAttribute(LAST_DETECTED_FAULT);
@@ -733,17 +734,17 @@ namespace CalbeNor.Diagnostics
                     break;
                 case LAST_DETECTED_ALARM:
                     {
-                        // Any date and time appended here are stored into lastDetectedAlarm
-                        // itself. A later date or time change then appends again onto a string
-                        // that already holds a date.
+                        // Any date and time appended here go only into the shown value;
+                        // lastDetectedAlarm keeps the bare alarm text.
                         lastDetectedAlarm = attribute.AsDisplayedValue() + " [" + attribute.AsString() + "]";
+                        var alarmValue = lastDetectedAlarm;
                         if (!string.IsNullOrEmpty(lastDetectedAlarmDate) && !string.IsNullOrEmpty(lastDetectedAlarmTime))
                         {
-                            lastDetectedAlarm = lastDetectedAlarm + "   " + lastDetectedAlarmDate + "   " + lastDetectedAlarmTime;
+                            alarmValue = lastDetectedAlarm + "   " + lastDetectedAlarmDate + "   " + lastDetectedAlarmTime;
                         }
 
                         diagonsticInfo.ID = "LastAlarm";
-                        diagonsticInfo.Value = lastDetectedAlarm;
+                        diagonsticInfo.Value = alarmValue;
                         _diagnosticsSummaryInfo["LastAlarm"] = diagonsticInfo;
                     }
                     break;
