@@ -76,7 +76,7 @@ namespace NeraCommandServices.Commands
             {
                 var environmentModel = parametersManager.GetModel("Environment");
                 // Both attributes stay null when the parent device has no extra data parameters
-                // manager, and DoExecute then fails on them.
+                // manager, and DoExecute then uses a zero speed target and skips the forcing state.
                 commandValue = environmentModel.GetConfiguration("ATVCommandState").GetParameter("Command_Value").GetAttribute("command.value");
                 forcedLocalAttrib = environmentModel.GetConfiguration("ATVCommandState").GetParameter("State_LocalForcingActive").GetAttribute("command.state");
             }
@@ -98,7 +98,7 @@ namespace NeraCommandServices.Commands
                 // The speed target is zero when the displayed command value does not parse as a
                 // short.
                 var val = (short)0;
-                short.TryParse(commandValue.AsDisplayedValue(), out val);
+                short.TryParse(commandValue != null ? commandValue.AsDisplayedValue() : null, out val);
 
                 IProtocolsManagerPort protocolsManager = ServiceTool.GetProtocolsManager(kernel);
                 if (protocolsManager != null)
@@ -136,11 +136,11 @@ namespace NeraCommandServices.Commands
 
                                 // Outside command mode the forcing state is always published as
                                 // false.
-                                if (ServiceTool.IsCommandActive)
+                                if (forcedLocalAttrib != null && ServiceTool.IsCommandActive)
                                 {
                                     forcedLocalAttrib.ChangeFrom(this, localForcingActive, true);
                                 }
-                                else
+                                else if (forcedLocalAttrib != null)
                                 {
                                     forcedLocalAttrib.ChangeFrom(this, false, true);
                                 }
