@@ -68,7 +68,7 @@ namespace NeraCommandServices.Commands
                     // background service does not clear it itself.
                     if (ServiceTool != null) {
                         ServiceTool.IsCommandActive = false;
-                        forcedLocalAttrib.ChangeFrom(this, false, true);
+                        forcedLocalAttrib?.ChangeFrom(this, false, true);
                     }
                     return new object[] { true };
                 }
