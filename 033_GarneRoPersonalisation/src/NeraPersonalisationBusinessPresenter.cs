@@ -322,8 +322,7 @@ namespace GarneRo.Personalisation
 
         /// <summary>
         /// Marks the AP25 change when the new value is 3, then reloads both lists. The Populate
-        /// methods append without clearing. Any entries already in the lists stay there, so the
-        /// same parameter can appear twice.
+        /// methods append without clearing, so both lists are emptied before they are refilled.
         /// </summary>
         private void Ap25Attribute_ValueChanged(object sender, IAttribute attribute)
         {
@@ -332,6 +331,8 @@ namespace GarneRo.Personalisation
                 this.IsValueChanged = true;
             }
 
+            m_MyMenuList?.Clear();
+            m_HiddenParamsList?.Clear();
             PopulateMyMenuList();
             PopulateHiddenParameterList();
         }
