@@ -196,7 +196,7 @@ namespace PrmFileEncoder
 					// Captured before the sections decode, since they receive fileData by
 					// reference and may replace it.
 					string base64String = Convert.ToBase64String(fileData);
-					foreach(EtherNet.EtherNetSection currentEtherNetSection in listOfEtherNetSection){
+					foreach(EtherNet.EtherNetSection currentEtherNetSection in listOfEtherNetSection ?? new List<EtherNet.EtherNetSection>()){
 						// On a Control Interface Plus kernel the device name, IPAM and internet
 						// protocol sections are not decoded from the block; every other section
 						// always is.
@@ -227,7 +227,7 @@ namespace PrmFileEncoder
 			// Empty content skips the sections and reports HARDWARE_CHANGE alone.
 			if (listOfElements!=null && listOfElements.Count > 0)
 			{
-				foreach(EtherNet.EtherNetSection currentEtherNetSection in listOfEtherNetSection){
+				foreach(EtherNet.EtherNetSection currentEtherNetSection in listOfEtherNetSection ?? new List<EtherNet.EtherNetSection>()){
 					_typeOfChanges |= currentEtherNetSection.ValidateDecodeData(ref fileData);
 				}
 			}
