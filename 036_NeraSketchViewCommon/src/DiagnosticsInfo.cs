@@ -71,10 +71,10 @@ namespace NeraSketchViewCommon
             [Description("State_NotLaunched")]
             NotLaunched = 0,
             /// <summary>
-            /// OK uses the same description key as NotLaunched, so both show the same text wherever
+            /// OK uses its own description key, so it shows its own text wherever
             /// Description is used.
             /// </summary>
-            [Description("State_NotLaunched")]
+            [Description("State_OK")]
             OK = 1,
             [Description("State_NOK")]
             NOK = 2,
