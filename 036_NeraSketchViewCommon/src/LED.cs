@@ -551,8 +551,7 @@ namespace NeraSketchViewCommon
         }
 
         /// <summary>
-        /// Only Status is updated. Image is never set here, so it stays at its initial or
-        /// last-assigned value.
+        /// Status and Image are updated from the status code and the colour.
         /// </summary>
         public override void UpdateLEDState(byte color, byte status)
         {
@@ -562,21 +561,58 @@ namespace NeraSketchViewCommon
                 case 0:
                     {
                         Status = LEDStatus.No;
+                        Image = LEDImage.No;
                         break;
                     }
                 case 1:
                     {
                         Status = LEDStatus.FixedOn;
+                        if (Color == LEDColor.Green)
+                        {
+                            Image = LEDImage.GreenFixedOn;
+                        }
+                        if (Color == LEDColor.Red)
+                        {
+                            Image = LEDImage.RedFixedOn;
+                        }
+                        if (Color == LEDColor.Yellow)
+                        {
+                            Image = LEDImage.YellowFixedOn;
+                        }
                         break;
                     }
                 case 2:
                     {
                         Status = LEDStatus.SlowBlink;
+                        if (Color == LEDColor.Green)
+                        {
+                            Image = LEDImage.GreenSlowBlink;
+                        }
+                        if (Color == LEDColor.Red)
+                        {
+                            Image = LEDImage.RedSlowBlink;
+                        }
+                        if (Color == LEDColor.Yellow)
+                        {
+                            Image = LEDImage.YellowSlowBlink;
+                        }
                         break;
                     }
                 case 3:
                     {
                         Status = LEDStatus.QuickBlink;
+                        if (Color == LEDColor.Green)
+                        {
+                            Image = LEDImage.GreenQuickBlink;
+                        }
+                        if (Color == LEDColor.Red)
+                        {
+                            Image = LEDImage.RedQuickBlink;
+                        }
+                        if (Color == LEDColor.Yellow)
+                        {
+                            Image = LEDImage.YellowQuickBlink;
+                        }
                         break;
                     }
             }
