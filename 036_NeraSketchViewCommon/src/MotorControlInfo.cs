@@ -43,7 +43,7 @@ namespace NeraSketchViewCommon
         public const string MCUNSValueChange = "MCUNSValueChange";
         public const string UpdateMCUNSValue = "UpdateMCUNSValue";
         public const string MCNCRValueChange = "MCNCRValueChange";
-        public const string UpdateMCNCRValue = "MCNCRValueChange";
+        public const string UpdateMCNCRValue = "UpdateMCNCRValue";
         public const string MCFRSValueChange = "MCFRSValueChange";
         public const string UpdateMCFRSValue = "UpdateMCFRSValue";
         public const string MCTUNValueChange = "MCTUNValueChange";
