@@ -24,7 +24,7 @@ namespace NeraSketchViewCommon.src
         public const string UpdateSSUNSValue = "UpdateSSUNSValue";
 
         public const string SSNCRValueChange = "SSNCRValueChange";
-        public const string UpdateSSNCRValue = "SSNCRValueChange";
+        public const string UpdateSSNCRValue = "UpdateSSNCRValue";
 
         public const string SSFRSValueChange = "SSFRSValueChange";
         public const string UpdateSSFRSValue = "UpdateSSFRSValue";
