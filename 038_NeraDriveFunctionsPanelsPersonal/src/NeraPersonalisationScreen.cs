@@ -750,7 +750,7 @@ namespace NeraDriveFunctionsPanels.Personalisation
         
         /// <summary>
         /// Only the direct children of the hidden root are hidden; all items get the same starting
-        /// row index, and the grid ranks are then numbered on from the existing row count.
+        /// row index, and the grid is then rebuilt from the hidden list held by the manager.
         /// </summary>
         private void OnBtnHideAllClick(object sender, EventArgs e)
         {
@@ -772,15 +772,8 @@ namespace NeraDriveFunctionsPanels.Personalisation
                 m_PersonalisationParameters.GetHiddenParamsList();
 
                 RedrawVisibiltyTree(m_RootHiddenMenu, true);
-                foreach (var menuItem in dataItems)
-                {
-                    var hmiData = menuItem.hMIData;
-                    // The rank is advanced before each row is added, so new rows continue at
-                    // count+1.
-                    nRowIndex++;
-                    dataGridViewHiddenParams.Rows.Add(new object[] { HMIData.BuildMyMenuText(hmiData), nRowIndex.ToString() });
-
-                }
+                dataGridViewHiddenParams.Rows.Clear();
+                Display(m_PersonalisationParameters.HiddenParamList, false);
                 m_treeHMIParamVisibility.SelectedNode = null;
                 btnHideAll.Enabled = true;
             }
