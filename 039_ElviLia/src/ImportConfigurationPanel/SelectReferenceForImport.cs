@@ -16,8 +16,8 @@ namespace ElviLia.ImportConfigurationPanel
     public class SelectReferenceForImport : PSDialogBoxStandard
     {
         /// <summary>
-        /// Collects every reference the user has committed, keyed by reference name. Entries are
-        /// added and never removed, so switching references leaves earlier ones in the dictionary.
+        /// Holds the reference the user has committed, keyed by reference name. Committing a new
+        /// reference replaces the earlier entry.
         /// </summary>
         private Dictionary<string, ReferenceInfo> selectedReference = new Dictionary<string, ReferenceInfo>();
         /// <summary>
@@ -156,6 +156,7 @@ namespace ElviLia.ImportConfigurationPanel
                 this.lblSupplyVoltageValue.Text = pair.Value.Value.ThreePhase + ElviLia.Properties.Resources.SelectReferenceForImport_SetUserData__Three_Phase;
                 this.lblNominalCurrentValue.Text = pair.Value.Value.Current;
                 this.lblNominalPowerValue.Text = pair.Value.Value.Power + " / " + pair.Value.Value.HP;
+                selectedReference.Clear();
                 if (!selectedReference.ContainsKey(pair.Value.Key))
                 {
                     selectedReference.Add(pair.Value.Key, pair.Value.Value);
