@@ -516,26 +516,30 @@ namespace ElviLia.TopologyPanel
             bool isDowngrade = false;
             if(currentFW!=null && lastSelectedFW!=null)
             { 
-                float lastSelectedFWVal;
-                // Every character except digits and dots is removed before parsing, so "V2.1"
-                // becomes "2.1". A version with two dots, such as "1.2.3", fails to parse and its
-                // value stays 0.
-                if (!float.TryParse(System.Text.RegularExpressions.Regex.Replace(lastSelectedFW, @"[^0-9.]", ""), out lastSelectedFWVal))
+                // Every character except digits and dots is removed before the version is split
+                // at its dots, so "V2.1" becomes "2.1". The parts are compared as numbers from the
+                // left, so "2.10" is higher than "2.9".
+                string[] lastSelectedFWParts = System.Text.RegularExpressions.Regex.Replace(lastSelectedFW, @"[^0-9.]", "").Split('.');
+                string[] selectedFWParts = System.Text.RegularExpressions.Regex.Replace(currentFW, @"[^0-9.]", "").Split('.');
+                // A part that cannot be read, or is missing, counts as 0. Only a strictly lower
+                // version is a downgrade; an equal version is not.
+                for (int i = 0; i < Math.Max(lastSelectedFWParts.Length, selectedFWParts.Length); i++)
                 {
-                    isDowngrade = false;
-                }
-                float selectedFWVal;
-                if (!float.TryParse(System.Text.RegularExpressions.Regex.Replace(currentFW, @"[^0-9.]", ""), out selectedFWVal))
-                {
-                    isDowngrade = false;
-                }
-                // When a parse fails, that value stays 0, so an unreadable previous version never
-                // counts as a downgrade, and an unreadable new version counts as one whenever the
-                // previous version parsed above 0. Only a strictly lower number is a downgrade; an
-                // equal number is not.
-                if (lastSelectedFWVal > selectedFWVal)
-                {
-                    isDowngrade = true;
+                    int lastSelectedFWVal;
+                    int selectedFWVal;
+                    if (i >= lastSelectedFWParts.Length || !int.TryParse(lastSelectedFWParts[i], out lastSelectedFWVal))
+                    {
+                        lastSelectedFWVal = 0;
+                    }
+                    if (i >= selectedFWParts.Length || !int.TryParse(selectedFWParts[i], out selectedFWVal))
+                    {
+                        selectedFWVal = 0;
+                    }
+                    if (lastSelectedFWVal != selectedFWVal)
+                    {
+                        isDowngrade = lastSelectedFWVal > selectedFWVal;
+                        break;
+                    }
                 }
             }
             return isDowngrade;
@@ -676,11 +680,10 @@ namespace ElviLia.TopologyPanel
                                 rdBtnKW.Checked = false;
                                 ToggleDisplayKWtoHP(null, null);
                             }
-                            // This assumes a previous selection was returned; the null-conditional
-                            // still passes a null Power into Split, so the previous data must
-                            // carry a Power string such as "15kW/20HP". Only the part before the
+                            // When there is no previous selection or no Power string, the HP
+                            // button is chosen. Only the part before the
                             // first '/' is checked, so with "15kW/20HP" the kW button is chosen.
-                            if ((_lastSelectedData?.Power).Split('/')[0].Contains("kW"))
+                            if (_lastSelectedData?.Power?.Split('/')[0].Contains("kW") == true)
                             {
                                 rdBtnKW.Checked = true;
                             }
@@ -897,13 +900,17 @@ namespace ElviLia.TopologyPanel
                 {
                     case HMIConstants.COMBO_OPTION_BOARD1:
                         {
-                            comboBoxOptionBoard1.Items.Add(value);
+                            List<string> comboHasItemSource = (List<string>)comboBoxOptionBoard1.DataSource;
+                            comboHasItemSource.Add(value);
+                            ((CurrencyManager)comboBoxOptionBoard1.BindingContext[comboHasItemSource]).Refresh();
                             comboBoxOptionBoard1.SelectedItem = value;
                         }
                         break;
                     case HMIConstants.COMBO_OPTION_BOARD2:
                         {
-                            comboBoxOptionBoard2.Items.Add(value);
+                            List<string> comboHasItemSource = (List<string>)comboBoxOptionBoard2.DataSource;
+                            comboHasItemSource.Add(value);
+                            ((CurrencyManager)comboBoxOptionBoard2.BindingContext[comboHasItemSource]).Refresh();
                             comboBoxOptionBoard2.SelectedItem = value;
                         }
                         break;
