@@ -239,11 +239,10 @@ namespace ElviLia.TopologyPanel
                         this.lblCountryStd.Visible = false;
                         this.cmbBoxStandard.Visible = false;
                         this.radioBtnAPMLowHarmonic.Checked = false;
-                        // APMStandard and APMLowHarmonic break rather than return. After
-                        // SetVoltageForAPM they still run the voltage switch below, which can
-                        // relabel or check buttons again for the same ThreePhase value.
+                        // APMStandard and APMLowHarmonic return after SetVoltageForAPM, so the
+                        // voltage switch below does not relabel or check their buttons again.
                         this.SetVoltageForAPM(selectedReference.ThreePhase);
-                        break;
+                        return;
                     }
 
                 case "APMLowHarmonic":
@@ -260,7 +259,7 @@ namespace ElviLia.TopologyPanel
                         this.lblCountryStd.Visible = false;
                         this.cmbBoxStandard.Visible = false;
                         this.SetVoltageForAPM(selectedReference.ThreePhase);
-                        break;
+                        return;
                     }
 
                 case "FSP":
