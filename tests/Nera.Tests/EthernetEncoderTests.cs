@@ -168,5 +168,15 @@ namespace Nera.Tests
                 .GetChild("CFG#RAM|PRM#IC04|ATB#Value").ToString());
             File.Delete(path);
         }
+
+        [Fact]
+        public void OptionCardFileRoundTripsItsRstpPortSettings()
+        {
+            RoundTrip("ComOption", new Dictionary<string, string>
+            {
+                { "CFG#RSTP|PRM#BridgePriority", "4096" }, { "CFG#RSTP|PRM#Port1Priority", "16" }, { "CFG#RSTP|PRM#Port1PathCost", "200" },
+                { "CFG#RSTP|PRM#Port1Select", "1" }, { "CFG#RSTP|PRM#Port2Priority", "32" }, { "CFG#RSTP|PRM#Port2PathCost", "300" },
+            }, 3046);
+        }
     }
 }
