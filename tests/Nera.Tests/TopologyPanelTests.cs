@@ -107,5 +107,34 @@ namespace Nera.Tests
                 DialogBoxAnswers.Provider = null;
             }
         }
+
+        [Fact]
+        public void ExportTopologyToAFolderThatCannotBeWrittenReportsFailure()
+        {
+            var application = new FrameApplication().Load();
+            var file = Path.Combine(Path.GetTempPath(), "nera-missing-" + System.Guid.NewGuid().ToString("N"), "topology.xls");
+            DialogBoxAnswers.Provider = (id, data) => id == "SaveFileDialog" ? new object[] { 1, new FileDialogSettings(id, "", "", "", false) { SelectedFile = file } }
+                : id == "MessageDialogBox" ? (object)DD.FM.MsgBt.Yes : null;
+            try
+            {
+                var gui = application.Kernel.ElementsProvider.GetElement<GUIManagerBrick>("NERA#SystemDeviceModule#GUIManager");
+                Assert.False(((HMIDeviceLibrary.MyDevice.MyDeviceHMIPanel)gui.OpenPanel("MyDevice")).ExportTopology());
+                Assert.False(File.Exists(file));
+            }
+            finally
+            {
+                DialogBoxAnswers.Provider = null;
+            }
+        }
+
+        [Fact]
+        public void TheHelpDocumentDialogRefusesADocumentThatIsNoPdf()
+        {
+            var application = new FrameApplication().Load();
+            var gui = application.Kernel.ElementsProvider.GetElement<GUIManagerBrick>("NERA#SystemDeviceModule#GUIManager");
+            var dialog = (HMIDeviceLibrary.HelpDocument.HelpDocumentDialogBox)gui.OpenPanel("HelpDocument");
+            dialog.Document = Path.Combine(Path.GetTempPath(), "manual.txt");
+            Assert.False(dialog.AddToHelp());
+        }
     }
 }
