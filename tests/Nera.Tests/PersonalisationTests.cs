@@ -184,5 +184,21 @@ namespace Nera.Tests
             Assert.Equal("https://example.com/nera", Model.GetGroup("QRCodeParamsGroup").GetParameter("QRCode1Add").GetAttribute("Value").AsString());
             Assert.Equal("60", Model.GetConfiguration("RAM").GetParameter("DRKP").GetAttribute("Value").AsString());
         }
+
+        [Fact]
+        public void HelpPressedBeforeAnyTabIsClickedShowsTheHelp()
+        {
+            var shown = 0;
+            DD.FM.Architecture.DialogBoxAnswers.Provider = (id, data) => id == "MessageDialogBox" && ++shown > 0 ? (object)DD.FM.MsgBt.OK : null;
+            try
+            {
+                RunDialog(screen => screen.Controls.OfType<DialogBoxCommandBar>().Single().buttonHelp.PerformClick());
+            }
+            finally
+            {
+                DD.FM.Architecture.DialogBoxAnswers.Provider = null;
+            }
+            Assert.Equal(2, shown);
+        }
     }
 }
