@@ -339,7 +339,7 @@ namespace JalteMex.Common
                 {
                     ReadObjectResult[] objectInfo = (ReadObjectResult[])results[1];
 
-                    if (objectInfo != null && objectInfo.Length == 1 && objectInfo[0].value != null)
+                    if (objectInfo != null && objectInfo.Length == 1 && objectInfo[0].value != null && objectInfo[0].value.Length >= 13)
                     {
                         optionNetData.IPMode = objectInfo[0].value[0];
                         optionNetData.IPModeLabel = GetIPMode(objectInfo[0].value[0], ramConfiguration.GetParameter("IM10").GetAttribute("Value"));
