@@ -175,5 +175,26 @@ namespace Nera.Tests
                 DialogBoxAnswers.Provider = null;
             }
         }
+
+        [Fact]
+        public void ADriveWhoseVgpAndVfdAreEachNewerThanTheProjectsIsDisconnected()
+        {
+            // The project's VGP 3 and VFD 0, the drive's VGP 4 and VFD 2: each of the drive's values is the newer one.
+            application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager
+                .GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#VGP|ATB#Value").ChangeFromString(this, "3");
+            Drive.GetParameter("VGP").Value = 4;
+            Drive.GetParameter("VFD").Value = 2;
+            DialogBoxAnswers.Provider = (id, data) => id == "CompatConfirmationId" ? (object)1 : null;
+            try
+            {
+                Assert.Equal(new object[] { true }, application.Run("Connect"));
+                for (int i = 0; i < 50 && application.IsConnected; i++) System.Threading.Thread.Sleep(100);
+                Assert.False(application.IsConnected);
+            }
+            finally
+            {
+                DialogBoxAnswers.Provider = null;
+            }
+        }
     }
 }
