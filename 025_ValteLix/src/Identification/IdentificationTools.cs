@@ -411,9 +411,9 @@ namespace ValteLix.Identification
                     List<string> fwList = GetSupportedFirmwareList();
                     if (fwList != null)
                     {
-                        // The sort is ordinal string order, not numeric, so "V10.1IEXX" sorts
-                        // before "V2.1IEXX". The fallback is the last entry in that order.
-                        fwList.Sort();
+                        // The sort is by version number, so "V2.1IEXX" sorts before "V10.1IEXX".
+                        // The fallback is the last entry in that order.
+                        fwList.Sort(CheckPhysicalReference.CompareFirmwareVersions);
                         // FWToUpdate keeps the version as read from the drive. FirmwareVersion may
                         // be replaced by the highest supported one when the drive's version is not
                         // in the table.
