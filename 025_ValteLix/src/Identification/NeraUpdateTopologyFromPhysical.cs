@@ -1094,10 +1094,10 @@ namespace ValteLix.Identification
                     }
                     var supportedFirmware = this.identificationTools.GetSupportedFirmwareList();
                     // A version missing from the supported list is replaced by the last entry
-                    // after sorting, which is the highest in string order, not numeric order.
+                    // after sorting, which is the highest version number.
                     if (!supportedFirmware.Contains(firmwareVersion))
                     {
-                        supportedFirmware.Sort();
+                        supportedFirmware.Sort(CheckPhysicalReference.CompareFirmwareVersions);
                         firmwareVersion = supportedFirmware[supportedFirmware.Count - 1];
                     }
                     this.UpdateInformationToProject(ATTRIBUTE_DRIVE_VERSION, firmwareVersion);
@@ -1130,11 +1130,11 @@ namespace ValteLix.Identification
                     var supportedFirmwareVersionsList = this.identificationTools.GetSupportedFirmwareList();
                     // Substring(1, 3) takes the "X.Y" part. For example, "V1.2IE34" gives "1.2".
                     // If no supported firmware string contains it, the control board version is
-                    // replaced by the highest supported entry in string order.
+                    // replaced by the highest supported entry by version number.
                     if (!string.IsNullOrEmpty(controlBoardVersion) && controlBoardVersion.Length >= 4 &&
                         !supportedFirmwareVersionsList.Any(x => x.Contains(controlBoardVersion.Substring(1, 3))))
                     {
-                        supportedFirmwareVersionsList.Sort();
+                        supportedFirmwareVersionsList.Sort(CheckPhysicalReference.CompareFirmwareVersions);
                         controlBoardVersion = supportedFirmwareVersionsList[supportedFirmwareVersionsList.Count - 1];
                     }
                     this.UpdateInformationToProject(ATTRIBUTE_CONTROL_BOARD_VERSION, controlBoardVersion);
