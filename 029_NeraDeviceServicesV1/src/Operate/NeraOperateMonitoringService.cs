@@ -858,6 +858,9 @@ namespace NERADeviceServicesV1.Operate
             int numContent = Convert.ToInt16(analogBytes[AIndex]);
             for (int i = 0; i < numContent; i++)
             {
+                // Start of the next entry: tag, count, the two-byte codes, value, sign, decimals, text length and text.
+                int codesSize = 2 * analogBytes[contentIndex + 1];
+                int nextContentIndex = contentIndex + 7 + codesSize + analogBytes[contentIndex + 6 + codesSize];
                 // Analog tags are looked up only in the default dictionary, because analog I/O
                 // have no high or low variant.
                 operateIOMapping.TryGetValue(Convert.ToInt32(analogBytes[contentIndex]), out obj);
@@ -966,6 +969,7 @@ namespace NERADeviceServicesV1.Operate
                         contentIndex += numOfBytesOfText;
                     }
                 }
+                contentIndex = nextContentIndex;
             }
         }
 
