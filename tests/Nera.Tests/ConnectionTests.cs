@@ -196,5 +196,22 @@ namespace Nera.Tests
                 DialogBoxAnswers.Provider = null;
             }
         }
+
+        [Fact]
+        public void AConnectionTheUserCancelsAtTheLockedDrivesPasswordLeavesNoSessionOpen()
+        {
+            Drive.SetPassword("1234", true);
+            DialogBoxAnswers.Provider = (id, data) => id == CommonDtmShared.Protection.PasswordDialogBox.DialogId ? (object)System.Windows.Forms.DialogResult.Cancel : null;
+            try
+            {
+                Assert.Equal(new object[] { false }, application.Run("Connect"));
+                Assert.False(application.IsConnected);
+                Assert.Equal(0, Drive.OpenSessions);
+            }
+            finally
+            {
+                DialogBoxAnswers.Provider = null;
+            }
+        }
     }
 }
