@@ -286,5 +286,18 @@ namespace Nera.Tests
             var environment = application.Kernel.ElementsProvider.GetElement<ParametersManagerBrick>("NERA#SystemDeviceModule#SystemDeviceModule.CD.ExtraData.ParameterModel");
             Assert.Equal("PUMP1", ((IAttribute)environment.GetElement("MDL#Environment|CFG#ProjectInformation|ATB#DeviceName")).AsString());
         }
+
+        [Fact]
+        public void AControlParametersDeviceNameLongerThanTheDrivesSixteenCharactersIsCut()
+        {
+            var application = new FrameApplication().Load();
+            var xml = "<ControlParameters><ParameterGroup id='EthernetParameters'><Parameter id='IPAddress' value='192.168.10.20'/>"
+                + "<Parameter id='GatewayAddress' value='192.168.10.1'/><Parameter id='Subnet' value='255.255.255.0'/>"
+                + "<Parameter id='DHCPEnabled' value='false'/><Parameter id='DeviceName' value='PUMPSTATION-NORTH-1'/></ParameterGroup></ControlParameters>";
+            Assert.Equal(new object[] { true }, application.Kernel.ServicesManager.ExecuteInternalService("SetCurrentControlParameters", xml));
+
+            var environment = application.Kernel.ElementsProvider.GetElement<ParametersManagerBrick>("NERA#SystemDeviceModule#SystemDeviceModule.CD.ExtraData.ParameterModel");
+            Assert.Equal("PUMPSTATION-NORT", ((IAttribute)environment.GetElement("MDL#Environment|CFG#ProjectInformation|ATB#DeviceName")).AsString());
+        }
     }
 }
