@@ -358,12 +358,20 @@ namespace ZalreRel.ParameterList
 
 
         /// <summary>
-        /// Only the profile handler is removed here.
+        /// The profile handler and the per-parameter Value handlers are removed here.
         /// </summary>
         public override bool ReleasePresenter()
         {
             if (modbusTCPIOProfileAttribute != null)
                 modbusTCPIOProfileAttribute.ValueChanged -= modbusTCPIOProfileAttribute_ValueChanged;
+            if (_inPutScanningParameters != null)
+                foreach (var parameter in _inPutScanningParameters)
+                    if (parameter.GetAttribute(Value) != null)
+                        parameter.GetAttribute(Value).ValueChanged -= valAtt_ValueChangedInPutScanningParameters;
+            if (_outPutScanningParameters != null)
+                foreach (var parameter in _outPutScanningParameters)
+                    if (parameter.GetAttribute(Value) != null)
+                        parameter.GetAttribute(Value).ValueChanged -= valAtt_ValueChangedOutPutScanningParameters;
             return base.ReleasePresenter();
         }
 
