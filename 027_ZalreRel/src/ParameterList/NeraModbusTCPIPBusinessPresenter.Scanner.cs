@@ -2085,7 +2085,7 @@ namespace ZalreRel.ParameterList
             }
 
 
-            if (isOk)
+            if (isOk && result != null && result.Length != 0)
             {
                 if (result.Length != 0)
                 {
