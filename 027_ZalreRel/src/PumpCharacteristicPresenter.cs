@@ -860,7 +860,7 @@ namespace ZalreRel
                 /* add parameter into download list */
                 if (!"PCS".Equals(key))
                 {
-                    this.writableParameters.Add(key, valueAttr);
+                    this.writableParameters[key] = valueAttr;
                 }
 
                 /* decide the type of widget */
