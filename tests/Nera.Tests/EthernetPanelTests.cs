@@ -152,5 +152,33 @@ namespace Nera.Tests
                 DialogBoxAnswers.Provider = null;
             }
         }
+        [Theory]
+        [InlineData("ModbusTcpIpPanelAdv", "ScannerOutPutGridPanel")]
+        [InlineData("ModbusTcpIpPanel", "ScannerOutPutGridPanelBase")]
+        public void AParameterAddedAtAnOccupiedRowOfTheIoScannerMovesThatRowDown(string panelId, string gridId)
+        {
+            var application = new FrameApplication().Load();
+            var picked = "ACC";
+            DialogBoxAnswers.Provider = (id, data) => new object[] { new object[] { new List<string> { picked }, null } };
+            try
+            {
+                using (var window = Open(application, panelId))
+                {
+                    var grid = (FlatGridPanel)application.GuiManager.GetPanel(gridId);
+                    grid.Grid.Rows[0].Selected = true;
+                    grid.Grid.ContextMenuStrip.Items["Add"].PerformClick();
+                    picked = "DEC";
+                    grid.Grid.Rows[0].Selected = true;
+                    grid.Grid.ContextMenuStrip.Items["Add"].PerformClick();
+
+                    Assert.Equal("DEC", grid.Grid.Rows[0].Cells[1].Value);
+                    Assert.Equal("ACC", grid.Grid.Rows[1].Cells[1].Value);
+                }
+            }
+            finally
+            {
+                DialogBoxAnswers.Provider = null;
+            }
+        }
     }
 }
