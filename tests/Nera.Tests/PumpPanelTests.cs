@@ -253,5 +253,17 @@ namespace Nera.Tests
                 Assert.Equal("90", Value(application, "AI1K").AsString());
             }
         }
+        [Fact]
+        public void AWritablePumpApplicationIsShownEnabled()
+        {
+            var application = new FrameApplication().Load();
+            var presenter = new ZalreRel.PumpApplicationsBusinessPresenter();
+            presenter.SetContext(application.Kernel, application.FindDevice("DEV#Drive#DeviceModule.DD.Device"), application.GuiManager);
+            Assert.True(presenter.InitializePresenter("PumpApplications"));
+
+            var shown = presenter.TreatCurrentRequest(new GetInfoRqst("PumpApplications") { InfoId = "APPT" });
+            Assert.True(((NeraSketchViewCommon.SettingParamControlInfo)((GetInfoRsp)shown).Value).ValueControlEnabled);
+            presenter.ReleasePresenter();
+        }
     }
 }
