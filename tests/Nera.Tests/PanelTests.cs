@@ -483,5 +483,31 @@ namespace Nera.Tests
             Assert.Equal("An error occurred while the configuration was uploaded from the drive.", dialog.Controls.Find("labelErrorText", true).Single().Text);
             Assert.Equal("at Upload()", dialog.Controls.Find("textBoxMoreInformation", true).Single().Text);
         }
+        [Fact]
+        public void TheAlarmHistoryFollowsTheFirmwareOfTheDriveAtEachRebuild()
+        {
+            var application = new FrameApplication().Load();
+            Connect(application);
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var panel = Open(application, window, "AlarmHistory");
+                    Func<DiagnosticCommon.ConstantsPanel.CurrentAlarmControl> shown = () => PumpPanelTests.All(panel).OfType<DiagnosticCommon.ConstantsPanel.CurrentAlarmControl>().SingleOrDefault();
+                    PumpPanelTests.WaitFor(() => shown() != null);
+                    Assert.Equal("THA", shown().Controls[1].Text);
+
+                    // With a firmware of the presenter's list, logged value 0 is LALR's value 0.
+                    application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#System_Current|CFG#Drive_Current|PRM#Drive_Identification|ATB#Drive_Firmware Version").ChangeFrom(this, "V1.1IEXX");
+                    application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#ALCT|ATB#Value").ChangeFrom(this, (ushort)1);
+                    PumpPanelTests.WaitFor(() => shown()?.Controls[1].Text == "NOA");
+                    Assert.Equal("NOA", shown().Controls[1].Text);
+                }
+            }
+            finally
+            {
+                Disconnect(application);
+            }
+        }
     }
 }
