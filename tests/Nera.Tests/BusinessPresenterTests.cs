@@ -111,5 +111,31 @@ namespace Nera.Tests
             Assert.Empty(alarm.GetGroupsToBeUpdated("Group3", true));
             Assert.Empty(alarm.GetGroupsToBeUpdated("Group 3", false));
         }
+
+        [Fact]
+        public void ACabinetFanTestRecordsTheDrivesFanSpeedAndOperatingTimeInTheReport()
+        {
+            var application = new FrameApplication().Load();
+            var menu = System.Linq.Enumerable.SelectMany(application.Menu, m => m.Items);
+            application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Connect"));
+            try
+            {
+                application.GuiManager.GetPanel("FanMceTestControl");
+                var presenter = application.GuiManager.GetPanelData("FanMceTestControl").Presenter;
+                var response = presenter.TreatCurrentRequest(new PerformActionRqst("FanMceTestControl") { ActionId = "LaunchTestAction" });
+
+                // The panel shows a result of four entries: operating time, then the bricks' samples.
+                var result = Assert.IsType<NeraSketchViewCommon.DiagnosticsInfo>(Assert.IsType<PerformActionRspExt>(response).Result);
+                Assert.Equal(4, result.DiagnosticResult.Length);
+                var report = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters").GetGroup("FAN Test");
+                Assert.Equal("2900rpm", report.GetParameter("FAN Speed").GetAttribute("Value").AsString());
+                Assert.Equal("320h", report.GetParameter("FAN Operation Time").GetAttribute("Value").AsString());
+                application.GuiManager.ReleasePanel("FanMceTestControl");
+            }
+            finally
+            {
+                application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
+            }
+        }
     }
 }
