@@ -509,5 +509,31 @@ namespace Nera.Tests
                 Disconnect(application);
             }
         }
+
+        [Fact]
+        public void AReferenceTooLongForTheDriveIsReportedAsNotStoredAndLeavesTheDriveOutOfTestMode()
+        {
+            var application = new FrameApplication().Load();
+            var drive = Connect(application);
+            var messages = AnswerMessages();
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var panel = Open(application, window, "DriveIdentificationChange");
+                    Find<Label>(panel, "lblpostreference").Text = "ATV680C11Q4X1-SPECIAL";
+                    Find<Button>(panel, "btnApply").PerformClick();
+
+                    Assert.NotEqual(0x5450u, drive.GetParameter("MODE").Value);
+                    Assert.Contains("Unable to store", messages.Last());
+                }
+            }
+            finally
+            {
+                DD.FM.Architecture.DialogBoxAnswers.Provider = null;
+                Disconnect(application);
+            }
+        }
+
     }
 }
