@@ -535,5 +535,27 @@ namespace Nera.Tests
             }
         }
 
+        [Fact]
+        public void ADriveReportThatCannotBeSavedOnThePcIsReportedAsNotStored()
+        {
+            var application = new FrameApplication().Load();
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "NeraNoSuchFolder", "NeraDriveReport.xls");
+            var messages = AnswerMessages();
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var tab = Open(application, window, "MntReportTabPage");
+                    var save = typeof(MimeRa.Services.DriveReportsControls.MntReportTabPage).GetField("page1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+                    var clicked = (MulticastDelegate)typeof(MimeRa.Services.DriveReportsControls.MntReportSave).GetField("ReportButtonActionClicked", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(save);
+                    clicked.DynamicInvoke("StorePC", file);
+                }
+                Assert.Equal("Unable to store maintenance history to PC", messages.Last());
+            }
+            finally
+            {
+                DD.FM.Architecture.DialogBoxAnswers.Provider = null;
+            }
+        }
     }
 }
