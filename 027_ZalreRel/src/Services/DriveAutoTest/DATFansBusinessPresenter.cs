@@ -389,7 +389,7 @@ namespace ZalreRel.Services.DriveAutoTest
                 attribute = fanTestGroup.GetParameter("FAN Speed").GetAttribute("Value");
                 // DiagnosticResult[0] is the speed read from FspdParmAdd, shown with an "rpm"
                 // suffix.
-                diagStatus = ((object[])diagInfo.DiagnosticResult)[0].ToString() + "rpm";
+                diagStatus = diagInfo.DiagnosticResult != null ? ((object[])diagInfo.DiagnosticResult)[0].ToString() + "rpm" : string.Empty;
                 attribute.ChangeFrom(this, diagStatus, true);
                 diagStatus = string.Empty;
                 attribute = fanTestGroup.GetParameter("FAN Test Result").GetAttribute("Value");
@@ -399,7 +399,7 @@ namespace ZalreRel.Services.DriveAutoTest
                 attribute = fanTestGroup.GetParameter("FAN Operation Time").GetAttribute("Value");
                 // DiagnosticResult[1] is the second parameter read, either the counter or the
                 // hours by firmware, shown with an "h" suffix.
-                diagStatus = ((object[])diagInfo.DiagnosticResult)[1].ToString() + "h";
+                diagStatus = diagInfo.DiagnosticResult != null ? ((object[])diagInfo.DiagnosticResult)[1].ToString() + "h" : string.Empty;
                 attribute.ChangeFrom(this, diagStatus, true);
             }
         }
