@@ -340,6 +340,8 @@ namespace ZalreRel.Services.DriveAutoTest
             var diagInfo = new NeraSketchViewCommon.DiagnosticsInfo();
 
             var returnMessage = new PerformActionRspExt(panelId) { Success = true };
+            try
+            {
             //Launch Diagnostics.
 
             diagInfo = WriteDiagnosticCommand(DriveTransportServices.DriveTransportTypes.eType._32bit, ModeParmAdd, TpValue);
@@ -367,14 +369,18 @@ namespace ZalreRel.Services.DriveAutoTest
             // 6. Read the diagnostic Result.
             diagInfo = ReadDiagnosticResult(diagInfo);
 
+            returnMessage.Result = diagInfo;
+            UpdateResultInModel(diagInfo);
+            }
+            finally
+            {
             //Brushless changes: Write the END COMMAND after everything is done.
             WriteDiagnosticCommand(DriveTransportServices.DriveTransportTypes.eType._32bit, ModeParmAdd, OkValue);
 
-            returnMessage.Result = diagInfo;
-            UpdateResultInModel(diagInfo);
             if (testInProgressAttribute != null)
             {
                 testInProgressAttribute.ChangeFrom(this, false, true);
+            }
             }
             return returnMessage;
         }
