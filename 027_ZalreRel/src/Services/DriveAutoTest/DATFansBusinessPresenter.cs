@@ -329,6 +329,8 @@ namespace ZalreRel.Services.DriveAutoTest
             }
             
             var performActionRspExt = new PerformActionRspExt(panelId) { Success = true };
+            try
+            {
 
             // The diagnostic is started only if the switch into test mode succeeded.
             var diagInfo = WriteDiagnosticCommand(DriveTransportTypes.eType.WRITE, ModeParmAdd, TpValue);
@@ -351,10 +353,6 @@ namespace ZalreRel.Services.DriveAutoTest
             // result stays at whatever the drive last reported.
             diagInfo = ReadDiagnosticResult(diagInfo);
 
-            // Leaving test mode is always attempted, whatever the diagnostic outcome, and its
-            // result is ignored.
-            WriteDiagnosticCommand(DriveTransportTypes.eType.WRITE, ModeParmAdd, OkValue);
-
             performActionRspExt.Result = diagInfo;
 
 
@@ -362,10 +360,17 @@ namespace ZalreRel.Services.DriveAutoTest
                 // The fan-speed and hours fields index DiagnosticResult as a two-element array. It
                 // is only set when ReadFanSpeed succeeded.
                 UpdateResultInModel(diagInfo);
+            }
+            finally
+            {
+            // Leaving test mode is always attempted, whatever the diagnostic outcome, and its
+            // result is ignored.
+            WriteDiagnosticCommand(DriveTransportTypes.eType.WRITE, ModeParmAdd, OkValue);
 
             if (testInProgressAttribute != null)
             {
                 testInProgressAttribute.ChangeFrom(this, false, true);
+            }
             }
             return performActionRspExt;
         }
