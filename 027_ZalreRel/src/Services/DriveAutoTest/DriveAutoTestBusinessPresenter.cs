@@ -369,6 +369,8 @@ namespace ZalreRel.Services.DriveAutoTest
             };
 
 
+            try
+            {
             diacValue = (ushort)DiagnosticCommandCode.Hv24V;
 
             // The mode parameter is switched first. The two diagnostic commands are sent only if
@@ -405,13 +407,16 @@ namespace ZalreRel.Services.DriveAutoTest
 
             UpdateTestResultInModel(diagnosticInfo);
 
+            response.Result = diagnosticInfo;
+            }
+            finally
+            {
             // The mode parameter is written back whatever the test outcome was. The result of this
             // write is not checked.
             WriteDiagnosticCommand(eType.W16, ModeParmAdd, OkValue);            
 
-            response.Result = diagnosticInfo;
-
             testInProgressAttribute.ChangeFrom(this, false);
+            }
 
             return response;
         }
