@@ -323,6 +323,8 @@ namespace ZalreRel.Services.DriveAutoTest
                     controlSelection = (int)valuesObj[0];
                     numberOfCells = (int)valuesObj[1];
                 }
+                try
+                {
                 diagInfo = WriteDiagnosticCommand(eType.Unsigned, ModeParmAdd, TpValue);
                 if (diagInfo.State == DiagnosticTestInfo.DiagnosticTestState.Completed)
                 {
@@ -360,15 +362,17 @@ namespace ZalreRel.Services.DriveAutoTest
                         UpdateBrickExtendedResult(cellCounter, readData, controlSelection);
                     }
                 }
+                rsp.Result = brickDataInfo;
+                }
+                finally
+                {
                 // Test mode is left whatever happened before, so the drive is not kept in test
                 // mode after a failure. The result of this write is ignored.
                 WriteDiagnosticCommand(eType.Unsigned, ModeParmAdd, OkValue);
-                rsp.Result = brickDataInfo;
-                // The in-progress flag is cleared only on this path; an exception thrown above
-                // would leave it set.
                 if (testInProgressAttribute != null)
                 {
                     testInProgressAttribute.ChangeFrom(this, false, true);
+                }
                 }
             }
             else if (actionId == "GetBrickStatus")
