@@ -489,9 +489,14 @@ namespace MimeRa.Diagnostic
         /// </summary>
         private void ShowSensorTypeImages(decimal heightValue)
         {
-            // An unrecognised LCNT code leaves the panel empty while _userCtl still holds the
-            // previous display object.
+            // The previous display object is disposed, and an unrecognised LCNT code leaves the
+            // panel empty.
             pnlDisplaySensor.Controls.Clear();
+            if (_userCtl != null)
+            {
+                _userCtl.Dispose();
+                _userCtl = null;
+            }
             switch (_lcntParamValue)
             {
                 case "LEVEL":
@@ -636,8 +641,8 @@ namespace MimeRa.Diagnostic
             }
 
             // With no registered drives, the row at the local device id is filled in. The id is
-            // used directly as the row index, so it must be between 1 and 6.
-            if (_noOfVsd == 0 && _deviceId > 0) //MPDT emulation
+            // used directly as the row index, so an id above 6 skips this branch.
+            if (_noOfVsd == 0 && _deviceId > 0 && _deviceId <= 6) //MPDT emulation
             {
                 uint i = _deviceId;
                 var pump = flowLayoutPanelDrivePump.Controls[(int)i - 1] as DrivePump;
