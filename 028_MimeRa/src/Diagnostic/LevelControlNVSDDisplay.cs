@@ -693,9 +693,14 @@ namespace MimeRa.Diagnostic
         private void ShowSensorTypeImages(decimal heightValue)
         {
             // The old sensor view is removed before a new one is built, so at most one sensor view
-            // is ever hosted. An LCNT code other than LEVEL, PRES or SW leaves the panel empty but
-            // keeps the old _userCtl reference.
+            // is ever hosted, and the old one is disposed. An LCNT code other than LEVEL, PRES or SW
+            // leaves the panel empty.
             pnlDisplaySensor.Controls.Clear();
+            if (_userCtl != null)
+            {
+                _userCtl.Dispose();
+                _userCtl = null;
+            }
             switch (_lcntParamValue)
             {
                 case "LEVEL":
