@@ -236,7 +236,7 @@ namespace MimeRa.Diagnostic
                         // Only the text before the first space is parsed, so a value with a unit
                         // such as "2.50 m" yields 2.50. If parsing fails, the height is not
                         // redrawn.
-                        if (decimal.TryParse(diagControlInfo.Value.ToString(CultureInfo.InvariantCulture).Split(' ')[0], out _lctlParamValue))
+                        if (decimal.TryParse(diagControlInfo.Value.ToString(CultureInfo.InvariantCulture).Split(' ')[0], NumberStyles.Number, CultureInfo.InvariantCulture, out _lctlParamValue))
                         {
                             DecodeAndApplyPumpHeight(_lctlParamValue);
                         }
@@ -633,6 +633,11 @@ namespace MimeRa.Diagnostic
             // The old sensor display is removed before the new one is added, so only one is ever
             // docked in the panel. An unknown sensor type returns with the panel left empty.
             pnlDisplaySensor.Controls.Clear();
+            if (_userCtl != null)
+            {
+                _userCtl.Dispose();
+                _userCtl = null;
+            }
             switch (_lcntParamValue)
             {
                 case "LEVEL":
