@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Common = CommonDtmShared.Common;
@@ -248,7 +249,7 @@ namespace MimeRa.Diagnostic
                     {
                         // Only the leading number is parsed, so "1.25 m" becomes 1.25. If parsing
                         // fails, the stored value is set to 0 and no redraw happens.
-                        if (decimal.TryParse(controlInfo.Value.ToString().Split(' ')[0], out _lctlParamValue))
+                        if (decimal.TryParse(controlInfo.Value.ToString().Split(' ')[0], NumberStyles.Number, CultureInfo.InvariantCulture, out _lctlParamValue))
                         {
                             DecodeAndApplyPumpHeight(_lctlParamValue);
                         }
