@@ -491,9 +491,8 @@ namespace MimeRa.Diagnostic
                 }
             }
 
-            // With no pumps counted, slot 1 always shows this drive. This also runs after the
-            // block above, so slot 1 is filled even while the device id is still 0.
-            if (_noOfVsd == 0)
+            // With no pumps counted and no device id yet, slot 1 shows this drive.
+            if (_noOfVsd == 0 && _deviceId == 0)
             {
                 uint pumpNumber = 1;
                 if (flowLayoutPanelDrivePump.Controls[(int)pumpNumber - 1] is DrivePump pumpUC)
