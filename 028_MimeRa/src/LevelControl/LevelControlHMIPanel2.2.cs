@@ -116,6 +116,12 @@ namespace MimeRa.LevelControl
             lcw6SketchViewUserControl.Visible = false;
         }
 
+        private static void DisposeChildControls(Control parent)
+        {
+            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+                parent.Controls[i].Dispose();
+        }
+
         /// <summary>
         /// This method used to decode and update the image of 
         /// Switch controlled pump operating state based on the switch control parameter
@@ -127,7 +133,8 @@ namespace MimeRa.LevelControl
             if (string.Equals(_lcntParamValue, "SW"))
             {
                 // Clearing first keeps exactly one sensor settings panel in the host. The old
-                // panel is removed but not disposed here.
+                // panel is disposed.
+                DisposeChildControls(pnlSensorType);
                 pnlSensorType.Controls.Clear();
                 var panel = new SwitchSensorSettings();
                 pnlSensorType.Controls.Add(panel);
@@ -148,6 +155,7 @@ namespace MimeRa.LevelControl
             }
             else if (string.Equals(_lcntParamValue, "LEVEL"))
             {
+                DisposeChildControls(pnlSensorType);
                 pnlSensorType.Controls.Clear();
                 var panel = new LevelSensorSettings();
                 pnlSensorType.Controls.Add(panel);
@@ -163,6 +171,7 @@ namespace MimeRa.LevelControl
             }
             else if (string.Equals(_lcntParamValue, "PRES"))
             {
+                DisposeChildControls(pnlSensorType);
                 pnlSensorType.Controls.Clear();
                 var panel = new PressureSensorSettings();
                 pnlSensorType.Controls.Add(panel);
@@ -186,12 +195,14 @@ namespace MimeRa.LevelControl
             // adding their own panel.
             if (string.Equals(_lcmParamValue, "NO"))
             {
+                DisposeChildControls(pnlLevelControlMode);
                 pnlLevelControlMode.Controls.Clear();
                 pnlLevelControlMode.BackgroundImage = Resources.NoFlowMode;
             }
             else if (string.Equals(_lcmParamValue, "FILL"))
             {
                 pnlLevelControlMode.BackgroundImage = null;
+                DisposeChildControls(pnlLevelControlMode);
                 pnlLevelControlMode.Controls.Clear();
                 var panel = new LevelControlModeFill();
                 pnlLevelControlMode.Controls.Add(panel);
@@ -199,6 +210,7 @@ namespace MimeRa.LevelControl
             else if (string.Equals(_lcmParamValue, "EMPTY"))
             {
                 pnlLevelControlMode.BackgroundImage = null;
+                DisposeChildControls(pnlLevelControlMode);
                 pnlLevelControlMode.Controls.Clear();
                 var panel = new LevelControlEmpty();
                 pnlLevelControlMode.Controls.Add(panel);
