@@ -162,5 +162,34 @@ namespace Nera.Tests
                 Assert.Equal("Passed", result("MultimeterTestRes"));
             }
         }
+
+        [Fact]
+        public void TheMultiDriveDisplaysTakeMoreDrivesOrAHigherDeviceIdThanTheirSixTiles()
+        {
+            var application = new FrameApplication().Load();
+            Value(application, "MPSA").ChangeFrom(this, "NVSD");
+            using (var window = new MainForm(application))
+            {
+                System.Action<Control, string, string> send = (display, id, value) =>
+                    ((CommonDtmPanels.Ethernet.Diag.DiagCommonPanel)display).GetHMIPresenter(null).SetMessagesFromExternal(new KernelInterfaces.Techno.UiEventMessage[]
+                    {
+                        new UIMessagesLibrary.UISpecificMessages.EventInfo(display.Name) { InfoId = id, Value = new CommonDtmShared.Ethernet.DiagControlInfo { Id = id, Value = value } },
+                    });
+                var container = (Panel)Open(application, window, "LevelControlDisplayBasePanel").Controls.Find("panelContainer", true).First();
+                WaitFor(() => container.Controls.Count > 0);
+                send(container.Controls[0], "MPGN", "0");
+                send(container.Controls[0], "MGID", "7");
+
+                Value(application, "MPSA").ChangeFrom(this, "NVSDR");
+                container = (Panel)Open(application, window, "BoosterControlDisplayBasePanel").Controls.Find("panelContainer", true).First();
+                WaitFor(() => container.Controls.Count > 0);
+                send(container.Controls[0], "dtmCtrlD2DRegisteredDev", "254");
+
+                var level = Open(application, window, "LevelControlDisplayV2");
+                send(level, "dtmCtrlD2DRegisteredDev", "254");
+                send(level, "dtmCtrlD2DRegisteredDev", "0");
+                send(level, "dtmCtrlD2DDeviceId", "7");
+            }
+        }
     }
 }
