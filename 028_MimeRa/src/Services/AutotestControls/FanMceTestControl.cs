@@ -139,8 +139,7 @@ namespace MimeRa.Services.AutotestControls
             if (this.fantestUcPresenter != null)
             {
                 // A usable reply is a two-element array whose second entry is the DiagnosticsInfo.
-                // Any other reply leaves FantestResult as it was, so the completed handler shows
-                // the previous result again.
+                // Any other reply leaves FantestResult null, as btnRead_Click cleared it.
                 var result = this.fantestUcPresenter.ExecuteAction("LaunchReadAction") as object[];
                 if (result != null && result.Length == 2)
                 {
@@ -430,6 +429,7 @@ namespace MimeRa.Services.AutotestControls
                 this.Invoke(new MethodInvoker(() =>
                 {
                     base.SetAllowModificationValue(allowModification);
+                    this.Enabled = this.AllowModification;
                 }));
             }
             else
@@ -540,6 +540,7 @@ namespace MimeRa.Services.AutotestControls
             // Clearing the flag makes every tile below 4000 show orange, whatever the last test
             // result was.
             isTestDone = false;
+            this.FantestResult = null;
             pbReadValues.Visible = true;
             // Disable Test and Read buttons
             btnRead.Enabled = false;
