@@ -58,9 +58,8 @@ namespace MimeRa.Services
                 base.ProgressbarShown = true;
                 this.hmiPresenter.SendPerformActionRequest("ShowProgressBar", this.ProgressbarShown);
 
-                // The reply is cast straight to bool, so the device layer must answer with a
-                // Boolean.
-                onlineState = (bool)this.hmiPresenter.SendPerformActionRequest("GetOnlineStatus", "");
+                // A missing or non-Boolean reply counts as offline.
+                onlineState = (this.hmiPresenter.SendPerformActionRequest("GetOnlineStatus", "") as bool?) ?? false;
                 
                 // The reply is read with "as", so a non-string reply leaves brickPosition null.
                 brickPosition = hmiPresenter.SendPerformActionRequest("IsBrickLeft", "") as string;
@@ -445,14 +444,14 @@ namespace MimeRa.Services
         private void RevereseBricks()
         {
             //Reverse inverter control
-            Array ctrlArray = Array.CreateInstance(typeof(Control), 6);
+            Array ctrlArray = Array.CreateInstance(typeof(Control), flowLayoutPanel1.Controls.Count);
             flowLayoutPanel1.Controls.CopyTo(ctrlArray, 0);
             flowLayoutPanel1.Controls.Clear();
             Array.Reverse(ctrlArray);
             flowLayoutPanel1.Controls.AddRange(ctrlArray as Control[]);
 
             //Reverse afe/rectifier control
-            Array ctrlArray1 = Array.CreateInstance(typeof(Control), 6);
+            Array ctrlArray1 = Array.CreateInstance(typeof(Control), flowLayoutPanel2.Controls.Count);
             flowLayoutPanel2.Controls.CopyTo(ctrlArray1, 0);
             flowLayoutPanel2.Controls.Clear();
             Array.Reverse(ctrlArray1);
@@ -540,7 +539,7 @@ namespace MimeRa.Services
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new System.Windows.Forms.MethodInvoker(() => { base.SetAllowModificationValue(allowModification); }));
+                this.Invoke(new System.Windows.Forms.MethodInvoker(() => { base.SetAllowModificationValue(allowModification); this.Enabled = base.AllowModification; }));
                 return;
             }
 
