@@ -557,5 +557,19 @@ namespace Nera.Tests
                 DD.FM.Architecture.DialogBoxAnswers.Provider = null;
             }
         }
+
+        [Fact]
+        public void TheCabinetFanTestShowsATileForEachOfMoreThanSixInverterBricks()
+        {
+            var application = new FrameApplication().Load();
+            application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager
+                .GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#PWIC|ATB#Value").ChangeFrom(this, (ushort)8);
+            using (var window = new MainForm(application))
+            {
+                var tiles = Find<FlowLayoutPanel>(Open(application, window, "FanMceTestControl"), "flowLayoutPanel1").Controls;
+
+                Assert.Equal(Enumerable.Range(1, 8).Select(n => "INVERTER" + n), tiles.Cast<Control>().Select(c => c.Name));
+            }
+        }
     }
 }
