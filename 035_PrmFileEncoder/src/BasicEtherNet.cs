@@ -173,7 +173,7 @@ namespace PrmFileEncoder
 							datas = memory;
 							// Sections write into the block in list order, so a later section
 							// overwrites bytes an earlier one also writes.
-							foreach(EtherNet.EtherNetSection currentEtherNetSection in listOfEtherNetSection){
+							foreach(EtherNet.EtherNetSection currentEtherNetSection in listOfEtherNetSection ?? new List<EtherNet.EtherNetSection>()){
 								currentEtherNetSection.EncodeData(ref datas);
 							}
 						}
