@@ -88,5 +88,24 @@ namespace Nera.Tests
                 Assert.Equal("3", group3.AsString());
             }
         }
+
+        [Fact]
+        public void TheLastAlarmShowsItsDateAndTimeOnceAfterTheAlarmAndThenItsDateChange()
+        {
+            var application = new FrameApplication().Load();
+            var model = application.FindDevice(DeviceId).ParametersManager;
+            model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#LALR|ATB#Value").ChangeFrom(this, (ushort)4);
+            model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#LAMD|ATB#Value").ChangeFrom(this, (ushort)(15 | 6 << 5 | 24 << 9));
+            model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#LADM|ATB#Value").ChangeFrom(this, (ushort)(10 << 8 | 30));
+
+            using (var window = Open(application, "DiagnosticsSummaryPanel"))
+            {
+                Assert.Equal("Dry running alarm [DRYA]   15/06/24   10:30", Row(window, "LastAlarm"));
+                model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#LALR|ATB#Value").ChangeFrom(this, (ushort)1);
+                model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#LAMD|ATB#Value").ChangeFrom(this, (ushort)(16 | 6 << 5 | 24 << 9));
+                Application.DoEvents();
+                Assert.Equal("Drive thermal state alarm [THA]   16/06/24   10:30", Row(window, "LastAlarm"));
+            }
+        }
     }
 }
