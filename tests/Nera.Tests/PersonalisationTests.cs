@@ -200,5 +200,18 @@ namespace Nera.Tests
             }
             Assert.Equal(2, shown);
         }
+
+        [Fact]
+        public void AnAp25ChangeWhileTheDialogIsOpenListsMyMenuOnce()
+        {
+            RunDialog(screen =>
+            {
+                var data = new PersonalisationHMIDataManager((NeraPersonalisationScreenHMIPresenter)((NeraPersonalisationScreen)screen).GetHMIPresenter(DialogId));
+                Model.GetConfiguration("RAM").GetParameter("AP25").GetAttribute("Value").ChangeFrom(this, (ushort)3);
+                data.GetMyMenuList();
+
+                Assert.Equal(new[] { "ACC", "HSP" }, data.MyMenuList.Select(d => d.HMIID));
+            });
+        }
     }
 }
