@@ -283,5 +283,26 @@ namespace Nera.Tests
             Assert.True(RunFunction("Offline FDR transfer (PRM file)", "PrmFileTransferService", CommonDtmShared.Common.Utilities.Warning_Title));
             Assert.Null(application.Downloads.LastSavedFile);
         }
+
+        /// <summary>The user picks the second reference, then goes back to the first one.</summary>
+        [Fact]
+        public void ImportingDtmDataTakesTheReferenceChosenLastInTheDialogBox()
+        {
+            using (DialogBoxes.ActOnce(
+                () => Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<ElviLia.ImportConfigurationPanel.SelectReferenceForImport>()).FirstOrDefault(),
+                dialog =>
+                {
+                    var references = (ComboBox)dialog.Controls.Find("cmbReference", true).Single();
+                    var committed = typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    references.SelectedIndex = 1;
+                    committed.Invoke(references, new object[] { EventArgs.Empty });
+                    references.SelectedIndex = 0;
+                    committed.Invoke(references, new object[] { EventArgs.Empty });
+                    dialog.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Button>()).Single(b => b.Text == "Apply").PerformClick();
+                }))
+            {
+                Assert.Equal("ATV630D11N4", ImportAsDtmData(11, 4));
+            }
+        }
     }
 }
