@@ -213,5 +213,23 @@ namespace Nera.Tests
                 Assert.Equal(new[] { "ACC", "HSP" }, data.MyMenuList.Select(d => d.HMIID));
             });
         }
+
+        [Fact]
+        public void HideAllAfterOneHiddenParameterListsEachHiddenParameterOnce()
+        {
+            RunDialog(screen =>
+            {
+                Find<TabControl>(screen, "m_tabPersonalisation").SelectedIndex = 1;
+                var visibility = Find<TreeView>(screen, "m_treeHMIParamVisibility");
+                visibility.SelectedNode = visibility.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "HSP ( High speed )");
+                Find<Button>(screen, "btnHide").PerformClick();
+                Find<Button>(screen, "btnHideAll").PerformClick();
+
+                var data = new PersonalisationHMIDataManager((NeraPersonalisationScreenHMIPresenter)((NeraPersonalisationScreen)screen).GetHMIPresenter(DialogId));
+                data.GetHiddenParamsList();
+                Assert.Equal(data.HiddenParamList.Select(BriveDex.Personalisation.HMIData.BuildMyMenuText),
+                    Find<DataGridView>(screen, "dataGridViewHiddenParams").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+            });
+        }
     }
 }
