@@ -277,11 +277,8 @@ namespace ValteLix.ImportExport
             IsCustomConf1Exists = driveFunctionsUtility.ReadDeviceStateParamOffline(deviceBrick, "CusConf1Value");
             IsCustomConf2Exists = driveFunctionsUtility.ReadDeviceStateParamOffline(deviceBrick, "CusConf2Value");
             IsCustomConf3Exists = driveFunctionsUtility.ReadDeviceStateParamOffline(deviceBrick, "CusConf3Value");
-            // IsOemMode is only ever set to true here and is not reset to false in this method.
-            if (mode.Equals(FactorySettingsOptions.FactorySettingsMode.OEM))
-            {
-                IsOemMode = true;
-            }
+            // The OEM flag is refreshed here on every run.
+            IsOemMode = mode.Equals(FactorySettingsOptions.FactorySettingsMode.OEM);
 
             if (dictionaryOfFileNamesAndTheirVersion != null)
             {
