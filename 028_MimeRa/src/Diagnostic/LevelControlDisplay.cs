@@ -159,7 +159,7 @@ namespace MimeRa.Diagnostic
                 //// Refreshes values retrieved from DTM
                 ////
                 PopulateSketchViewControlsList(Controls);
-                SetLCM_MonitorControl(hmiPresenter.SendGetInfoRequest("LCM_Monitoring_CustomParam").ToString());
+                SetLCM_MonitorControl(Convert.ToString(hmiPresenter.SendGetInfoRequest("LCM_Monitoring_CustomParam")));
 
                 if (!layoutBuilt)
                 {
