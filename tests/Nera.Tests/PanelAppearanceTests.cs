@@ -8,7 +8,7 @@ using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
-    public class Issue24PanelTests
+    public class PanelAppearanceTests
     {
         /// <summary>The control a click at the middle of the given control lands on, from the panel down.</summary>
         private static Control At(Control panel, Control control)

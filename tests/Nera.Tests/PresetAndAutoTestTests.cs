@@ -10,7 +10,7 @@ using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
-    public class Issue19Tests : IDisposable
+    public class PresetAndAutoTestTests : IDisposable
     {
         private readonly FrameApplication application = new FrameApplication().Load();
 

@@ -9,7 +9,7 @@ using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
-    public class Issue24DiagnosticTests : IDisposable
+    public class DiagnosticHistoryTests : IDisposable
     {
         private readonly FrameApplication application = new FrameApplication().Load();
 

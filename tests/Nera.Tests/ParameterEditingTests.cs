@@ -9,12 +9,12 @@ using Xunit;
 
 namespace Nera.Tests
 {
-    public class Issue17Tests : IDisposable
+    public class ParameterEditingTests : IDisposable
     {
         private readonly FrameApplication application = new FrameApplication().Load();
 
         /// <summary>The DTM's messages are answered OK.</summary>
-        public Issue17Tests()
+        public ParameterEditingTests()
         {
             DialogBoxAnswers.Provider = (id, data) => id == "MessageDialogBox" ? (object)DD.FM.MsgBt.Ok : null;
         }

@@ -10,7 +10,7 @@ using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
-    public class Issue24FrameworkTests : IDisposable
+    public class FrameworkControlTests : IDisposable
     {
         private readonly FrameApplication application = new FrameApplication().Load();
 
@@ -40,7 +40,7 @@ namespace Nera.Tests
             DialogBoxAnswers.Provider = (id, data) => id == "MessageDialogBox" ? DD.FM.MsgBt.Ok
                 : id == "SaveFileDialog" ? Save((GUILibraryInterfaces.DialogBox.FileDialogSettings)data[0]) : null;
             using (var window = new MainForm(application))
-            using (Issue19Tests.PickInSelectionDialog("ACC", "HSP", "LSP"))
+            using (PresetAndAutoTestTests.PickInSelectionDialog("ACC", "HSP", "LSP"))
             {
                 var panel = Open(application, window, "PresetSettingPg2");
                 Find<Button>(panel, "btnAdd").PerformClick();

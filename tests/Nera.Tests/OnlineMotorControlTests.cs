@@ -8,7 +8,7 @@ using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
-    public class Issue23PanelTests
+    public class OnlineMotorControlTests
     {
         [Fact]
         public void AValueTypedInMotorControlWhileConnectedIsOnTheDrive()

@@ -11,8 +11,8 @@ using Xunit;
 
 namespace Nera.Tests
 {
-    /// <summary>Issue 18: the drive stand-in and the Commands menu, from the program's start.</summary>
-    public class Issue18Tests : IDisposable
+    /// <summary>The drive stand-in and the Commands menu, from the program's start.</summary>
+    public class DriveCommandsTests : IDisposable
     {
         private const string DeviceId = "DEV#Drive#DeviceModule.DD.Device";
         private FrameApplication application = new FrameApplication().Load();
@@ -134,7 +134,7 @@ namespace Nera.Tests
         public void ADriveStartedInAFaultShowsItInTheLiveStateAndFaultContextAndResetClearsIt()
         {
             // The frame started on a data folder whose drive setting holds a fault code.
-            dataCopy = Path.Combine(Path.GetTempPath(), "issue18-" + Guid.NewGuid().ToString("N"));
+            dataCopy = Path.Combine(Path.GetTempPath(), "drivecommands-" + Guid.NewGuid().ToString("N"));
             var data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
             foreach (var file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
             {

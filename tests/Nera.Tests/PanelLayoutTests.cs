@@ -8,7 +8,7 @@ using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
-    public class Issue19PanelTests
+    public class PanelLayoutTests
     {
         [Fact]
         public void DryRunningShowsItsControlsAboveItsShapesAndTakesAValue()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Nera.Tests
 {
-    public class Issue16Tests : System.IDisposable
+    public class InformationScopeAndPrintTests : System.IDisposable
     {
         private readonly FrameApplication application = new FrameApplication().Load();
 

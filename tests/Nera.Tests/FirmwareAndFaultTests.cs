@@ -7,7 +7,7 @@ using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
-    public class Issue23DriveTests
+    public class FirmwareAndFaultTests
     {
         private readonly FrameApplication application = new FrameApplication().Load();
 

@@ -11,7 +11,7 @@ using static Nera.Tests.PumpPanelTests;
 
 namespace Nera.Tests
 {
-    public class Issue16FrameTests
+    public class ProgramMainTests
     {
         /// <summary>The program's start (Program.Main, its message loop on a thread of its own); the test acts on its window, then closes it.</summary>
         private static void Start(Action<MainForm> test)
