@@ -121,10 +121,10 @@ namespace ElveViaFunctions.PRMFileTransfer
             // manager are only resolved when the owner is a DeviceBrick; otherwise they stay null
             // and ExecuteFunction does nothing.
             _serviceOwner = serviceOwner;
-            var x = serviceOwner as DeviceBrick;
-            if (x != null)
+            var deviceBrick = serviceOwner as DeviceBrick;
+            if (deviceBrick != null)
             {
-                this._deviceBrick = x;
+                this._deviceBrick = deviceBrick;
             }
 
             if (this._deviceBrick != null)
