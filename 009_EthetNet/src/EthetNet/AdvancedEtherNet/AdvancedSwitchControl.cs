@@ -48,7 +48,7 @@ namespace EthetNet.AdvancedEtherNet
             BitArray rateBitArray = new BitArray(port2Rate);
 
             IConfiguration configuration = GetConfiguration();
-            string flag = null;
+            string port2Setting = null;
 
             if (configuration != null)
             {
@@ -59,20 +59,20 @@ namespace EthetNet.AdvancedEtherNet
                     IExtendedAttribute attribute = parameter.GetAttribute("Value");
                     if (attribute != null)
                     {
-                        flag = attribute.AsString();
+                        port2Setting = attribute.AsString();
                     }
                 }
             }
 
             // When no setting is found, the word is written back unchanged.
-            if (flag != null)
+            if (port2Setting != null)
             {
                 bool speedStart;
                 bool speedEnd;
                 bool duplexStart;
                 bool duplexEnd;
                 // AUTO sets auto-negotiation and all four speed and duplex bits.
-                if (flag.Equals("AUTO"))
+                if (port2Setting.Equals("AUTO"))
                 {
                     rateBitArray[(int)AutoNegotiationBit] = true;
                     speedStart = true;
@@ -86,7 +86,7 @@ namespace EthetNet.AdvancedEtherNet
                     // Any setting containing "100" selects the end speed bit, otherwise the start
                     // bit. The same rule with "F" picks the duplex bit. Each pair always has
                     // exactly one bit set.
-                    if (flag.Contains("100"))
+                    if (port2Setting.Contains("100"))
                     {
                         speedStart = false;
                         speedEnd = true;
@@ -96,7 +96,7 @@ namespace EthetNet.AdvancedEtherNet
                         speedStart = true;
                         speedEnd = false;
                     }
-                    if (flag.Contains("F"))
+                    if (port2Setting.Contains("F"))
                     {
                         duplexStart = false;
                         duplexEnd = true;
