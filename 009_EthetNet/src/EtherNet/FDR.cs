@@ -117,11 +117,11 @@ namespace EtherNet
                     // it was read.
                     if ((revModeParamValue != null) && (revModeParamValue.AsString() == "DISABLE"))
                     {
-                        confControlBitArray[(int)cyclicSynchroCheckbox] = false;
+                        confControlBitArray[cyclicSynchroCheckbox] = false;
                     }
                     else if ((revModeParamValue != null) && (revModeParamValue.AsString() == "ENABLE"))
                     {
-                        confControlBitArray[(int)cyclicSynchroCheckbox] = true;
+                        confControlBitArray[cyclicSynchroCheckbox] = true;
                     }
                 }
 
@@ -139,11 +139,11 @@ namespace EtherNet
                         // unchanged.
                         if (synchroDirectionParamValue.AsString() == "STD")
                         {
-                            confControlBitArray[(int)synchroDirection] = false;
+                            confControlBitArray[synchroDirection] = false;
                         }
                         else if (synchroDirectionParamValue.AsString() == "DTS")
                         {
-                            confControlBitArray[(int)synchroDirection] = true;
+                            confControlBitArray[synchroDirection] = true;
                         }
                     }
                 }
@@ -155,7 +155,7 @@ namespace EtherNet
                     if (faultBreakDownParamValue != null)
                     {
                         // Bit 8 follows FaultBreakDown directly.
-                        confControlBitArray[(int)replacementConfigFault] = faultBreakDownParamValue.AsBoolean();
+                        confControlBitArray[replacementConfigFault] = faultBreakDownParamValue.AsBoolean();
                     }
                 }
 
@@ -262,8 +262,8 @@ namespace EtherNet
                     }
 
                     //SynchroModeUse and Influence value
-                    confControlBitArray[(int)synchroModeUseAddress] = synchroModeUseBoolValue;
-                    confControlBitArray[(int)influencedValueAddress] = influenceValueBoolValue;
+                    confControlBitArray[synchroModeUseAddress] = synchroModeUseBoolValue;
+                    confControlBitArray[influencedValueAddress] = influenceValueBoolValue;
                 }
             }
         }
@@ -330,7 +330,7 @@ namespace EtherNet
                         // Bit 15 is stored as 1 or 0, while EncodeData reads "ENABLE" and
                         // "DISABLE" text. UpdateAttributeValue has to map between the two.
                         UpdateAttributeValue(revModeParamValue,
-                            controlBitArray[(int)cyclicSynchroCheckbox] ? (short)1 : (short)0);
+                            controlBitArray[cyclicSynchroCheckbox] ? (short)1 : (short)0);
                     }
                 }
 
@@ -342,7 +342,7 @@ namespace EtherNet
                     if (synchroDirectionParamValue != null)
                     {
                         // Bit 5 is stored as 1 or 0, while encode matches "STD" and "DTS" text.
-                        short synchroDirectionValue = controlBitArray[(int)synchroDirection] ? (short)1 : (short)0;
+                        short synchroDirectionValue = controlBitArray[synchroDirection] ? (short)1 : (short)0;
 
                         UpdateAttributeValue(synchroDirectionParamValue, synchroDirectionValue);
                     }
@@ -355,7 +355,7 @@ namespace EtherNet
                     if (transferConfigurationMasterPortParamValue != null)
                     {
                         bool synchroMasterPortUseValue = controlBitArray[(int)synchroModeUsage];
-                        bool synchroModeValue = controlBitArray[(int)synchroDirection];
+                        bool synchroModeValue = controlBitArray[synchroDirection];
                         short transferConfigMasterPortValue = 0;
 
                         // When bit 5 is set the result is 0. Otherwise it is 1 only if bit 4 is
@@ -379,7 +379,7 @@ namespace EtherNet
 
                     if (faultBreakDownParamValue != null)
                     {
-                        bool faultBreakDownValue = controlBitArray[(int)replacementConfigFault];
+                        bool faultBreakDownValue = controlBitArray[replacementConfigFault];
 
                         UpdateAttributeValue(faultBreakDownParamValue, faultBreakDownValue);
                     }
@@ -432,8 +432,8 @@ namespace EtherNet
 
                 if (synchroModeParamValue != null)
                 {
-                    bool synchroModeUseBoolValue = confControlBitArray[(int)synchroModeUseAddress];
-                    bool influenceValueBoolValue = confControlBitArray[(int)influencedValueAddress];
+                    bool synchroModeUseBoolValue = confControlBitArray[synchroModeUseAddress];
+                    bool influenceValueBoolValue = confControlBitArray[influencedValueAddress];
                    
                     object boolDataToBeUpdated = false;
 

@@ -74,7 +74,7 @@ namespace EthetNet.AdvancedEtherNet
                 // AUTO sets auto-negotiation and all four speed and duplex bits.
                 if (port2Setting.Equals("AUTO"))
                 {
-                    rateBitArray[(int)AutoNegotiationBit] = true;
+                    rateBitArray[AutoNegotiationBit] = true;
                     speedStart = true;
                     speedEnd = true;
                     duplexStart = true;
@@ -82,7 +82,7 @@ namespace EthetNet.AdvancedEtherNet
                 }
                 else
                 {
-                    rateBitArray[(int)AutoNegotiationBit] = false;
+                    rateBitArray[AutoNegotiationBit] = false;
                     // Any setting containing "100" selects the end speed bit, otherwise the start
                     // bit. The same rule with "F" picks the duplex bit. Each pair always has
                     // exactly one bit set.
@@ -107,10 +107,10 @@ namespace EthetNet.AdvancedEtherNet
                         duplexEnd = false;
                     }
                 }
-                rateBitArray[(int)SpeedSrtBit] = speedStart;
-                rateBitArray[(int)SpeedEndBit] = speedEnd;
-                rateBitArray[(int)DuplexSrtBit] = duplexStart;
-                rateBitArray[(int)DuplesEndBit] = duplexEnd;
+                rateBitArray[SpeedSrtBit] = speedStart;
+                rateBitArray[SpeedEndBit] = speedEnd;
+                rateBitArray[DuplexSrtBit] = duplexStart;
+                rateBitArray[DuplesEndBit] = duplexEnd;
             }
             rateBitArray.CopyTo(port2Rate, 0);
             // The rate goes back at offset 12 before the base copies Data into the image.
