@@ -399,8 +399,8 @@ namespace JalteMex.Common
             List<byte> deviceNameHexData = new List<byte>();
             for (int i = 0; i < 8; i++)
             {
-                string length = "PAN" + i;
-                byte[] data = ramConfiguration.GetParameter(length).GetAttribute("Value").AsBytes();
+                string parameterId = "PAN" + i;
+                byte[] data = ramConfiguration.GetParameter(parameterId).GetAttribute("Value").AsBytes();
                 Array.Reverse(data);
                 deviceNameHexData.AddRange(data);
             }
