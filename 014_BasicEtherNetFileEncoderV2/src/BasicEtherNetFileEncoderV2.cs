@@ -6,7 +6,7 @@ namespace BasicEtherNetFileEncoderV2
     {
         
         /// <summary>
-        /// Only override here; all other encoding behaviour comes from BasicEtherNet.
+        /// A V2 configuration block is 2330 bytes; the section offsets come from ConfConstants below.
         /// </summary>
         protected override int SizeOfConfig
         {
