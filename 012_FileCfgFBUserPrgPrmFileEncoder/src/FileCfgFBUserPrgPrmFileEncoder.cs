@@ -5,7 +5,7 @@ using FileCfgFBUserPrgPrmFileEncoder;
 namespace FileCfgFBUserPrgPrmFileEncoder
 {
     /// <summary>
-    /// Adds no members; all encoding behaviour comes from DrarovoFileEncoder.
+    /// Adds no members; all encoding behaviour comes from NeraFileEncoder.
     /// </summary>
     public class FileCfgFBUserPrgPrmFileEncoder : NeraFileEncoder
     {
