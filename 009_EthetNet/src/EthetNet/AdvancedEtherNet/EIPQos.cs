@@ -214,37 +214,37 @@ namespace EthetNet.AdvancedEtherNet
                     }
                 }
 
-                IParameter parameter1 = config.GetParameter("UrgentPriority");
+                IParameter urgentQosParam = config.GetParameter("UrgentPriority");
                 // Clears the first byte, then reverses, so only the second byte survives as the
                 // value; bytes 0x05,0x2E give 0x2E, 46.
                 ePet_QOSByteArr[0] = 0;
                 Array.Reverse(ePet_QOSByteArr);
                 ushort value = BitConverter.ToUInt16((ePet_QOSByteArr), 0);
-                UpdateNumericParamToModel(parameter1, value);
+                UpdateNumericParamToModel(urgentQosParam, value);
 
-                IParameter parameter2 = config.GetParameter("SchedulePriority");
+                IParameter scheduleQosParam = config.GetParameter("SchedulePriority");
                 socketQOSByteArr[0] = 0;
                 Array.Reverse(socketQOSByteArr);
                 ushort value1 = BitConverter.ToUInt16(socketQOSByteArr, 0);
-                UpdateNumericParamToModel(parameter2, value1);
+                UpdateNumericParamToModel(scheduleQosParam, value1);
 
-                IParameter parameter3 = config.GetParameter("HighPriority");
+                IParameter highQosParam = config.GetParameter("HighPriority");
                 assyOutputExplicitQOSByteArr[0] = 0;
                 Array.Reverse(assyOutputExplicitQOSByteArr);
                 ushort value2 = BitConverter.ToUInt16(assyOutputExplicitQOSByteArr, 0);
-                UpdateNumericParamToModel(parameter3, value2);
+                UpdateNumericParamToModel(highQosParam, value2);
 
-                IParameter parameter4 = config.GetParameter("LowPriority");
+                IParameter lowQosParam = config.GetParameter("LowPriority");
                 assyInputExplicitQOSByteArr[0] = 0;
                 Array.Reverse(assyInputExplicitQOSByteArr);
                 ushort value3 = BitConverter.ToUInt16(assyInputExplicitQOSByteArr, 0);
-                UpdateNumericParamToModel(parameter4, value3);
+                UpdateNumericParamToModel(lowQosParam, value3);
 
-                IParameter parameter5 = config.GetParameter("ExplicitMessage");
+                IParameter explicitQosParam = config.GetParameter("ExplicitMessage");
                 botQOSByteArr[0] = 0;
                 Array.Reverse(botQOSByteArr);
                 ushort value4 = BitConverter.ToUInt16(botQOSByteArr, 0);
-                UpdateNumericParamToModel(parameter5, value4);
+                UpdateNumericParamToModel(explicitQosParam, value4);
             }
         }
         /// <summary>
