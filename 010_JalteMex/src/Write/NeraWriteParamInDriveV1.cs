@@ -303,8 +303,7 @@ namespace JalteMex.Write
                     // Ids that match P followed by three digits, the first being 0 or 1, such as
                     // P042 or P199, are never written.
                     Regex regex = new Regex(@"[P][0-1][0-9][0-9]");
-                    var matchParameter = regex.IsMatch(parameter.Id);
-                    if (!matchParameter)
+                    if (!regex.IsMatch(parameter.Id))
                     {
                         var mbAddressAttribute = parameter.GetAttribute(MB_ADDRESS_ATTRIBUTE) as UInt16Attribute;
                         if (mbAddressAttribute != null)
