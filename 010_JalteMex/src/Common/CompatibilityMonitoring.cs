@@ -329,8 +329,7 @@ namespace JalteMex.Common
             byte bHexNum = inTwoByteData[0];
             Int32 iNum = inTwoByteData[1];
 
-            Int32 iHexNum = (bHexNum << 8) + iNum;
-            return iHexNum;
+            return (bHexNum << 8) + iNum;
         }
         public ushort _VGPParameterAddress = 0;
         public ushort _VFDParameterAddress = 0;
@@ -640,8 +639,7 @@ namespace JalteMex.Common
                 byte bHexNum = inTwoBytePassword[0];
                 Int32 iNum = inTwoBytePassword[1];
 
-                Int32 iHexNum = (bHexNum << 8) + iNum;
-                return iHexNum;
+                return (bHexNum << 8) + iNum;
             }
         }
         const string readObjectCommunicationServiceId = "IocReadObject";
