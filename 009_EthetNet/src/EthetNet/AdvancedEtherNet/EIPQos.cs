@@ -219,32 +219,27 @@ namespace EthetNet.AdvancedEtherNet
                 // value; bytes 0x05,0x2E give 0x2E, 46.
                 ePet_QOSByteArr[0] = 0;
                 Array.Reverse(ePet_QOSByteArr);
-                ushort value = BitConverter.ToUInt16((ePet_QOSByteArr), 0);
-                UpdateNumericParamToModel(urgentQosParam, value);
+                UpdateNumericParamToModel(urgentQosParam, BitConverter.ToUInt16(ePet_QOSByteArr, 0));
 
                 IParameter scheduleQosParam = config.GetParameter("SchedulePriority");
                 socketQOSByteArr[0] = 0;
                 Array.Reverse(socketQOSByteArr);
-                ushort value1 = BitConverter.ToUInt16(socketQOSByteArr, 0);
-                UpdateNumericParamToModel(scheduleQosParam, value1);
+                UpdateNumericParamToModel(scheduleQosParam, BitConverter.ToUInt16(socketQOSByteArr, 0));
 
                 IParameter highQosParam = config.GetParameter("HighPriority");
                 assyOutputExplicitQOSByteArr[0] = 0;
                 Array.Reverse(assyOutputExplicitQOSByteArr);
-                ushort value2 = BitConverter.ToUInt16(assyOutputExplicitQOSByteArr, 0);
-                UpdateNumericParamToModel(highQosParam, value2);
+                UpdateNumericParamToModel(highQosParam, BitConverter.ToUInt16(assyOutputExplicitQOSByteArr, 0));
 
                 IParameter lowQosParam = config.GetParameter("LowPriority");
                 assyInputExplicitQOSByteArr[0] = 0;
                 Array.Reverse(assyInputExplicitQOSByteArr);
-                ushort value3 = BitConverter.ToUInt16(assyInputExplicitQOSByteArr, 0);
-                UpdateNumericParamToModel(lowQosParam, value3);
+                UpdateNumericParamToModel(lowQosParam, BitConverter.ToUInt16(assyInputExplicitQOSByteArr, 0));
 
                 IParameter explicitQosParam = config.GetParameter("ExplicitMessage");
                 botQOSByteArr[0] = 0;
                 Array.Reverse(botQOSByteArr);
-                ushort value4 = BitConverter.ToUInt16(botQOSByteArr, 0);
-                UpdateNumericParamToModel(explicitQosParam, value4);
+                UpdateNumericParamToModel(explicitQosParam, BitConverter.ToUInt16(botQOSByteArr, 0));
             }
         }
         /// <summary>
