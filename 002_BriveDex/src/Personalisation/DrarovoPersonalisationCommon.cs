@@ -41,7 +41,7 @@ namespace BriveDex.Personalisation
             /// </summary>
             public object Clone()
             {
-                return this.MemberwiseClone() as ParameterPersonalizationDetails;
+                return this.MemberwiseClone();
             }
             public String ParamId { set; get; }
             public UInt32 ParamAddress { set; get; }
