@@ -272,26 +272,26 @@ namespace NeraDtmKernelPresenters.MyDevice
             return result;
         }
 
-        private void AddCell(IWorksheet sheets, int row, int col, string text, bool isBold, Color color)
+        private void AddCell(IWorksheet sheet, int row, int col, string text, bool isBold, Color color)
         {
-            sheets.Range[row, col].Text = text;
-            sheets.Range[row, col].CellStyle.Font.Bold = isBold;
-            sheets.Range[row, col].CellStyle.Color = color;
+            sheet.Range[row, col].Text = text;
+            sheet.Range[row, col].CellStyle.Font.Bold = isBold;
+            sheet.Range[row, col].CellStyle.Color = color;
         }
 
         /// <summary>
         /// Null or empty text is stored as an empty string, so the cell stays empty and only its
         /// bold style is set.
         /// </summary>
-        private void AddCell(IWorksheet sheets, int row, int col, string text, bool isBold)
+        private void AddCell(IWorksheet sheet, int row, int col, string text, bool isBold)
         {
             if (string.IsNullOrEmpty(text))
             {
                 text = "";
             }
 
-            sheets.Range[row, col].Text = text;
-            sheets.Range[row, col].CellStyle.Font.Bold = isBold;
+            sheet.Range[row, col].Text = text;
+            sheet.Range[row, col].CellStyle.Font.Bold = isBold;
         }
 
         /// <summary>
@@ -306,89 +306,89 @@ namespace NeraDtmKernelPresenters.MyDevice
             {
                 // The workbook is created with a single worksheet, and that sheet is used.
                 var workbook = excelEngine.Excel.Workbooks.Create(1);
-                var sheets = workbook.Worksheets[0];
-                sheets.Name = Resources.EXPORT_TOPOLOGY_HEADER;
+                var sheet = workbook.Worksheets[0];
+                sheet.Name = Resources.EXPORT_TOPOLOGY_HEADER;
                 int row = 1;
                 int col = 1;
 
                 //Add header
-                this.AddCell(sheets, 1, 1, Resources.EXPORT_TOPOLOGY_HEADER, true, Color.LimeGreen);
-                sheets.Range[1, 1, 1, 6].Merge();
+                this.AddCell(sheet, 1, 1, Resources.EXPORT_TOPOLOGY_HEADER, true, Color.LimeGreen);
+                sheet.Range[1, 1, 1, 6].Merge();
                 row++;
-                AddCell(sheets, row, 1, "", true);
+                AddCell(sheet, row, 1, "", true);
                 // This merges columns 1 to 6 of row 2. The spacer row is hard-coded to row 2,
                 // which matches row at this point.
-                sheets.Range[row, 1, 2, 6].Merge();
+                sheet.Range[row, 1, 2, 6].Merge();
                 row++;
 
                 if (topologyInfo.DeviceCharacteristics != null)
                 {
                     //Add characteristics
-                    this.AddCell(sheets, row, 1, Resources.CHARACTERISTICS, true, Color.LightGray);
-                    sheets.Range[row, 1, row, 6].Merge();
+                    this.AddCell(sheet, row, 1, Resources.CHARACTERISTICS, true, Color.LightGray);
+                    sheet.Range[row, 1, row, 6].Merge();
 
                     row++;
-                    this.AddCell(sheets, row, col, Resources.REFERENCE, false);
+                    this.AddCell(sheet, row, col, Resources.REFERENCE, false);
                     // row++ is applied after this call, so the label and its value share one row
                     // before the next pair starts.
-                    this.AddCell(sheets, row++, col + 1, topologyInfo.DeviceCharacteristics.Reference, false);
+                    this.AddCell(sheet, row++, col + 1, topologyInfo.DeviceCharacteristics.Reference, false);
 
-                    this.AddCell(sheets, row, col, Resources.HARDWARE_TYPE, false);
-                    this.AddCell(sheets, row++, col + 1, topologyInfo.DeviceCharacteristics.HardwareType, false);
+                    this.AddCell(sheet, row, col, Resources.HARDWARE_TYPE, false);
+                    this.AddCell(sheet, row++, col + 1, topologyInfo.DeviceCharacteristics.HardwareType, false);
 
-                    this.AddCell(sheets, row, col, Resources.SUPPLY_VOLTAGE, false);
-                    this.AddCell(sheets, row++, col + 1, topologyInfo.DeviceCharacteristics.Voltage, false);
+                    this.AddCell(sheet, row, col, Resources.SUPPLY_VOLTAGE, false);
+                    this.AddCell(sheet, row++, col + 1, topologyInfo.DeviceCharacteristics.Voltage, false);
 
-                    this.AddCell(sheets, row, col, Resources.NOMINAL_POWER, false);
-                    this.AddCell(sheets, row++, col + 1, topologyInfo.DeviceCharacteristics.Power, false);
+                    this.AddCell(sheet, row, col, Resources.NOMINAL_POWER, false);
+                    this.AddCell(sheet, row++, col + 1, topologyInfo.DeviceCharacteristics.Power, false);
 
-                    this.AddCell(sheets, row, col, Resources.NOMINAL_CURRENT, false);
-                    this.AddCell(sheets, row++, col + 1, topologyInfo.DeviceCharacteristics.Current, false);
+                    this.AddCell(sheet, row, col, Resources.NOMINAL_CURRENT, false);
+                    this.AddCell(sheet, row++, col + 1, topologyInfo.DeviceCharacteristics.Current, false);
 
-                    this.AddCell(sheets, row, col, Resources.DEVICE_NAME, false);
-                    this.AddCell(sheets, row++, col + 1, topologyInfo.DeviceCharacteristics.DeviceName, false);
+                    this.AddCell(sheet, row, col, Resources.DEVICE_NAME, false);
+                    this.AddCell(sheet, row++, col + 1, topologyInfo.DeviceCharacteristics.DeviceName, false);
 
                     result = true;
                 }
 
                 // Merges the empty row that follows the characteristics block, or the row after
                 // the spacer when that block is absent.
-                sheets.Range[row, 1, row, 6].Merge();
+                sheet.Range[row, 1, row, 6].Merge();
                 if (topologyInfo.DeviceStructure != null)
                 {
                     row++;
-                    this.AddCell(sheets, row, 1, Resources.STRUCTURE, true, Color.LightGray);
-                    sheets.Range[row, 1, row, 6].Merge();
+                    this.AddCell(sheet, row, 1, Resources.STRUCTURE, true, Color.LightGray);
+                    sheet.Range[row, 1, row, 6].Merge();
 
                     row++;
                     col = 1;
-                    this.AddCell(sheets, row, col++, Resources.CARD, true);
-                    this.AddCell(sheets, row, col++, Resources.REFERENCE, true);
-                    this.AddCell(sheets, row, col++, Resources.SERIAL_NUMBER, true);
-                    this.AddCell(sheets, row, col++, Resources.FIELDBUS, true);
-                    this.AddCell(sheets, row, col++, Resources.ADDRESS, true);
-                    this.AddCell(sheets, row, col++, Resources.VERSION, true);
+                    this.AddCell(sheet, row, col++, Resources.CARD, true);
+                    this.AddCell(sheet, row, col++, Resources.REFERENCE, true);
+                    this.AddCell(sheet, row, col++, Resources.SERIAL_NUMBER, true);
+                    this.AddCell(sheet, row, col++, Resources.FIELDBUS, true);
+                    this.AddCell(sheet, row, col++, Resources.ADDRESS, true);
+                    this.AddCell(sheet, row, col++, Resources.VERSION, true);
 
                     foreach (var item in topologyInfo.DeviceStructure)
                     {
                         col = 1;
                         row++;
-                        this.AddCell(sheets, row, col++, item.Card, false);
-                        this.AddCell(sheets, row, col++, item.Reference, false);
-                        this.AddCell(sheets, row, col++, item.SerialNumber, false);
-                        this.AddCell(sheets, row, col++, item.FieldBus, false);
-                        this.AddCell(sheets, row, col++, item.Address, false);
-                        this.AddCell(sheets, row, col++, item.Version, false);
+                        this.AddCell(sheet, row, col++, item.Card, false);
+                        this.AddCell(sheet, row, col++, item.Reference, false);
+                        this.AddCell(sheet, row, col++, item.SerialNumber, false);
+                        this.AddCell(sheet, row, col++, item.FieldBus, false);
+                        this.AddCell(sheet, row, col++, item.Address, false);
+                        this.AddCell(sheet, row, col++, item.Version, false);
                     }
                 }
 
-                sheets.IsGridLinesVisible = false;
+                sheet.IsGridLinesVisible = false;
                 // The borders and column widths are applied after all cells are filled, because
                 // UsedRange covers only cells that already have content.
-                sheets.UsedRange.BorderAround(ExcelLineStyle.Thin);
-                sheets.UsedRange.AutofitColumns();
-                sheets.UsedRange.IgnoreErrorOptions = ExcelIgnoreError.All;
-                sheets.UsedRange.BorderInside(ExcelLineStyle.Thin);
+                sheet.UsedRange.BorderAround(ExcelLineStyle.Thin);
+                sheet.UsedRange.AutofitColumns();
+                sheet.UsedRange.IgnoreErrorOptions = ExcelIgnoreError.All;
+                sheet.UsedRange.BorderInside(ExcelLineStyle.Thin);
                 try
                 {
                     //Save and close the workbook.
