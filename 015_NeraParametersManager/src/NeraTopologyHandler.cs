@@ -54,8 +54,8 @@ namespace NeraParametersManager
             try
             {
                 bool slotAUpdated = false;
-                // Initialised to false, so if the topology is not initialized the slot-A reset at
-                // line 84 never runs.
+                // Initialised to false, so if the topology is not initialized the slot-A reset in
+                // HandleOptionBoardSlotAReset never runs.
                 this.HandleTopologyInitialization(ref slotAUpdated);
                 // Also called inside HandleTopologyInitialization when the reference changed, so
                 // in that case SIZE, OCCT, WCAL and EFW1 are written twice.
@@ -87,8 +87,8 @@ namespace NeraParametersManager
             // flag is simply forced on.
             if(_systemDevice != null && this._systemDevice.IsTopologyInitialized)
             {
-                // Raised for the whole refresh and lowered at line 127. A throw between these two
-                // lines leaves the flag set to true.
+                // Raised for the whole refresh and lowered at the end of this block. A throw in
+                // between leaves the flag set to true.
                 this._neraPmBrick.modifyTopologyInProgress = true;                                
             
                // Both comparisons must run before the identification values are rewritten below,
@@ -109,7 +109,7 @@ namespace NeraParametersManager
                 }
 
                 // Consistency is switched off here before the identification values are rewritten
-                // and the brick parameters refreshed, and switched back on at line 123. The
+                // and the brick parameters refreshed, and switched back on after them. The
                 // on-switch does not test bConsistencyEnabled, so a mode change or option-board
                 // change always ends with consistency enabled, whatever its state was before this
                 // handler ran.
