@@ -388,7 +388,7 @@ namespace CfgHmiParamUserMenuCustomVarFileEncoder
 
 
         /// <summary>
-        /// Aggiunta per aggiornamento file variabili XCH-330
+        /// Encodes the variables file, then writes the device name and My Menu over it.
         /// </summary>
         /// <param name="fileContentElements"></param>
         /// <param name="fileSize"></param>

@@ -411,12 +411,10 @@ namespace NeraInterpreter
                         {
                             case "ECIS":
                             case "ECI":
-                                //DTMINT-18754: Change between GreenHouseSettings Unit and Profil Unit issue solve
                                 param.Unit = "WattHourPerCubicmeter_0_1";
                                 break;
                             case "EPIS":
                             case "EPI":
-                                //DTMINT-18754: Change between GreenHouseSettings Unit and Profil Unit issue solve
                                 param.Unit = "WattHourPerCubicmeterPerMeter_01";
                                 break;
                             default:
@@ -626,7 +624,7 @@ namespace NeraInterpreter
                 case DtmParameter.EnumType.mixed:
                     if (this._wrapperFuncExecutor.GetNumberOfMixedMnemonics(this.m_pParamterManagement, ref nvalues, param.Mnemo))
                     {
-                        // OPTMDTM-863 : Possible values are the same for newly authorized values
+                        // With as many values as before, the possible values may be unchanged; each one is checked below
                         if (param.PossibleValues != null && nvalues == param.PossibleValues.Count)
                             idem = true;
                         for (int i = 0; i < nvalues; ++i)
@@ -1620,7 +1618,6 @@ namespace NeraInterpreter
             {
             }
 
-            // OPTMDTM-2433 return visibility
             return isvisible;
         }
 
