@@ -395,42 +395,42 @@ namespace NeraParametersManager
         /// </summary>
         private void UpdatePumpApplicationNodes(object sender, IAttribute attributevalChged)
         {
-            bool flag = false;
-            bool flag2 = false;
-            string text = "EnergyManagementPanel";
-            string text2 = "HMIDeviceLibrary.Monitoring.MonitoringPanel";
+            bool isLevel = false;
+            bool isBooster = false;
+            string panelId = "EnergyManagementPanel";
+            string monitoringPanelId = "HMIDeviceLibrary.Monitoring.MonitoringPanel";
             ParametersManagerBrick parametersManagerBrick = this._baseHandlerManager?.KernelInstance?.ElementsProvider.GetElement("NERA#DEV#Drive#DeviceModule.CD.ExtraData.ParameterModel") as ParametersManagerBrick;
-            this.GetMacroConfigType(out flag, out flag2);
-            this.UpdateSelectableAttributes(parametersManagerBrick, flag, new List<string>
+            this.GetMacroConfigType(out isLevel, out isBooster);
+            this.UpdateSelectableAttributes(parametersManagerBrick, isLevel, new List<string>
             {
                 "MDL#ExtraDataPM|GRP#Functions.TVFunctions.PumpApplicationsNode|GRP#Functions.TVFunctions.LevelControlNode|ATB#Selectable",
                 "MDL#ExtraDataPM|GRP#Monitoring.TVMonitoring.PumpParametersNode|GRP#Monitoring.TVMonitoring.LevelControlNode|ATB#Selectable"
             });
-            this.UpdateSelectableAttributes(parametersManagerBrick, flag2, new List<string>
+            this.UpdateSelectableAttributes(parametersManagerBrick, isBooster, new List<string>
             {
                 "MDL#ExtraDataPM|GRP#Functions.TVFunctions.PumpApplicationsNode|GRP#Functions.TVFunctions.BoosterControlNode|ATB#Selectable",
                 "MDL#ExtraDataPM|GRP#Monitoring.TVMonitoring.PumpParametersNode|GRP#Monitoring.TVMonitoring.BoosterControlNode|ATB#Selectable"
             });
-            string text3 = "MDL#ExtraDataPM|GRP#Monitoring.TVMonitoring.LevelControlNode";
-            string text4 = "MDL#ExtraDataPM|GRP#Monitoring.TVMonitoring.BoosterControlNode";
-            string path = "MDL#ExtraDataPM|GRP#Monitoring.TVMonitoring.EnergyParametersNode";
-            if (flag2 && parametersManagerBrick != null)
+            string levelControlGroupPath = "MDL#ExtraDataPM|GRP#Monitoring.TVMonitoring.LevelControlNode";
+            string boosterControlGroupPath = "MDL#ExtraDataPM|GRP#Monitoring.TVMonitoring.BoosterControlNode";
+            string energyGroupPath = "MDL#ExtraDataPM|GRP#Monitoring.TVMonitoring.EnergyParametersNode";
+            if (isBooster && parametersManagerBrick != null)
             {
-                text = "BoosterControlDisplayPanel";
-                this.SetSelectedGroup(parametersManagerBrick, path, false);
-                this.SetSelectedGroup(parametersManagerBrick, text3, false);
-                this.SetSelectedGroup(parametersManagerBrick, text4, true);
+                panelId = "BoosterControlDisplayPanel";
+                this.SetSelectedGroup(parametersManagerBrick, energyGroupPath, false);
+                this.SetSelectedGroup(parametersManagerBrick, levelControlGroupPath, false);
+                this.SetSelectedGroup(parametersManagerBrick, boosterControlGroupPath, true);
             }
-            if (flag && parametersManagerBrick != null)
+            if (isLevel && parametersManagerBrick != null)
             {
-                text = "LevelControlDisplayPanel";
-                this.SetSelectedGroup(parametersManagerBrick, path, false);
-                this.SetSelectedGroup(parametersManagerBrick, text4, false);
-                this.SetSelectedGroup(parametersManagerBrick, text3, true);
+                panelId = "LevelControlDisplayPanel";
+                this.SetSelectedGroup(parametersManagerBrick, energyGroupPath, false);
+                this.SetSelectedGroup(parametersManagerBrick, boosterControlGroupPath, false);
+                this.SetSelectedGroup(parametersManagerBrick, levelControlGroupPath, true);
             }
             // Looks up the tree node linked to the chosen panel and asks the monitoring presenter
             // to select it. If no link matches, nothing is selected.
-            string treeNodeId = this.GetTreeNodeId(parametersManagerBrick, text);
+            string treeNodeId = this.GetTreeNodeId(parametersManagerBrick, panelId);
             if (!string.IsNullOrEmpty(treeNodeId))
             {
                 // Indexes the first GUIManagerBrick without a count check, so an empty result
@@ -438,13 +438,13 @@ namespace NeraParametersManager
                 GUIManagerBrick guimanagerBrick = this._baseHandlerManager?.KernelInstance?.ElementsProvider.GetElements<GUIManagerBrick>()[0];
                 if (guimanagerBrick != null)
                 {
-                    PanelData panelData = guimanagerBrick.GetPanelData(text2);
+                    PanelData panelData = guimanagerBrick.GetPanelData(monitoringPanelId);
                     if (panelData != null)
                     {
                         MonitoringPanelBusinessPresenter monitoringPanelBusinessPresenter = panelData.Presenter as MonitoringPanelBusinessPresenter;
                         if (monitoringPanelBusinessPresenter != null)
                         {
-                            ((BusinessPresenter)monitoringPanelBusinessPresenter).SetPropertyValue(text2, "SELECT_NODE", new object[]
+                            ((BusinessPresenter)monitoringPanelBusinessPresenter).SetPropertyValue(monitoringPanelId, "SELECT_NODE", new object[]
                             {
                                 treeNodeId
                             });
@@ -518,7 +518,7 @@ namespace NeraParametersManager
         /// </summary>
         private string GetTreeNodeId(ParametersManagerBrick extraDataParametersManager, string panelId)
         {
-            string text = string.Empty;
+            string treeNodeId = string.Empty;
             string relativePath = "MDL#ExtraDataPM|CFG#Monitoring|CFG#Monitoring.Links";
             IConfiguration configuration = extraDataParametersManager?.GetElement(relativePath) as IConfiguration;
             if (configuration != null)
@@ -527,11 +527,11 @@ namespace NeraParametersManager
                 {
                     if (parameter.GetAttribute("panelId") != null && parameter.GetAttributeValue("panelId").Equals(panelId))
                     {
-                        text = parameter.GetAttribute("treeViewStructureNodeId").AsString();
+                        treeNodeId = parameter.GetAttribute("treeViewStructureNodeId").AsString();
                     }
                 }
             }
-            return text;
+            return treeNodeId;
         }
         /// <summary>
         /// ADRC is currently the only entry. Each listed parameter is set back to its displayed
