@@ -374,12 +374,12 @@ namespace NeraParametersManager
                 if (systemDevice != null)
                 {
                     // Gating off is active while the motor runs or current injection is on.
-                    bool value01 = motorRunStatusAttribute.AsBoolean();
-                    bool value02 = currentInjectionStatusAttribute.AsBoolean();
+                    bool motorRunning = motorRunStatusAttribute.AsBoolean();
+                    bool currentInjectionOn = currentInjectionStatusAttribute.AsBoolean();
                     //If some parameters are unlocked or some parameters are locked, the interface must be updated
-                    if (gatingOffActivated != (value01 || value02))
+                    if (gatingOffActivated != (motorRunning || currentInjectionOn))
                     {
-                        gatingOffActivated = (value01 || value02);
+                        gatingOffActivated = (motorRunning || currentInjectionOn);
                         ramConfiguration.GetParameters();
                     }
                 }

@@ -374,16 +374,16 @@ namespace ValteLix.Identification
             object[] objectO2Id = new object[] { (ushort)0x8B };
 
 
-            object[] obj = _deviceBrick.ProtocolsManager.ExecuteCommunicationService(ReadObjectsActionID, objectId);
-            object[] obj1 = _deviceBrick.ProtocolsManager.ExecuteCommunicationService(ReadObjectsActionID, objectVersionId);
-            object[] obj2 = _deviceBrick.ProtocolsManager.ExecuteCommunicationService(ReadObjectsActionID, objectO1Id);
-            object[] obj3 = _deviceBrick.ProtocolsManager.ExecuteCommunicationService(ReadObjectsActionID, objectO2Id);
+            object[] referenceResult = _deviceBrick.ProtocolsManager.ExecuteCommunicationService(ReadObjectsActionID, objectId);
+            object[] firmwareResult = _deviceBrick.ProtocolsManager.ExecuteCommunicationService(ReadObjectsActionID, objectVersionId);
+            object[] slotAResult = _deviceBrick.ProtocolsManager.ExecuteCommunicationService(ReadObjectsActionID, objectO1Id);
+            object[] slotBResult = _deviceBrick.ProtocolsManager.ExecuteCommunicationService(ReadObjectsActionID, objectO2Id);
 
-            if (obj != null && obj.Length == 2
-              && obj[0] is bool && obj[1] is DriveTransportServices.DriveTransportTypes.ReadObjectResult[])
+            if (referenceResult != null && referenceResult.Length == 2
+              && referenceResult[0] is bool && referenceResult[1] is DriveTransportServices.DriveTransportTypes.ReadObjectResult[])
             {
                 DriveTransportServices.DriveTransportTypes.ReadObjectResult[] values =
-                                (DriveTransportServices.DriveTransportTypes.ReadObjectResult[])obj[1];
+                                (DriveTransportServices.DriveTransportTypes.ReadObjectResult[])referenceResult[1];
 
                 if (values != null && values.Length == 1)
                 {
@@ -396,11 +396,11 @@ namespace ValteLix.Identification
                 }
             }
 
-            if (obj1 != null && obj1.Length == 2
-              && obj1[0] is bool && obj1[1] is DriveTransportServices.DriveTransportTypes.ReadObjectResult[])
+            if (firmwareResult != null && firmwareResult.Length == 2
+              && firmwareResult[0] is bool && firmwareResult[1] is DriveTransportServices.DriveTransportTypes.ReadObjectResult[])
             {
                 DriveTransportServices.DriveTransportTypes.ReadObjectResult[] values =
-                                (DriveTransportServices.DriveTransportTypes.ReadObjectResult[])obj1[1];
+                                (DriveTransportServices.DriveTransportTypes.ReadObjectResult[])firmwareResult[1];
 
                 if (values != null && values.Length == 1)
                 {
@@ -427,11 +427,11 @@ namespace ValteLix.Identification
                 }
             }
 
-            if (obj2 != null && obj2.Length == 2
-               && obj2[0] is bool && obj2[1] is DriveTransportServices.DriveTransportTypes.ReadObjectResult[])
+            if (slotAResult != null && slotAResult.Length == 2
+               && slotAResult[0] is bool && slotAResult[1] is DriveTransportServices.DriveTransportTypes.ReadObjectResult[])
             {
                 DriveTransportServices.DriveTransportTypes.ReadObjectResult[] values =
-                                (DriveTransportServices.DriveTransportTypes.ReadObjectResult[])obj2[1];
+                                (DriveTransportServices.DriveTransportTypes.ReadObjectResult[])slotAResult[1];
 
                 if (values != null && values.Length == 1 && values[0].value != null && values[0].value.Length > 0)
                 {
@@ -444,11 +444,11 @@ namespace ValteLix.Identification
 
             }
 
-            if (obj3 != null && obj3.Length == 2
-               && obj3[0] is bool && obj3[1] is DriveTransportServices.DriveTransportTypes.ReadObjectResult[])
+            if (slotBResult != null && slotBResult.Length == 2
+               && slotBResult[0] is bool && slotBResult[1] is DriveTransportServices.DriveTransportTypes.ReadObjectResult[])
             {
                 DriveTransportServices.DriveTransportTypes.ReadObjectResult[] values =
-                                (DriveTransportServices.DriveTransportTypes.ReadObjectResult[])obj3[1];
+                                (DriveTransportServices.DriveTransportTypes.ReadObjectResult[])slotBResult[1];
 
                 if (values != null && values.Length == 1 && values[0].value != null && values[0].value.Length > 0)
                 {
