@@ -873,29 +873,29 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
 
             WriteGroupTable(xmlWriter, Resources.IPMaster, 1);
 
-            string value1 = this.GenericInfomationConfiguration.GetParameter("EnableIPMaster").GetAttributeValue(Value);
+            string ipMasterEnabled = this.GenericInfomationConfiguration.GetParameter("EnableIPMaster").GetAttributeValue(Value);
             // EnableIPMaster is compared with the literal "true". Any other text, including null,
             // prints as Disabled.
-            WriteParameter(xmlWriter, "EnableIPMaster", Resources.EnableIPMaster,  value1 == "true" ? Resources.Enabled : Resources.Disabled);
+            WriteParameter(xmlWriter, "EnableIPMaster", Resources.EnableIPMaster,  ipMasterEnabled == "true" ? Resources.Enabled : Resources.Disabled);
 
-            string value2 = this.GenericInfomationConfiguration.GetParameter("Master1IPAddress1").GetAttributeValue(Value);
-            string value3 = this.GenericInfomationConfiguration.GetParameter("Master1IPAddress2").GetAttributeValue(Value);
-            string value4 = this.GenericInfomationConfiguration.GetParameter("Master1IPAddress3").GetAttributeValue(Value);
-            string value5 = this.GenericInfomationConfiguration.GetParameter("Master1IPAddress4").GetAttributeValue(Value);
-            WriteParameter(xmlWriter, "IPMasteraddress1", Resources.IPMasteraddress1, string.Format("{0}.{1}.{2}.{3}", value2, value3, value4, value5));
+            string master1Ip1 = this.GenericInfomationConfiguration.GetParameter("Master1IPAddress1").GetAttributeValue(Value);
+            string master1Ip2 = this.GenericInfomationConfiguration.GetParameter("Master1IPAddress2").GetAttributeValue(Value);
+            string master1Ip3 = this.GenericInfomationConfiguration.GetParameter("Master1IPAddress3").GetAttributeValue(Value);
+            string master1Ip4 = this.GenericInfomationConfiguration.GetParameter("Master1IPAddress4").GetAttributeValue(Value);
+            WriteParameter(xmlWriter, "IPMasteraddress1", Resources.IPMasteraddress1, string.Format("{0}.{1}.{2}.{3}", master1Ip1, master1Ip2, master1Ip3, master1Ip4));
 
-            string value12 = this.GenericInfomationConfiguration.GetParameter("Master2IPAddress1").GetAttributeValue(Value);
-            string value13 = this.GenericInfomationConfiguration.GetParameter("Master2IPAddress2").GetAttributeValue(Value);
-            string value14 = this.GenericInfomationConfiguration.GetParameter("Master2IPAddress3").GetAttributeValue(Value);
-            string value15 = this.GenericInfomationConfiguration.GetParameter("Master2IPAddress4").GetAttributeValue(Value);
+            string master2Ip1 = this.GenericInfomationConfiguration.GetParameter("Master2IPAddress1").GetAttributeValue(Value);
+            string master2Ip2 = this.GenericInfomationConfiguration.GetParameter("Master2IPAddress2").GetAttributeValue(Value);
+            string master2Ip3 = this.GenericInfomationConfiguration.GetParameter("Master2IPAddress3").GetAttributeValue(Value);
+            string master2Ip4 = this.GenericInfomationConfiguration.GetParameter("Master2IPAddress4").GetAttributeValue(Value);
 
-            WriteParameter(xmlWriter, "IPMasteraddress2", Resources.IPMasteraddress2, string.Format("{0}.{1}.{2}.{3}", value12, value13, value14, value15));
+            WriteParameter(xmlWriter, "IPMasteraddress2", Resources.IPMasteraddress2, string.Format("{0}.{1}.{2}.{3}", master2Ip1, master2Ip2, master2Ip3, master2Ip4));
 
-            string value22 = this.GenericInfomationConfiguration.GetParameter("Master3IPAddress1").GetAttributeValue(Value);
-            string value23 = this.GenericInfomationConfiguration.GetParameter("Master3IPAddress2").GetAttributeValue(Value);
-            string value24 = this.GenericInfomationConfiguration.GetParameter("Master3IPAddress3").GetAttributeValue(Value);
-            string value25 = this.GenericInfomationConfiguration.GetParameter("Master3IPAddress4").GetAttributeValue(Value);
-            WriteParameter(xmlWriter, "IPMasteraddress3", Resources.IPMasteraddress3, string.Format("{0}.{1}.{2}.{3}", value22, value23, value24, value25));
+            string master3Ip1 = this.GenericInfomationConfiguration.GetParameter("Master3IPAddress1").GetAttributeValue(Value);
+            string master3Ip2 = this.GenericInfomationConfiguration.GetParameter("Master3IPAddress2").GetAttributeValue(Value);
+            string master3Ip3 = this.GenericInfomationConfiguration.GetParameter("Master3IPAddress3").GetAttributeValue(Value);
+            string master3Ip4 = this.GenericInfomationConfiguration.GetParameter("Master3IPAddress4").GetAttributeValue(Value);
+            WriteParameter(xmlWriter, "IPMasteraddress3", Resources.IPMasteraddress3, string.Format("{0}.{1}.{2}.{3}", master3Ip1, master3Ip2, master3Ip3, master3Ip4));
 
             WriteGroupTableEnd(xmlWriter);
 
@@ -1013,19 +1013,19 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
             WriteParameter(xmlWriter, "DNSEnabled", Resources.ObtainDNSserveraddressautomatically, value);
 
 
-            string value2 = this.DnsConfiguration.GetParameter("PreferredDNSServerIP1").GetAttributeValue(Value);
-            string value3 = this.DnsConfiguration.GetParameter("PreferredDNSServerIP2").GetAttributeValue(Value);
-            string value4 = this.DnsConfiguration.GetParameter("PreferredDNSServerIP3").GetAttributeValue(Value);
-            string value5 = this.DnsConfiguration.GetParameter("PreferredDNSServerIP4").GetAttributeValue(Value);
+            string ip1 = this.DnsConfiguration.GetParameter("PreferredDNSServerIP1").GetAttributeValue(Value);
+            string ip2 = this.DnsConfiguration.GetParameter("PreferredDNSServerIP2").GetAttributeValue(Value);
+            string ip3 = this.DnsConfiguration.GetParameter("PreferredDNSServerIP3").GetAttributeValue(Value);
+            string ip4 = this.DnsConfiguration.GetParameter("PreferredDNSServerIP4").GetAttributeValue(Value);
 
-            WriteParameter(xmlWriter, "PreferredDNSServerIP", Resources.PreferredDNSServer, string.Format("{0}.{1}.{2}.{3}", value2, value3, value4, value5));
+            WriteParameter(xmlWriter, "PreferredDNSServerIP", Resources.PreferredDNSServer, string.Format("{0}.{1}.{2}.{3}", ip1, ip2, ip3, ip4));
 
-            value2 = this.DnsConfiguration.GetParameter("AlternateDNSServerIP1").GetAttributeValue(Value);
-            value3 = this.DnsConfiguration.GetParameter("AlternateDNSServerIP2").GetAttributeValue(Value);
-            value4 = this.DnsConfiguration.GetParameter("AlternateDNSServerIP3").GetAttributeValue(Value);
-            value5 = this.DnsConfiguration.GetParameter("AlternateDNSServerIP4").GetAttributeValue(Value);
+            ip1 = this.DnsConfiguration.GetParameter("AlternateDNSServerIP1").GetAttributeValue(Value);
+            ip2 = this.DnsConfiguration.GetParameter("AlternateDNSServerIP2").GetAttributeValue(Value);
+            ip3 = this.DnsConfiguration.GetParameter("AlternateDNSServerIP3").GetAttributeValue(Value);
+            ip4 = this.DnsConfiguration.GetParameter("AlternateDNSServerIP4").GetAttributeValue(Value);
 
-            WriteParameter(xmlWriter, "AlternateDNSServerIP", Resources.AlternateDNSServer, string.Format("{0}.{1}.{2}.{3}", value2, value3, value4, value5));
+            WriteParameter(xmlWriter, "AlternateDNSServerIP", Resources.AlternateDNSServer, string.Format("{0}.{1}.{2}.{3}", ip1, ip2, ip3, ip4));
 
             WriteGroupTableEnd(xmlWriter);
         }
