@@ -435,40 +435,40 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
 
                         WriteParameter(xmlWriter, "devicename", Resources.Devicename, deviceName);
 
-						string ipMethod = (ethernetParamGroup.GetParameter("IM10").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+						string ipMethod = ethernetParamGroup.GetParameter("IM10").GetAttribute(Value).AsDisplayedValue();
 						WriteParameter(xmlWriter, "IPassignmentmode", Resources.IPassignmentmode, ipMethod);
 
-						string ip1 = (ethernetParamGroup.GetParameter("IC11").GetAttribute(Value) as IAttribute).AsString();
-						string ip2 = (ethernetParamGroup.GetParameter("IC12").GetAttribute(Value) as IAttribute).AsString();
-						string ip3 = (ethernetParamGroup.GetParameter("IC13").GetAttribute(Value) as IAttribute).AsString();
-						string ip4 = (ethernetParamGroup.GetParameter("IC14").GetAttribute(Value) as IAttribute).AsString();
+						string ip1 = ethernetParamGroup.GetParameter("IC11").GetAttribute(Value).AsString();
+						string ip2 = ethernetParamGroup.GetParameter("IC12").GetAttribute(Value).AsString();
+						string ip3 = ethernetParamGroup.GetParameter("IC13").GetAttribute(Value).AsString();
+						string ip4 = ethernetParamGroup.GetParameter("IC14").GetAttribute(Value).AsString();
 						WriteParameter(xmlWriter, "ipaddress", Resources.IPAddress, string.Format("{0}.{1}.{2}.{3}", ip1, ip2, ip3, ip4));
 						
-						ip1 = (ethernetParamGroup.GetParameter("IM11").GetAttribute(Value) as IAttribute).AsString();
-						ip2 = (ethernetParamGroup.GetParameter("IM12").GetAttribute(Value) as IAttribute).AsString();
-						ip3 = (ethernetParamGroup.GetParameter("IM13").GetAttribute(Value) as IAttribute).AsString();
-						ip4 = (ethernetParamGroup.GetParameter("IM14").GetAttribute(Value) as IAttribute).AsString();
+						ip1 = ethernetParamGroup.GetParameter("IM11").GetAttribute(Value).AsString();
+						ip2 = ethernetParamGroup.GetParameter("IM12").GetAttribute(Value).AsString();
+						ip3 = ethernetParamGroup.GetParameter("IM13").GetAttribute(Value).AsString();
+						ip4 = ethernetParamGroup.GetParameter("IM14").GetAttribute(Value).AsString();
 						WriteParameter(xmlWriter, "subnetmask", Resources.Subnetmask, string.Format("{0}.{1}.{2}.{3}", ip1, ip2, ip3, ip4));
 						
-						ip1 = (ethernetParamGroup.GetParameter("IG11").GetAttribute(Value) as IAttribute).AsString();
-						ip2 = (ethernetParamGroup.GetParameter("IG12").GetAttribute(Value) as IAttribute).AsString();
-						ip3 = (ethernetParamGroup.GetParameter("IG13").GetAttribute(Value) as IAttribute).AsString();
-						ip4 = (ethernetParamGroup.GetParameter("IG14").GetAttribute(Value) as IAttribute).AsString();
+						ip1 = ethernetParamGroup.GetParameter("IG11").GetAttribute(Value).AsString();
+						ip2 = ethernetParamGroup.GetParameter("IG12").GetAttribute(Value).AsString();
+						ip3 = ethernetParamGroup.GetParameter("IG13").GetAttribute(Value).AsString();
+						ip4 = ethernetParamGroup.GetParameter("IG14").GetAttribute(Value).AsString();
 						WriteParameter(xmlWriter, "gatewayaddress", Resources.Gatewayaddress, string.Format("{0}.{1}.{2}.{3}", ip1, ip2, ip3, ip4));
 
-                        string rateControl = (ethernetParamGroup.GetParameter("RDS1").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                        string rateControl = ethernetParamGroup.GetParameter("RDS1").GetAttribute(Value).AsDisplayedValue();
 						// Both rate settings use the same parameter id and differ only by label.
 						WriteParameter(xmlWriter, "ratesettings", Resources.Ratesetting1, rateControl);
-						rateControl = (ethernetParamGroup.GetParameter("RDS2").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+						rateControl = ethernetParamGroup.GetParameter("RDS2").GetAttribute(Value).AsDisplayedValue();
 						WriteParameter(xmlWriter, "ratesettings", Resources.Ratesetting2, rateControl);
 
                         string stormProtection =
-                            (ethernetParamGroup.GetParameter("StormProtection").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                            ethernetParamGroup.GetParameter("StormProtection").GetAttribute(Value).AsDisplayedValue();
                         WriteParameter(xmlWriter, "StormProtection", Resources.Print_Storm_Protection,
                           stormProtection);
 
 
-                        string word = (ramConfiguration.GetParameter("TWOE").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                        string word = ramConfiguration.GetParameter("TWOE").GetAttribute(Value).AsDisplayedValue();
 						WriteParameter(xmlWriter, "Swapwordorder", Resources.Swapwordorder, word);
 						
 						// The first call closes the IP Address group and the second closes Generic
@@ -498,7 +498,7 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
         {
             WriteGroupTable(xmlWriter, Resources.Print_Protocols_and_Drive_Profiles, 0);
             // Protocol & Profile Display
-            string protocol = (IoScanningConfiguration.GetParameter("DriveProtocol").GetAttribute(Value) as IAttribute).AsString();
+            string protocol = IoScanningConfiguration.GetParameter("DriveProtocol").GetAttribute(Value).AsString();
 
             // Any protocol value other than exactly "EthernetIP", including null, is treated as
             // Modbus TCP.
@@ -530,16 +530,16 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
             WriteGroupTable(xmlWriter, Resources.Print_Profile_EtherNet_IP, 1);
 
             // IO profile
-            value = (ramConfiguration.GetParameter("CIO2").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = ramConfiguration.GetParameter("CIO2").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "IOProfile", Resources.Print_IO_Connected_Profile, value);
 
             // CLL
-            value = (ramConfiguration.GetParameter("CLL").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = ramConfiguration.GetParameter("CLL").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "CLL", Resources.Print_Fallback_Mode, value);
 
 
             // Connection Type
-            value = (IoScanningConfiguration.GetParameter("ConnectionType").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = IoScanningConfiguration.GetParameter("ConnectionType").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "ConnectionType", Resources.Print_Connection_Type, value);
 
             // The T=>O and O=>T connection timing groups are left out when slot 1 holds the dPAC
@@ -548,45 +548,45 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
             {
                 // Input T=>O
                 WriteGroupTable(xmlWriter, Resources.Print_Input_T_O, 1);
-                value = (IoScanningConfiguration.GetParameter("IOScanning_RPI").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("IOScanning_RPI").GetAttribute(Value).AsDisplayedValue();
                 WriteParameter(xmlWriter, "Input_RPI", Resources.Print_RPI, value);
 
-                value = (IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("InputSize") as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("InputSize").AsDisplayedValue();
                 WriteParameter(xmlWriter, "InputSize", Resources.Print_Input_Size, value);
 
-                value = (IoScanningConfiguration.GetParameter("InputPriority").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("InputPriority").GetAttribute(Value).AsDisplayedValue();
                 WriteParameter(xmlWriter, "InputPriority", Resources.Print_Input_Priority, value);
 
-                value = (IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("InputType") as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("InputType").AsDisplayedValue();
                 WriteParameter(xmlWriter, "InputType", Resources.Print_Input_Type, value);
 
-                value = (IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("InputMode") as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("InputMode").AsDisplayedValue();
                 WriteParameter(xmlWriter, "InputMode", Resources.Print_Input_Mode, value);
 
-                value = (IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("InputTrigger") as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("InputTrigger").AsDisplayedValue();
                 WriteParameter(xmlWriter, "InputTrigger", Resources.Print_Input_Trigger, value);
                 WriteGroupTableEnd(xmlWriter);
 
                 // Output O=>T
                 WriteGroupTable(xmlWriter, Resources.Print_Output_O_T, 1);
-                value = (IoScanningConfiguration.GetParameter("IOScanning_RPI2").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("IOScanning_RPI2").GetAttribute(Value).AsDisplayedValue();
                 WriteParameter(xmlWriter, "Output_RPI", Resources.Print_RPI, value);
 
-                value = (IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("OutputSize") as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("OutputSize").AsDisplayedValue();
                 WriteParameter(xmlWriter, "OutputSize", Resources.Print_Output_Size, value);
 
-                value = (IoScanningConfiguration.GetParameter("OutputPriority").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("OutputPriority").GetAttribute(Value).AsDisplayedValue();
                 WriteParameter(xmlWriter, "OutputPriority", Resources.Print_Output_Priority, value);
 
-                value = (IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("OutputType") as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("OutputType").AsDisplayedValue();
                 // The output type and mode rows reuse the InputType and InputMode ids, and only
                 // their labels differ.
                 WriteParameter(xmlWriter, "InputType", Resources.Print_Output_Type, value);
 
-                value = (IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("OutputMode") as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("OutputMode").AsDisplayedValue();
                 WriteParameter(xmlWriter, "InputMode", Resources.Print_Output_Mode, value);
 
-                value = (IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("OutputTrigger") as IAttribute).AsDisplayedValue();
+                value = IoScanningConfiguration.GetParameter("AdvanceIoScanParameter").GetAttribute("OutputTrigger").AsDisplayedValue();
                 WriteParameter(xmlWriter, "OutputTrigger", Resources.Print_Output_Trigger, value);
                 WriteGroupTableEnd(xmlWriter);
             }
@@ -613,7 +613,7 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
                 // Register ids are "P" plus the index padded to three digits. Index 51 gives
                 // "P051" and index 151 gives "P151".
                 string paramId = ("P" + inputIndex.ToString("000"));
-                string paramValue = (ramConfiguration.GetParameter(paramId).GetAttribute(Value) as IAttribute).AsString();
+                string paramValue = ramConfiguration.GetParameter(paramId).GetAttribute(Value).AsString();
                 // The register holds a logical address. A row is printed only when that address
                 // matches a known I/O-scanning parameter, so unassigned channels are skipped.
                 if (ioParameterList.ContainsKey(paramValue))
@@ -639,7 +639,7 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
             {
                 string displayValue = string.Empty;
                 string paramId = ("P" + outputIndex.ToString("000"));
-                string paramValue = (ramConfiguration.GetParameter(paramId).GetAttribute(Value) as IAttribute).AsString();
+                string paramValue = ramConfiguration.GetParameter(paramId).GetAttribute(Value).AsString();
                 if (ioParameterList.ContainsKey(paramValue))
                 {
                     displayValue = string.Format("{0} : {1} : {2}", ioParameterList[paramValue].Code, ioParameterList[paramValue].Description, ioParameterList[paramValue].LogicalAddress);
@@ -666,14 +666,14 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
             WriteGroupTable(xmlWriter, Resources.Print_Profile_Modbus_TCP, 1);
 
             // IO profile
-            value = (IoScanningConfiguration.GetParameter("ModbusTCPIOAdvanceProfile").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = IoScanningConfiguration.GetParameter("ModbusTCPIOAdvanceProfile").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "IOProfile", Resources.Print_IO_Profile, value);
 
-            value = (this.ramConfiguration.GetParameter("TTOB").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = this.ramConfiguration.GetParameter("TTOB").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "TTOB", Resources.Print_Holdup_Time, value);
 
             // CLL
-            value = (ramConfiguration.GetParameter("CLL").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = ramConfiguration.GetParameter("CLL").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "CLL", Resources.Print_Fallback_Mode, value);
 
             // Drive I/O Profile Group
@@ -693,7 +693,7 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
             {
                 string displayValue = string.Empty;
                 string paramId = ("P" + inputIndex.ToString("000"));
-                string paramValue = (ramConfiguration.GetParameter(paramId).GetAttribute(Value) as IAttribute).AsString();
+                string paramValue = ramConfiguration.GetParameter(paramId).GetAttribute(Value).AsString();
                 if (ioParameterList.ContainsKey(paramValue))
                 {
                     displayValue = string.Format("{0} : {1} : {2}", ioParameterList[paramValue].Code, ioParameterList[paramValue].Description, ioParameterList[paramValue].LogicalAddress);
@@ -715,7 +715,7 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
             {
                 string displayValue = string.Empty;
                 string paramId = ("P" + outputIndex.ToString("000"));
-                string paramValue = (ramConfiguration.GetParameter(paramId).GetAttribute(Value) as IAttribute).AsString();
+                string paramValue = ramConfiguration.GetParameter(paramId).GetAttribute(Value).AsString();
                 if (ioParameterList.ContainsKey(paramValue))
                 {
                     displayValue = string.Format("{0} : {1} : {2}", ioParameterList[paramValue].Code, ioParameterList[paramValue].Description, ioParameterList[paramValue].LogicalAddress);
@@ -748,9 +748,9 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
                     foreach (IParameter param in ioScanParamGroup.GetParameters())
                     {
                         DeviceParam devParam = new DeviceParam();
-                        devParam.Code = (param.GetAttribute("Mnemo") as IAttribute)?.AsString();
-                        devParam.Description = (param.GetAttribute("LongLabel") as IAttribute)?.AsDisplayedValue();
-                        devParam.LogicalAddress = (param.GetAttribute("mbAddress") as IAttribute)?.AsString();
+                        devParam.Code = param.GetAttribute("Mnemo")?.AsString();
+                        devParam.Description = param.GetAttribute("LongLabel")?.AsDisplayedValue();
+                        devParam.LogicalAddress = param.GetAttribute("mbAddress")?.AsString();
 
                         //code can be null
                         if (devParam.LogicalAddress != null)
@@ -815,17 +815,17 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
 
                 // The raw string of the trap enable flag is printed, not its displayed value.
                 value =
-                 (this.SnmpConfiguration.GetParameter("ColdStartTrap").GetAttribute("TrapEnable") as IAttribute)
+                 this.SnmpConfiguration.GetParameter("ColdStartTrap").GetAttribute("TrapEnable")
                      .AsString();
                 WriteParameter(xmlWriter, "ColdStartTrap", Resources.Print_Cold_Start_Trap, value);
 
-                value = (this.SnmpConfiguration.GetParameter("LinkDownTrap").GetAttribute("TrapEnable") as IAttribute).AsString();
+                value = this.SnmpConfiguration.GetParameter("LinkDownTrap").GetAttribute("TrapEnable").AsString();
                 WriteParameter(xmlWriter, "LinkDownTrap", Resources.Print_Link_Down_Trap, value);
 
-                value = (this.SnmpConfiguration.GetParameter("LinkUpTrap").GetAttribute("TrapEnable") as IAttribute).AsString();
+                value = this.SnmpConfiguration.GetParameter("LinkUpTrap").GetAttribute("TrapEnable").AsString();
                 WriteParameter(xmlWriter, "LinkUpTrap", Resources.Print_Link_Up_Trap, value);
 
-                value = (this.SnmpConfiguration.GetParameter("AuthenticationFailureTrap").GetAttribute("TrapEnable") as IAttribute).AsString();
+                value = this.SnmpConfiguration.GetParameter("AuthenticationFailureTrap").GetAttribute("TrapEnable").AsString();
                 WriteParameter(xmlWriter, "AuthenticationFailureTrap", Resources.Print_Authentication_Failure_Trap, value);
 
                 WriteGroupTableEnd(xmlWriter);
@@ -867,7 +867,7 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
         {
             WriteGroupTable(xmlWriter, Resources.Print_Security, 0);
 
-            string value = (ramConfiguration.GetParameter("EWEE").GetAttribute(Value) as IAttribute).AsString();
+            string value = ramConfiguration.GetParameter("EWEE").GetAttribute(Value).AsString();
             // The HTTP flag is shown as Enabled only when the raw value is exactly "1".
             WriteParameter(xmlWriter, "EWEE", Resources.Print_Enable_HTTP, value == "1" ? Resources.Enabled : Resources.Disabled);
 
@@ -906,16 +906,16 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
         {
             WriteGroupTable(xmlWriter, Resources.FDRConfiguration, 0);
 
-            string value = (FdrConfiguration.GetParameter("EnableFDR").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            string value = FdrConfiguration.GetParameter("EnableFDR").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "EnableFDR", Resources.Print_Fast_drive_replacement, value);
             
-            value = (FdrConfiguration.GetParameter("SynchroDirection").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = FdrConfiguration.GetParameter("SynchroDirection").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "SynchroDirection", Resources.Print_Control_configuration, value);
             
-            value = (FdrConfiguration.GetParameter("SynchroMode").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = FdrConfiguration.GetParameter("SynchroMode").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "syncmode",Resources.Print_Synchronization_mode, value); 
 
-            value = (FdrConfiguration.GetParameter("AutomaticSynchroCycle").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = FdrConfiguration.GetParameter("AutomaticSynchroCycle").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "AutomaticSynchroCycle", Resources.Print_Automatic_synchro_cycle, value);
             
             WriteGroupTableEnd(xmlWriter);
@@ -935,10 +935,10 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
 
             if (supportRstpNewPanel?.AsString() == RstpPanelNew)
             {
-                value = (RstpConfiguration.GetParameter(RstpCurrentStateAdvanced).GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                value = RstpConfiguration.GetParameter(RstpCurrentStateAdvanced).GetAttribute(Value).AsDisplayedValue();
                 WriteParameter(xmlWriter, RstpCurrentStateAdvanced, Resources.Print_ST1A, value);
 
-                value = (RstpConfiguration.GetParameter(RstpStatus).GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                value = RstpConfiguration.GetParameter(RstpStatus).GetAttribute(Value).AsDisplayedValue();
                 // The configured state is read from RSTPState but is written under the ST1C id.
                 WriteParameter(xmlWriter, RstpReuestedStateAdvanced, Resources.Print_ST1C, value); // Configured state of RSTP
 
@@ -948,10 +948,10 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
                 // the drive.
                 if(isSynchrnonizedAttr != null && isSynchrnonizedAttr.AsString() == SynchronizedYes)
                 {
-                    value = (RstpConfiguration.GetParameter(RstpServiceStateAdvanced).GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                    value = RstpConfiguration.GetParameter(RstpServiceStateAdvanced).GetAttribute(Value).AsDisplayedValue();
                     WriteParameter(xmlWriter, RstpServiceStateAdvanced, Resources.Print_ST1S, value);
 
-                    value = (RstpConfiguration.GetParameter(RstpRequestStatusAdvanced).GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                    value = RstpConfiguration.GetParameter(RstpRequestStatusAdvanced).GetAttribute(Value).AsDisplayedValue();
                     WriteParameter(xmlWriter, RstpRequestStatusAdvanced, Resources.Print_ST1V, value);
                 }
                 else
@@ -963,41 +963,41 @@ namespace NeraDtm.OB.EtherNet.ServicesV1.Print
             }
             else
             {
-                value = (RstpConfiguration.GetParameter(RstpStatus).GetAttribute(Value) as IAttribute).AsDisplayedValue();
+                value = RstpConfiguration.GetParameter(RstpStatus).GetAttribute(Value).AsDisplayedValue();
                 WriteParameter(xmlWriter, RstpStatus, Resources.Print_Enable_RSTP, value);                       // Configured state of RSTP
             }
 
 
             WriteGroupTable(xmlWriter, "Bridge", 1);
-            value = (RstpConfiguration.GetParameter("BridgePriority").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = RstpConfiguration.GetParameter("BridgePriority").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "BridgePriority", Resources.Print_Bridge_Priority, value);
 
-            value = (RstpConfiguration.GetParameter("HelloTime").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = RstpConfiguration.GetParameter("HelloTime").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "HelloTime", Resources.Print_Hello_Time, value);
             
-            value = (RstpConfiguration.GetParameter("MaxAgeTime").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = RstpConfiguration.GetParameter("MaxAgeTime").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "MaxAgeTime", Resources.Print_Max_age_time, value);
             
             WriteGroupTableEnd(xmlWriter);
 
             WriteGroupTable(xmlWriter, Resources.Prints_Ports        , 1);
             
-            value = (RstpConfiguration.GetParameter("Port1Priority").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = RstpConfiguration.GetParameter("Port1Priority").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "Port1Priority", Resources.Print_Port_1_priority, value);
 
-            value = (RstpConfiguration.GetParameter("Port1PathCost").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = RstpConfiguration.GetParameter("Port1PathCost").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "Port1PathCost", Resources.Print_Port_1_path_cost, value);
             
-            value = (RstpConfiguration.GetParameter("Port1Select").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = RstpConfiguration.GetParameter("Port1Select").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "Port1Select", Resources.Print_Port_1_select, value);
             
-            value = (RstpConfiguration.GetParameter("Port2Priority").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = RstpConfiguration.GetParameter("Port2Priority").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "Port2Priority", Resources.Print_Port_2_priority, value);
             
-            value = (RstpConfiguration.GetParameter("Port2PathCost").GetAttribute(Value) as IAttribute).AsDisplayedValue();
+            value = RstpConfiguration.GetParameter("Port2PathCost").GetAttribute(Value).AsDisplayedValue();
             WriteParameter(xmlWriter, "Port2PathCost", Resources.Print_Port_2_path_cost, value);
             
-            value = (RstpConfiguration.GetParameter("Port2Select").GetAttribute(Value) as IAttribute).AsDisplayedValue();            
+            value = RstpConfiguration.GetParameter("Port2Select").GetAttribute(Value).AsDisplayedValue();            
             WriteParameter(xmlWriter, "Port2Select", Resources.Print_Port_2_select, value);
             
             WriteGroupTableEnd(xmlWriter);
