@@ -883,9 +883,9 @@ namespace NeraParametersManager
                 config = deviceModel.GetConfiguration("IOScanningConfiguration");
                 // An empty or missing profile value is not stored; the method returns false then,
                 // or when SetAttributeValue reports no change.
-                if (config != null && config.GetParameter(parameter) != null && !string.IsNullOrEmpty(((IAttribute)config.GetParameter(parameter).GetAttribute("Value")).AsString()))
+                if (config != null && config.GetParameter(parameter) != null && !string.IsNullOrEmpty(config.GetParameter(parameter).GetAttribute("Value").AsString()))
                 {
-                    string sOemConf0Value = ((IAttribute)config.GetParameter(parameter).GetAttribute("Value")).AsString();
+                    string sOemConf0Value = config.GetParameter(parameter).GetAttribute("Value").AsString();
                     isValueChanged = ((BaseDeviceParameter)config.GetParameter(parameter)).SetAttributeValue("OemConf0Value", sOemConf0Value, true);
                 }
             }

@@ -413,7 +413,7 @@ namespace NeraParametersManager
                                         {
                                             // A failed parse leaves drivepwrc at 0, so the
                                             // size-derived PWRC is used.
-                                            ushort.TryParse(((IAttribute)pwrcAtt).AsDisplayedValue(), out drivepwrc);
+                                            ushort.TryParse(pwrcAtt.AsDisplayedValue(), out drivepwrc);
                                         }
                                     }
                                     // When a RAM configuration exists and the topology is not
@@ -795,7 +795,7 @@ namespace NeraParametersManager
                 if (changeStateProperty != null && !isInPretreatmentsMode && kernel.DtmMode == DtmMode.Online)
                 {
                     // calculate cv
-                    changeStateValue = ((IAttribute)attValue).Modified;
+                    changeStateValue = attValue.Modified;
 
                     // save cv
                     changeStateProperty.ChangeFrom(this, changeStateValue, true);

@@ -507,7 +507,7 @@ namespace NeraParametersManager
                 IExtendedAttribute extendedAttribute = group.GetAttribute("Selected");
                 if (extendedAttribute != null)
                 {
-                    ((IAttribute)extendedAttribute).ChangeFrom(this, selected, true);
+                    extendedAttribute.ChangeFrom(this, selected, true);
                 }
             }
         }
