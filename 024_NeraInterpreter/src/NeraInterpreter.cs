@@ -562,7 +562,7 @@ namespace NeraInterpreter
                     // A '#' after the first character splits the text into a dictionary name and a
                     // value label. Such labels are added without a duplicate check, so a repeated
                     // label throws ArgumentException.
-                    int index = mnemos.IndexOf((char)'#');
+                    int index = mnemos.IndexOf('#');
                     if (index > 0)
                     {
                         sDicoName = mnemos.Substring(0, index);
@@ -643,7 +643,7 @@ namespace NeraInterpreter
 
                             // Without '#', index is -1, so Substring(index + 1) keeps the whole
                             // text. A repeated label throws ArgumentException from Add.
-                            int index = sMnemo.IndexOf((char)'#');
+                            int index = sMnemo.IndexOf('#');
                             if (index > 0)
                             {
                                 sDicoName = sMnemo.Substring(0, index);
