@@ -101,8 +101,7 @@ namespace ValteLix.ServiceHelper
                     result.Add(temp[0]);
             }
 
-            String str = Encoding.ASCII.GetString(result.ToArray());
-            return str;
+            return Encoding.ASCII.GetString(result.ToArray());
         }
 
         private void Initialize()

@@ -226,8 +226,7 @@ namespace ValteLix.ServiceHelper
                 }
 
                 // Only NUL padding at the ends is trimmed.
-                string str = Encoding.ASCII.GetString(listResult.ToArray()).Trim(new char[] { '\0' });
-                return str;
+                return Encoding.ASCII.GetString(listResult.ToArray()).Trim(new char[] { '\0' });
             }
             catch (Exception)
             {
