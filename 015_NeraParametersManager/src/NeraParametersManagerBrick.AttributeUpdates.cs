@@ -232,10 +232,8 @@ namespace NeraParametersManager
         {
             try
             {
-                // Both casts are direct, so an attribute that exists but is not an
-                // IExtendedAttribute throws and the whole update is dropped by the catch.
-                var valueAttribute = (IExtendedAttribute)parameter.GetAttribute("Value");
-                var conf0ValueAttribute = ( IExtendedAttribute)parameter.GetAttribute("Conf0Value");
+                var valueAttribute = parameter.GetAttribute("Value");
+                var conf0ValueAttribute = parameter.GetAttribute("Conf0Value");
                 if (valueAttribute != null)
                 {
                     // Workaround to prevent issue with Firmware Versions and Commands
@@ -598,7 +596,7 @@ namespace NeraParametersManager
                 var maxValue = ps3Interpreter.GetNumericalParameterMaxValue(sMnemo).ToString(CultureInfo.InvariantCulture);
                 var minValue = ps3Interpreter.GetNumericalParameterMinValue(sMnemo).ToString(CultureInfo.InvariantCulture);
 
-                var valueAttribute = (IExtendedAttribute) parameter.GetAttribute("Value");
+                var valueAttribute = parameter.GetAttribute("Value");
                 if (valueAttribute != null)
                 {
                     var range = new StringBuilder();
@@ -636,7 +634,7 @@ namespace NeraParametersManager
                 var maxValue = ps3Interpreter.GetNumericalParameterMaxValue(sMnemo).ToString(CultureInfo.InvariantCulture);
                 var minValue = ps3Interpreter.GetNumericalParameterMinValue(sMnemo).ToString(CultureInfo.InvariantCulture);
 
-                var valueAttribute = (IExtendedAttribute)parameter.GetAttribute("Value");
+                var valueAttribute = parameter.GetAttribute("Value");
                 // "+[0;255]" is the fallback interval, but it is only used when there is no Value
                 // attribute, and in that case nothing is applied; with an attribute it is always
                 // replaced by the interpreter's bounds.
@@ -687,7 +685,7 @@ namespace NeraParametersManager
                 // range-changed flag.
                 if (!ignoredEnumMnemosForRangeUpdate.Contains(sMnemo))
                 {
-                    var valueAttribute = (IExtendedAttribute)parameter.GetAttribute("Value");
+                    var valueAttribute = parameter.GetAttribute("Value");
                     var enumRange = new StringBuilder();
                     enumRange.Append("+{");
 

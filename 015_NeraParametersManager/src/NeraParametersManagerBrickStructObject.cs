@@ -289,10 +289,9 @@ namespace NeraParametersManager
                             GpOfRAM = this.GetGpForConfig(ramConfiguration.Id);
                             ConfigurationPretreatment(bConfLoading, ramConfiguration, false, GpOfRAM);
 
-                            // This assumes that a VGP parameter exists and that its Value
-                            // attribute implements IExtendedAttribute. If either is false, the
+                            // This assumes that a VGP parameter exists. If it does not, the
                             // pretreatment is aborted through the outer catch.
-                            IExtendedAttribute attributeValue = (IExtendedAttribute)ramConfiguration.GetParameter("VGP").GetAttribute("Value");
+                            IExtendedAttribute attributeValue = ramConfiguration.GetParameter("VGP").GetAttribute("Value");
                             if (attributeValue != null)
                             {
                                 attributeValue.ValueChanged += new IAttributeValueChangedHandler(attribute_ValueChanged);
