@@ -116,7 +116,7 @@ namespace NeraParametersManager
                     }
                 }
 
-                // Fix the greying issue - if the device is not factory released - manage tree and greying
+                // If the device is not factory released, manage the tree nodes and their greying
                 if (IsNonSelectableSubGroup(subGrp.Id, null, summaryNodeGrpId, startDeviceCreationGrpId, updateDeviceRegistrationGrpId))
                 {
                     // Passing null as the firmware id re-enables every subgroup other than the
@@ -192,7 +192,7 @@ namespace NeraParametersManager
                     }
                 }
 
-                // Fix the greying issue - if the device is not factory released - manage tree and greying
+                // If the device is not factory released, manage the tree nodes and their greying
                 if (IsNonSelectableSubGroup(subGrp.Id, null, summaryNodeGrpId, startDeviceCreationGrpId, updateDeviceRegistrationGrpId))
                 {
                     // As in unlocked mode, the null firmware id includes the firmware update node.
