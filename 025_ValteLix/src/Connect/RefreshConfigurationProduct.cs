@@ -103,7 +103,7 @@ namespace ValteLix.Connect
 					if (currentDevice.SynchronousServiceExists(SubRefreshConfigurationServiceId))
 					{
 						// Throws if the service returns something other than object[].
-						var ret = (object[])currentDevice.ExecuteSynchronousDeviceService(SubRefreshConfigurationServiceId, arguments);
+						var ret = currentDevice.ExecuteSynchronousDeviceService(SubRefreshConfigurationServiceId, arguments);
 						if (ret != null && ret.Length > 0)
 						{
 							// The last sub-device that has the service decides the reported

@@ -30,7 +30,7 @@ namespace ValteLix.Connect
 					if (device != null && device.SynchronousServiceExists(_driveServiceId) &&
 						device.InitSynchronousDeviceService(_driveServiceId, arguments))
 					{
-						result = (object[])device.ExecuteSynchronousDeviceService(_driveServiceId, arguments);
+						result = device.ExecuteSynchronousDeviceService(_driveServiceId, arguments);
 						device.EndSynchronousDeviceService(_driveServiceId, arguments);
 						break;
 					}

@@ -128,7 +128,7 @@ namespace ValteLix.DeviceConversion
                                 // The report service returns an object array whose first element
                                 // is the ConfigurationReport; any other type leaves the report
                                 // null.
-                                configurationReport = ((object[])deviceBrick.ExecuteSynchronousDeviceService(ConversionSummaryReportServiceId, data, atv61ParametersManager))[0] as ConfigurationReport;
+                                configurationReport = deviceBrick.ExecuteSynchronousDeviceService(ConversionSummaryReportServiceId, data, atv61ParametersManager)[0] as ConfigurationReport;
                             }
                             break;
                         }

@@ -158,7 +158,7 @@ namespace ValteLix.Download
                             initializedDevices.Add(subDevice);
                             // The first element of the result is cast to bool; a non-bool value
                             // throws InvalidCastException.
-                            var result = (object[])subDevice.ExecuteSynchronousDeviceService(DownloadDriveServiceId, null);
+                            var result = subDevice.ExecuteSynchronousDeviceService(DownloadDriveServiceId, null);
 
                             if (result != null && result.Length > 0)
                                 TranferSuceeded = (bool)result[0];
