@@ -132,35 +132,35 @@ namespace ZalreRel.ParameterList.Ethernet
                             // Any tool name containing "Unity" (case-sensitive, ordinal search)
                             // answers true.
                             if (this.fdtToolIdentificationAttribute.AsString().IndexOf("Unity") > -1)
-                                return (UiResponseMessage)new GetInfoRsp(this.panelId)
+                                return new GetInfoRsp(this.panelId)
                                 {
-                                    Value = (object)true
+                                    Value = true
                                 };
-                            return (UiResponseMessage)new GetInfoRsp(this.panelId)
+                            return new GetInfoRsp(this.panelId)
                             {
-                                Value = (object)false
+                                Value = false
                             };
                         }
                     }
                     if ("GetProfile".Equals(getInfoRqst.InfoId) && this.ModbusTCPIOProfileAttribute != null)
                     {
                         var protocolProfileInfo = new ProtocolProfileInfo();
-                        protocolProfileInfo.Value = (object)this.ModbusTCPIOProfileAttribute.AsString();
+                        protocolProfileInfo.Value = this.ModbusTCPIOProfileAttribute.AsString();
                         // ModifiedFS reflects the difference from the factory value; Modified
                         // stays at its default when the property is absent.
                         IAttribute property = this.ModbusTCPIOProfileAttribute.GetProperty(MODIFIED_FS_ATTR);
                         if (property != null)
                             protocolProfileInfo.Modified = property.AsBoolean();
-                        return (UiResponseMessage)new GetInfoRsp(this.panelId)
+                        return new GetInfoRsp(this.panelId)
                         {
-                            Value = (object)protocolProfileInfo
+                            Value = protocolProfileInfo
                         };
                     }
                     if ("GetFallbackLables".Equals(getInfoRqst.InfoId))
                     {
-                        return (UiResponseMessage)new GetInfoRsp(this.panelId)
+                        return new GetInfoRsp(this.panelId)
                         {
-                            Value = (object)this.GetFallbackModeList()
+                            Value = this.GetFallbackModeList()
                         };
                     }
                     if ("GetFallbackMode".Equals(getInfoRqst.InfoId) && this.fallbackModeValueAttribute != null)
@@ -173,13 +173,13 @@ namespace ZalreRel.ParameterList.Ethernet
                         var str = string.Empty;
                         if (enumType != null)
                             str = enumType.GetDisplayedValue(this.fallbackModeValueAttribute.AsString());
-                        protocolProfileInfo.Value = (object)str;
+                        protocolProfileInfo.Value = str;
                         IAttribute property = this.fallbackModeValueAttribute.GetProperty(MODIFIED_FS_ATTR);
                         if (property != null)
                             protocolProfileInfo.Modified = property.AsBoolean();
-                        return (UiResponseMessage)new GetInfoRsp(this.panelId)
+                        return new GetInfoRsp(this.panelId)
                         {
-                            Value = (object)protocolProfileInfo
+                            Value = protocolProfileInfo
                         };
                     }
                     if ("GetHoldupTime".Equals(getInfoRqst.InfoId) && this.holdupTimeValueAttribute != null)
@@ -194,19 +194,19 @@ namespace ZalreRel.ParameterList.Ethernet
                         if (formatStringFromDisplayedValue != null && formatStringFromDisplayedValue.Length != 0 && formatStringFromDisplayedValue[0] != null)
                         {
                             var valueWithoutUnit = NeraSketchViewCommon.Utilities.GetValueWithoutUnit(formatStringFromDisplayedValue[0].ToString());
-                            protocolProfileInfo.Value = (object)Convert.ToDecimal(valueWithoutUnit, (IFormatProvider)CultureInfo.InvariantCulture);
+                            protocolProfileInfo.Value = Convert.ToDecimal(valueWithoutUnit, CultureInfo.InvariantCulture);
                         }
                         var property = this.holdupTimeValueAttribute.GetProperty(MODIFIED_FS_ATTR);
                         if (property != null)
                             protocolProfileInfo.Modified = property.AsBoolean();
-                        return (UiResponseMessage)new GetInfoRsp(this.panelId)
+                        return new GetInfoRsp(this.panelId)
                         {
-                            Value = (object)protocolProfileInfo
+                            Value = protocolProfileInfo
                         };
                     }
                     if (getInfoRqst.InfoId.Equals("SEPStatus"))
                     {
-                        return (UiResponseMessage)new GetInfoRsp(this.panelId)
+                        return new GetInfoRsp(this.panelId)
                         {
                             Value = this.GetSinglEntryPointStatus()
                         };
@@ -218,8 +218,8 @@ namespace ZalreRel.ParameterList.Ethernet
                     if ("SelectedProfile".Equals(setInfoRqst.InfoId))
                     {
                         if (this.ModbusTCPIOProfileAttribute != null)
-                            this.ModbusTCPIOProfileAttribute.ChangeFromString((object)this, ((object)setInfoRqst.Value).ToString(), false);
-                        return (UiResponseMessage)new SetInfoRsp(this.panelId)
+                            this.ModbusTCPIOProfileAttribute.ChangeFromString(this, setInfoRqst.Value.ToString(), false);
+                        return new SetInfoRsp(this.panelId)
                         {
                             Success = true
                         };
@@ -233,10 +233,10 @@ namespace ZalreRel.ParameterList.Ethernet
                         var codeFromDisplayedValue = string.Empty;
                         if (enumType != null)
                         {
-                            codeFromDisplayedValue = enumType.GetCodeFromDisplayedValue(((object)setInfoRqst.Value).ToString());
-                            this.fallbackModeValueAttribute.ChangeFrom((object)this, enumType.GetValueByCode(codeFromDisplayedValue).AsString(), false);
+                            codeFromDisplayedValue = enumType.GetCodeFromDisplayedValue(setInfoRqst.Value.ToString());
+                            this.fallbackModeValueAttribute.ChangeFrom(this, enumType.GetValueByCode(codeFromDisplayedValue).AsString(), false);
                         }
-                        return (UiResponseMessage)new SetInfoRsp(this.panelId)
+                        return new SetInfoRsp(this.panelId)
                         {
                             Success = true
                         };
@@ -248,11 +248,11 @@ namespace ZalreRel.ParameterList.Ethernet
                         // applied.
                         var num = Convert.ToDecimal(setInfoRqst.Value);
                         var stringToConvert = string.Empty;
-                        var objArray2 = this.kernel.ServicesManager.ExecuteInternalService("ParametersManagerServices", new object[] { ParametersManager.Services.PMServicesType.GetDisplayedValueFromStringToConvert, holdupTimeValueAttribute, num.ToString((IFormatProvider)CultureInfo.InvariantCulture) });
+                        var objArray2 = this.kernel.ServicesManager.ExecuteInternalService("ParametersManagerServices", new object[] { ParametersManager.Services.PMServicesType.GetDisplayedValueFromStringToConvert, holdupTimeValueAttribute, num.ToString(CultureInfo.InvariantCulture) });
                         if (objArray2 != null && objArray2.Length != 0 && objArray2[0] != null)
                             stringToConvert = objArray2[0].ToString();
-                        this.holdupTimeValueAttribute.ChangeFromDisplayedString((object)this, stringToConvert, false);
-                        return (UiResponseMessage)new SetInfoRsp(this.panelId)
+                        this.holdupTimeValueAttribute.ChangeFromDisplayedString(this, stringToConvert, false);
+                        return new SetInfoRsp(this.panelId)
                         {
                             Success = true
                         };
@@ -286,16 +286,16 @@ namespace ZalreRel.ParameterList.Ethernet
                             // CHCF is written twice, first "00001" then "00002". Each ChangeFrom
                             // may raise its own change notifications, so the two writes happen in
                             // order.
-                            this.attrCHCF.ChangeFrom((object)this, "00001");
-                            this.attrCHCF.ChangeFrom((object)this, "00002");
-                            this.attrCD1.ChangeFrom((object)this, "00040");
-                            this.attrFR1.ChangeFrom((object)this, "00171");
+                            this.attrCHCF.ChangeFrom(this, "00001");
+                            this.attrCHCF.ChangeFrom(this, "00002");
+                            this.attrCD1.ChangeFrom(this, "00040");
+                            this.attrFR1.ChangeFrom(this, "00171");
                             // These preset writes assume ReadPreSettingParameters found every
                             // attribute; a null one throws here.
-                            this.attrCCS.ChangeFrom((object)this, "00253");// the value :"00253" represents the value of "CCS"-1 according to the user manual
-                            this.attrRFC.ChangeFrom((object)this, "00252"); // the value :"00252" represents the value of "RFC"-1 according to the user manual
-                            this.attrCD2.ChangeFrom((object)this, "00001");
-                            this.attrFR2.ChangeFrom((object)this, "00001");
+                            this.attrCCS.ChangeFrom(this, "00253");// the value :"00253" represents the value of "CCS"-1 according to the user manual
+                            this.attrRFC.ChangeFrom(this, "00252"); // the value :"00252" represents the value of "RFC"-1 according to the user manual
+                            this.attrCD2.ChangeFrom(this, "00001");
+                            this.attrFR2.ChangeFrom(this, "00001");
                             // Only offline mode pushes the changed parameters through
                             // WriteSynchronizedParameters; online the values are just changed on
                             // the attributes.
@@ -339,9 +339,9 @@ namespace ZalreRel.ParameterList.Ethernet
                         };
                         if (((DeviceBrick)this.SystemDevice).FunctionManager.DisplayMessageDialogBox(msgConf, list) == DD.FM.MsgBt.V1)
                         {
-                            this.attrCHCF.ChangeFrom((object)this, "00001");
-                            this.attrCD1.ChangeFrom((object)this, "00040");
-                            this.attrFR1.ChangeFrom((object)this, "00171");
+                            this.attrCHCF.ChangeFrom(this, "00001");
+                            this.attrCD1.ChangeFrom(this, "00040");
+                            this.attrFR1.ChangeFrom(this, "00171");
                             if (kernel.DtmMode == DtmMode.Offline)
                             {
                                 var list2 = new List<IAttribute>
@@ -441,9 +441,9 @@ namespace ZalreRel.ParameterList.Ethernet
             var eventInfo = new EventInfo(panelId)
             {
                 InfoId = "ModifiedPropertyChanged",
-                Value = (object)nextValue
+                Value = nextValue
             };
-            this.NotifyHMIEventOccured(new UiEventMessage[1] { (UiEventMessage)eventInfo });
+            this.NotifyHMIEventOccured(new UiEventMessage[1] { eventInfo });
         }
 
         /// <summary>
@@ -463,9 +463,9 @@ namespace ZalreRel.ParameterList.Ethernet
             var eventInfo = new EventInfo(panelId)
             {
                 InfoId = "ModifiedCvPropertyChanged",
-                Value = (object)nextValue
+                Value = nextValue
             };
-            this.NotifyHMIEventOccured(new UiEventMessage[1] { (UiEventMessage)eventInfo });
+            this.NotifyHMIEventOccured(new UiEventMessage[1] { eventInfo });
         }
 
         /// <summary>
@@ -481,7 +481,7 @@ namespace ZalreRel.ParameterList.Ethernet
             if (formatStringFromDisplayedValue != null && formatStringFromDisplayedValue.Length != 0 && formatStringFromDisplayedValue[0] != null)
             {
                 var valueWithoutUnit = NeraSketchViewCommon.Utilities.GetValueWithoutUnit(formatStringFromDisplayedValue[0].ToString());
-                protocolProfileInfo.Value = (object)Convert.ToDecimal(valueWithoutUnit, (IFormatProvider)CultureInfo.InvariantCulture);
+                protocolProfileInfo.Value = Convert.ToDecimal(valueWithoutUnit, CultureInfo.InvariantCulture);
             }
             var property1 = this.holdupTimeValueAttribute.GetProperty(MODIFIED_FS_ATTR);
             var property2 = this.holdupTimeValueAttribute.GetProperty(MODIFIED_CV_ATTR);
@@ -496,16 +496,16 @@ namespace ZalreRel.ParameterList.Ethernet
             // The properties are assumed present; a missing ModifiedFS or ModifiedCV property
             // throws here. The flag stays false when there is no parent parameter or no factory
             // value.
-            property1.ChangeFrom((object)this, flag, true);
-            property2.ChangeFrom((object)this, this.holdupTimeValueAttribute.Modified, true);
+            property1.ChangeFrom(this, flag, true);
+            property2.ChangeFrom(this, this.holdupTimeValueAttribute.Modified, true);
             protocolProfileInfo.Modified = property1.AsBoolean();
             protocolProfileInfo.ModifiedCv = property2.AsBoolean();
             var eventInfo = new EventInfo(panelId)
             {
                 InfoId = "HoldupTimeChange",
-                Value = (object)protocolProfileInfo
+                Value = protocolProfileInfo
             };
-            this.NotifyHMIEventOccured(new UiEventMessage[1] { (UiEventMessage)eventInfo });
+            this.NotifyHMIEventOccured(new UiEventMessage[1] { eventInfo });
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ namespace ZalreRel.ParameterList.Ethernet
             if (enumType != null && attributeValue != null)
                 str = enumType.GetDisplayedValue(attributeValue.AsString());
             var protocolProfileInfo = new ProtocolProfileInfo();
-            protocolProfileInfo.Value = (object)str;
+            protocolProfileInfo.Value = str;
             var property1 = this.fallbackModeValueAttribute.GetProperty(MODIFIED_FS_ATTR);
             var property2 = this.fallbackModeValueAttribute.GetProperty(MODIFIED_CV_ATTR);
             if (parameter != null)
@@ -532,17 +532,17 @@ namespace ZalreRel.ParameterList.Ethernet
                 var attribute1 = parameter.GetAttribute("FactoryValue");
                 if (attribute1 != null)
                     flag = this.IsDifferentFromFactoryValue(attribute1, this.fallbackModeValueAttribute.AsDisplayedValue());
-                property1.ChangeFrom((object)this, flag, true);
-                property2.ChangeFrom((object)this, this.fallbackModeValueAttribute.Modified, true);
+                property1.ChangeFrom(this, flag, true);
+                property2.ChangeFrom(this, this.fallbackModeValueAttribute.Modified, true);
                 protocolProfileInfo.Modified = flag;
                 protocolProfileInfo.ModifiedCv = this.fallbackModeValueAttribute.Modified;
             }
             var eventInfo = new EventInfo(panelId)
             {
                 InfoId = "FallbackModeChange",
-                Value = (object)protocolProfileInfo
+                Value = protocolProfileInfo
             };
-            this.NotifyHMIEventOccured(new UiEventMessage[1] { (UiEventMessage)eventInfo });
+            this.NotifyHMIEventOccured(new UiEventMessage[1] { eventInfo });
         }
 
         /// <summary>
@@ -561,7 +561,7 @@ namespace ZalreRel.ParameterList.Ethernet
                 {
                     IExtendedAttribute valueAttribute = parameter.GetAttribute("Value");
                     if (valueAttribute != null && valueAttribute.AsString() != null)
-                        valueAttribute.ChangeFrom((object)this, (object)profileAttribute.AsString());
+                        valueAttribute.ChangeFrom(this, profileAttribute.AsString());
                 }
             }
         }
@@ -575,7 +575,7 @@ namespace ZalreRel.ParameterList.Ethernet
             if (attribute != null && attribute.AsString() != null)
             {
                 var protocolProfileInfo = new ProtocolProfileInfo();
-                protocolProfileInfo.Value = (object)attribute.AsString();
+                protocolProfileInfo.Value = attribute.AsString();
                 var property1 = this.ModbusTCPIOProfileAttribute.GetProperty(MODIFIED_FS_ATTR);
                 var property2 = this.ModbusTCPIOProfileAttribute.GetProperty(MODIFIED_CV_ATTR);
                 var parent = this.ModbusTCPIOProfileAttribute.Parent as IParameter;
@@ -586,16 +586,16 @@ namespace ZalreRel.ParameterList.Ethernet
                     if (attribute1 != null)
                         flag = this.IsDifferentFromFactoryValue(attribute1, this.ModbusTCPIOProfileAttribute.AsDisplayedValue());
                 }
-                property1.ChangeFrom((object)this, flag, true);
-                property2.ChangeFrom((object)this, this.ModbusTCPIOProfileAttribute.Modified, true);
+                property1.ChangeFrom(this, flag, true);
+                property2.ChangeFrom(this, this.ModbusTCPIOProfileAttribute.Modified, true);
                 protocolProfileInfo.Modified = property1.AsBoolean();
                 protocolProfileInfo.ModifiedCv = property2.AsBoolean();
                 var eventInfo = new EventInfo(panelId)
                 {
                     InfoId = "ModbusProfileChange",
-                    Value = (object)protocolProfileInfo
+                    Value = protocolProfileInfo
                 };
-                this.NotifyHMIEventOccured(new UiEventMessage[1] { (UiEventMessage)eventInfo });
+                this.NotifyHMIEventOccured(new UiEventMessage[1] { eventInfo });
             }
         }
 
