@@ -60,7 +60,7 @@ namespace ZalreRel.ParameterList.Ethernet
         /// </summary>
         public override bool InitializePresenter(string id)
         {
-            bool flag = true;
+            bool isNeraDeviceModel = true;
             this.panelId = id;
             this.deviceBrick = this.kernel.ElementsProvider.GetElement<DeviceBrick>(this.kernel.DomainId + "#DEV#Drive#DeviceModule.DD.Device");
             ParametersManagerBrick element = this.kernel.ElementsProvider.GetElement<ParametersManagerBrick>(this.kernel.DomainId + DeviceModuleElementId);
@@ -77,7 +77,7 @@ namespace ZalreRel.ParameterList.Ethernet
             }
             else
             {
-                flag = false;
+                isNeraDeviceModel = false;
             }
             // Both lists must exist before any registration, because ReleasePresenter iterates
             // them unconditionally.
@@ -87,7 +87,7 @@ namespace ZalreRel.ParameterList.Ethernet
             ReadPreSettingParameters();
             // Non-short-circuit '&' so base.InitializePresenter always runs, even when the device
             // model check already failed.
-            return flag & base.InitializePresenter(this.panelId);
+            return isNeraDeviceModel & base.InitializePresenter(this.panelId);
         }
 
         /// <summary>
@@ -246,11 +246,11 @@ namespace ZalreRel.ParameterList.Ethernet
                         // The decimal is formatted with invariant culture before being turned into
                         // a displayed string. If the service returns nothing, an empty string is
                         // applied.
-                        var num = Convert.ToDecimal(setInfoRqst.Value);
+                        var holdupTime = Convert.ToDecimal(setInfoRqst.Value);
                         var stringToConvert = string.Empty;
-                        var objArray2 = this.kernel.ServicesManager.ExecuteInternalService("ParametersManagerServices", new object[] { ParametersManager.Services.PMServicesType.GetDisplayedValueFromStringToConvert, holdupTimeValueAttribute, num.ToString(CultureInfo.InvariantCulture) });
-                        if (objArray2 != null && objArray2.Length != 0 && objArray2[0] != null)
-                            stringToConvert = objArray2[0].ToString();
+                        var displayedValueResult = this.kernel.ServicesManager.ExecuteInternalService("ParametersManagerServices", new object[] { ParametersManager.Services.PMServicesType.GetDisplayedValueFromStringToConvert, holdupTimeValueAttribute, holdupTime.ToString(CultureInfo.InvariantCulture) });
+                        if (displayedValueResult != null && displayedValueResult.Length != 0 && displayedValueResult[0] != null)
+                            stringToConvert = displayedValueResult[0].ToString();
                         this.holdupTimeValueAttribute.ChangeFromDisplayedString(this, stringToConvert, false);
                         return new SetInfoRsp(this.panelId)
                         {
@@ -301,7 +301,7 @@ namespace ZalreRel.ParameterList.Ethernet
                             // the attributes.
                             if (kernel.DtmMode == DtmMode.Offline)
                             {
-                                var list2 = new List<IAttribute>
+                                var presetAttributes = new List<IAttribute>
                                 {
                                     attrCHCF,
                                     attrCD1,
@@ -311,7 +311,7 @@ namespace ZalreRel.ParameterList.Ethernet
                                     attrCD2,
                                     attrFR2
                                 };
-                                kernel.ServicesManager.ExecuteInternalService("WriteSynchronizedParameters", (IServiceOwner)deviceBrick, new object[] { list2 });
+                                kernel.ServicesManager.ExecuteInternalService("WriteSynchronizedParameters", (IServiceOwner)deviceBrick, new object[] { presetAttributes });
                             }
                             performActionRspExt.Result = true;
                         }
@@ -344,13 +344,13 @@ namespace ZalreRel.ParameterList.Ethernet
                             this.attrFR1.ChangeFrom(this, "00171");
                             if (kernel.DtmMode == DtmMode.Offline)
                             {
-                                var list2 = new List<IAttribute>
+                                var presetAttributes = new List<IAttribute>
                                 {
                                     attrCHCF,
                                     attrCD1,
                                     attrFR1
                                 };
-                                kernel.ServicesManager.ExecuteInternalService("WriteSynchronizedParameters", (IServiceOwner)deviceBrick, new object[] { list2 });
+                                kernel.ServicesManager.ExecuteInternalService("WriteSynchronizedParameters", (IServiceOwner)deviceBrick, new object[] { presetAttributes });
                             }
                             performActionRspExt.Result = true;
                         }
@@ -483,23 +483,23 @@ namespace ZalreRel.ParameterList.Ethernet
                 var valueWithoutUnit = NeraSketchViewCommon.Utilities.GetValueWithoutUnit(formatStringFromDisplayedValue[0].ToString());
                 protocolProfileInfo.Value = Convert.ToDecimal(valueWithoutUnit, CultureInfo.InvariantCulture);
             }
-            var property1 = this.holdupTimeValueAttribute.GetProperty(MODIFIED_FS_ATTR);
-            var property2 = this.holdupTimeValueAttribute.GetProperty(MODIFIED_CV_ATTR);
+            var modifiedFsProperty = this.holdupTimeValueAttribute.GetProperty(MODIFIED_FS_ATTR);
+            var modifiedCvProperty = this.holdupTimeValueAttribute.GetProperty(MODIFIED_CV_ATTR);
             var parent = this.holdupTimeValueAttribute.Parent as IParameter;
-            bool flag = false;
+            bool differsFromFactory = false;
             if (parent != null)
             {
-                var attribute1 = parent.GetAttribute("FactoryValue");
-                if (attribute1 != null)
-                    flag = this.IsDifferentFromFactoryValue(attribute1, this.holdupTimeValueAttribute.AsDisplayedValue());
+                var factoryValueAttribute = parent.GetAttribute("FactoryValue");
+                if (factoryValueAttribute != null)
+                    differsFromFactory = this.IsDifferentFromFactoryValue(factoryValueAttribute, this.holdupTimeValueAttribute.AsDisplayedValue());
             }
             // The properties are assumed present; a missing ModifiedFS or ModifiedCV property
-            // throws here. The flag stays false when there is no parent parameter or no factory
-            // value.
-            property1.ChangeFrom(this, flag, true);
-            property2.ChangeFrom(this, this.holdupTimeValueAttribute.Modified, true);
-            protocolProfileInfo.Modified = property1.AsBoolean();
-            protocolProfileInfo.ModifiedCv = property2.AsBoolean();
+            // throws here. differsFromFactory stays false when there is no parent parameter or no
+            // factory value.
+            modifiedFsProperty.ChangeFrom(this, differsFromFactory, true);
+            modifiedCvProperty.ChangeFrom(this, this.holdupTimeValueAttribute.Modified, true);
+            protocolProfileInfo.Modified = modifiedFsProperty.AsBoolean();
+            protocolProfileInfo.ModifiedCv = modifiedCvProperty.AsBoolean();
             var eventInfo = new EventInfo(panelId)
             {
                 InfoId = "HoldupTimeChange",
@@ -524,17 +524,17 @@ namespace ZalreRel.ParameterList.Ethernet
                 str = enumType.GetDisplayedValue(attributeValue.AsString());
             var protocolProfileInfo = new ProtocolProfileInfo();
             protocolProfileInfo.Value = str;
-            var property1 = this.fallbackModeValueAttribute.GetProperty(MODIFIED_FS_ATTR);
-            var property2 = this.fallbackModeValueAttribute.GetProperty(MODIFIED_CV_ATTR);
+            var modifiedFsProperty = this.fallbackModeValueAttribute.GetProperty(MODIFIED_FS_ATTR);
+            var modifiedCvProperty = this.fallbackModeValueAttribute.GetProperty(MODIFIED_CV_ATTR);
             if (parameter != null)
             {
-                bool flag = false;
-                var attribute1 = parameter.GetAttribute("FactoryValue");
-                if (attribute1 != null)
-                    flag = this.IsDifferentFromFactoryValue(attribute1, this.fallbackModeValueAttribute.AsDisplayedValue());
-                property1.ChangeFrom(this, flag, true);
-                property2.ChangeFrom(this, this.fallbackModeValueAttribute.Modified, true);
-                protocolProfileInfo.Modified = flag;
+                bool differsFromFactory = false;
+                var factoryValueAttribute = parameter.GetAttribute("FactoryValue");
+                if (factoryValueAttribute != null)
+                    differsFromFactory = this.IsDifferentFromFactoryValue(factoryValueAttribute, this.fallbackModeValueAttribute.AsDisplayedValue());
+                modifiedFsProperty.ChangeFrom(this, differsFromFactory, true);
+                modifiedCvProperty.ChangeFrom(this, this.fallbackModeValueAttribute.Modified, true);
+                protocolProfileInfo.Modified = differsFromFactory;
                 protocolProfileInfo.ModifiedCv = this.fallbackModeValueAttribute.Modified;
             }
             var eventInfo = new EventInfo(panelId)
@@ -576,20 +576,20 @@ namespace ZalreRel.ParameterList.Ethernet
             {
                 var protocolProfileInfo = new ProtocolProfileInfo();
                 protocolProfileInfo.Value = attribute.AsString();
-                var property1 = this.ModbusTCPIOProfileAttribute.GetProperty(MODIFIED_FS_ATTR);
-                var property2 = this.ModbusTCPIOProfileAttribute.GetProperty(MODIFIED_CV_ATTR);
+                var modifiedFsProperty = this.ModbusTCPIOProfileAttribute.GetProperty(MODIFIED_FS_ATTR);
+                var modifiedCvProperty = this.ModbusTCPIOProfileAttribute.GetProperty(MODIFIED_CV_ATTR);
                 var parent = this.ModbusTCPIOProfileAttribute.Parent as IParameter;
-                bool flag = false;
+                bool differsFromFactory = false;
                 if (parent != null)
                 {
-                    IAttribute attribute1 = parent.GetAttribute("FactoryValue");
-                    if (attribute1 != null)
-                        flag = this.IsDifferentFromFactoryValue(attribute1, this.ModbusTCPIOProfileAttribute.AsDisplayedValue());
+                    IAttribute factoryValueAttribute = parent.GetAttribute("FactoryValue");
+                    if (factoryValueAttribute != null)
+                        differsFromFactory = this.IsDifferentFromFactoryValue(factoryValueAttribute, this.ModbusTCPIOProfileAttribute.AsDisplayedValue());
                 }
-                property1.ChangeFrom(this, flag, true);
-                property2.ChangeFrom(this, this.ModbusTCPIOProfileAttribute.Modified, true);
-                protocolProfileInfo.Modified = property1.AsBoolean();
-                protocolProfileInfo.ModifiedCv = property2.AsBoolean();
+                modifiedFsProperty.ChangeFrom(this, differsFromFactory, true);
+                modifiedCvProperty.ChangeFrom(this, this.ModbusTCPIOProfileAttribute.Modified, true);
+                protocolProfileInfo.Modified = modifiedFsProperty.AsBoolean();
+                protocolProfileInfo.ModifiedCv = modifiedCvProperty.AsBoolean();
                 var eventInfo = new EventInfo(panelId)
                 {
                     InfoId = "ModbusProfileChange",
@@ -621,10 +621,10 @@ namespace ZalreRel.ParameterList.Ethernet
         /// </summary>
         private bool IsDifferentFromFactoryValue(IAttribute attribute, string value)
         {
-            var flag = false;
+            var isDifferent = false;
             if (attribute != null && !string.IsNullOrEmpty(value))
-                flag = attribute.AsDisplayedValue() != value;
-            return flag;
+                isDifferent = attribute.AsDisplayedValue() != value;
+            return isDifferent;
         }
 
         /// <summary>
@@ -634,22 +634,22 @@ namespace ZalreRel.ParameterList.Ethernet
         /// </summary>
         private void RegisterModifyProperty(IExtendedAttribute valueAttribute)
         {
-            IAttribute attribute1 = valueAttribute.GetProperty(MODIFIED_FS_ATTR);
-            if (attribute1 != null)
+            IAttribute modifiedFsProperty = valueAttribute.GetProperty(MODIFIED_FS_ATTR);
+            if (modifiedFsProperty != null)
             {
-                if (!this.modifiedAttributes.Contains(attribute1))
+                if (!this.modifiedAttributes.Contains(modifiedFsProperty))
                 {
-                    attribute1.ValueChanged += new IAttributeValueChangedHandler(this.ModifiedPropertyValueChanged);
-                    this.modifiedAttributes.Add(attribute1);
+                    modifiedFsProperty.ValueChanged += new IAttributeValueChangedHandler(this.ModifiedPropertyValueChanged);
+                    this.modifiedAttributes.Add(modifiedFsProperty);
                 }
             }
-            IAttribute attribute2 = valueAttribute.GetProperty(MODIFIED_CV_ATTR);
-            if (attribute2 != null)
+            IAttribute modifiedCvProperty = valueAttribute.GetProperty(MODIFIED_CV_ATTR);
+            if (modifiedCvProperty != null)
             {
-                if (!this.modifiedCvAttributes.Contains(attribute2))
+                if (!this.modifiedCvAttributes.Contains(modifiedCvProperty))
                 {
-                    attribute2.ValueChanged += new IAttributeValueChangedHandler(this.ModifiedCvPropertyValueChanged);
-                    this.modifiedCvAttributes.Add(attribute2);
+                    modifiedCvProperty.ValueChanged += new IAttributeValueChangedHandler(this.ModifiedCvPropertyValueChanged);
+                    this.modifiedCvAttributes.Add(modifiedCvProperty);
                 }
             }
         }
