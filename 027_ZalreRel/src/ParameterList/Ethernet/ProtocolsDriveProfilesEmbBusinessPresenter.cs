@@ -430,12 +430,10 @@ namespace ZalreRel.ParameterList.Ethernet
         /// </summary>
         private void ModifiedPropertyValueChanged(object sender, IAttribute attribute)
         {
-            string str1 = attribute.Parent.Parent.Id;
-            string str2 = attribute.AsString();
             var nextValue = new List<string>
             {
-                str1,
-                str2,
+                attribute.Parent.Parent.Id,
+                attribute.AsString(),
                 attribute.Parent.Id
             };
             var eventInfo = new EventInfo(panelId)
@@ -452,12 +450,10 @@ namespace ZalreRel.ParameterList.Ethernet
         /// </summary>
         private void ModifiedCvPropertyValueChanged(object sender, IAttribute attribute)
         {
-            string str1 = attribute.Parent.Parent.Id;
-            string str2 = attribute.AsString();
             var nextValue = new List<string>
             {
-                str1,
-                str2,
+                attribute.Parent.Parent.Id,
+                attribute.AsString(),
                 attribute.Parent.Id
             };
             var eventInfo = new EventInfo(panelId)
