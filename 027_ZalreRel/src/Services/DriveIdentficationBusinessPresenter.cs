@@ -363,7 +363,7 @@ namespace ZalreRel.Services
                 {
                     return false;
                 }
-                writeParams.Add(1500, new WriteParamArgs { type = eType.UINT, value = TpValue });
+                writeParams.Add(ModeParmAdd, new WriteParamArgs { type = eType.UINT, value = TpValue });
                 operationSucess &= WriteDiagnosticCommand(writeParams);
                 if (nibbleList != null)
                 {
@@ -383,7 +383,7 @@ namespace ZalreRel.Services
                     }
                 }
                 operationSucess &= WriteDiagnosticCommand(writeParams);
-                writeParams.Add(1500, new WriteParamArgs { type = eType.UINT, value = OkValue });
+                writeParams.Add(ModeParmAdd, new WriteParamArgs { type = eType.UINT, value = OkValue });
                 operationSucess &= WriteDiagnosticCommand(writeParams);
             }
             catch (Exception)

@@ -616,17 +616,17 @@ namespace ZalreRel.Services.DriveAutoTest
                     // written.
                     ushort pwmVal = this.GetPWMIValue(testArgs.IgbtToTest, testArgs.SrtStop);
 
-                    var diagInfoTP = this.WriteDiagnosticCommand(DriveTransportServices.DriveTransportTypes.eType.UnsignedType, 1500, 21584);
+                    var diagInfoTP = this.WriteDiagnosticCommand(DriveTransportServices.DriveTransportTypes.eType.UnsignedType, ModeParmAdd, TpValue);
 
                     // The pattern is written only if entering test mode succeeded. The OK mode
                     // write below always runs.
                     if (diagInfoTP.State == DiagnosticTestInfo.DiagnosticTestState.Done)
                     {
-                        diagInfoTP = this.WriteDiagnosticCommand(DriveTransportServices.DriveTransportTypes.eType.UnsignedType, 1521, pwmVal);
+                        diagInfoTP = this.WriteDiagnosticCommand(DriveTransportServices.DriveTransportTypes.eType.UnsignedType, PwmiParmAdd, pwmVal);
                     }
 
                     // Write ok to Mode - Command
-                    var diagInfo = WriteDiagnosticCommand(DriveTransportServices.DriveTransportTypes.eType.UnsignedType, 1500, 20299);
+                    var diagInfo = WriteDiagnosticCommand(DriveTransportServices.DriveTransportTypes.eType.UnsignedType, ModeParmAdd, OkValue);
                     // The reported result is the state of the last test-mode/pattern write, not of
                     // the closing OK write.
                     actionResponse.Result = diagInfoTP;
