@@ -328,7 +328,7 @@ namespace ZalreRel.Services.DriveAutoTest
                 testInProgressAttribute.ChangeFrom(this, true, true);
             }
 
-            //US_IHMTest_106 : On clicking on start the test status must be cleared.
+            // FANTestDone is set at the start of the run, before the outcome is known.
             if (fanTestGroup != null)
             {
                 var fanStoppedTest = fanTestGroup.GetParameter("FANTestDone").GetAttribute("Value") as IExtendedAttribute;
@@ -351,11 +351,11 @@ namespace ZalreRel.Services.DriveAutoTest
             // are all skipped.
             if (diagInfo.State == DiagnosticTestInfo.DiagnosticTestState.OK_1C0B)
             {
-                // 1 Write the command.
+                // Write the command.
                 diagInfo = WriteDiagnosticCommand(DriveTransportServices.DriveTransportTypes.eType._16bit, DiacParmAdd, 3);
                 WaitForFanSpeedResult();
 
-                //7. Read Fan Speed.
+                // Read the fan speed.
                 diagInfo = ReadFanSpeed(diagInfo);
                 // A completion timeout marks the state KO, but the samples already taken are kept
                 // in diagInfo.
@@ -366,7 +366,7 @@ namespace ZalreRel.Services.DriveAutoTest
 
 
             }
-            // 6. Read the diagnostic Result.
+            // Read the diagnostic result.
             diagInfo = ReadDiagnosticResult(diagInfo);
 
             returnMessage.Result = diagInfo;
@@ -652,8 +652,6 @@ namespace ZalreRel.Services.DriveAutoTest
         /// </summary>
         private void WaitForFanSpeedResult()
         {
-            //Step 6. Wait for on_going result.
-            //Setp 8.
             int remainingWaitTime;
             int waitingStartTime = System.Environment.TickCount;
             do
