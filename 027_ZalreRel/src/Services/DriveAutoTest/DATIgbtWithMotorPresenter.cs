@@ -306,7 +306,7 @@ namespace ZalreRel.Services.DriveAutoTest
         }
 
         /// <summary>
-        /// Method used to handle PerformAction and SetInfo voiper requests.
+        /// Method used to handle PerformAction and SetInfo requests.
         /// </summary>
         /// <param name="actionId">The action ID.</param>
         /// <param name="arguments">List of arguments.</param>
