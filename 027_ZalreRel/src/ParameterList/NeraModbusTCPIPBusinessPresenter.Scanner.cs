@@ -1766,7 +1766,7 @@ namespace ZalreRel.ParameterList
             int multiSelect = 1;
             var culture = kernel.ServicesManager.GetUICulture();
 
-            //DEV04296-  [NERA-HMI] Pop Up Strings translation in all languages
+            // The pop-up strings follow the UI culture.
             if (culture != null)
                 Resource.Culture = culture;
 
@@ -1802,7 +1802,6 @@ namespace ZalreRel.ParameterList
             // parameter. A 4-byte row sets multiSelect to 0.
             if (availSize == 64)
             {
-                //DEV04710: DVTEAF-1018 changes - 2* slection is not allowed when all 64 bytes are used, Only 2/4 byte can be selected 
                 if (selectedRow[5].Equals("2"))
                 {
                     windowTitle = Resource.MODIFY_PARAMETER1;
@@ -1824,7 +1823,6 @@ namespace ZalreRel.ParameterList
             {
                 var supportedPmGroupName = string.Empty;
                 var currentPmGroupName = string.Empty;
-                //DEV04232 HMI: Regression - Cannot modify parameters in EtherNet/IP tab - starts
                 ParameterSelectionDialogSettings parameterSelectionDialogSettings = null;
                 if (InPutGridPanel.Equals(inputOrOutput))
                 {
@@ -1848,7 +1846,6 @@ namespace ZalreRel.ParameterList
                 parameterSelectionDialogSettings.AllowInternalParameters = true;
                 parameterSelectionDialogSettings.SelectionLimitByBitLength = true;
                 result = DisplayComplexDialogBox(NewParameterSelectionModifyDialogId, new object[] { parameterSelectionDialogSettings });
-                //DEV04232 HMI: Regression - Cannot modify parameters in EtherNet/IP tab - ends
             }
             else
             {

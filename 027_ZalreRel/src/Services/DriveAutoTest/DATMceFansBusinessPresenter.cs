@@ -66,7 +66,6 @@ namespace ZalreRel.Services.DriveAutoTest
         private ParametersManager.Valorizations.Parameters.IParameter bfacParameter;
         private UInt32 fanSpeed;
 
-        //DART_22 changes
         private IAttribute brickPosition;
         private void BrickPosAttributeValueChanged(object sender, IAttribute attribute)
         {
@@ -75,7 +74,6 @@ namespace ZalreRel.Services.DriveAutoTest
         }
         #endregion
 
-        //DART_21 Changes
         private void sizeAttrribute_ValueChanged(object sender, IAttribute attribute)
         {
             object values=ReadBrickParameters();
@@ -83,7 +81,6 @@ namespace ZalreRel.Services.DriveAutoTest
             NotifyHMIEventOccured(updateEventInfo);
         }
 
-        //DART_22 Changes.
         private void cbCounterAttrib_ValueChanged(object sender, IAttribute attribute)
         {
             // A null attribute reports the checkbox as unchecked.
@@ -160,13 +157,11 @@ namespace ZalreRel.Services.DriveAutoTest
                 _synchronizedAttribute.ValueChanged -= SynchronizedAttributeValueChanged;
             }
 
-            //DART 22 Changes.
             if(cbCounterAttrib != null)
             {
                 cbCounterAttrib.ValueChanged -= cbCounterAttrib_ValueChanged;
             }
 
-            //DART 21 changes.
             if (sizeAttrribute != null)
             {
                 sizeAttrribute.ValueChanged -= sizeAttrribute_ValueChanged;
@@ -283,7 +278,6 @@ namespace ZalreRel.Services.DriveAutoTest
             return responseMessage;
         }
 
-        //DART_22 Changes. 
         private bool IsExpertLevel()
         {
             bool flag= false;
