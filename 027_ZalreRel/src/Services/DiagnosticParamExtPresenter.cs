@@ -78,7 +78,7 @@ namespace ZalreRel.Services
             panelId = id;
 
             //Calling base class's Initialize Panel method.
-            bool flag = base.InitializePresenter(id);
+            bool isInitialized = base.InitializePresenter(id);
 
             if (ramConfiguration != null)
             {
@@ -112,7 +112,7 @@ namespace ZalreRel.Services
             }
 
 
-            return flag;
+            return isInitialized;
         }
 
         private void sizeAttribute_ValueChanged(object sender, IAttribute attribute)

@@ -280,12 +280,12 @@ namespace ZalreRel.Services.DriveAutoTest
 
         private bool IsExpertLevel()
         {
-            bool flag= false;
+            bool isExpertLevel= false;
             if (passwordLevel != null)
             {
-                flag = passwordLevel.AsString().Equals(CommonDtmShared.Services.CommParameterEnums.PasswordLevel.Expert.ToString());
+                isExpertLevel = passwordLevel.AsString().Equals(CommonDtmShared.Services.CommParameterEnums.PasswordLevel.Expert.ToString());
             }
-            return flag;
+            return isExpertLevel;
         }
 
         /// <summary>
@@ -297,8 +297,8 @@ namespace ZalreRel.Services.DriveAutoTest
             var valueObjects= setInfoRqst.Value as object[];
             if (valueObjects !=null && valueObjects.Length == 1)
             {
-                bool flag=(bool) valueObjects[0];
-                cbCounterAttrib.ChangeFrom(this, flag, true);
+                bool isChecked=(bool) valueObjects[0];
+                cbCounterAttrib.ChangeFrom(this, isChecked, true);
             }
 
             return null;

@@ -324,13 +324,13 @@ namespace ZalreRel.Services.DriveAutoTest
 
         private UiResponseMessage UpdateCBStatus(SetInfoRqst setInfoRqst)
         {
-            object[] lstns = setInfoRqst.Value as object[];
+            object[] valueObjects = setInfoRqst.Value as object[];
             // The value must be an object array holding exactly one element, and that element must
             // be a boxed bool, otherwise the cast throws. Anything else is ignored, and the
             // response is always null.
-            if (lstns != null && lstns.Length == 1)
+            if (valueObjects != null && valueObjects.Length == 1)
             {
-                bool autoTestMode = (bool)lstns[0];
+                bool autoTestMode = (bool)valueObjects[0];
                 cbCounterAttrib.ChangeFrom(this, autoTestMode, true);
             }
             return null;

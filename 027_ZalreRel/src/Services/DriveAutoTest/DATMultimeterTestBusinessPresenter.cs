@@ -435,19 +435,19 @@ namespace ZalreRel.Services.DriveAutoTest
          {
             var igbtTestResAttrib = parameter.GetAttribute("Value");
             var enumerableIgbtTestResAttrib = igbtTestResAttrib as IEnumerableAttribute;
-            var vall = "";
+            var testResultCode = "";
             if (enumerableIgbtTestResAttrib != null)
             {
-               vall = enumerableIgbtTestResAttrib.GetCodeValueFromDisplayedValue(igbtTestResAttrib.AsDisplayedValue());
+               testResultCode = enumerableIgbtTestResAttrib.GetCodeValueFromDisplayedValue(igbtTestResAttrib.AsDisplayedValue());
             }
 
             // Compares code values, not displayed text, so localized display strings do not affect
             // the classification.
-            if (vall == "NotPassed")
+            if (testResultCode == "NotPassed")
             {
                igbtFailed.Add(parameter.Id);
             }
-            else if (vall == "NotDone" || vall == "NotRequired")
+            else if (testResultCode == "NotDone" || testResultCode == "NotRequired")
             {
                igbtNotTested.Add(parameter.Id);
             }

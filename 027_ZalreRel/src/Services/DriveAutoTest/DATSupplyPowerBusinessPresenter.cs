@@ -205,11 +205,11 @@ namespace ZalreRel.Services.DriveAutoTest
 
                   // Values are in tenths of a volt, e.g. 241 becomes 24.1. The second read value
                   // serves both as status word and as the 24 V reading.
-                  var put2 = Convert.ToDouble(readParamResults[1].value) / 10.0;
-                  var put5 = Convert.ToDouble(readParamResults[2].value) / 10.0;
+                  var value24V = Convert.ToDouble(readParamResults[1].value) / 10.0;
+                  var value5V = Convert.ToDouble(readParamResults[2].value) / 10.0;
 
                   // Order is 5 V reading first, then 24 V.
-                  diagInfo.DiagnosticResult = new object[] { put5, put2 };
+                  diagInfo.DiagnosticResult = new object[] { value5V, value24V };
                }
             }
          }

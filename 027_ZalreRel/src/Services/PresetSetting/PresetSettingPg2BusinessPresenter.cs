@@ -808,12 +808,12 @@ namespace ZalreRel.Services.PresetSetting
             bool result = false;
             if (WriteModeParameter(DriveTransportServices.DriveTransportTypes.eType.READ_FUNC41, mbCommandsAdd, commandMsg))
             {
-                byte[] msgArel = _deviceBrick.ParametersManager.GetModel("DeviceParameters").GetFileContent("PresetDataFileEncoder", "V1");
-                if (msgArel != null)
+                byte[] presetFileContent = _deviceBrick.ParametersManager.GetModel("DeviceParameters").GetFileContent("PresetDataFileEncoder", "V1");
+                if (presetFileContent != null)
                 {
                     // The buffer is written in "w" mode to a fixed path on the drive, so each
                     // download replaces the previous preset file there.
-                    result = DownloadPresetFile(msgArel, "Proc:/Drive/Preset/ConfPreset.ini");
+                    result = DownloadPresetFile(presetFileContent, "Proc:/Drive/Preset/ConfPreset.ini");
                 }
                 else
                 {
