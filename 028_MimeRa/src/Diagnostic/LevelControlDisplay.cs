@@ -450,13 +450,13 @@ namespace MimeRa.Diagnostic
             }
             else // No Invoking required
             {
-                bool flagLead = false;
+                bool isLeadPump = false;
                 // Pos is zero-based, but control names and lead numbers are one-based. For
                 // example, Pos 0 addresses pbPumpRunning1 and panelPump1.
                 int _PositionOrder = Pos + 1;
                 if (_leadPumpNo == _PositionOrder)
                 {
-                    flagLead = true;
+                    isLeadPump = true;
                 }
                 // Status values are enumeration codes. Any code other than RDY, RUN, NAVL or NONE
                 // leaves this pump's images as they were.
@@ -514,7 +514,7 @@ namespace MimeRa.Diagnostic
                 }
                 // The lead marking is applied last so it overrides whatever background the status
                 // branch chose.
-                if (flagLead)
+                if (isLeadPump)
                 {
                     Control[] ctrlname1 = this.Controls.Find("panelPump" + _PositionOrder, true);
                     if (ctrlname1.Length > 0 && ctrlname1[0] != null)
@@ -570,43 +570,43 @@ namespace MimeRa.Diagnostic
             }
             else // No Invoking required
             {
-                int _test = val & 0x01;
-                _swLowLevelActivated = (_test == 1) ? true : false;
-                _test = val & 0x02;
-                _swLowLevelConfigured = (_test == 2) ? true : false;
-                _test = val & 0x04;
+                int maskedBit = val & 0x01;
+                _swLowLevelActivated = (maskedBit == 1) ? true : false;
+                maskedBit = val & 0x02;
+                _swLowLevelConfigured = (maskedBit == 2) ? true : false;
+                maskedBit = val & 0x04;
                 // LCWS bit layout: bit 0 is low-level activated and bit 1 is low-level configured.
                 // Switches 1 to 6 use the bit pairs 2/3 through 12/13, activated on the even bit
                 // and configured on the odd one. Bit 14 is high-level activated and bit 15 is
                 // high-level configured. For example, 0x000C sets switch 1 as both activated and
                 // configured, and leaves all other flags false.
-                _sw1Activated = (_test == 4) ? true : false;
-                _test = val & 0x08;
-                _sw1Configured = (_test == 8) ? true : false;
-                _test = val & 0x10;
-                _sw2Activated = (_test == 0x10) ? true : false;
-                _test = val & 0x20;
-                _sw2Configured = (_test == 0x20) ? true : false;
-                _test = val & 0x40;
-                _sw3Activated = (_test == 0x40) ? true : false;
-                _test = val & 0x80;
-                _sw3Configured = (_test == 0x80) ? true : false;
-                _test = val & 0x100;
-                _sw4Activated = (_test == 0x100) ? true : false;
-                _test = val & 0x200;
-                _sw4Configured = (_test == 0x200) ? true : false;
-                _test = val & 0x400;
-                _sw5Activated = (_test == 0x400) ? true : false;
-                _test = val & 0x800;
-                _sw5Configured = (_test == 0x800) ? true : false;
-                _test = val & 0x1000;
-                _sw6Activated = (_test == 0x1000) ? true : false;
-                _test = val & 0x2000;
-                _sw6Configured = (_test == 0x2000) ? true : false;
-                _test = val & 0x4000;
-                _swHighLevelActivated = (_test == 0x4000) ? true : false;
-                _test = val & 0x8000;
-                _swHighLevelConfigured = (_test == 0x8000) ? true : false;
+                _sw1Activated = (maskedBit == 4) ? true : false;
+                maskedBit = val & 0x08;
+                _sw1Configured = (maskedBit == 8) ? true : false;
+                maskedBit = val & 0x10;
+                _sw2Activated = (maskedBit == 0x10) ? true : false;
+                maskedBit = val & 0x20;
+                _sw2Configured = (maskedBit == 0x20) ? true : false;
+                maskedBit = val & 0x40;
+                _sw3Activated = (maskedBit == 0x40) ? true : false;
+                maskedBit = val & 0x80;
+                _sw3Configured = (maskedBit == 0x80) ? true : false;
+                maskedBit = val & 0x100;
+                _sw4Activated = (maskedBit == 0x100) ? true : false;
+                maskedBit = val & 0x200;
+                _sw4Configured = (maskedBit == 0x200) ? true : false;
+                maskedBit = val & 0x400;
+                _sw5Activated = (maskedBit == 0x400) ? true : false;
+                maskedBit = val & 0x800;
+                _sw5Configured = (maskedBit == 0x800) ? true : false;
+                maskedBit = val & 0x1000;
+                _sw6Activated = (maskedBit == 0x1000) ? true : false;
+                maskedBit = val & 0x2000;
+                _sw6Configured = (maskedBit == 0x2000) ? true : false;
+                maskedBit = val & 0x4000;
+                _swHighLevelActivated = (maskedBit == 0x4000) ? true : false;
+                maskedBit = val & 0x8000;
+                _swHighLevelConfigured = (maskedBit == 0x8000) ? true : false;
 
                 // Only a switch-type sensor display shows switch states. For other sensor types
                 // the decoded flags are just kept, so they can be reapplied when a switch display

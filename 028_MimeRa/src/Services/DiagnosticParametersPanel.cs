@@ -78,8 +78,8 @@ namespace MimeRa.Services
 
                 // The presenter's answer decides whether the V and W sensor rows are shown; the U
                 // row is always visible.
-                bool status1 = (hmiPresenter.SendPerformActionRequest("ThermalSensor", "") as bool?) ?? false;
-                UpdateSensorControls(status1);
+                bool thermalSensorStatus = (hmiPresenter.SendPerformActionRequest("ThermalSensor", "") as bool?) ?? false;
+                UpdateSensorControls(thermalSensorStatus);
 
                 EnableWarrantDatePicker(status);
 

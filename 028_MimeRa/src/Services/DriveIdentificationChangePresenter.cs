@@ -56,16 +56,16 @@ namespace MimeRa.Services
                                 {
                                     // values is filled but never read outside this case.
                                     object[] values = new object[2];
-                                    object[] values1 = utilityEvent.Value as object[];
+                                    object[] eventValues = utilityEvent.Value as object[];
                                     // Needs at least three entries: the reference first, then two
                                     // further values; shorter arrays are ignored.
-                                    if ((values1 != null) && (values1.Length > 2))
+                                    if ((eventValues != null) && (eventValues.Length > 2))
                                     {
                                         // A non-string first entry passes null into UpdateControl,
                                         // which then throws on Contains.
-                                        _driveIdentificationChange.UpdateControl(values1[0] as string);
-                                        values[0] = values1[1];
-                                        values[1] = values1[2];
+                                        _driveIdentificationChange.UpdateControl(eventValues[0] as string);
+                                        values[0] = eventValues[1];
+                                        values[1] = eventValues[2];
                                     }
                                 }
                                 break;

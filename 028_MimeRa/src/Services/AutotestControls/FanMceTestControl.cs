@@ -504,12 +504,12 @@ namespace MimeRa.Services.AutotestControls
                 // from the top chamber. Any other bottom chamber value leaves the AFE panel empty.
                 if (BottomChamber == 0)
                 {
-                    for (int bramberIndex = TopChamber; bramberIndex > 0; bramberIndex--)
+                    for (int afeIndex = TopChamber; afeIndex > 0; afeIndex--)
                     {
                         CommonBrickControl brickControl = new CommonBrickControl()
                         {
                             Label1Text = "AFE",
-                            Label2Text = bramberIndex.ToString(),
+                            Label2Text = afeIndex.ToString(),
                             Label3Text = "0" + Properties.Resources.FAN_SPEED_UNIT,
                             BorderlColor = System.Drawing.Color.DeepSkyBlue,
                         };
@@ -519,7 +519,7 @@ namespace MimeRa.Services.AutotestControls
                             brickControl.ControlColor = System.Drawing.Color.DarkGray;
                         }
                         brickControl.Tag = "AFE";
-                        brickControl.Name = "AFE" + bramberIndex.ToString();
+                        brickControl.Name = "AFE" + afeIndex.ToString();
                         this.flowLayoutPanel2.Controls.Add(brickControl);
                     }
                 }
