@@ -1725,7 +1725,7 @@ namespace ZalreRel.ParameterList
                     foreach (IParameter param in paramGroup.GetParameters())
                     {
                         // The exact type is checked, so subclasses of DeviceParameter are skipped.
-                        if (((object)param).GetType() == typeof(DeviceParameter))
+                        if (param.GetType() == typeof(DeviceParameter))
                         {
                             var parameter = new RAMParameters();
                             paramDetails = new List<string>();

@@ -345,7 +345,7 @@ namespace ZalreRel.Services.MaintenanceReport
             EventInfo eventInfo = new EventInfo(panelId)
             {
                 InfoId = "IsOnline",
-                Value = (object)isSynchronized
+                Value = isSynchronized
             };
             if (panelId == "MntReportStart" || panelId == "MntReportSave")
             {
