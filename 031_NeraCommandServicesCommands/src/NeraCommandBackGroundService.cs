@@ -59,7 +59,7 @@ namespace NeraCommandServices.Commands
         private const byte ForcedLocalBitPosition = 9;
 
         /// <summary>
-        /// Holds the value sent to the DS402.
+        /// Holds the local forcing state published in the environment model.
         /// </summary>
         private IAttribute forcedLocalAttrib;
 

@@ -24,7 +24,7 @@ namespace NeraCommandServices.Commands
         private readonly IDeviceBrick _currentDevice;
      
         /// <summary>
-        /// Holds the value sent to the DS402.
+        /// Holds the local forcing state published in the environment model.
         /// </summary>
         private IAttribute forcedLocalAttrib;
 
@@ -64,8 +64,8 @@ namespace NeraCommandServices.Commands
                 var service = _protocolsManager.ExecuteCommunicationService("UnlockDevice", null);
                 if (service != null && (bool)service[0])
                 {
-                    // Leaving command mode also clears the published forcing state, because the
-                    // background service does not clear it itself.
+                    // Leaving command mode also clears the published forcing state at once,
+                    // before the background service's next cycle publishes it as false.
                     if (ServiceTool != null) {
                         ServiceTool.IsCommandActive = false;
                         forcedLocalAttrib?.ChangeFrom(this, false, true);
