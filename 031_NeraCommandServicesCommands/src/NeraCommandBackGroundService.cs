@@ -111,10 +111,10 @@ namespace NeraCommandServices.Commands
                         object[] commandResult = protocolsManager.ExecuteCommunicationService(ReadObjectsActionID, readArguments);
                         // The reply must be exactly a success flag followed by the read results;
                         // any other shape skips the status update but not the write below.
-                        if (commandResult != null && commandResult.Length == 2 && (bool)commandResult[0])
+                        if (commandResult != null && commandResult.Length == UpdateStatusAndVelocityResLength && (bool)commandResult[StatusIndex])
                         {
-                            ReadObjectResult[] res = (ReadObjectResult[])commandResult[1];
-                            if (res != null && res.Length == 1)
+                            ReadObjectResult[] res = (ReadObjectResult[])commandResult[ResultIndex];
+                            if (res != null && res.Length == UpdateStatusAndVelocityReadObjectResLength)
                             {
                                 byte[] statusResult = res[0].value;
 
