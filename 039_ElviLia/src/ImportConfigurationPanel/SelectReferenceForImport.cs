@@ -74,7 +74,7 @@ namespace ElviLia.ImportConfigurationPanel
             if (userData != null)
             {
                 var refDict = userData.Length > 0 ? userData[0] as IDictionary<string, ReferenceInfo> : null;
-                var firmate = userData.Length > 1 ? userData[1] as string : null;
+                var firmwareVersion = userData.Length > 1 ? userData[1] as string : null;
                 if (userData.Length > 1)
                 {
                     // ToString throws if userData[1] is null.
@@ -88,9 +88,9 @@ namespace ElviLia.ImportConfigurationPanel
                     // drops the current selection.
                     optionCardValue = "EtherNet/IP - ModbusTCP";
                     cmbOptionBoardSlotA.SelectedItem = optionCardValue;
-                    // firmate is null when userData[1] is not a string, and then the board is
+                    // firmwareVersion is null when userData[1] is not a string, and then the board is
                     // kept.
-                    if (firmwareList.Contains(firmate))
+                    if (firmwareList.Contains(firmwareVersion))
                     {
                         cmbOptionBoardSlotA.Items.Remove("dPAC VW3A3530D");
                     }
