@@ -138,14 +138,14 @@ namespace NERADeviceServicesV1.Common
                                             var grp = mod.GetGroup("AllParameters");
                                             if (grp != null)
                                             {
-                                                var l = grp.GetParameters();
-                                                if (l != null)
+                                                var allParameters = grp.GetParameters();
+                                                if (allParameters != null)
                                                 {
                                                     // Counts the parameters whose value is flagged
                                                     // ModifiedFS; a parameter without a Value attribute
                                                     // would throw here.
                                                     var noOfPrms =
-                                                        l.Count(
+                                                        allParameters.Count(
                                                             b =>
                                                                 b.GetAttribute("Value").GetProperty("ModifiedFS")
                                                                     .AsBoolean());
