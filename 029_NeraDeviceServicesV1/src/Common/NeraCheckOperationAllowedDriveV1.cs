@@ -196,10 +196,10 @@ namespace NERADeviceServicesV1.Common
 
 
                                             // taking advanced scanning values only if drive range is 135
-                                            var deviceID = _systemDeviceBrick.ParametersManager;
-                                            if (deviceID != null)
+                                            var systemParametersManager = _systemDeviceBrick.ParametersManager;
+                                            if (systemParametersManager != null)
                                             {
-                                                var systemModel = deviceID.GetModel("Topology");
+                                                var systemModel = systemParametersManager.GetModel("Topology");
                                                 if (systemModel != null)
                                                 {
                                                     var system = systemModel.GetConfiguration("System_New");
