@@ -209,8 +209,7 @@ namespace NERADeviceServicesV1.Print
                 }
             }
             // The result is always a one-element array holding the XML string.
-            object[] opResult = new object[1] { xmlData };
-            return opResult;
+            return new object[1] { xmlData };
         }
 
         /// <summary>
