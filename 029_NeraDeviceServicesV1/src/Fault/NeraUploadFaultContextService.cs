@@ -64,7 +64,7 @@ namespace NERADeviceServicesV1.Fault
         #endregion
         #region  Constructor
         /// <summary>
-        /// Initializes a new instance of the UploadFaultContextService class.
+        /// Initializes a new instance of the NeraUploadFaultContextService class.
         /// </summary>
         /// <param name="serviceOwner">Interface instance.</param>
         public NeraUploadFaultContextService(IDeviceBrick serviceOwner)
