@@ -18,7 +18,7 @@ namespace CommonDtmFunctions.DiagnosticServices
             : base(ServiceId, serviceOwner as IServiceOwner)
         {
             var device = serviceOwner as DeviceBrick;
-            environmentPM = (device?.GetRootDevice() as IDeviceBrick)?.ExtraDataParametersManager;
+            environmentPM = device?.GetRootDevice()?.ExtraDataParametersManager;
         }
 
         protected override object[] DoExecute(params object[] arguments)

@@ -9,7 +9,7 @@ namespace CommonDtmServices.CyberSecurity
     public class FirmwareUpdateKeyDecryptionService : SynchronousService
     {
         public FirmwareUpdateKeyDecryptionService(IDeviceBrick serviceOwner)
-            : base("FirmwareUpdateKeyDecryptionService", (IServiceOwner)serviceOwner)
+            : base("FirmwareUpdateKeyDecryptionService", serviceOwner)
         {
         }
 

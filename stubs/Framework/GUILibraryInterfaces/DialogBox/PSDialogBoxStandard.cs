@@ -39,7 +39,7 @@ namespace GUILibraryInterfaces.DialogBox
 
         protected virtual void OnButtonClicked(object sender, int result)
         {
-            var values = Result as object[];
+            var values = Result;
             if (values != null && values.Length > 0)
             {
                 values[ResultIndex] = result;

@@ -133,7 +133,7 @@ namespace GUIManager.Architecture
                     form.ShowDialog();
                     form.Controls.Remove(data.Panel);
                 }
-                return (data.Panel as PSDialogBoxGeneric)?.Result as object[];
+                return (data.Panel as PSDialogBoxGeneric)?.Result;
             }
             finally
             {

@@ -15,7 +15,7 @@ namespace CommonDtmPresenter.Services.ParameterExport
 
         public override bool InitializePresenter(string id)
         {
-            ramConfiguration = DeviceModel?.GetConfiguration("RAM") as IConfiguration;
+            ramConfiguration = DeviceModel?.GetConfiguration("RAM");
             return base.InitializePresenter(id);
         }
 

@@ -16,7 +16,7 @@ namespace DD.SysDev.System
         protected IProtocolsManagerPort protocolsManager;
 
         protected UpdateTopologyFromPhysical(string serviceId, IDeviceBrick serviceOwner)
-            : base(serviceId, serviceOwner as IServiceOwner)
+            : base(serviceId, serviceOwner)
         {
             var root = (serviceOwner as DeviceBrick)?.GetRootDevice() ?? serviceOwner;
             systemDevice = root as SystemDeviceBrick;
