@@ -40,7 +40,7 @@ namespace Nera.Tests
 
         private ParametersManager.Valorizations.Attributes.IExtendedAttribute Ram(string parameterId)
         {
-            return (ParametersManager.Valorizations.Attributes.IExtendedAttribute)Device.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#" + parameterId + "|ATB#Value");
+            return Device.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#" + parameterId + "|ATB#Value");
         }
 
         private static void WaitUntil(Func<bool> done)
