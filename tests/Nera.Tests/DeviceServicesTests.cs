@@ -33,8 +33,8 @@ namespace Nera.Tests
                 Assert.Equal("SYNC", WaitFor(synchronized, "SYNC"));
 
                 // The configuration is saved on the drive: its saved counter and signature change.
-                simulated.WriteObject(2465, new byte[] { 0, 0, 0, 1, 0, 1, 0, 0, 0 });
-                simulated.WriteObject(2466, new byte[] { 0x12, 0x34, 0x56, 0x78 });
+                simulated.WriteObject(Drive.SimulatedDrive.CountersObjectId, new byte[] { 0, 0, 0, 1, 0, 1, 0, 0, 0 });
+                simulated.WriteObject(Drive.SimulatedDrive.SignatureObjectId, new byte[] { 0x12, 0x34, 0x56, 0x78 });
                 Assert.Equal("NOSYNC", WaitFor(synchronized, "NOSYNC"));
             }
             finally

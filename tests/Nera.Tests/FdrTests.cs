@@ -66,7 +66,7 @@ namespace Nera.Tests
                     Application.DoEvents();
                 }
 
-                Assert.Equal(1, Convert.ToInt32(drive.GetParameter(503).Value));
+                Assert.Equal(1, Convert.ToInt32(drive.GetParameter(SimulatedDrive.FdrcAddress).Value));
                 Assert.Equal(System.Drawing.SystemColors.ControlText, button.ForeColor);
             }
         }
