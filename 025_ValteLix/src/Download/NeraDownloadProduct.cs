@@ -53,11 +53,6 @@ namespace ValteLix.Download
         protected IDeviceBrick systemDevice = null;
 
         /// <summary>
-        /// Represents the current device brick
-        /// </summary>
-        private IDeviceBrick currentDevice = null;
-
-        /// <summary>
         /// Represents the system device brick
         /// </summary>
         private SystemDeviceBrick systemDeviceBrick;
@@ -146,15 +141,14 @@ namespace ValteLix.Download
                 // last device that ran and returned a result; earlier failures are lost.
                 foreach (var subDevice in subDevices)
                 {
-                    // Every initialized device is remembered, and AfterRun ends the service on
-                    // each of them.
-                    currentDevice = subDevice;
                     if (subDevice.SynchronousServiceExists(DownloadDriveServiceId))
                     {
                         var initialized = subDevice.InitSynchronousDeviceService(DownloadDriveServiceId, null);
 
                         if (initialized)
                         {
+                            // Every initialized device is remembered, and AfterRun ends the service on
+                            // each of them.
                             initializedDevices.Add(subDevice);
                             // The first element of the result is cast to bool; a non-bool value
                             // throws InvalidCastException.
