@@ -759,7 +759,7 @@ namespace JalteMex.Connect
         /// </summary>
         private bool IsStoppedFromGDT(string etaByte)
         {
-            return etaByte.Substring(etaByte.Length-15,1)=="1"?true:false;
+            return etaByte.Substring(etaByte.Length-15,1)=="1";
         }
         private void UpdateStatus(byte[] newStatus)
         {
@@ -906,11 +906,11 @@ namespace JalteMex.Connect
                 }
                 if (lowBit)
                 {
-                    return tempStatus == "0" ? true : false;
+                    return tempStatus == "0";
                 }
                 else
                 {
-                    return (tempStatus != "0") ? true : false;
+                    return tempStatus != "0";
                 }
             }
             return false;
@@ -1110,8 +1110,8 @@ namespace JalteMex.Connect
             {
                 ushort etaValue = currentValues.ContainsKey(ETA_PARAMETER_NAME) ? currentValues[ETA_PARAMETER_NAME] : (ushort)0;
                 ushort etiValue = currentValues.ContainsKey(ETI_PARAMETER_NAME) ? currentValues[ETI_PARAMETER_NAME] : (ushort)0;
-                var bitStateUoi = ((etaValue & 0x0008) >> 3) == 1 ? true : false;
-                var bitStateIntR2iOut = ((etiValue & 0x0004) >> 2) == 1 ? true : false;
+                var bitStateUoi = ((etaValue & 0x0008) >> 3) == 1;
+                var bitStateIntR2iOut = ((etiValue & 0x0004) >> 2) == 1;
                 if (bitStateUoi && bitStateIntR2iOut)
                 {
                     attributeValuesToChange.Add(IN_FAULT, true);
