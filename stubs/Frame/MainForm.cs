@@ -121,7 +121,7 @@ namespace Frame
             }
         }
 
-        /// <summary>The device view's tabs 015 enables and shows: a device's parameter list (ParametersListTabPage) is its "Parameters" node.</summary>
+        /// <summary>The device view's tabs NeraParametersManager enables and shows: a device's parameter list (ParametersListTabPage) is its "Parameters" node.</summary>
         private void FollowTabs()
         {
             var tabs = DeviceView.TabsPanel.EnableTabService.Of(application.Kernel);

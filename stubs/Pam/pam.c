@@ -4,7 +4,7 @@
  * instance that holds each parameter's type, range, default, decimals, unit and value, and the
  * consistency rules that tie parameters together (the high speed stays between the low speed and
  * the maximum frequency, the slip compensation is shown only with the standard motor control).
- * Built with gcc by 024_NeraInterpreter's project into bin/ under the names data/ gives it.
+ * Built with gcc by NeraInterpreter's project into bin/ under the names data/ gives it.
  */
 #include <stdlib.h>
 #include <string.h>

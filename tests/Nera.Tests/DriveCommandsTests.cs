@@ -225,17 +225,17 @@ namespace Nera.Tests
             var model = application.FindDevice(DeviceId).ParametersManager;
             var values = new[]
             {
-                Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#M001|ATB#Value", "1234", "0"),                // 012
-                Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#PCD|ATB#Value", "7", "0"),                    // 023
-                Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#LastModifiedParam1|ATB#Value", "3104", "0"),  // 017
-                Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#Conf1Name|ATB#Value", "Pumps", "Configuration 01"), // 019 (16 bytes: the name, then zeros)
+                Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#M001|ATB#Value", "1234", "0"),                // FileCfgFBUserPrgPrmFileEncoder
+                Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#PCD|ATB#Value", "7", "0"),                    // CfgParametersProtectionVarFilesEncoder
+                Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#LastModifiedParam1|ATB#Value", "3104", "0"),  // CfgHmiLastModifiedParamVarFileEncoder
+                Tuple.Create("MDL#DeviceParameters|CFG#RAM|PRM#Conf1Name|ATB#Value", "Pumps", "Configuration 01"), // CfgHmiConfigurationsNameVarFileEncoder (16 bytes: the name, then zeros)
             };
             foreach (var value in values)
             {
                 Assert.True(model.GetAttribute(value.Item1).ChangeFromString(this, value.Item2));
             }
-            SetPolicy("Option", "MinimumLength", "12"); // 037 (the option card's IPCL file)
-            SetPolicy("Dpac", "MinimumLength", "10");   // 006
+            SetPolicy("Option", "MinimumLength", "12"); // AdvancedSecurityPolicyFileEncoder (the option card's IPCL file)
+            SetPolicy("Dpac", "MinimumLength", "10");   // SecurityPolicyFileEncoderForDpac
             Assert.Equal(new object[] { true }, RunToEnd("Download to the drive"));
 
             foreach (var value in values)
@@ -251,7 +251,7 @@ namespace Nera.Tests
             }
             Assert.Equal(new[] { "12", "10" }, new[] { SetPolicy("Option", null, null).GetAttribute("MinimumLength").AsString(), SetPolicy("Dpac", null, null).GetAttribute("MinimumLength").AsString() });
 
-            // 005: a Profinet V2 board's file, whose encoder gives the password history 1.
+            // SecurityFileEncoder.SecurityPolicyFileEncoderForProfinet: a Profinet V2 board's file, whose encoder gives the password history 1.
             application.SystemDevice.ParametersManager.GetAttribute("MDL#Topology|CFG#NERAOB1_Current|PRM#NERAOB1_Identification|ATB#NERAOB1_Name").ChangeFromString(this, "Profinet (VW3A3647)");
             Assert.Equal(new object[] { true }, RunToEnd("Download to the drive"));
             SetPolicy("Option", "PasswordHistory", "5");

@@ -85,7 +85,7 @@ namespace Nera.Tests
                 WaitFor(() => value("DiagIpAddress") == "127.0.0.1");
                 Assert.Equal("127.0.0.1", value("DiagIpAddress"));
 
-                // The node shown: 029's Ethernet diagnostics decode the drive's diagnostics file into the model.
+                // The node shown: NERADeviceServicesV1's Ethernet diagnostics decode the drive's diagnostics file into the model.
                 var mac = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager
                     .GetAttribute("MDL#DeviceParameters|CFG#DiagAdvancedNetworkData|PRM#DiagMacAddress|ATB#Value");
                 WaitFor(() => mac.AsString() == "00-80-F4-00-00-01");

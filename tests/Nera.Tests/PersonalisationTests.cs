@@ -58,7 +58,7 @@ namespace Nera.Tests
             screen.Controls.OfType<DialogBoxCommandBar>().Single().buttonOK.PerformClick();
         }
 
-        /// <summary>Menu "HMI personalisation" (001's service) shows the dialog box; the user's edits run on its thread until it closes.</summary>
+        /// <summary>Menu "HMI personalisation" (ElveVia's service) shows the dialog box; the user's edits run on its thread until it closes.</summary>
         private void RunDialog(System.Action<Control> user)
         {
             var service = (ArchitectureLayer.Services.AsynchronousService)application.FindDevice("DEV#Drive#DeviceModule.DD.Device").GetService("FunctionPersonalisationId");

@@ -91,7 +91,7 @@ namespace Nera.Tests
                     Assert.True(OnWindowThread(window, screen));
                     Close(window, screen);
 
-                    // The export: its Save dialog, then 001's own warning (minizip's hash check) on the window's thread; its end
+                    // The export: its Save dialog, then ElveVia's own warning (minizip's hash check) on the window's thread; its end
                     // shows in the status strip (a later message may replace it at once, so each change is seen).
                     var exported = new ManualResetEventSlim();
                     window.Invoke((Action)(() => window.MessageLabel.TextChanged += (s, e) =>

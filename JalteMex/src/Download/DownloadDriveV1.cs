@@ -19,7 +19,7 @@ using ValteLix.Identification;
 namespace JalteMex.Download
 {
     /// <summary>
-    /// "DownloadDevice": the drive's download, which 025's NeraDownloadProduct ("DownloadSystem") runs on each
+    /// "DownloadDevice": the drive's download, which ValteLix's NeraDownloadProduct ("DownloadSystem") runs on each
     /// sub-device and reads { succeeded } from. The reverse of UploadDriveV1: the operation check
     /// ("CheckOperationAllowed" "Download"), the drive's password when it is locked, then each configuration file
     /// of the model (its encoder's content) as a "/Custom/Conf0/&lt;file&gt;.cfg" record of Conf.pck ("/Custom/ConfCmn/" for the

@@ -1,5 +1,5 @@
 // Stand-in for the maker's DTM framework: what the FDR settings panel (FDRPanel) asks of its HMI presenter, the framework's
-// FdrHMIPresenter or the one a DTM's FDR panel creates (028's FDRPanelPresenter): the settings' values ("GetFdrInfo"), a
+// FdrHMIPresenter or the one a DTM's FDR panel creates (MimeRa's FDRPanelPresenter): the settings' values ("GetFdrInfo"), a
 // user's change of a setting, the transfer action.
 namespace CommonFmkHmiLib
 {

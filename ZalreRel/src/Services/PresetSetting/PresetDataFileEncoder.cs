@@ -1,6 +1,6 @@
 // The preset settings file (ConfPreset.ini): the encoder the device model's file "PresetDataFileEncoder" names
 // (PresetSettingPg2BusinessPresenter exports and imports it, downloads it to the drive as
-// Proc:/Drive/Preset/ConfPreset.ini; 010's upload reads it back). Its two items are the preset parameter group and
+// Proc:/Drive/Preset/ConfPreset.ini; JalteMex's upload reads it back). Its two items are the preset parameter group and
 // the configuration its parameters come from; the file holds a [Preset] section with one "code=preset value" line
 // per parameter of the group (the value is the parameter's Conf0Value).
 using System;

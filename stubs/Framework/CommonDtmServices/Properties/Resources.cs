@@ -1,5 +1,5 @@
 // Stand-in for the maker's DTM framework: the common DTM services' resources (the MANIFEST.MF a configuration
-// package carries, the same text as the DTM's own export, 001's Properties/MANIFEST.MF).
+// package carries, the same text as the DTM's own export, ElveVia's Properties/MANIFEST.MF).
 namespace CommonDtmServices.Properties
 {
     public static class Resources

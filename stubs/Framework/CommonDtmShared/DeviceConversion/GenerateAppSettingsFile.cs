@@ -1,5 +1,5 @@
 // Stand-in for the maker's shared DTM components (device conversion): the names of the files the conversion reads from
-// the binaries' folder: the ATV61's parameters, code to long label (the same file 025's ConversionSystemConvert reads).
+// the binaries' folder: the ATV61's parameters, code to long label (the same file ValteLix's ConversionSystemConvert reads).
 namespace CommonDtmShared.DeviceConversion
 {
     public static class GenerateAppSettingsFile

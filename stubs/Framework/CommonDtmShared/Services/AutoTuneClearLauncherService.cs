@@ -1,4 +1,4 @@
-// Stand-in for the maker's DTM framework: the drive device's asynchronous service "AutoTuneClearLauncher" (031's Clear
+// Stand-in for the maker's DTM framework: the drive device's asynchronous service "AutoTuneClearLauncher" (NeraCommandServices.Commands's Clear
 // autotune command launches it): writes the autotune command TUN (9608) CLR, which clears the drive's autotune, then
 // waits until TUN reads NO again; answers { true } once cleared.
 using DD.SysDev.Architecture;

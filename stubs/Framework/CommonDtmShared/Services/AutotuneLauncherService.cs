@@ -1,4 +1,4 @@
-// Stand-in for the maker's DTM framework: the drive device's asynchronous service "AutotuneLauncher" (031's Autotune
+// Stand-in for the maker's DTM framework: the drive device's asynchronous service "AutotuneLauncher" (NeraCommandServices.Commands's Autotune
 // command launches it): writes the autotune command TUN (9608) YES, then waits while the drive runs its autotune, until
 // TUN reads NO again; answers { true } once done, { false } when refused, not answered or not done in time.
 using System.Collections;
