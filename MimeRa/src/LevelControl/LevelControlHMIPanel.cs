@@ -5,6 +5,7 @@ using CommonDtmPanels.Common;
 using CommonDtmShared.Common;
 using MimeRa.Properties;
 using MimeRa.Diagnostic.LevelControlUC;
+using MimeRaControls;
 
 namespace MimeRa.LevelControl
 {
@@ -584,12 +585,6 @@ namespace MimeRa.LevelControl
             lcw6SketchViewUserControl.Visible = false;
         }
 
-        private static void DisposeChildControls(Control parent)
-        {
-            for (int i = parent.Controls.Count - 1; i >= 0; i--)
-                parent.Controls[i].Dispose();
-        }
-
         private void DecodeAndApplyLevelControlSensorImage()
         {
             // Each branch clears the panel before adding a new settings control, so only one
@@ -597,7 +592,7 @@ namespace MimeRa.LevelControl
             // leaves the current view as is.
             if (String.Equals(_lcntParamValue, "SW"))
             {
-                DisposeChildControls(pnlSensorType);
+                pnlSensorType.Controls.DisposeAll();
                 pnlSensorType.Controls.Clear();
                 pnlSensorType.Controls.Add(new SwitchSensorSettings());
 
@@ -617,7 +612,7 @@ namespace MimeRa.LevelControl
             }
             else if (String.Equals(_lcntParamValue, "LEVEL"))
             {
-                DisposeChildControls(pnlSensorType);
+                pnlSensorType.Controls.DisposeAll();
                 pnlSensorType.Controls.Clear();
                 pnlSensorType.Controls.Add(new LevelSensorSettings());
 
@@ -636,7 +631,7 @@ namespace MimeRa.LevelControl
             }
             else if (String.Equals(_lcntParamValue, "PRES"))
             {
-                DisposeChildControls(pnlSensorType);
+                pnlSensorType.Controls.DisposeAll();
                 pnlSensorType.Controls.Clear();
                 pnlSensorType.Controls.Add(new PressureSensorSettings());
 
@@ -659,7 +654,7 @@ namespace MimeRa.LevelControl
         {
             if (String.Equals(_lcmParamValue, "NO"))
             {
-                DisposeChildControls(pnlLevelControlMode);
+                pnlLevelControlMode.Controls.DisposeAll();
                 pnlLevelControlMode.Controls.Clear();
                 // No flow uses a background image rather than a child control; fill and empty
                 // clear that image so it does not show behind the added control.
@@ -668,14 +663,14 @@ namespace MimeRa.LevelControl
             else if (String.Equals(_lcmParamValue, "FILL"))
             {
                 pnlLevelControlMode.BackgroundImage = null;
-                DisposeChildControls(pnlLevelControlMode);
+                pnlLevelControlMode.Controls.DisposeAll();
                 pnlLevelControlMode.Controls.Clear();
                 pnlLevelControlMode.Controls.Add(new LevelControlModeFill());
             }
             else if (String.Equals(_lcmParamValue, "EMPTY"))
             {
                 pnlLevelControlMode.BackgroundImage = null;
-                DisposeChildControls(pnlLevelControlMode);
+                pnlLevelControlMode.Controls.DisposeAll();
                 pnlLevelControlMode.Controls.Clear();
                 pnlLevelControlMode.Controls.Add(new LevelControlEmpty());
             }

@@ -8,6 +8,7 @@ using CommonDtmPanels.Common;
 using CommonDtmShared.Common;
 using MimeRa.Diagnostic.LevelControlUC;
 using MimeRa.Properties;
+using MimeRaControls;
 
 namespace MimeRa.LevelControl
 {
@@ -116,12 +117,6 @@ namespace MimeRa.LevelControl
             lcw6SketchViewUserControl.Visible = false;
         }
 
-        private static void DisposeChildControls(Control parent)
-        {
-            for (int i = parent.Controls.Count - 1; i >= 0; i--)
-                parent.Controls[i].Dispose();
-        }
-
         /// <summary>
         /// This method used to decode and update the image of 
         /// Switch controlled pump operating state based on the switch control parameter
@@ -134,7 +129,7 @@ namespace MimeRa.LevelControl
             {
                 // Clearing first keeps exactly one sensor settings panel in the host. The old
                 // panel is disposed.
-                DisposeChildControls(pnlSensorType);
+                pnlSensorType.Controls.DisposeAll();
                 pnlSensorType.Controls.Clear();
                 var panel = new SwitchSensorSettings();
                 pnlSensorType.Controls.Add(panel);
@@ -155,7 +150,7 @@ namespace MimeRa.LevelControl
             }
             else if (string.Equals(_lcntParamValue, "LEVEL"))
             {
-                DisposeChildControls(pnlSensorType);
+                pnlSensorType.Controls.DisposeAll();
                 pnlSensorType.Controls.Clear();
                 var panel = new LevelSensorSettings();
                 pnlSensorType.Controls.Add(panel);
@@ -171,7 +166,7 @@ namespace MimeRa.LevelControl
             }
             else if (string.Equals(_lcntParamValue, "PRES"))
             {
-                DisposeChildControls(pnlSensorType);
+                pnlSensorType.Controls.DisposeAll();
                 pnlSensorType.Controls.Clear();
                 var panel = new PressureSensorSettings();
                 pnlSensorType.Controls.Add(panel);
@@ -195,14 +190,14 @@ namespace MimeRa.LevelControl
             // adding their own panel.
             if (string.Equals(_lcmParamValue, "NO"))
             {
-                DisposeChildControls(pnlLevelControlMode);
+                pnlLevelControlMode.Controls.DisposeAll();
                 pnlLevelControlMode.Controls.Clear();
                 pnlLevelControlMode.BackgroundImage = Resources.NoFlowMode;
             }
             else if (string.Equals(_lcmParamValue, "FILL"))
             {
                 pnlLevelControlMode.BackgroundImage = null;
-                DisposeChildControls(pnlLevelControlMode);
+                pnlLevelControlMode.Controls.DisposeAll();
                 pnlLevelControlMode.Controls.Clear();
                 var panel = new LevelControlModeFill();
                 pnlLevelControlMode.Controls.Add(panel);
@@ -210,7 +205,7 @@ namespace MimeRa.LevelControl
             else if (string.Equals(_lcmParamValue, "EMPTY"))
             {
                 pnlLevelControlMode.BackgroundImage = null;
-                DisposeChildControls(pnlLevelControlMode);
+                pnlLevelControlMode.Controls.DisposeAll();
                 pnlLevelControlMode.Controls.Clear();
                 var panel = new LevelControlEmpty();
                 pnlLevelControlMode.Controls.Add(panel);

@@ -5,6 +5,7 @@ using CommonDtmPanels.Common;
 using System.ComponentModel;
 using CommonDtmShared.Common;
 using System.Linq;
+using MimeRaControls;
 
 namespace MimeRa.PumpApplications
 {
@@ -481,7 +482,7 @@ namespace MimeRa.PumpApplications
                 this.bdsSketchViewUserControl.Visible = true;
                 this.bcwaSketchViewUserControl.Visible = false;
                 // Cleared first so the panel holds only one diagram at a time.
-                DisposeChildControls(pnlBoosterCondition.Controls);
+                pnlBoosterCondition.Controls.DisposeAll();
                 pnlBoosterCondition.Controls.Clear();
                 pnlBoosterCondition.Controls.Add(new MimeRa.Diagnostic.LevelControlUC.Booster_SpeedGraph());
             }
@@ -490,7 +491,7 @@ namespace MimeRa.PumpApplications
                 this.bssSketchViewUserControl.Visible = false;
                 this.bdsSketchViewUserControl.Visible = false;
                 this.bcwaSketchViewUserControl.Visible = true;
-                DisposeChildControls(pnlBoosterCondition.Controls);
+                pnlBoosterCondition.Controls.DisposeAll();
                 pnlBoosterCondition.Controls.Clear();
                 pnlBoosterCondition.Controls.Add(new MimeRa.Diagnostic.LevelControlUC.Booster_PresGraph());
             }
@@ -537,33 +538,22 @@ namespace MimeRa.PumpApplications
             {
                 if (("NO").Equals(_mplaParamValue))
                 {
-                    DisposeChildControls(this.pnlLeadPumpAlternation.Controls);
+                    this.pnlLeadPumpAlternation.Controls.DisposeAll();
                     this.pnlLeadPumpAlternation.Controls.Clear();
                     this.pnlLeadPumpAlternation.Controls.Add(new MimeRa.Diagnostic.LevelControlUC.FixedLeadPump());
                 }
                 else
                 {
-                    DisposeChildControls(this.pnlLeadPumpAlternation.Controls);
+                    this.pnlLeadPumpAlternation.Controls.DisposeAll();
                     this.pnlLeadPumpAlternation.Controls.Clear();
                     this.pnlLeadPumpAlternation.Controls.Add(new MimeRa.Diagnostic.LevelControlUC.VariableLeadPump());
                 }
             }
             else
             {
-                DisposeChildControls(this.pnlLeadPumpAlternation.Controls);
+                this.pnlLeadPumpAlternation.Controls.DisposeAll();
                 this.pnlLeadPumpAlternation.Controls.Clear();
                 this.pnlLeadPumpAlternation.Controls.Add(new MimeRa.Diagnostic.LevelControlUC.NVSD());
-            }
-        }
-
-        /// <summary>
-        /// Disposes every control in the collection.
-        /// </summary>
-        private static void DisposeChildControls(Control.ControlCollection controls)
-        {
-            for (int i = controls.Count - 1; i >= 0; i--)
-            {
-                controls[i].Dispose();
             }
         }
 

@@ -6,6 +6,7 @@ using CommonDtmShared.Common;
 using GUILibraryInterfaces.UIPresenter;
 using MimeRa.Diagnostic.LevelControlUC;
 using MimeRa.Properties;
+using MimeRaControls;
 
 namespace MimeRa.PumpApplications
 {
@@ -249,10 +250,7 @@ namespace MimeRa.PumpApplications
         {
             // The panel is cleared so it holds at most one diagram. A code that matches none of
             // the five leaves it empty.
-            while (pnlBoosterCondition.Controls.Count > 0)
-            {
-                pnlBoosterCondition.Controls[0].Dispose();
-            }
+            pnlBoosterCondition.Controls.DisposeAll();
             if (string.Equals(bsdcParamValue, BsdcEnumLabels.SPD))
             {
                 pnlBoosterCondition.Controls.Add(new Booster_SpeedGraph2());
@@ -279,10 +277,7 @@ namespace MimeRa.PumpApplications
 
             // A method image is added only for SYNC or DMC; any other MPST code leaves this panel
             // empty.
-            while (pnlBsdmImage.Controls.Count > 0)
-            {
-                pnlBsdmImage.Controls[0].Dispose();
-            }
+            pnlBsdmImage.Controls.DisposeAll();
             if (string.Equals(mpstParamValue, "SYNC"))
             {
                 pnlBsdmImage.Controls.Add(new BoosterMethodFeedbackSync());

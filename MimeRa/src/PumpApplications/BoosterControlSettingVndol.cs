@@ -10,6 +10,7 @@ using GUILibraryInterfaces.UIPresenter;
 using System.Drawing.Drawing2D;
 using MimeRa.Diagnostic.LevelControlUC;
 using CommonDtmPanels;
+using MimeRaControls;
 
 namespace MimeRa.PumpApplications
 {
@@ -295,8 +296,7 @@ namespace MimeRa.PumpApplications
 
                 // The panel is cleared before adding, so exactly one graph is shown after each
                 // BSDC update. A new graph instance is created on every update.
-                foreach (Control oldGraph in pnlBoosterCondition.Controls.Cast<Control>().ToList())
-                    oldGraph.Dispose();
+                pnlBoosterCondition.Controls.DisposeAll();
                 pnlBoosterCondition.Controls.Clear();
                 pnlBoosterCondition.Controls.Add(new Booster_SpeedGraph());
             }
@@ -306,8 +306,7 @@ namespace MimeRa.PumpApplications
                 this.bdsSketchViewUserControl.Visible = false;
                 this.bcwaSketchViewUserControl.Visible = true;
 
-                foreach (Control oldGraph in pnlBoosterCondition.Controls.Cast<Control>().ToList())
-                    oldGraph.Dispose();
+                pnlBoosterCondition.Controls.DisposeAll();
                 pnlBoosterCondition.Controls.Clear();
                 pnlBoosterCondition.Controls.Add(new Booster_PresGraph());
             }
