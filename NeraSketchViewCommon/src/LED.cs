@@ -541,81 +541,16 @@ namespace NeraSketchViewCommon
         }
     }
 
+    /// <summary>
+    /// Shows its status and image as LED800 does.
+    /// </summary>
     [Serializable]
-    public class LED801 : LED
+    public class LED801 : LED800
     {
         public LED801(UInt16 id)
             : base(id)
         {
 
-        }
-
-        /// <summary>
-        /// Status and Image are updated from the status code and the colour.
-        /// </summary>
-        public override void UpdateLEDState(byte color, byte status)
-        {
-            base.UpdateLEDState(color, status);
-            switch (status)
-            {
-                case 0:
-                    {
-                        Status = LEDStatus.No;
-                        Image = LEDImage.No;
-                        break;
-                    }
-                case 1:
-                    {
-                        Status = LEDStatus.FixedOn;
-                        if (Color == LEDColor.Green)
-                        {
-                            Image = LEDImage.GreenFixedOn;
-                        }
-                        if (Color == LEDColor.Red)
-                        {
-                            Image = LEDImage.RedFixedOn;
-                        }
-                        if (Color == LEDColor.Yellow)
-                        {
-                            Image = LEDImage.YellowFixedOn;
-                        }
-                        break;
-                    }
-                case 2:
-                    {
-                        Status = LEDStatus.SlowBlink;
-                        if (Color == LEDColor.Green)
-                        {
-                            Image = LEDImage.GreenSlowBlink;
-                        }
-                        if (Color == LEDColor.Red)
-                        {
-                            Image = LEDImage.RedSlowBlink;
-                        }
-                        if (Color == LEDColor.Yellow)
-                        {
-                            Image = LEDImage.YellowSlowBlink;
-                        }
-                        break;
-                    }
-                case 3:
-                    {
-                        Status = LEDStatus.QuickBlink;
-                        if (Color == LEDColor.Green)
-                        {
-                            Image = LEDImage.GreenQuickBlink;
-                        }
-                        if (Color == LEDColor.Red)
-                        {
-                            Image = LEDImage.RedQuickBlink;
-                        }
-                        if (Color == LEDColor.Yellow)
-                        {
-                            Image = LEDImage.YellowQuickBlink;
-                        }
-                        break;
-                    }
-            }
         }
     }
 
