@@ -127,8 +127,6 @@ namespace Atv61Interpreter
                         }
                         
                     }
-                    _ps3Interpreter.EnableConsistency();
-                    _ps3Interpreter.UpdateParametersProperties();
                 }
                 else
                 {
@@ -136,6 +134,10 @@ namespace Atv61Interpreter
                 }
             }
             catch (Exception)
+            {
+                // ignored
+            }
+            finally
             {
                 _ps3Interpreter?.EnableConsistency();
                 _ps3Interpreter?.UpdateParametersProperties();
