@@ -98,7 +98,7 @@ namespace NeraCommandServices.Commands
                 // The speed target is zero when the displayed command value does not parse as a
                 // short.
                 var val = (short)0;
-                short.TryParse(commandValue != null ? commandValue.AsDisplayedValue() : null, out val);
+                short.TryParse(commandValue?.AsDisplayedValue(), out val);
 
                 IProtocolsManagerPort protocolsManager = ServiceTool.GetProtocolsManager(kernel);
                 if (protocolsManager != null)
@@ -136,13 +136,13 @@ namespace NeraCommandServices.Commands
 
                                 // Outside command mode the forcing state is always published as
                                 // false.
-                                if (forcedLocalAttrib != null && ServiceTool.IsCommandActive)
+                                if (ServiceTool.IsCommandActive)
                                 {
-                                    forcedLocalAttrib.ChangeFrom(this, localForcingActive, true);
+                                    forcedLocalAttrib?.ChangeFrom(this, localForcingActive, true);
                                 }
-                                else if (forcedLocalAttrib != null)
+                                else
                                 {
-                                    forcedLocalAttrib.ChangeFrom(this, false, true);
+                                    forcedLocalAttrib?.ChangeFrom(this, false, true);
                                 }
 
                             }

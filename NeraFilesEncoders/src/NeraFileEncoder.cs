@@ -138,8 +138,6 @@ namespace NeraFilesEncoders
                             if (isValidTypeForEncoding)
                             {
                                 byte[] data = GetAttributeValue(attribute, confName, is32BitParam);
-                                if (data == null)
-                                    data = new byte[is32BitParam ? 4 : 2];
                                 if (data != null)
                                 {
                                     // GetAttributeValue returns bytes in reverse order and they
@@ -161,6 +159,12 @@ namespace NeraFilesEncoders
                                         index += 2;
                                     }
                                     
+                                }
+                                else
+                                {
+                                    // A parameter without a value keeps its zero bytes, so the
+                                    // parameters after it stay at their offsets.
+                                    index += is32BitParam ? 4 : 2;
                                 }
                             }
                         }

@@ -2415,7 +2415,7 @@ namespace ZalreRel.ParameterList
                 result = this.DisplayComplexDialogBox(ParameterSelectionDialogId, new object[] { all, grayedOutParams, selectionType, false, multiSelect, dialogTitle });
             }
 
-            if (enable && result != null && result.Length != 0)
+            if (enable && result != null)
             {
                 // A null or empty result, for example when the dialog is cancelled or there is no
                 // function manager, inserts nothing.

@@ -2082,7 +2082,7 @@ namespace ZalreRel.ParameterList
             }
 
 
-            if (isOk && result != null && result.Length != 0)
+            if (isOk && result != null)
             {
                 if (result.Length != 0)
                 {

@@ -413,11 +413,8 @@ namespace ZalreRel.Services.DriveReports
             {
               if (!string.IsNullOrEmpty(reportElement.OptionalValue))
               {
-                if (!string.IsNullOrEmpty(reportElement.OptionalValue))
-                {
-                  // Only a non-empty OptionalValue adds a third column.
-                  data += reportElement.Label + "," + reportElement.Value + "," + reportElement.OptionalValue + "\r\n";
-                }
+                // Only a non-empty OptionalValue adds a third column.
+                data += reportElement.Label + "," + reportElement.Value + "," + reportElement.OptionalValue + "\r\n";
               }
               else
               {
