@@ -704,9 +704,9 @@ namespace CfgHmiParamUserMenuCustomVarFileEncoder
                             {
 
                                 parameterPositionMap.Add(position, "");
-                                UserMenuElementsStart = UserMenuElementsStart + 2;
 
                             }
+                            UserMenuElementsStart = UserMenuElementsStart + 2;
                         }
                     }
 

@@ -170,5 +170,17 @@ namespace Nera.Tests
             Assert.Equal(new[] { "3", "4660" }, new[] { Get("MDT"), Get("SUP") });
             Assert.Equal(new[] { "ACC", "HSP" }, Model.GetGroup("MyMenu").GetParameters().Select(p => p.Id));
         }
+
+        [Fact]
+        public void AMyMenuPositionTwiceInTheUserMenuFileKeepsTheEntriesAfterIt()
+        {
+            var file = Model.GetFileContent("CfgHmiParamUserMenuCustomVar", "V1", "");
+            new byte[] { 3, 1, 0, 1, 0, 3, 0 }.CopyTo(file, 8 + 52);
+            CheckCRC.CRC32.ComputeCRC(file).CopyTo(file, file.Length - 4);
+            Model.GetGroup("MyMenu").Clear();
+
+            Assert.True(Model.SetFileContent("CfgHmiParamUserMenuCustomVar", "V1", file, "Custom/Conf0", ""));
+            Assert.Equal(new[] { "ACC", "HSP" }, Model.GetGroup("MyMenu").GetParameters().Select(p => p.Id));
+        }
     }
 }
