@@ -220,10 +220,13 @@ namespace GaldeTra
                     // On a little-endian host, reads the value backwards from index byteSize - 1
                     // to take its low byteSize bytes as big-endian; e.g. a 4-byte value with
                     // byteSize 2 gives bytes [1],[0]. When byteSize exceeds the value length the
-                    // condition fails at once and the result stays all zeros.
-                    for (int f = 0, h = byteSize - 1; f < byteSize && h < attBytes.Length; f++, h--)
+                    // leading bytes stay zero, e.g. a 2-byte value with byteSize 4 gives 0, 0, [1], [0].
+                    for (int f = 0, h = byteSize - 1; f < byteSize; f++, h--)
                     {
-                        outputs[f] = attBytes[h];
+                        if (h < attBytes.Length)
+                        {
+                            outputs[f] = attBytes[h];
+                        }
                     }
                 }
                 else

@@ -182,5 +182,14 @@ namespace Nera.Tests
             Assert.True(Model.SetFileContent("CfgHmiParamUserMenuCustomVar", "V1", file, "Custom/Conf0", ""));
             Assert.Equal(new[] { "ACC", "HSP" }, Model.GetGroup("MyMenu").GetParameters().Select(p => p.Id));
         }
+
+        [Fact]
+        public void AValueShorterThanItsFieldIsWrittenBigEndianAtTheFieldsEnd()
+        {
+            Set("LastModifiedParam1", 9001);
+            var attribute = Model.GetConfiguration("RAM").GetParameter("LastModifiedParam1").GetAttribute("Value");
+
+            Assert.Equal(new byte[] { 0, 0, 0x23, 0x29 }, new CfgHmiLastModifiedParamVarFileEncoder.CfgHmiLastModifiedParamVarEncoder().GetBytesOfAttribute(attribute, 4));
+        }
     }
 }
