@@ -249,8 +249,7 @@ namespace GaldeTra
                 IDataType dataType = attribute.DataType;
 
                 // Only the RegisterBaseAttribute branch loops; it steps into the inner attribute
-                // and checks again. dataType is not reread after that step, so the checks repeat
-                // with the outer type until a branch breaks.
+                // and checks again with the inner attribute's type.
                 while (true)
                 {
                     if (dataType is UInt16Type || dataType is EnumType<ushort> || dataType is MixedType<ushort> || dataType is RegisterDataTypeTemplate<ushort>)
@@ -276,6 +275,7 @@ namespace GaldeTra
                     else if (attribute is RegisterBaseAttribute)
                     {
                         attribute = ((RegisterBaseAttribute)attribute).Value;
+                        dataType = attribute.DataType;
                     }
                     else
                     {
