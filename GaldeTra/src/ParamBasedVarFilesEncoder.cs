@@ -146,13 +146,13 @@ namespace GaldeTra
                                             {
                                                 // A string parameter receives a buffer of the table
                                                 // size; any other type gets a buffer the length of
-                                                // its current value, so BitConverter later has
-                                                // enough bytes.
+                                                // its current value, or of the table size when that
+                                                // is longer, so BitConverter later has enough bytes.
                                                 bytesInHex = new byte[sizeInByte];
                                             }
                                             else
                                             {
-                                                bytesInHex = new byte[valueBytes.Length];
+                                                bytesInHex = new byte[Math.Max(valueBytes.Length, sizeInByte)];
                                             }
 
                                             // Stops at the end of the image, so a parameter lying
@@ -164,11 +164,11 @@ namespace GaldeTra
                                             }
 
                                             // The image is big-endian; a number's bytes are reversed only
-                                            // when the value length equals the table size; e.g.
+                                            // when the value length is at most the table size; e.g.
                                             // image bytes 0x01 0x02 for a 2-byte ushort become
                                             // 0x02 0x01, which a little-endian BitConverter reads
                                             // as 0x0102.
-                                            if (valueBytes.Length == sizeInByte && BitConverter.IsLittleEndian && !(attribute.DataType is StringType))
+                                            if (valueBytes.Length <= sizeInByte && BitConverter.IsLittleEndian && !(attribute.DataType is StringType))
                                             {
                                                 Array.Reverse(bytesInHex);
                                             }
