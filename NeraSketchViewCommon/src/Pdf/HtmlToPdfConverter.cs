@@ -32,8 +32,6 @@ namespace NeraSketchViewCommon.Pdf
         public PdfDocument GetDocument()
         {
             PdfDocument document = new PdfDocument();
-            // A page is added first because the header and footer read the size of page 0.
-            PdfPage page = document.Pages.Add();
             //Set PDF document orientation
             document.PageSettings.Orientation = PdfPageOrientation.Portrait;
 
@@ -48,6 +46,9 @@ namespace NeraSketchViewCommon.Pdf
 
             SizeF size = new SizeF(width, document.PageSettings.Height);
             document.PageSettings.Size = size;
+            // The page is added once its size is set, and before the header and footer, which read
+            // the size of page 0.
+            PdfPage page = document.Pages.Add();
 
             // The client area excludes margins. Its width sets the pixel width of the rendering.
             SizeF clientSize = page.GetClientSize();
