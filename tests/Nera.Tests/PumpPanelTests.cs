@@ -265,5 +265,26 @@ namespace Nera.Tests
             Assert.True(((NeraSketchViewCommon.SettingParamControlInfo)((GetInfoRsp)shown).Value).ValueControlEnabled);
             presenter.ReleasePresenter();
         }
+
+        [Fact]
+        public void AnActivePumpCharacteristicOpenedOnlineLocksTheModeAndTheCurves()
+        {
+            var application = new FrameApplication().Load();
+            application.Run("Connect");
+            Value(application, "PCS").ChangeFrom(this, (ushort)1);
+            try
+            {
+                using (var window = new MainForm(application))
+                {
+                    var panel = Open(application, window, "PumpCharacteristic");
+                    Assert.False(Find<ComboBox>(panel, "cbActivationMode").Enabled);
+                    Assert.False(Find<Button>(panel, "btnEditCurves").Enabled);
+                }
+            }
+            finally
+            {
+                application.Run("Disconnect");
+            }
+        }
     }
 }

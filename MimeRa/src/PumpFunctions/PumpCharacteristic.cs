@@ -83,8 +83,8 @@ namespace MimeRa.PumpFunctions
                 // presenter is assigned in CreateHMIPresenter, which must run before the layout is
                 // built.
                 controlInfos = presenter.GetInfo("InitData") as IList<SettingParamControlInfo>;
-                UpdateUi();
                 online = (bool)SketchViewPresenter.GetInfo("IsOnline");
+                UpdateUi();
                 // Commit and discard are shown only for a PS3FDT device that is online.
                 isPS3FDT = (bool)SketchViewPresenter.GetInfo("IsPS3FDT");
                 ShowButtons(isPS3FDT && online);
