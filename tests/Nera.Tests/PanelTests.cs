@@ -571,5 +571,20 @@ namespace Nera.Tests
                 Assert.Equal(Enumerable.Range(1, 8).Select(n => "INVERTER" + n), tiles.Cast<Control>().Select(c => c.Name));
             }
         }
+
+        [Fact]
+        public void TheIgbtTestWithoutMotorStartsOnTheFirstClickWhenItsStatusIsNotAnswered()
+        {
+            using (var panel = new MimeRa.Services.AutotestControls.IGBTWithoutMotorUC())
+            {
+                panel.CreateHMIPresenter("IGBTWithoutMotorUC");
+                panel.CreateControl();
+                panel.BuildLayout(string.Empty);
+
+                var start = Find<Button>(panel, "btnSrtTest");
+                start.PerformClick();
+                Assert.Equal("Stop Test", start.Text);
+            }
+        }
     }
 }

@@ -61,8 +61,7 @@ namespace MimeRa.Services.AutotestControls
             var statusRes = _igbtWoMotorUcPresenter.SendGetInfoRequest("GetTestStatus");
 
             // A null status, from an empty id, no response or a response of another type, leaves
-            // the buttons, the base layout and the start tag untouched. The button then keeps the
-            // tag the designer gave it, which is none.
+            // the buttons untouched.
             if (statusRes != null)
             {
                 // The status must be a bool. Any other non-null value throws on this cast.
@@ -74,15 +73,15 @@ namespace MimeRa.Services.AutotestControls
                 T6Btn.Enabled = (bool)statusRes;
 
                 btnSrtTest.Enabled = (bool)statusRes;
-
-                base.BuildLayout(context);
-                // The whole control follows the modification right, on top of the per-button
-                // states set above.
-                Enabled = AllowModification;
-
-                // Seeds the start button's toggle. With "STOP" the next click starts a test.
-                btnSrtTest.Tag = "STOP";
             }
+
+            base.BuildLayout(context);
+            // The whole control follows the modification right, on top of the per-button
+            // states set above.
+            Enabled = AllowModification;
+
+            // Seeds the start button's toggle. With "STOP" the next click starts a test.
+            btnSrtTest.Tag = "STOP";
         }
 
         /// <summary>
