@@ -586,5 +586,17 @@ namespace Nera.Tests
                 Assert.Equal("Stop Test", start.Text);
             }
         }
+
+        [Fact]
+        public void TheIgbtPreconditionSaysPassedWhenEveryTestIsDoneAndNoneFailed()
+        {
+            var application = new FrameApplication().Load();
+            application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager
+                .GetAttribute("MDL#DeviceParameters|CFG#MaintenanceReportCfg|PRM#MultimeterTestCompleted|ATB#Value").ChangeFrom(this, true);
+            using (var window = new MainForm(application))
+            {
+                Assert.Equal("Test passed", Find<Label>(Open(application, window, "IgbtPreConditionUC"), "lbl_Precondition").Text);
+            }
+        }
     }
 }

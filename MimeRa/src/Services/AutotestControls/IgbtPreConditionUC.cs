@@ -73,7 +73,7 @@ namespace MimeRa.Services.AutotestControls
             {
                 IgbtPreconditionInfo igbtPreconInfo = val as IgbtPreconditionInfo;
                 // "Not completed" takes priority over "failed"; when all tests are completed and
-                // none failed, the text is not changed.
+                // none failed, the text says the test passed.
                 if (!igbtPreconInfo.AllIgbtTestCompleted )
                 {
                     lbl_Precondition.Text = Resources.IGBT_TEST_NOT_COMPLETED;
@@ -81,6 +81,10 @@ namespace MimeRa.Services.AutotestControls
                 else if (igbtPreconInfo.AnyIgbtTestFailed)
                 {
                     lbl_Precondition.Text = Resources.IGBT_TEST_FAILED;
+                }
+                else
+                {
+                    lbl_Precondition.Text = Resources.IGBT_TEST_Sucess;
                 }
 
             }
