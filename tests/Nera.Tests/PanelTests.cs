@@ -598,5 +598,23 @@ namespace Nera.Tests
                 Assert.Equal("Test passed", Find<Label>(Open(application, window, "IgbtPreConditionUC"), "lbl_Precondition").Text);
             }
         }
+
+        [Fact]
+        public void TheExtendedDiagnosticsRebuildTheBrickTilesOnASizeChangeFromAnotherThread()
+        {
+            var application = new FrameApplication().Load();
+            var model = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager;
+            using (var window = new MainForm(application))
+            {
+                var tiles = Find<FlowLayoutPanel>(Open(application, window, "DiagnosticParameterPanelExtended"), "flowLayoutPanel1").Controls;
+                model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#PWIC|ATB#Value").ChangeFrom(this, (ushort)3);
+                var change = new System.Threading.Thread(() => model.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#SIZE|ATB#Value").ChangeFrom(this, (ushort)4));
+                change.Start();
+                change.Join();
+                PumpPanelTests.WaitFor(() => tiles.Count == 3);
+
+                Assert.Equal(new[] { "INVERTER1", "INVERTER2", "INVERTER3" }, tiles.Cast<Control>().Select(c => c.Name).OrderBy(n => n));
+            }
+        }
     }
 }

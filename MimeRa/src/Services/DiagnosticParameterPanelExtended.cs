@@ -291,7 +291,7 @@ namespace MimeRa.Services
         {
             if (InvokeRequired)
             {
-                this.BeginInvoke(new MethodInvoker(() => { base.UpdateBrickControl(value); }));
+                this.BeginInvoke(new MethodInvoker(() => { UpdateBrickControl(value); }));
                 return;
             }
 
