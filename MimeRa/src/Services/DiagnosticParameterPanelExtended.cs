@@ -532,8 +532,7 @@ namespace MimeRa.Services
         }
 
         /// <summary>
-        /// Off the UI thread, only the base method runs, through a blocking Invoke, and Enabled is
-        /// not updated on that path.
+        /// Off the UI thread, the base method and Enabled run through a blocking Invoke.
         /// </summary>
         public override void SetAllowModificationValue(bool allowModification)
         {
