@@ -306,12 +306,12 @@ namespace MimeRa.LevelControl
                 lcsaSketchViewUserControl.LinkedParameterName,
                 lcsaSketchViewUserControl.Value.ToString());
 
-            // The prompt appears for any sensor code except "NO". On the matching reply it opens
+            // The prompt appears for any sensor code except "NO". On a Yes it opens
             // the parameter tab and then the pump function node, in that order.
             if (!"NO".Equals(sensorValue))
             {
                 var response = hmiPresenter.SendPerformActionRequest("DisplayInformationMessageWithButtons", new object[] { "Sensor", new List<string> { "Configure sensor parameter?" }, MsgStyle.MsgQuestion, MsgBt.MsgYesNo });
-                if ((response is MsgBt) && ((MsgBt)response == MsgBt.MsgYesNo))
+                if ((response is MsgBt) && ((MsgBt)response == MsgBt.Yes))
                 {
                     hmiPresenter.SendPerformActionRequest("ActivateParameterTab", null);
                     hmiPresenter.SendPerformActionRequest("ActivatePumpFunctionNode", null);

@@ -23,7 +23,7 @@ namespace DD.FM
         V1 = 5,
         /// <summary>The default button placed on the right.</summary>
         RightAlign = 6,
-        /// <summary>The answer of a yes/no question box.</summary>
+        /// <summary>The yes/no buttons of a question box.</summary>
         MsgYesNo = 7,
     }
 }

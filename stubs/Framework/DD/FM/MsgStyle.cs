@@ -20,7 +20,7 @@ namespace DD.FM
         ABORT_RETRY_CANCEL = 4,
         /// <summary>One button labelled with its value (answers MsgBt.V1).</summary>
         Ok1 = 5,
-        /// <summary>Yes/No question box answering MsgBt.MsgYesNo for yes.</summary>
+        /// <summary>Yes/No question box.</summary>
         MsgQuestion = 6,
         YesNoVlButton = 7,
         /// <summary>Window styles: an OK box shown in the frame's way.</summary>

@@ -68,12 +68,9 @@ namespace DD.FM.Architecture
                     break;
                 case MsgStyle.YesNo:
                 case MsgStyle.YesNoVlButton:
-                    list.Add(new KeyValuePair<MsgBt, string>(MsgBt.No, "No"));
-                    list.Add(new KeyValuePair<MsgBt, string>(MsgBt.Yes, "Yes"));
-                    break;
                 case MsgStyle.MsgQuestion:
                     list.Add(new KeyValuePair<MsgBt, string>(MsgBt.No, "No"));
-                    list.Add(new KeyValuePair<MsgBt, string>(MsgBt.MsgYesNo, "Yes"));
+                    list.Add(new KeyValuePair<MsgBt, string>(MsgBt.Yes, "Yes"));
                     break;
                 case MsgStyle.YesNoCancel:
                     list.Add(new KeyValuePair<MsgBt, string>(MsgBt.Cancel, "Cancel"));
