@@ -137,5 +137,35 @@ namespace Nera.Tests
                 application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
             }
         }
+
+        [Theory]
+        [InlineData("IGBTWithMotorUC", "LaunchAutoTestIGBTWithMotor")]
+        [InlineData("IGBTWithoutMotorUC", "LaunchAutoTestIGBTWithoutMotor")]
+        public void AnIgbtTestWhileTheDriveIsInTimeoutFailsAndEndsTheTestInProgress(string panelId, string actionId)
+        {
+            var application = new FrameApplication().Load();
+            var menu = System.Linq.Enumerable.SelectMany(application.Menu, m => m.Items);
+            application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Connect"));
+            var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            try
+            {
+                application.GuiManager.GetPanel(panelId);
+                var presenter = application.GuiManager.GetPanelData(panelId).Presenter;
+                drive.Reachable = false;
+
+                var response = presenter.TreatCurrentRequest(new PerformActionRqst(panelId) { ActionId = actionId });
+
+                var result = Assert.IsType<NeraSketchViewCommon.DiagnosticsInfo>(Assert.IsType<PerformActionRspExt>(response).Result);
+                Assert.Equal(NeraSketchViewCommon.DiagnosticTestInfo.DiagnosticTestState.FAILED, result.State);
+                var environment = application.Kernel.ElementsProvider.GetElement<ParametersManagerBrick>("NERA#SystemDeviceModule#SystemDeviceModule.CD.ExtraData.ParameterModel");
+                Assert.False(environment.GetAttribute("MDL#Environment|CFG#States|CFG#ApplicativeStates|ATB#AutoTestProgress").AsBoolean());
+                application.GuiManager.ReleasePanel(panelId);
+            }
+            finally
+            {
+                drive.Reachable = true;
+                application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
+            }
+        }
     }
 }

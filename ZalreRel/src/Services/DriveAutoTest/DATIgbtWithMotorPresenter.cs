@@ -593,12 +593,13 @@ namespace ZalreRel.Services.DriveAutoTest
 
         /// <summary>
         /// Decodes the first diagnostic value as a 16-bit word and writes its bits into the
-        /// maintenance report. If the value does not parse as a ushort, nothing is written.
+        /// maintenance report. If no value was read (drive in timeout, failed read) or it does not
+        /// parse as a ushort, nothing is written.
         /// </summary>
         private void UpdateAutotestResToModel(DiagnosticsInfo info, bool withMotor)
         {
             //use hard coded element ids,DD layer specific code
-            if (ushort.TryParse(((object[])info.DiagnosticResult)[0].ToString(), out var result))
+            if (info.DiagnosticResult != null && ushort.TryParse(((object[])info.DiagnosticResult)[0].ToString(), out var result))
             {
                 // Convert the numerator to a base-2 (binary) string and pad it with zeros to a length of 16
                 char[] binaryResult = Convert.ToString(result, 2).PadLeft(16, '0').ToCharArray();
