@@ -167,5 +167,72 @@ namespace Nera.Tests
                 application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
             }
         }
+
+        [Fact]
+        public void AFanTestWhoseStatusReadGoesUnansweredWaitsBetweenItsReads()
+        {
+            var application = new FrameApplication().Load();
+            var menu = System.Linq.Enumerable.SelectMany(application.Menu, m => m.Items);
+            application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Connect"));
+            var device = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            var port = new UnansweredStatusPort(device.ProtocolsManager);
+            try
+            {
+                application.GuiManager.GetPanel("FanTestControl");
+                var presenter = application.GuiManager.GetPanelData("FanTestControl").Presenter;
+                device.ProtocolsManager = port;
+
+                presenter.TreatCurrentRequest(new PerformActionRqst("FanTestControl") { ActionId = "LaunchTestAction" });
+
+                // A second of unanswered reads, one each 100 ms, then the drive's status.
+                Assert.InRange(port.StatusReads, 2, 30);
+                application.GuiManager.ReleasePanel("FanTestControl");
+            }
+            finally
+            {
+                device.ProtocolsManager = port.Inner;
+                application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
+            }
+        }
+
+        /// <summary>The drive's port, but a read of the diagnostic status (DIAS) gets no answer for a second from the first.</summary>
+        private class UnansweredStatusPort : DD.ProtMgr.Architecture.IProtocolsManagerPort
+        {
+            private int firstStatusRead;
+
+            public UnansweredStatusPort(DD.ProtMgr.Architecture.IProtocolsManagerPort inner)
+            {
+                Inner = inner;
+            }
+
+            public DD.ProtMgr.Architecture.IProtocolsManagerPort Inner { get; }
+
+            public int StatusReads { get; private set; }
+
+            public object[] ExecuteCommunicationService(string serviceId, params object[] arguments)
+            {
+                if (serviceId == "ReadParamsNonCons" && System.Linq.Enumerable.Contains(System.Linq.Enumerable.OfType<ushort>(arguments), Drive.SimulatedDrive.DiasAddress))
+                {
+                    if (StatusReads++ == 0) firstStatusRead = System.Environment.TickCount;
+                    if (System.Environment.TickCount - firstStatusRead < 1000) return null;
+                }
+                return Inner.ExecuteCommunicationService(serviceId, arguments);
+            }
+
+            public bool IsInTimeout() => Inner.IsInTimeout();
+            public bool IsPrepareToReleaseCommunicationInProgress() => Inner.IsPrepareToReleaseCommunicationInProgress();
+            public bool Connect() => Inner.Connect();
+            public object[] Connect(bool physical, object[] arguments) => Inner.Connect(physical, arguments);
+            public void Disconnect() => Inner.Disconnect();
+            public object[] Disconnect(bool physical, object[] arguments) => Inner.Disconnect(physical, arguments);
+            public object[] ExecutePhysicalRequest(string requestId, object[] arguments) => Inner.ExecutePhysicalRequest(requestId, arguments);
+            public string GetActiveProtocol() => Inner.GetActiveProtocol();
+            public string GetWorkingPhysicalProtocol() => Inner.GetWorkingPhysicalProtocol();
+            public object[] GetUserConnectionInfoAsObjects() => Inner.GetUserConnectionInfoAsObjects();
+            public bool SetUserConnectionInfo(string connectionInfo) => Inner.SetUserConnectionInfo(connectionInfo);
+            public bool LockProtocol() => Inner.LockProtocol();
+            public void ReleaseProtocolLock() => Inner.ReleaseProtocolLock();
+            public void SetCommunicationFrameSizeReduced(bool reduced) => Inner.SetCommunicationFrameSizeReduced(reduced);
+        }
     }
 }

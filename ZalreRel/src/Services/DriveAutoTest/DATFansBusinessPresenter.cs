@@ -611,16 +611,16 @@ namespace ZalreRel.Services.DriveAutoTest
                             {
                                 diagnosticCompleted = true;
                             }
-
-                            // Calculate waiting time for next cycle
-                            waitingTime = WaitTimeForDiagnosticCompletion - (Environment.TickCount - tickCount);
-                            // wait for test completion
-                            if (!diagnosticCompleted)
-                            {
-                                System.Threading.Thread.Sleep(WaitTimeBetweenDiagnosticCompletionChecks);
-                            }
                         }
                     }
+                }
+
+                // Calculate waiting time for next cycle
+                waitingTime = WaitTimeForDiagnosticCompletion - (Environment.TickCount - tickCount);
+                // wait for test completion
+                if (!diagnosticCompleted)
+                {
+                    System.Threading.Thread.Sleep(WaitTimeBetweenDiagnosticCompletionChecks);
                 }
             } while (waitingTime >= 0 && !diagnosticCompleted);
             return diagnosticCompleted;
