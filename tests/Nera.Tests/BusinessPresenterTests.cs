@@ -195,6 +195,36 @@ namespace Nera.Tests
             }
         }
 
+        [Fact]
+        public void ACabinetIgbtTestWhoseStatusReadGoesUnansweredWaitsBetweenItsReads()
+        {
+            var application = new FrameApplication().Load();
+            var menu = System.Linq.Enumerable.SelectMany(application.Menu, m => m.Items);
+            application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Connect"));
+            var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
+            // A cabinet drive: its bricks' selection (DPBS) too.
+            drive.AddParameter(new Drive.DriveParameter { Address = 13708, Mnemonic = "DPBS" });
+            var device = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
+            var port = new UnansweredStatusPort(device.ProtocolsManager);
+            try
+            {
+                application.GuiManager.GetPanel("IGBTWithMotorMCE");
+                var presenter = application.GuiManager.GetPanelData("IGBTWithMotorMCE").Presenter;
+                device.ProtocolsManager = port;
+
+                var response = presenter.TreatCurrentRequest(new PerformActionRqst("IGBTWithMotorMCE") { ActionId = "LaunchAutoTestIGBTWithMotor", Arguments = new object[] { 0, 0 } });
+
+                Assert.Equal(NeraSketchViewCommon.DiagnosticTestInfo.DiagnosticTestState.Done, Assert.IsType<NeraSketchViewCommon.DiagnosticsInfo>(Assert.IsType<PerformActionRspExt>(response).Result).State);
+                Assert.InRange(port.StatusReads, 2, 30);
+                application.GuiManager.ReleasePanel("IGBTWithMotorMCE");
+            }
+            finally
+            {
+                device.ProtocolsManager = port.Inner;
+                application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
+            }
+        }
+
         /// <summary>The drive's port, but a read of the diagnostic status (DIAS) gets no answer for a second from the first.</summary>
         private class UnansweredStatusPort : DD.ProtMgr.Architecture.IProtocolsManagerPort
         {

@@ -1272,17 +1272,6 @@ namespace ZalreRel.Services.DriveAutoTest
                                 {
                                     diagFinished = true;
                                 }
-
-                                // The remaining time is recomputed from the start tick on each
-                                // pass, so the time spent in the read call counts toward the 10 s
-                                // budget. For example, if the read started at tick 1000 and it is
-                                // now tick 4500, then 10000 - 3500 = 6500 ms remain.
-                                remainingTimeout = WaitTimeForDiagnosticCompletion - (Environment.TickCount - diagTimeout);
-
-                                if (!diagFinished)
-                                {
-                                    Thread.Sleep(WaitTimeBetweenDiagnosticCompletionChecks);
-                                }
                             }
                         }
                         else
@@ -1290,6 +1279,17 @@ namespace ZalreRel.Services.DriveAutoTest
                             // Error while checking status for DiagnosticRequest
                             break;
                         }
+                    }
+
+                    // The remaining time is recomputed from the start tick on each pass, also
+                    // when the answer is missing or malformed, so the time spent in the read call
+                    // counts toward the 10 s budget. For example, if the read started at tick 1000
+                    // and it is now tick 4500, then 10000 - 3500 = 6500 ms remain.
+                    remainingTimeout = WaitTimeForDiagnosticCompletion - (Environment.TickCount - diagTimeout);
+
+                    if (!diagFinished)
+                    {
+                        Thread.Sleep(WaitTimeBetweenDiagnosticCompletionChecks);
                     }
                 }
                 else
