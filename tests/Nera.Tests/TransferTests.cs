@@ -92,5 +92,15 @@ namespace Nera.Tests
             Assert.Equal("333", DriveDevice.ParametersManager.GetAttribute(HspPath).AsString());
             Assert.Equal(SimulatedDrive.Locked, Drive.ProtectionState);
         }
+
+        [Fact]
+        public void AnUploadWithTheControlInterfaceAndUnchangedEthernetFilesLoadsTheParameters()
+        {
+            application.Kernel.IsControlInterfacePlus = true;
+            Drive.GetParameter("HSP").Value = 444;
+
+            Assert.Equal(new object[] { true }, Run("Upload from the drive"));
+            Assert.Equal("444", DriveDevice.ParametersManager.GetAttribute(HspPath).AsString());
+        }
     }
 }

@@ -558,9 +558,9 @@ namespace JalteMex.Upload
 
             bool userCancelled;
             // ValidateUpload compares the drive's Ethernet files with the project before anything
-            // is overwritten. A declined change sets userCancelled. A result of "no change" leaves
-            // userCancelled false and validationResult false, and takes the branch below, which
-            // stops the refresh and shows the equal-data warning.
+            // is overwritten. A declined change sets userCancelled. A result of "no change" needs
+            // no answer and lets the upload go on. A failed validation the user did not decline
+            // takes the branch below, which stops the refresh and shows the equal-data warning.
             bool validationResult = ValidateUpload(out userCancelled);
             if (!userCancelled && !validationResult)
             {
@@ -2078,9 +2078,8 @@ namespace JalteMex.Upload
 
         bool ValidateModification(TypeOfDatasetChange typeOfDatasetChange)
         {
-            bool result = false;
-            // "No change" returns false, which makes ValidateUpload report "cancelled" even though
-            // the user was never asked.
+            // "No change" needs no validation: the upload goes ahead without asking the user.
+            bool result = typeOfDatasetChange == TypeOfDatasetChange.NoChange;
             if (typeOfDatasetChange != TypeOfDatasetChange.NoChange)
             {
                 const string ParametersManagerServices = "ParametersManagerServices";
