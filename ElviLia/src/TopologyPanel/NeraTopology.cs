@@ -1001,17 +1001,17 @@ namespace ElviLia.TopologyPanel
         private void UpdateReferenceSelectionBasedOnPower(string selectedPower, string selectedPowerOption)
         {
             string powerString = string.Empty;
-            // HP is converted to kW before the code is built. Which conversion applies depends on
-            // the fifth three-phase voltage option combined with the Std family radio.
+            // HP is converted to kW before the code is built. The 690V conversion applies to the
+            // Std family's fifth three-phase voltage option (500...690V), the plain one otherwise.
             if (selectedPowerOption == "HP")
             {
                 if (radioBtn3phaseO5.Checked  && radioButtonStd.Checked)
                 {
-                    powerString = referenceFilterUtility.ToggleHPtokW(selectedPower);
+                    powerString = referenceFilterUtility.ToggleHPtokW690V(selectedPower);
                 }
                 else
                 {
-                    powerString = referenceFilterUtility.ToggleHPtokW690V(selectedPower);
+                    powerString = referenceFilterUtility.ToggleHPtokW(selectedPower);
                 }
             }
 
