@@ -1104,7 +1104,9 @@ namespace NeraInterpreter
 
             // If another mnemonic is cached, decimals are read from the library directly, so the
             // cache is left untouched.
-            if ((currentParameter == null) || (currentParameter.Mnemo != sMnemo))
+            // The cache is read once: another thread may drop or replace it under the lock.
+            DtmParameter cachedParameter = currentParameter;
+            if ((cachedParameter == null) || (cachedParameter.Mnemo != sMnemo))
             {
                 lock (AccessLock)
                 {
@@ -1118,7 +1120,7 @@ namespace NeraInterpreter
             {
                 lock (AccessLock)
                 {
-                    iNbDecimals = currentParameter.NbDecimal;
+                    iNbDecimals = cachedParameter.NbDecimal;
                 }
             }
             
@@ -1140,7 +1142,9 @@ namespace NeraInterpreter
                 return string.Empty;
             }
 
-            if ((currentParameter == null) || (currentParameter.Mnemo != sMnemo))
+            // The cache is read once: another thread may drop or replace it under the lock.
+            DtmParameter cachedParameter = currentParameter;
+            if ((cachedParameter == null) || (cachedParameter.Mnemo != sMnemo))
             {
                 lock (AccessLock)
                 {
@@ -1154,7 +1158,7 @@ namespace NeraInterpreter
             {
                 lock (AccessLock)
                 {
-                    iNbDecimals = currentParameter.NbDecimal;
+                    iNbDecimals = cachedParameter.NbDecimal;
                 }
             }
             
@@ -1417,16 +1421,16 @@ namespace NeraInterpreter
 
         public DtmParameter GetParameterInfo(string sMnemo)
         {
-            // Read outside the lock. A mnemonic missing from the loaded list drops the cache, so a
-            // fresh DtmParameter is filled in for it. When the list is not loaded yet, every
-            // mnemonic is accepted.
-            if (lMnemos != null && !lMnemos.Contains(sMnemo))
-            {
-                currentParameter = null;
-            }
-
             lock (AccessLock)
             {
+                // A mnemonic missing from the loaded list drops the cache, so a fresh
+                // DtmParameter is filled in for it. When the list is not loaded yet, every
+                // mnemonic is accepted.
+                if (lMnemos != null && !lMnemos.Contains(sMnemo))
+                {
+                    currentParameter = null;
+                }
+
                 // The object is reused only for the same mnemonic. Fields the update steps do not
                 // overwrite, such as possible values when a call fails, keep their earlier
                 // contents.
@@ -1471,11 +1475,11 @@ namespace NeraInterpreter
             {
                 if (m_pParamterManagement != IntPtr.Zero)
                     bResult = _wrapperFuncExecutor.DisableConsistency(m_pParamterManagement);
+                currentParameter = null;
             }
             // Set outside the lock. A failed or skipped disable leaves the flag false. The cache
-            // is dropped so the next getter rereads values.
+            // is dropped (inside the lock) so the next getter rereads values.
             ConsistencyDisabled = bResult;
-            currentParameter = null;
             return bResult;
         }
 
