@@ -10,8 +10,8 @@ namespace NeraParametersManager
     using System;
 
     /// <summary>
-    /// Passes factory-setting commands to the drive brick and swallows any exception, so a failed
-    /// reset returns without reporting it.
+    /// Passes factory-setting commands to the drive brick; an exception is passed on to the
+    /// caller, so a failed reset is reported.
     /// </summary>
     public class NeraFactorySettingHandler : DtmFactorySettingHandler
     {
@@ -23,7 +23,7 @@ namespace NeraParametersManager
         private IAttribute _synchronizationAtt;
         /// <summary>
         /// Null when the brick is not a NeraParametersManagerBrick; each command then throws
-        /// NullReferenceException, which is caught.
+        /// NullReferenceException to the caller.
         /// </summary>
         public NeraParametersManagerBrick _neraPmBrickObject;
         private int _nameArraySize;
@@ -47,6 +47,7 @@ namespace NeraParametersManager
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -57,7 +58,7 @@ namespace NeraParametersManager
                 this._neraPmBrickObject.ExecuteOemFactorySettings();
             }
             catch (Exception)
-            { }
+            { throw; }
         }
 
         public override void ResetToFactorySettings()
@@ -68,6 +69,7 @@ namespace NeraParametersManager
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

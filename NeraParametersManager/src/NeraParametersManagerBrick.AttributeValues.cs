@@ -675,7 +675,10 @@ namespace NeraParametersManager
                 UpdatePresetParameterFCSValue();
             }
             catch (Exception)
-            { }
+            {
+                EnableConsistency();
+                throw;
+            }
         }
 
         /// <summary>
