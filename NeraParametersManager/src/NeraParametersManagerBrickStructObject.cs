@@ -28,9 +28,9 @@ namespace NeraParametersManager
 
         /// <summary>
         /// Runs once when the device model is loaded. It links environment attributes, indexes
-        /// parameter groups and wires change handlers. The whole body is inside a catch-all, so any
-        /// exception stops the remaining steps without telling the caller. A failure here can leave
-        /// some handlers wired and others not, and can leave the pretreatment flags set.
+        /// parameter groups and wires change handlers. Any exception stops the remaining steps and
+        /// is passed on to the caller (the model load). A failure here can leave some handlers
+        /// wired and others not, and can leave the pretreatment flags set.
         /// </summary>
         protected virtual void Pretreatments(bool bConfLoading)
         {
@@ -680,7 +680,7 @@ namespace NeraParametersManager
                     currentOperationLabelAttribute.ChangeFrom(this, "", true);
                 }
                 // deviceModel is dereferenced here without a null check. A null model throws, and
-                // the exception is swallowed by the outer catch.
+                // the outer catch passes the exception on.
                 if (deviceModel.GetGroup(PresetGroupName) != null)
                 {
                     IGroup presetParamGP = deviceModel.GetGroup("PresetParamGroup");
@@ -712,6 +712,7 @@ namespace NeraParametersManager
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
 
