@@ -235,12 +235,14 @@ namespace Nera.Tests
             }
         }
 
-        [Fact]
-        public void ADriveReportStoredOnThePcWritesAFileWithTheDrivesReference()
+        [Theory]
+        [InlineData("NeraDriveReport.xls", ">ATV630U15N4<", ">8B1234567890AB<")]
+        [InlineData("NeraDriveReport.pdf", "ATV630U15N4", "8B1234567890AB")]
+        public void ADriveReportStoredOnThePcWritesAFileWithTheDrivesReference(string name, string reference, string serialNumber)
         {
             var application = new FrameApplication().Load();
             application.Run("Identify the drive");
-            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "NeraDriveReport.xls");
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name);
             System.IO.File.Delete(file);
             DD.FM.Architecture.DialogBoxAnswers.Provider = (id, data) => id == "MessageDialogBox" ? (object)DD.FM.MsgBt.Ok : null;
             try
@@ -254,8 +256,8 @@ namespace Nera.Tests
                 }
                 // The reference and serial number the drive identified itself with.
                 var report = System.IO.File.ReadAllText(file);
-                Assert.Contains(">ATV630U15N4<", report);
-                Assert.Contains(">8B1234567890AB<", report);
+                Assert.Contains(reference, report);
+                Assert.Contains(serialNumber, report);
             }
             finally
             {
