@@ -144,8 +144,7 @@ namespace Nera.Tests
         public void AnIgbtTestWhileTheDriveIsInTimeoutFailsAndEndsTheTestInProgress(string panelId, string actionId)
         {
             var application = new FrameApplication().Load();
-            var menu = System.Linq.Enumerable.SelectMany(application.Menu, m => m.Items);
-            application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Connect"));
+            application.Run("Connect");
             var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
             try
             {
@@ -164,7 +163,7 @@ namespace Nera.Tests
             finally
             {
                 drive.Reachable = true;
-                application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
+                application.Run("Disconnect");
             }
         }
 
@@ -172,8 +171,7 @@ namespace Nera.Tests
         public void AFanTestWhoseStatusReadGoesUnansweredWaitsBetweenItsReads()
         {
             var application = new FrameApplication().Load();
-            var menu = System.Linq.Enumerable.SelectMany(application.Menu, m => m.Items);
-            application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Connect"));
+            application.Run("Connect");
             var device = application.FindDevice("DEV#Drive#DeviceModule.DD.Device");
             var port = new UnansweredStatusPort(device.ProtocolsManager);
             try
@@ -191,7 +189,7 @@ namespace Nera.Tests
             finally
             {
                 device.ProtocolsManager = port.Inner;
-                application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
+                application.Run("Disconnect");
             }
         }
 
@@ -199,8 +197,7 @@ namespace Nera.Tests
         public void ACabinetIgbtTestWhoseStatusReadGoesUnansweredWaitsBetweenItsReads()
         {
             var application = new FrameApplication().Load();
-            var menu = System.Linq.Enumerable.SelectMany(application.Menu, m => m.Items);
-            application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Connect"));
+            application.Run("Connect");
             var drive = application.Kernel.ElementsProvider.GetElement<Drive.DriveConnectionBrick>("NERA#DEV#Drive#DriveConnection").Drive;
             // A cabinet drive: its bricks' selection (DPBS) too.
             drive.AddParameter(new Drive.DriveParameter { Address = 13708, Mnemonic = "DPBS" });
@@ -221,7 +218,7 @@ namespace Nera.Tests
             finally
             {
                 device.ProtocolsManager = port.Inner;
-                application.Run(System.Linq.Enumerable.First(menu, i => i.Text == "Disconnect"));
+                application.Run("Disconnect");
             }
         }
 
