@@ -846,7 +846,7 @@ namespace NeraParametersManager
                 }
             }
             catch (Exception)
-            { }
+            { throw; }
         }
 
         /// <summary>
@@ -931,7 +931,7 @@ namespace NeraParametersManager
 
             }
             catch (Exception)
-            { }
+            { throw; }
         }
 
         /// <summary>
