@@ -433,11 +433,11 @@ namespace ZalreRel.Services
 			}
 			else
 			{
-				// With gaps or duplicates, only the window from the minimum up to minimum + count
-				// − 1 is walked.
-				maxErrorIndex = minErrorIndex + extendedErrorData.Count - 1;
+				// With gaps or duplicates, every index from the maximum down to the minimum is
+				// walked.
+				int indexCount = maxErrorIndex - minErrorIndex + 1;
 
-				for (int i = 0; i < extendedErrorData.Count; i++)
+				for (int i = 0; i < indexCount; i++)
 				{
 					try
 					{
