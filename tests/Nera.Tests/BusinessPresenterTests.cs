@@ -167,6 +167,24 @@ namespace Nera.Tests
             }
         }
 
+        [Theory]
+        [InlineData("IGBTWithMotorUC")]
+        [InlineData("IGBTWithMotorMCE")]
+        public void ClearingTheManualIgbtTestEmptiesItsResultsAndLeavesItNotDone(string panelId)
+        {
+            var application = new FrameApplication().Load();
+            application.GuiManager.GetPanel(panelId);
+            var presenter = application.GuiManager.GetPanelData(panelId).Presenter;
+            presenter.TreatCurrentRequest(new PerformActionRqst(panelId) { ActionId = "UpdateManualTest", Arguments = new object[] { "T1", "OK" } });
+
+            presenter.TreatCurrentRequest(new PerformActionRqst(panelId) { ActionId = "UpdateManualTest", Arguments = new object[] { "CLEAR", "true" } });
+
+            var report = application.FindDevice("DEV#Drive#DeviceModule.DD.Device").ParametersManager.GetModel("DeviceParameters").GetConfiguration("MaintenanceReportCfg");
+            Assert.False(report.GetParameter("TestDone-Manual").GetAttribute("Value").AsBoolean());
+            Assert.Equal("true", report.GetParameter("T1Res-Manual").GetAttribute("Value").AsString());
+            application.GuiManager.ReleasePanel(panelId);
+        }
+
         [Fact]
         public void AFanTestWhoseStatusReadGoesUnansweredWaitsBetweenItsReads()
         {

@@ -546,14 +546,14 @@ namespace ZalreRel.Services.DriveAutoTest
                         }
 
                     // For "CLEAR", the supplied result is written into every parameter of the
-                    // manual group except the one whose id is "TestDone - Manual".
+                    // manual group except the done flag "TestDone-Manual".
                     case "CLEAR":
                         {
                             if (this.configMntReport != null)
                             {
                                 foreach (var parameter in this.igbtMANGroup?.GetParameters())
                                 {
-                                    if (!parameter.Id.Equals("TestDone - Manual"))
+                                    if (!parameter.Id.Equals("TestDone-Manual"))
                                     {
                                         parameter.GetAttribute("Value").ChangeFrom(this, testResult, true);
                                     }

@@ -1018,10 +1018,7 @@ namespace ZalreRel.Services.DriveAutoTest
                             // passes null to foreach, which throws.
                             foreach (var parm in this.igbtMANGroup?.GetParameters())
                             {
-                                // This id is spelled with spaces ("TestDone - Manual"), while the
-                                // flag written above is "TestDone-Manual". The exclusion applies
-                                // only to an exact match.
-                                if (!parm.Id.Equals("TestDone - Manual"))
+                                if (!parm.Id.Equals("TestDone-Manual"))
                                 {
                                     parm.GetAttribute("Value").ChangeFrom(this, value, true);
                                 }
