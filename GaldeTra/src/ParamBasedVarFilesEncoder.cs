@@ -28,6 +28,8 @@ namespace GaldeTra
 
         private const int sourceIndex = 0;
 
+        private static readonly Encoding Latin1 = Encoding.GetEncoding("iso-8859-1");
+
         protected  override int GetStartingIndexOfData()
         {
             return startingIndexOfData;
@@ -335,15 +337,14 @@ namespace GaldeTra
 
         public string GetString(byte[] byteArray)
         {
-            // Encoding.Default is the system ANSI code page, so the result depends on the
-            // machine's settings; GetBytes must use the same encoding for the stored string to
-            // turn back into the same bytes.
-            return Encoding.Default.GetString(byteArray);
+            // Latin-1 maps each byte to the character of the same code, on every machine, so
+            // GetBytes turns the stored string back into the same bytes.
+            return Latin1.GetString(byteArray);
         }
 
         public byte[] GetBytes(string data)
         {
-            return Encoding.Default.GetBytes(data);
+            return Latin1.GetBytes(data);
         }
     }
 }

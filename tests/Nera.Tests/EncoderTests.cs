@@ -184,6 +184,17 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void AByteAbove127InAVariableFileReadBackStaysWhenTheFileIsWrittenAgain()
+        {
+            var file = Model.GetFileContent("CfgHmiParamUserMenuCustomVar", "V1", "");
+            file[8 + 4] = 0xC8;
+            CheckCRC.CRC32.ComputeCRC(file).CopyTo(file, file.Length - 4);
+
+            Assert.True(Model.SetFileContent("CfgHmiParamUserMenuCustomVar", "V1", file, "Custom/Conf0", ""));
+            Assert.Equal(0xC8, Model.GetFileContent("CfgHmiParamUserMenuCustomVar", "V1", "")[8 + 4]);
+        }
+
+        [Fact]
         public void AValueShorterThanItsFieldIsWrittenBigEndianAtTheFieldsEnd()
         {
             Set("LastModifiedParam1", 9001);
