@@ -462,7 +462,8 @@ namespace NeraFilesEncoders
         protected virtual void UpdateAttribute(IAttribute attribute, object attributeValue, string confName, string currentUsecase)
         {
             string configName="";
-            string[] confArray = confName.Split('/');
+            // An empty name is the live configuration, the one GetAttributeValue reads for it.
+            string[] confArray = (confName == "" ? "Custom/Conf0" : confName).Split('/');
             var parent = attribute.Parent.Id;
             // OnlineCompare records differences without writing values. Any other use case writes
             // Custom Conf0/ConfCmn and PrdConfigPackCompat only when the value changed, and writes

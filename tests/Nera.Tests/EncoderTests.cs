@@ -80,6 +80,17 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void AParameterFileWrittenWithoutAConfigurationNameSetsTheLiveValues()
+        {
+            Set("ACC", 123);
+            var file = Model.GetFileContent("CfgCommonPrm", "V1", "");
+            Set("ACC", 5);
+
+            Assert.True(Model.SetFileContent("CfgCommonPrm", "V1", file));
+            Assert.Equal("123", Get("ACC"));
+        }
+
+        [Fact]
         public void InDriveLessModeAShorterParameterFileUpdatesItsLeadingParametersAndALongerOneIsRefused()
         {
             var environment = application.Kernel.ElementsProvider.GetElement<ParametersManagerBrick>("NERA#SystemDeviceModule#SystemDeviceModule.CD.ExtraData.ParameterModel");
