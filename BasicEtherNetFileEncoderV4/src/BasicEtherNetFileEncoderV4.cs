@@ -40,8 +40,8 @@ namespace BasicEtherNetFileEncoderV4
 		/// </summary>
 		protected override void Initialize()
 		{
-            // Runs once per encoder; later calls reuse the built section list even if the
-            // parameter bricks were missing the first time.
+            // Runs until the section list is built; a call made before the parameter bricks are
+            // there builds nothing, and a later call tries again.
             if (!initialized)
 			{
 				ParametersManagerBrick parametersManagerBrick = kernel.ElementsProvider.GetElement<ParametersManagerBrick>("DRAROVO#DEV#Drive#DeviceModule.CD.ParameterModel");
@@ -82,7 +82,7 @@ namespace BasicEtherNetFileEncoderV4
 					}
 				}
 
-				initialized = true;
+				initialized = listOfEtherNetSection != null;
 			}
 		}
 
