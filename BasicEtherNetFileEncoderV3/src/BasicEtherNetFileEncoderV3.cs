@@ -29,8 +29,8 @@ namespace BasicEtherNetFileEncoderV3
 
         protected override void Initialize()
         {
-            // Runs once; the flag is set even when the bricks or models are missing, so a later
-            // call does not retry and the section list may stay null.
+            // Runs until the section list is built; a call made while the bricks or models are
+            // missing builds nothing, and a later call tries again.
             if (!this.initialized)
             {
                 var eBrickCD = kernel.ElementsProvider.GetElement<ParametersManager.Architecture.ParametersManagerBrick>("DRAROVO#DEV#Drive#DeviceModule.CD.ParameterModel");
@@ -107,7 +107,7 @@ namespace BasicEtherNetFileEncoderV3
                         }
                     }
                 }
-                this.initialized = true;
+                this.initialized = this.listOfEtherNetSection != null;
             }
         }
 
