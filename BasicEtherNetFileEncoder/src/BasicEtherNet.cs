@@ -37,8 +37,8 @@ namespace PrmFileEncoder
 		protected bool initialized = false;
 		protected virtual void Initialize()
 		{
-			// Runs once: initialized is set even when a parameter model is missing, so a later
-			// call never retries and listOfEtherNetSection may stay null.
+			// Runs until listOfEtherNetSection is built: a call made while a parameter model is
+			// missing builds nothing, and a later call tries again.
 			if (!initialized) {
 				ParametersManagerBrick devicePM = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(DeviceParametersModelPath);
 				ParametersManagerBrick extraDataPM = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(ExtraDataParametersModelPath);
@@ -74,7 +74,7 @@ namespace PrmFileEncoder
 					}
 				}
 
-				initialized = true;
+				initialized = listOfEtherNetSection != null;
 			}
 		}
 
