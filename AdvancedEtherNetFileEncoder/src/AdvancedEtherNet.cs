@@ -81,7 +81,7 @@ namespace AdvancedEtherNetFileEncoder
 					}
 				}
 			}
-		    initialized = true;
+		    initialized = listOfEtherNetSection != null;
         }
 
 		private bool DowngradedCom(ParametersManagerBrick envPm)
