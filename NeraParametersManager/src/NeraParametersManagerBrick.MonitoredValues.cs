@@ -825,12 +825,9 @@ namespace NeraParametersManager
                                         return;
                                     }
                                     long value = 0;
-                                    // When a preset table exists but has no entry for the
-                                    // mnemonic, TryGetValue sets the value to 0, and that 0 is
-                                    // written to the parameter.
-                                    if (presetParamValuePair != null)
-                                        presetParamValuePair.TryGetValue(mnemo, out value);
-                                    else
+                                    // A mnemonic with no entry in the preset table keeps its
+                                    // current value.
+                                    if (presetParamValuePair == null || !presetParamValuePair.TryGetValue(mnemo, out value))
                                         value = ps3Interpreter.GetParameterCurrentValue(mnemo);
 
                                     ps3Interpreter.SetParameterCurrentValue(mnemo, value);

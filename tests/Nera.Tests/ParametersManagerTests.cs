@@ -74,6 +74,15 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void FactorySettingsGiveAPresetParameterWithNoPresetValueItsDefault()
+        {
+            Drive.ParametersManager.GetAttribute("MDL#DeviceParameters|CFG#RAM|PRM#DEC|ATB#Value").ChangeFromString(this, "55", true);
+
+            ((IDtmParametersManagerPort)Drive.ParametersManager).ResetToFactorySettings();
+            Assert.Equal("30", Value("DEC"));
+        }
+
+        [Fact]
         public void WithConsistencyOffTheDependentParametersWaitUntilItIsOnAgain()
         {
             var port = (IDtmParametersManagerPort)Drive.ParametersManager;
