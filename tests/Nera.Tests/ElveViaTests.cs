@@ -284,6 +284,20 @@ namespace Nera.Tests
             Assert.Null(application.Downloads.LastSavedFile);
         }
 
+        [Fact]
+        public void AnOemPrmTransferPacksTheCommonFilesUnderOemConfCmn()
+        {
+            var cgty = new ParametersManager.ValorizationsImpl.ParameterElement("CGTY");   // the configuration type: 10 is OEM
+            cgty.AddChild(ParametersManager.ValorizationsImpl.AttributeFactory.Create("Value", ParametersManager.ValorizationsImpl.ModelLoader.CreateDataType("UInt16"), 10));
+            ((ParametersManager.ValorizationsImpl.Element)Ram).AddChild(cgty);
+            var package = string.Empty;
+
+            RunFunction("Offline FDR transfer (PRM file)", "PrmFileTransferService", CommonDtmShared.Common.Utilities.Warning_Title, () =>
+                package = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(new DirectoryInfo(Path.GetTempPath()).GetDirectories()
+                    .Where(d => File.Exists(Path.Combine(d.FullName, "Conf.pck"))).OrderByDescending(d => d.LastWriteTimeUtc).First().FullName, "Conf.pck"))));
+            Assert.Contains("/OEM/ConfCmn/CfgCommonPrm.cfg", package);
+        }
+
         /// <summary>The user picks the second reference, then goes back to the first one.</summary>
         [Fact]
         public void ImportingDtmDataTakesTheReferenceChosenLastInTheDialogBox()

@@ -488,7 +488,7 @@ namespace ElveViaFunctions.PRMFileTransfer
                 string UIfileName = keyValuePair.Key + ".cfg";
                 string UIfileVersion = keyValuePair.Value;
 
-                if (!confOptionBoardPackageFiles.Contains(UIfileName))
+                if (!confOptionBoardPackageFiles.Contains(UIfileName) && !confCommonFiles.Contains(UIfileName))
                 {
                     UIfileName = confName + UIfileName;
                 }
