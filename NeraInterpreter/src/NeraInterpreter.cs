@@ -531,14 +531,14 @@ namespace NeraInterpreter
                 bool bIsSigned = false;
                 _wrapperFuncExecutor.IsSigned(m_pParamterManagement, ref bIsSigned, param.Mnemo);
                 param.IsSigned = bIsSigned;
-                // IsSigned true maps to EnumValueType.unsigned, and false maps to integer.
+                // IsSigned true maps to EnumValueType.integer, and false maps to unsigned.
                 if (param.IsSigned == true)
                 {
-                    param.ValueType = DtmParameter.EnumValueType.unsigned;
+                    param.ValueType = DtmParameter.EnumValueType.integer;
                 }
                 else
                 {
-                    param.ValueType = DtmParameter.EnumValueType.integer;
+                    param.ValueType = DtmParameter.EnumValueType.unsigned;
                 }
             }
         }
