@@ -70,8 +70,7 @@ namespace EthetNet.AdvancedEtherNet
         #region PUBLIC METHODS
         /// <summary>
         /// Fills Data as output count, input count, then 128 bytes of parameter words, and hands it
-        /// to the base encoder. Any exception is swallowed, so a failure leaves Data as it was and
-        /// the base encoder is not reached.
+        /// to the base encoder. An exception is passed on to the caller.
         /// </summary>
         public override void EncodeData(ref byte[] datatoEncode)
         {
@@ -167,6 +166,7 @@ namespace EthetNet.AdvancedEtherNet
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
