@@ -140,6 +140,26 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void ADriveWithNewerFirmwareIsDisconnectedWhenTheCommandDisconnectIsNotConfirmed()
+        {
+            // Command taken (as the framework's command panel sets it): nothing here confirms the command disconnect.
+            application.SystemDevice.ExtraDataParametersManager.GetAttribute("MDL#Environment|CFG#ATVCommandState|PRM#State_IsConnected|ATB#command.state").ChangeFrom(this, true);
+            Drive.GetParameter("VGP").Value = 5;
+            Drive.GetParameter("VFD").Value = 5;
+            DialogBoxAnswers.Provider = (id, data) => id == "CompatConfirmationId" ? (object)1 : null;
+            try
+            {
+                Assert.Equal(new object[] { true }, application.Run("Connect"));
+                for (int i = 0; i < 450 && application.IsConnected; i++) System.Threading.Thread.Sleep(100);
+                Assert.False(application.IsConnected);
+            }
+            finally
+            {
+                DialogBoxAnswers.Provider = null;
+            }
+        }
+
+        [Fact]
         public void AnOnlineWriteChangesTheDrivesValue()
         {
             application.Run("Connect");

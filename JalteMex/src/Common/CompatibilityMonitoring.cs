@@ -453,8 +453,7 @@ namespace JalteMex.Common
                         SetCommandState(@"MDL#Environment|CFG#ATVCommandState|PRM#State_RunAllowed|ATB#command.state", false);
                         SetCommandState(@"MDL#Environment|CFG#ATVCommandState|PRM#State_RunCommandEnabled|ATB#command.state", false);
 
-                        // Blocks until Running reads false. There is no timeout, and the wait
-                        // always returns true.
+                        // Blocks until Running reads false, or gives false after StateChangeTimeout.
                         isConsistent = WaitTheStateChange(false, @"MDL#Environment|CFG#ATVCommandState|PRM#State_Running|ATB#command.state");
 
                         if (isConsistent)
@@ -528,8 +527,8 @@ namespace JalteMex.Common
                    
             /// <summary>
             /// Called on a thread-pool thread by the timer. It does nothing when no path was given,
-            /// as with the device-only constructor, so a wait built that way would never be
-            /// released.
+            /// as with the device-only constructor, so a wait built that way would only end at its
+            /// timeout.
             /// </summary>
             public void CheckStatus( object stateInfo )
             {
@@ -652,6 +651,7 @@ namespace JalteMex.Common
         public const byte portId = 0;
         const string readPassActionId = "ReadPasswordOnline";
         private Thread waitThread;
+        private const int StateChangeTimeout = 30000;
 
         private const string _DRIVE_INCONSISTENT = "DRIVE_INCONSISTENT";
         private const string _DEVICE_INCONSISTENT = "DEVICE_INCONSISTENT";
@@ -714,23 +714,22 @@ namespace JalteMex.Common
 
         /// <summary>
         /// Polls the attribute on a timer thread, first after 1000 ms and then every 250 ms, while
-        /// the calling thread blocks until the value matches. There is no timeout: if the value
-        /// never matches, the caller never returns. Always returns true.
+        /// the calling thread blocks until the value matches. Returns false if the value does not
+        /// match within StateChangeTimeout.
         /// </summary>
         private bool WaitTheStateChange(bool waitingValue, string attributePath)
         {
             AutoResetEvent relockingWaitEvent = new AutoResetEvent(false);
             System.Threading.TimerCallback  checker=new System.Threading.TimerCallback(new StatusChecker(waitingValue, attributePath, rootDevice).CheckStatus);
             System.Threading.Timer t = new System.Threading.Timer(checker, relockingWaitEvent, 1000, 250);
-            relockingWaitEvent.WaitOne() ;//<<------ Wait Here!
+            bool changed = relockingWaitEvent.WaitOne(StateChangeTimeout) ;//<<------ Wait Here!
             t.Dispose();
-            return true;
+            return changed;
         }
 
         /// <summary>
         /// Blocks until the drive's HMIS is neither DC injection (1) nor deceleration (6). A failed
-        /// read yields 0, which also ends the wait. Same timing as WaitTheStateChange and also
-        /// without a timeout.
+        /// read yields 0, which also ends the wait. Same timing and timeout as WaitTheStateChange.
         /// </summary>
         private bool WaitTheHMISStateChange()
         {
@@ -738,9 +737,9 @@ namespace JalteMex.Common
             System.Threading.TimerCallback checker = new System.Threading.TimerCallback(new StatusChecker(
                 currentDevice).CheckHMISStatus);
             System.Threading.Timer t = new System.Threading.Timer(checker, relockingWaitEvent, 1000, 250);
-            relockingWaitEvent.WaitOne();//<<------ Wait Here!
+            bool changed = relockingWaitEvent.WaitOne(StateChangeTimeout);//<<------ Wait Here!
             t.Dispose();
-            return true;
+            return changed;
         }
         #endregion
    }
