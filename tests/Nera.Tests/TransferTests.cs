@@ -82,6 +82,16 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void ADownloadTheUserAnswersNoToIsNotMade()
+        {
+            DialogBoxAnswers.Provider = (id, data) => MsgBt.No;
+            DriveDevice.ParametersManager.GetAttribute(HspPath).ChangeFromString(this, "455");
+
+            Assert.Equal(new object[] { false }, application.Run("Download to the drive"));
+            Assert.NotEqual(455u, Drive.GetParameter("HSP").Value);
+        }
+
+        [Fact]
         public void AnUploadFromALockedDriveAsksForItsPassword()
         {
             Drive.SetPassword("1234", true);

@@ -77,8 +77,8 @@ namespace ValteLix.Download
 
 
         /// <summary>
-        /// Only warns and never cancels: it returns true whichever way the user answers the Yes/No
-        /// dialog.
+        /// Warns before the download; it returns false, cancelling it, when the user answers No in
+        /// the Yes/No dialog.
         /// </summary>
         public override bool BeforeRun(params object[] arguments)
         {
@@ -110,7 +110,8 @@ namespace ValteLix.Download
                     {
                         warningMsg
                     };
-                    systemDeviceBrick.FunctionManager.DisplayMessageDialogBox(dialogBoxConfig, messageToDisplay);
+                    if (systemDeviceBrick.FunctionManager.DisplayMessageDialogBox(dialogBoxConfig, messageToDisplay) == MsgBt.No)
+                        return false;
                 }
                 else
                 {
