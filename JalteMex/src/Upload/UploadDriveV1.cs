@@ -1136,23 +1136,30 @@ namespace JalteMex.Upload
             // loop.
             Thread uploadProgressThread = new Thread(NotifyUploadProgressStatus);
             uploadProgressThread.Start(fileTransfertArgs);
-            IAttribute o1ctAttribute = deviceParameterModel.GetConfiguration("RAM").GetParameter("O1CT").GetAttribute("Value");
-            if (o1ctAttribute != null)
-            {
-                o1ctValue = o1ctAttribute.AsString();
-            }
-            uploadFileExecutionCompleted = false;
-
             object[] results = null;
-            if (!protocolsManager.IsInTimeout())
+            try
             {
-                results = protocolsManager.ExecuteCommunicationService("UploadFile", fileTransfertArgs);
+                IAttribute o1ctAttribute = deviceParameterModel.GetConfiguration("RAM").GetParameter("O1CT").GetAttribute("Value");
+                if (o1ctAttribute != null)
+                {
+                    o1ctValue = o1ctAttribute.AsString();
+                }
+                uploadFileExecutionCompleted = false;
+
+                if (!protocolsManager.IsInTimeout())
+                {
+                    results = protocolsManager.ExecuteCommunicationService("UploadFile", fileTransfertArgs);
+                }
+                else
+                {
+                    isCommInTimeout = true;
+                }
             }
-            else
+            finally
             {
-                isCommInTimeout = true;
+                // Set also when the lookup or the transfer throws, so the progress loop ends.
+                uploadFileExecutionCompleted = true;
             }
-            uploadFileExecutionCompleted = true;
 
             // UploadFile returns {success, data, message}. On failure the message is shown in the
             // UI culture. A timeout shows the transfer-interruption screen, whether it happened
