@@ -239,6 +239,43 @@ namespace Nera.Tests
         }
 
         [Fact]
+        public void ThePumpCurvePointsDialogStaysOpenWhenTheDriveRefusesItsApply()
+        {
+            var application = new FrameApplication().Load();
+            for (var i = 1; i <= 5; i++)
+            {
+                Value(application, "PCQ" + i).ChangeFrom(this, (ushort)(10 * i));
+                Value(application, "PCH" + i).ChangeFrom(this, (ushort)(60 - 10 * i));
+            }
+            Value(application, "PCSP").ChangeFrom(this, (ushort)1500);
+            application.Run("Connect");
+            var result = DialogResult.Abort;
+            EventHandler apply = null;
+            apply = (s, e) =>
+            {
+                Application.Idle -= apply;
+                var form = Application.OpenForms.OfType<Form>().Single(f => f.Modal);
+                var head = Find<MimeRaControls.SpinEditControlEx>(form, "txtP1");
+                head.Value = "45";
+                Validate(head);
+                // The drive holds no pump curve point, so it refuses their write.
+                All(form).OfType<Button>().Single(b => b.Text == "Apply").PerformClick();
+                result = form.DialogResult;
+                All(form).OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+            };
+            Application.Idle += apply;
+            try
+            {
+                application.GuiManager.ShowDialogBox("PumpCharPointsDialog", true);
+                Assert.Equal(DialogResult.None, result);
+            }
+            finally
+            {
+                application.Run("Disconnect");
+            }
+        }
+
+        [Fact]
         public void TheAnalogIoPageShowsAndWritesTheInputScaling()
         {
             var application = new FrameApplication().Load();

@@ -211,10 +211,12 @@ namespace MimeRa.PumpFunctions
                 try
                 {
                     applyInProgress = true;
-                    // The returned result is ignored, so a failed apply still closes the dialog
-                    // through base.ValidateDialog.
-                    presenter.SendPerformActionRequest("ApplyChanges", null);
-                    return base.ValidateDialog();
+                    // Only an apply that answers true closes the dialog through base.ValidateDialog;
+                    // a failed one keeps it open.
+                    if (true.Equals(presenter.SendPerformActionRequest("ApplyChanges", null)))
+                    {
+                        return base.ValidateDialog();
+                    }
                 }
                 finally
                 {
