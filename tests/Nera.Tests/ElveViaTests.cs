@@ -121,6 +121,13 @@ namespace Nera.Tests
             get { return Drive.ParametersManager.GetModel("DeviceParameters").GetConfiguration("RAM"); }
         }
 
+        /// <summary>The temporary folder the last export or transfer wrote its Conf.pck to.</summary>
+        private static string WrittenFolder()
+        {
+            return new DirectoryInfo(Path.GetTempPath()).GetDirectories().Where(d => File.Exists(Path.Combine(d.FullName, "Conf.pck")))
+                .OrderByDescending(d => d.LastWriteTimeUtc).First().FullName;
+        }
+
         /// <summary>Exports the project to <paramref name="package"/>: the export writes Conf.pck, MANIFEST.MF and
         /// PrdConfigPackCompat.cfg, then stops at minizip's hash check; while its warning is shown the test packs those
         /// files itself (as minizip -j would). The file dialogs choose the package, message boxes are answered OK, other boxes as before.</summary>
@@ -135,8 +142,7 @@ namespace Nera.Tests
             };
             RunFunction("Export configuration file", "ExportService", CommonDtmShared.Common.Utilities.Warning_Title, () =>
             {
-                var written = new DirectoryInfo(Path.GetTempPath()).GetDirectories().Where(d => File.Exists(Path.Combine(d.FullName, "Conf.pck")))
-                    .OrderByDescending(d => d.LastWriteTimeUtc).First().FullName;
+                var written = WrittenFolder();
                 using (var zip = new Ionic.Zip.ZipFile())
                 {
                     foreach (var name in new[] { "PrdConfigPackCompat.cfg", "MANIFEST.MF", "Conf.pck" })
@@ -293,8 +299,7 @@ namespace Nera.Tests
             var package = string.Empty;
 
             RunFunction("Offline FDR transfer (PRM file)", "PrmFileTransferService", CommonDtmShared.Common.Utilities.Warning_Title, () =>
-                package = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(new DirectoryInfo(Path.GetTempPath()).GetDirectories()
-                    .Where(d => File.Exists(Path.Combine(d.FullName, "Conf.pck"))).OrderByDescending(d => d.LastWriteTimeUtc).First().FullName, "Conf.pck"))));
+                package = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(WrittenFolder(), "Conf.pck"))));
             Assert.Contains("/OEM/ConfCmn/CfgCommonPrm.cfg", package);
         }
 

@@ -250,23 +250,21 @@ namespace Nera.Tests
             Value(application, "PCSP").ChangeFrom(this, (ushort)1500);
             application.Run("Connect");
             var result = DialogResult.Abort;
-            EventHandler apply = null;
-            apply = (s, e) =>
-            {
-                Application.Idle -= apply;
-                var form = Application.OpenForms.OfType<Form>().Single(f => f.Modal);
-                var head = Find<MimeRaControls.SpinEditControlEx>(form, "txtP1");
-                head.Value = "45";
-                Validate(head);
-                // The drive holds no pump curve point, so it refuses their write.
-                All(form).OfType<Button>().Single(b => b.Text == "Apply").PerformClick();
-                result = form.DialogResult;
-                All(form).OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
-            };
-            Application.Idle += apply;
             try
             {
-                application.GuiManager.ShowDialogBox("PumpCharPointsDialog", true);
+                using (DialogBoxes.ActOnce(() => Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal), form =>
+                {
+                    var head = Find<MimeRaControls.SpinEditControlEx>(form, "txtP1");
+                    head.Value = "45";
+                    Validate(head);
+                    // The drive holds no pump curve point, so it refuses their write.
+                    All(form).OfType<Button>().Single(b => b.Text == "Apply").PerformClick();
+                    result = ((Form)form).DialogResult;
+                    All(form).OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+                }))
+                {
+                    application.GuiManager.ShowDialogBox("PumpCharPointsDialog", true);
+                }
                 Assert.Equal(DialogResult.None, result);
             }
             finally
